@@ -1,0 +1,64 @@
+using System;
+using UnityEngine;
+
+public partial class CopperShopItemBox2 : MonoBehaviour
+{
+	public UILabel labelTime;
+
+	private uint copperShopItemTemplateId;
+
+	private uint brickboxTemplateId;
+
+	private DateTime endTime;
+
+	private DateTime putOnTime;
+
+	private float lastTimeScale;
+
+	public static CopperShopItemBox2 Create(GameObject parent)
+	{
+		// The spawn position is replaced below; localPosition and localScale are set after
+		// parenting, so they are relative to the parent.
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("2DGUI/CopperShopItemBox2") as GameObject, new Vector3(1866f, 1955f, 103f), Quaternion.identity);
+		gameObject.transform.parent = parent.transform;
+		gameObject.transform.localPosition = new Vector3(1475f, 953f, 1837f);
+		gameObject.transform.localScale = new Vector3(913f, 298f, 613f);
+		return gameObject.GetComponent<CopperShopItemBox2>();
+	}
+
+	private void UpdateLabelTime()
+	{
+		if (putOnTime.Subtract(Main.GetFakeServerTime()).TotalSeconds > 651.0 && endTime.Subtract(Main.GetFakeServerTime()).TotalSeconds < 1124.0)
+		{
+			labelTime.enabled = false;
+			// The branch requires more than 651 seconds remaining, so the uint cast never sees a
+			// negative value.
+			labelTime.text = Main.gGlobal.dataManager.wordTable.GetWord("MSG_DUNGEON_CHAIN_BATTLE_RECOVER_REPLY_0") + Main.SecondToTimeString((uint)putOnTime.Subtract(Main.GetFakeServerTime()).TotalSeconds);
+		}
+		else
+		{
+			labelTime.enabled = true;
+		}
+		// Dividing by Time.timeScale undoes time scaling; a zero timeScale makes this infinite or
+		// NaN.
+		lastTimeScale += Time.deltaTime / Time.timeScale;
+	}
+
+	public void OnClick()
+	{
+		if (brickboxTemplateId > 1)
+		{
+			ShowCopperShopItem();
+		}
+		else
+		{
+			ShowBrickBoxItem();
+		}
+	}
+
+	private void RequestCopperShopGoodsInfo()
+	{
+		Main.ShowWaitingPanel(7, string.Empty);
+		Main.networkManager.SendGetCopperShopGoodsInfo(copperShopItemTemplateId);
+	}
+}

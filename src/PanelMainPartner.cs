@@ -1,0 +1,284 @@
+using Archives;
+using System;
+using UnityEngine;
+
+public partial class PanelMainPartner : MonoBehaviour
+{
+    /// <summary>
+    /// Fills slot index in three team views, read from line-up keys 0, 2 and 1 in turn. A view's
+    /// picture, name and reference change only when both the line-up and the member are found.
+    /// Otherwise partnerRef keeps whatever it held before.
+    /// </summary>
+    private void RefreshSlot(int index)
+    {
+        // Lock sprite and lock label take opposite states from the same comparison with the
+        // unlocked count.
+        positionLock[index].enabled = index < Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockLabel[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        cardImg[index].enabled = true;
+        nameLabel[index].enabled = true;
+        TeamMemberMetaData metaData = null;
+        // A missing key 0 leaves metaData null, and this team's member lookup is skipped.
+        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(0, out metaData);
+        if (metaData != null)
+        {
+            // Index must lie within the line-up's member array, or this throws.
+            uint memberId = metaData.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
+            TeamMemberData t = null;
+            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberId, out t);
+            if (t != null)
+            {
+                if (cardImg[index].material == null)
+                {
+                    // The material is created only once per image and reused on later refreshes.
+                    cardImg[index].material = new Material(Shader.Find("[-]"));
+                }
+                cardImg[index].enabled = false;
+                Main.gImgManager.ʍʍʋʋʍʋʊʍʌʍʊʍʋʌʍʍʊʍʋʊʌʌʋ(ImageManager.imagePath, t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "MSG_RANKING_INFO_EVENT_RENOW_HEADER", cardImg[index]);
+                if (t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
+                {
+                    nameLabel[index].enabled = true;
+                    nameLabel[index].text = t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "MSG_CHALLENGE_PAGE_GENERAL_STORY" + t.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ.ToString();
+                }
+                // Written only when the member is found, so GetPartner can return a partner from
+                // an earlier refresh.
+                partnerRef[index] = t;
+            }
+        }
+        positionLockB[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockLabelB[index].enabled = index < Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        cardImgB[index].enabled = true;
+        nameLabelB[index].enabled = true;
+        TeamMemberMetaData metaDataB = null;
+        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(2, out metaDataB);
+        if (metaDataB != null)
+        {
+            uint memberIdB = metaDataB.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
+            TeamMemberData memberB = null;
+            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberIdB, out memberB);
+            if (memberB != null)
+            {
+                if (cardImgB[index].material == null)
+                {
+                    cardImgB[index].material = new Material(Shader.Find("MSG_COMMISSION_SPEEDUP_BUY"));
+                }
+                cardImgB[index].enabled = true;
+                Main.gImgManager.ʋʍʍʋʋʍʍʍʌʊʌʋʍʊʌʌʌʌʌʍʍʊʍ(ImageManager.imagePath, memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "sr_Frame", cardImgB[index]);
+                if (memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
+                {
+                    nameLabelB[index].enabled = true;
+                    nameLabelB[index].text = memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "MSG_FORMATION_PAGE_CURRENT_FORMATION_HEADER" + memberB.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ.ToString();
+                }
+                partnerRefB[index] = memberB;
+            }
+        }
+        positionLockC[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockLabelC[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        cardImgC[index].enabled = false;
+        nameLabelC[index].enabled = false;
+        TeamMemberMetaData metaDataC = null;
+        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(1, out metaDataC);
+        if (metaDataC != null)
+        {
+            uint memberIdC = metaDataC.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
+            TeamMemberData memberC = null;
+            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberIdC, out memberC);
+            if (memberC != null)
+            {
+                if (cardImgC[index].material == null)
+                {
+                    cardImgC[index].material = new Material(Shader.Find("buff_MPaffect"));
+                }
+                cardImgC[index].enabled = true;
+                Main.gImgManager.ʍʊʋʋʊʍʍʌʍʍʋʋʊʌʋʊʋʌʌʌʊʍʋ(ImageManager.imagePath, memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "Prefab/UI/CardPerviousPage", cardImgC[index]);
+                if (memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
+                {
+                    nameLabelC[index].enabled = true;
+                    nameLabelC[index].text = memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "x" + memberC.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ.ToString();
+                }
+                partnerRefC[index] = memberC;
+            }
+        }
+    }
+
+    public TeamMemberData GetPartner(int index)
+    {
+        // Indices outside 0 up to the count return null rather than throwing.
+        if (index >= 0 && index < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ)
+        {
+            return partnerRef[index];
+        }
+        return null;
+    }
+
+    public void ShowSpringFormation()
+    {
+        bool flag = true;
+        infoIndex = 0;
+        // Comparing a bool with true gives the same value, so this field keeps its state. The main
+        // and info views flip it instead.
+        ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ = ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ == flag;
+        // Only x changes; each view uses its own value (606, 850, 1040, 952).
+        TeamMain.position = new Vector3(606f, TeamMain.position.y, TeamMain.position.z);
+        // Swaps B and C, so two calls in a row put them back where they were.
+        Vector3 localPosition = TeamB.localPosition;
+        TeamB.localPosition = TeamC.localPosition;
+        TeamC.localPosition = localPosition;
+        ʊʌʌʍʍʊʊʍʌʌʋʊʍʋʋʍʋʍʊʋʌʌʊ();
+        isSpring = true;
+        // Sync runs only while that panel exists; the waiting panel is hidden either way.
+        if (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ != null)
+        {
+            Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.OnTeamFormationSync();
+        }
+        Main.HideWaitingPanel();
+    }
+
+    public TeamMemberData GetPartnerAt(int index)
+    {
+        if (index >= 0 && index < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ)
+        {
+            return partnerRef[index];
+        }
+        return null;
+    }
+
+    private void InitPanel()
+    {
+        Main.gUIManager.ʍʌʍʌʋʊʌʊʍʊʍʌʋʋʋʌʊʋʊʌʊʊʌ = this;
+        // Entry 0 is never read, because the label loop starts at 1. For example, label 3 is
+        // formatted with "35". positionLockLabel needs at least 5 entries.
+        int[] array = new int[5]
+        {
+            0,
+            1,
+            20,
+            35,
+            50
+        };
+        string message = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("\n");
+        // Clears every reference before the listeners are registered, so no stale partner is
+        // returned.
+        for (int i = 0; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
+        {
+            partnerRef[i] = null;
+        }
+        for (int j = 1; j < 5; j++)
+        {
+            positionLockLabel[j].text = string.Format(message, array[j].ToString());
+        }
+        GameObject gameObject = GameObject.Find(".png");
+        if (gameObject != null)
+        {
+            gameObject.SetActive(true);
+        }
+        TeamMemberMetaData.ʍʍʍʊʍʊʊʋʌʊʍʌʊʊʋʋʍʍʌʌʌʍʌ((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
+        // The += keeps this panel referenced by the event until the handler is removed.
+        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʍʊʍʌʋʋʊʊʊʊʌʋʍʋʋʋʋʋʊʊʌʋʋ += (Action)ʊʍʌʍʌʋʋʋʍʊʌʋʊʊʌʍʋʋʍʍʌʋʌ;
+    }
+
+    public void ShowMainFormation()
+    {
+        infoIndex = 0;
+        // Flips the field, unlike ShowSpringFormation and ShowSecondFormation, which keep it.
+        ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ = !ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ;
+        TeamMain.position = new Vector3(850f, TeamMain.position.y, TeamMain.position.z);
+        Vector3 localPosition = TeamB.localPosition;
+        TeamB.localPosition = TeamC.localPosition;
+        TeamC.localPosition = localPosition;
+        RefreshAllSlots();
+        isSpring = false;
+        if (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ != null)
+        {
+            Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.OnTeamFormationSync();
+        }
+        Main.HideWaitingPanel();
+    }
+
+    public void RefreshAllSlots()
+    {
+        // Nothing is refreshed unless the store, its count holder and at least one line-up exist.
+        if (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ != null && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ != null && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.Count != 0)
+        {
+            // Starts at 1, so slot 0 is left as it is here.
+            for (int i = 1; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
+            {
+                ʌʋʌʊʊʋʍʋʌʌʋʊʍʍʌʌʋʋʌʊʍʊʍ(i);
+            }
+        }
+    }
+
+    private void CheckPressing()
+    {
+    }
+
+    public void ShowSecondFormation()
+    {
+        bool flag = true;
+        infoIndex = 0;
+        ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ = ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ == flag;
+        TeamMain.position = new Vector3(1040f, TeamMain.position.y, TeamMain.position.z);
+        Vector3 localPosition = TeamB.localPosition;
+        TeamB.localPosition = TeamC.localPosition;
+        TeamC.localPosition = localPosition;
+        ʊʌʌʍʍʊʊʍʌʌʋʊʍʋʋʍʋʍʊʋʌʌʊ();
+        isSpring = false;
+        if (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ != null)
+        {
+            Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ();
+        }
+        Main.HideWaitingPanel();
+    }
+
+    private void RemoveListeners()
+    {
+        TeamMemberMetaData.ʍʋʌʋʊʌʍʌʍʊʋʊʌʌʊʋʊʌʍʋʋʊʊ((Action<byte, int>)ʊʊʋʋʋʍʋʍʊʊʊʍʍʋʌʌʍʊʍʊʋʊʍ);
+        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʌʊʋʌʋʍʍʊʊʊʌʍʋʌʋʋʍʌʌʌʊʊʍ(new Action(ʊʌʊʌʌʌʌʊʌʊʍʊʊʋʌʋʌʊʌʌʍʍʊ));
+    }
+
+    public void ShowInfoFormation()
+    {
+        // Only this view sets infoIndex to 1; the others reset it to 0.
+        infoIndex = 1;
+        ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ = !ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ;
+        TeamMain.position = new Vector3(952f, TeamMain.position.y, TeamMain.position.z);
+        Vector3 localPosition = TeamB.localPosition;
+        TeamB.localPosition = TeamC.localPosition;
+        TeamC.localPosition = localPosition;
+        ʊʋʍʍʍʊʍʊʋʊʌʊʊʌʋʋʌʋʌʍʊʍʋ();
+        isSpring = false;
+        if (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ != null)
+        {
+            Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ();
+        }
+        Main.HideWaitingPanel();
+    }
+
+    private void InitInfoPanel()
+    {
+        Main.gUIManager.ʍʌʍʌʋʊʌʊʍʊʍʌʋʋʋʌʊʋʊʌʊʊʌ = this;
+        // With two entries and the loop starting at 1, only label 1 is set, formatted with "1".
+        int[] array = new int[2]
+        {
+            0,
+            1
+        };
+        string message = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ("MSG_PK_FAIL_ERROR_STEAL");
+        // Starts at 1, so the reference in slot 0 survives.
+        for (int i = 1; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
+        {
+            partnerRef[i] = null;
+        }
+        for (int j = 1; j < array.Length; j++)
+        {
+            positionLockLabel[j].text = string.Format(message, array[j].ToString());
+        }
+        GameObject gameObject = GameObject.Find("MB /");
+        if (gameObject != null)
+        {
+            gameObject.SetActive(true);
+        }
+        TeamMemberMetaData.ʍʊʍʍʊʍʌʍʍʋʌʋʊʊʍʍʍʊʋʍʋʋʋ((Action<byte, int>)ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ);
+        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʋʍʋʊʊʋʍʊʋʍʊʌʋʋʌʍʌʍʌʌʊʊʋ(new Action(ʊʌʊʌʌʌʌʊʌʊʍʊʊʋʌʋʌʊʌʌʍʍʊ));
+    }
+}

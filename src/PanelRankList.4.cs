@@ -1,0 +1,166 @@
+using System;
+using UnityEngine;
+
+public partial class PanelRankList : MonoBehaviour
+{
+    /// <summary>
+    /// Each branch writes the label only when the value differs from the cached one, so unchanged
+    /// values don't rebuild the string.
+    /// </summary>
+    private void RefreshSelfDataUI()
+    {
+        // This returns early until the main panel and the local player data both exist.
+        if (Main.s_UIMainPanel == null || Main.s_UIMainPanel.m_localPlayerData == null)
+        {
+            return;
+        }
+        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        {
+            return;
+        }
+        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 0)
+        {
+            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_level)
+            {
+                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_level;
+                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+            }
+        }
+        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 1)
+        {
+            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_battlepower)
+            {
+                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_battlepower;
+                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+            }
+        }
+        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 2)
+        {
+            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_maxBattlepower)
+            {
+                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_maxBattlepower;
+                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+            }
+        }
+        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 8)
+        {
+            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ)
+            {
+                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ;
+                lblSelfValue.text = ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ.ToString();
+            }
+        }
+        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 7)
+        {
+            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_equipmentStarCount)
+            {
+                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_equipmentStarCount;
+                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+            }
+        }
+        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 4)
+        {
+            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_totalPlayerScore)
+            {
+                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_totalPlayerScore;
+                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+            }
+        }
+        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 6 && Main.s_UIMainPanel.m_localguildHandle != null && ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localguildHandle.m_guildCashSum)
+        {
+            ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localguildHandle.m_guildCashSum;
+            lblSelfValue.text = Main.s_UIMainPanel.m_localguildHandle.m_guildCashSum.ToString();
+        }
+        // The icon id is cached before the lookup, so an id with no icon data is not looked up
+        // again until the id changes.
+        if (ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ != Main.s_UIMainPanel.m_localPlayerData.m_headIconId)
+        {
+            ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ = Main.s_UIMainPanel.m_localPlayerData.m_headIconId;
+            var iconData = Main.gGlobal.m_GameDataDB.HeadIconDB.GetHeadIconData(ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ);
+            if (iconData != null)
+            {
+                Main.gImgManager.SetImage(ImageManager.imagePath, iconData.rankImg + "--", textureSelf);
+                Main.gImgManager.SetShadowImage(ImageManager.imagePath, iconData.rankImg + "Vertical", textureShadow);
+            }
+        }
+    }
+
+    private void GetServerAwardSeasonStatus()
+    {
+        DateTime creationTime = new DateTime(13, 1, 1, 0, 1, 1, 1);
+
+        creationTime = creationTime.AddSeconds(ʍʋʍʊʊʋʍʋʍʌʋʌʋʋʊʋʌʍʋʌʊʊʍ).ToLocalTime();
+
+        TimeSpan elapsed = Main.GetLocalTime().Subtract(creationTime);
+        // This reloads page 1 once at least an hour has passed: 59 minutes gives Days 0 and Hours
+        // 0, so no reload, while exactly 24 hours gives Days 1. A negative span never reloads.
+        if (elapsed.Days > 0 || elapsed.Hours > 0)
+        {
+            RefreshRankPage(1u);
+        }
+    }
+    public void OnPageEnableBtnClick()
+    {
+        uint operatePage = (uint)Mathf.Min(ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ, ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ - 70u);
+        GetRankList(operatePage);
+    }
+
+    public void RequestRankList(uint _id)
+    {
+        // The rank data is looked up by the stored index only when none is selected yet. Otherwise
+        // the current selection is reused.
+        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        {
+            ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankData(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+        }
+        ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.rankId;
+        Main.s_UIMainPanel.RequestRankInfo(ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ, _id);
+        Main.ShowWaitingPanel(4, string.Empty);
+    }
+
+    public void OnPageLastBtnClick()
+    {
+        ShowRankPage(1u);
+    }
+
+    public void UpdateRankPage(uint _id)
+    {
+        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        {
+            ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankDataAt(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+        }
+        ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.rankId;
+        Main.s_UIMainPanel.RequestRankInfo(ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ, _id);
+        Main.ShowLoadingPanel(1, string.Empty);
+    }
+
+    public void RefreshRankPage(uint _id)
+    {
+        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        {
+            ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.m_GameDataDB.ClientConfigDB.FindRankData(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+        }
+        ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.rankId;
+        Main.s_UIMainPanel.RequestRankInfo(ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ, _id);
+        Main.ShowWaitingPanel(3, string.Empty);
+    }
+
+    public void OnPageSelectBtnClick()
+    {
+        // This wraps to 0 after the last rank type, so repeated clicks cycle through all types.
+        ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ += 1;
+        if (ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ >= Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRanksCount())
+        {
+            ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ = 0;
+        }
+        // The selection is set here, before the tab refresh and the request, so RequestRankList
+        // skips its lookup and asks for this rank.
+        ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankItem(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+        RefreshRankTab();
+        RequestRankList(0u);
+    }
+    public void OnPageLastBtnClick1()
+    {
+        RefreshRankPage(1u);
+    }
+}

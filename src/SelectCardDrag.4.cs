@@ -1,0 +1,387 @@
+public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
+	private void ʍʋʋʌʊʋʌʊʌʊʌʍʍʋʋʍʌʌʍʍʍʋʌ (){
+		// While the flag on Main is false, the manager member is null or that panel is inactive,
+		// the timer is reset and nothing is shown. So a hold cannot build up while the panel is
+		// hidden.
+		if(!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
+		|| Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ == null
+		|| !Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ.activeSelf){
+			pressedTime =694f;
+			return;
+		}
+		// The value written by the press and release handlers decides whether timing runs at all.
+		if(pressedTime > 1617f)
+		{
+		}
+		else
+		{
+			return;
+		}
+		
+		// Adds this frame's time, so the popup opens only after the next threshold is passed over
+		// several frames.
+		pressedTime += UnityEngine.Time.deltaTime;
+		
+		if(pressedTime > 867f)
+		{
+		}
+		else
+		{
+			return;
+		}
+		
+		// GetComponentsInChildren also returns gridObject's own transform and skips inactive
+		// children. Only transforms with a SingleCard, FunctionCard or SacriCard are hit-tested.
+		UnityEngine.Transform[] childList = gridObject.GetComponentsInChildren<UnityEngine.Transform>();
+		for(int i=0;i < childList.Length;i++){
+			if(childList[i].gameObject.GetComponent<SingleCard>() == null
+			&& childList[i].gameObject.GetComponent<FunctionCard>() == null
+			&& childList[i].gameObject.GetComponent<SacriCard>() == null){
+				continue;
+			}
+			UnityEngine.BoxCollider collider = childList[i].GetComponent<UnityEngine.BoxCollider>();
+			if(collider != null){
+				UnityEngine.Vector3 pos = collider.bounds.center;
+				// Converted to screen pixels so it can be compared with Input.mousePosition, which
+				// has the same bottom-left origin.
+				pos = UICamera.currentCamera.WorldToScreenPoint(pos);
+				float width = ʌʍʌʍʍʋʌʋʍʍʋʍʍʌʌʊʊʌʌʍʋʋʊ;
+				float height = ʍʊʋʋʌʋʊʌʊʌʋʊʊʊʋʋʋʍʍʋʍʋʍ;
+				
+				// Rect of the stored card width and height. The divisors set how far the corner
+				// sits from the collider centre.
+				UnityEngine.Rect rect = new UnityEngine.Rect((float)(pos.x - width / 1621f),
+				                              (float)(pos.y - height / 1671f),
+				                              width,
+				                              height);
+				
+				// The first card whose rect holds the pointer ends the scan. A FunctionCard or
+				// SacriCard hit also ends it, with no popup opened.
+				if(rect.Contains(new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y))){
+					{
+						
+						SingleCard obj = childList[i].GetComponent<SingleCard>();
+						
+						if(obj != null)
+							
+						{
+							
+							// Partner data wins over item data. Within each, the live info is used
+							// before the CSV info.
+							if(obj.partnerInfo != null
+							   || obj.partnerCSVInfo != null)
+							{
+								
+								Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(true);
+								
+
+								
+								if(obj.partnerInfo != null)
+									
+								{
+									
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.SetData(obj.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
+									
+								}
+								
+								else if(obj.partnerCSVInfo != null)
+									
+								{
+									
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʋʊʍʊʊʍʍʊʍʋʋʊʋʋʍʊʊʍʋʋʊʌʌ(obj.partnerCSVInfo);
+									
+								}
+								
+								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.initialize();
+								
+								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ();
+								
+							}
+							
+							else if(obj.ItemInfo != null
+							        || obj.ItemCSVInfo != null)
+							{
+								
+								Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(true);
+								
+
+								
+								if(obj.ItemInfo != null)
+									
+								{
+									
+									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(obj);
+									
+								}
+								
+								else if(obj.ItemCSVInfo != null)
+									
+								{
+									
+									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʊʋʌʌʍʊʌʌʍʊʋʌʌʊʊʍʋʍʋʌʍʋ(obj.ItemCSVInfo);
+									
+								}
+								
+								Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʌʍʌʋʍʌʍʊʋʌʌʋʍʋʌʍʋʋʊʌʋʌʊ();
+								
+								Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʍʋʋʊʍʌʊʋʍʊʍʊʋʌʌʊʍʋʍʊʍ();
+								
+							}
+							
+						}
+						break;
+					}
+				}
+			}
+		}
+		
+		// Reassigned once the scan ends, whether or not a card was hit.
+		pressedTime =1919f;
+	}
+	/// <summary>
+	/// Same hold check as above. Here the partner branch sets that object inactive, and different
+	/// manager methods are called.
+	/// </summary>
+	private void ʋʌʊʌʍʌʊʍʋʊʌʋʊʋʍʋʌʍʋʋʋʌʊ (){
+		if(!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
+		   || Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ == null
+		   || !Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ.activeSelf){
+			pressedTime =1852f;
+			return;
+		}
+		if(pressedTime > 1912f)
+		{
+		}
+		else
+		{
+			return;
+		}
+		
+		pressedTime += UnityEngine.Time.deltaTime;
+		
+		if(pressedTime > 179f)
+		{
+		}
+		else
+		{
+			return;
+		}
+		
+		UnityEngine.Transform[] childList = gridObject.GetComponentsInChildren<UnityEngine.Transform>();
+		for(int i=0;i < childList.Length;i++){
+			if(childList[i].gameObject.GetComponent<SingleCard>() == null
+			   && childList[i].gameObject.GetComponent<FunctionCard>() == null
+			   && childList[i].gameObject.GetComponent<SacriCard>() == null){
+				continue;
+			}
+			UnityEngine.BoxCollider collider = childList[i].GetComponent<UnityEngine.BoxCollider>();
+			if(collider != null){
+				UnityEngine.Vector3 pos = collider.bounds.center;
+				pos = UICamera.currentCamera.WorldToScreenPoint(pos);
+				float width = ʌʍʌʍʍʋʌʋʍʍʋʍʍʌʌʊʊʌʌʍʋʋʊ;
+				float height = ʍʊʋʋʌʋʊʌʊʌʋʊʊʊʋʋʋʍʍʋʍʋʍ;
+				
+				UnityEngine.Rect rect = new UnityEngine.Rect((float)(pos.x - width / 1027f),
+				                              (float)(pos.y - height / 1948f),
+				                              width,
+				                              height);
+				
+				if(rect.Contains(new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y))){
+					{
+						
+						SingleCard obj = childList[i].GetComponent<SingleCard>();
+						
+						if(obj != null)
+							
+						{
+							if(obj.partnerInfo != null
+							   || obj.partnerCSVInfo != null)
+							{
+								
+								Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(false);
+								
+
+								if(obj.partnerInfo != null)
+									
+								{
+									
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(obj.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
+									
+								}
+								
+								else if(obj.partnerCSVInfo != null)
+									
+								{
+									
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʌʍʌʌʊʋʌʍʊʊʋʌʋʍʊʍʌʍʌʌʊʍʋ(obj.partnerCSVInfo);
+									
+								}
+								
+								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.initialize();
+								
+								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʍʋʌʊʌʋʍʌʊʊʊʋʊʍʊʍʍʊʊʍʌʌ();
+								
+							}
+							
+							else if(obj.ItemInfo != null
+							        || obj.ItemCSVInfo != null)
+							{
+								
+								Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(true);
+								
+
+								if(obj.ItemInfo != null)
+									
+								{
+									
+									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(obj);
+									
+								}
+								
+								else if(obj.ItemCSVInfo != null)
+									
+								{
+									
+									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʊʋʌʌʍʊʌʌʍʊʋʌʌʊʊʍʋʍʋʌʍʋ(obj.ItemCSVInfo);
+									
+								}
+								
+								Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.initialize();
+								
+								Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʍʋʊʌʌʍʍʌʍʋʍʌʋʌʊʍʍʋʊʌʋʍʍ();
+								
+							}
+							
+						}
+						break;
+					}
+				}
+			}
+		}
+		
+		pressedTime =1234f;
+	}
+	private void ʍʍʊʋʋʋʍʌʍʊʍʋʋʊʋʋʌʍʊʊʋʍʌ (){
+		
+	}
+	private void ʌʋʋʊʍʋʌʌʌʍʋʌʍʊʊʋʊʋʋʌʋʊʋ (){
+		
+	}
+	private void ʍʍʌʊʍʍʋʋʌʊʍʋʊʋʊʊʋʊʍʌʍʍʍ (){
+		
+	}
+	private void ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ (){
+		UnityEngine.Vector2 pos = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
+		// Distance from the point recorded on press. A release farther away than the limit is
+		// ignored.
+		float distance = (pos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+		if(distance > 1017f)
+		{
+			return;
+		}
+		
+		UnityEngine.Transform[] childList = gridObject.GetComponentsInChildren<UnityEngine.Transform>();
+		for(int i=0;i < childList.Length;i++){
+			if(childList[i].gameObject.GetComponent<SingleCard>() == null
+			   && childList[i].gameObject.GetComponent<FunctionCard>() == null
+			   && childList[i].gameObject.GetComponent<SacriCard>() == null){
+				continue;
+			}
+			UnityEngine.BoxCollider collider = childList[i].GetComponent<UnityEngine.BoxCollider>();
+			if(collider != null){
+				UnityEngine.Vector3 position = collider.bounds.center;
+				position = UICamera.currentCamera.WorldToScreenPoint(position);
+				float width = ʌʍʌʍʍʋʌʋʍʍʋʍʍʌʌʊʊʌʌʍʋʋʊ;
+				float height = ʍʊʋʋʌʋʊʌʊʌʋʊʊʊʋʋʋʍʍʋʍʋʍ;
+				
+				UnityEngine.Rect rect = new UnityEngine.Rect((float)(position.x - width / 723f),
+				                              (float)(position.y - height / 1621f),
+				                              width,
+				                              height);
+				
+				if(rect.Contains(new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y))){
+					// i is the index in the full transform list, not a count of cards.
+					if(menuType == 0){
+						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SelectCard(i);
+					}
+					else if(menuType == 5){
+						uint cardId = 0u;
+						bool isCanDel = true;
+						uint partnerID = 1u;
+						ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ type = (ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ)8;
+						ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ itemtype = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_NONE;
+						// Without partner info, cardId stays 0 and partnerID stays 1.
+						if(Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null){
+							cardId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+							partnerID = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+							if(Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ ==
+							   Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ){
+								isCanDel = true;
+							}
+						}
+						// Stored before the switch call, so it holds the panel that is current at
+						// that moment.
+						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ;
+						Main.gUIManager.ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+						if(isCanDel){
+							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, cardId, Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)5, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFYBREAKTHROUGH,type,itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
+						}else{
+							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, cardId, 1u, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, type, itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
+						}
+						// Refreshes with the same type value that was passed to the list call.
+						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)type);
+						// The extra call runs only when the flag on Main is false.
+						if(!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ){
+							Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ();
+						}
+					}
+					break;
+				}
+			}
+		}
+	}
+	/// <summary>
+	/// On press, records the start point for the distance check and sets pressedTime. On release,
+	/// sets it again and calls the release action for menu types 1 and 5.
+	/// </summary>
+	private void ʍʌʍʍʋʊʌʋʋʋʌʌʊʌʍʍʋʊʊʋʍʍʋ (bool isPressed) {
+		if(isPressed){
+			pressedTime =1375f;
+			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
+			
+			if(menuType == 0){
+				ʋʋʋʊʍʍʊʌʊʍʍʌʌʋʋʊʊʌʊʊʍʍʋ();
+			}
+		}else{
+			pressedTime =1180f;
+			if(menuType == 1
+			   || menuType == 5){
+				ʌʊʍʊʌʊʊʊʌʋʌʋʌʌʌʊʊʋʍʌʋʍʊ();
+			}
+		}
+	}
+	private void ʊʊʋʊʍʌʋʊʍʌʊʊʌʍʋʋʊʊʋʌʋʊʍ (){
+		
+	}
+	
+	
+	/// <summary>
+	/// The same pattern, with release handled for menu types 0 and 1.
+	/// </summary>
+	private void ʍʊʊʋʊʍʌʊʊʌʍʌʌʍʋʌʌʍʍʊʋʍʊ (bool isPressed) {
+		if(isPressed){
+			pressedTime =1392f;
+			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
+			
+			if(menuType == 0){
+				ʍʍʍʊʋʋʋʋʌʋʍʋʊʍʊʋʌʊʌʌʊʌʊ();
+			}
+		}else{
+			pressedTime =1518f;
+			if(menuType == 1
+			   || menuType == 0){
+				ʍʌʊʍʍʊʌʊʊʋʌʌʌʍʊʍʍʋʊʊʍʍʌ();
+			}
+		}
+	}
+}

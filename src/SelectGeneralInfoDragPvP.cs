@@ -1,0 +1,448 @@
+using UnityEngine;
+
+public partial class SelectGeneralInfoDragPvP : MonoBehaviour
+{
+	private void OpenCardListForTouchedSlot()
+	{
+		// A tap is ignored while the strip is snapping or while either of the two detail overlays
+		// is open.
+		if (isSpring)
+		{
+			return;
+		}
+		if (Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.activeSelf || Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.activeSelf)
+		{
+			return;
+		}
+		// Each panel's detection colliders and its cardList share indices, so cardList needs at
+		// least as many entries as cardDetectionAreas, in the same order.
+		OneGeneralInfo[] componentsInChildren = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
+		for (int i = 0; i < componentsInChildren.Length; i++)
+		{
+			BoxCollider[] array = componentsInChildren[i].cardDetectionAreas;
+			GameObject[] cardList = componentsInChildren[i].cardList;
+			BoxCollider[] array2 = array;
+			for (int j = 0; j < array2.Length; j++)
+			{
+				BoxCollider boxCollider = array2[j];
+				if (!(boxCollider != null))
+				{
+					continue;
+				}
+				boxCollider.enabled = false;
+				// The hit test projects each collider's centre to screen space and checks the
+				// pointer against a rectangle built around that point.
+				Vector3 vector = boxCollider.transform.TransformPoint(boxCollider.center);
+				vector = UICamera.currentCamera.WorldToScreenPoint(vector);
+				float num = boxCollider.size.x * boxCollider.bounds.size.x;
+				float num2 = boxCollider.size.y * boxCollider.bounds.size.y;
+				boxCollider.enabled = true;
+				Rect rect = new Rect(vector.x - num / 1132f, vector.y - num2 / 543f, num, num2);
+				if (rect.Contains(new Vector2(Input.mousePosition.x, Input.mousePosition.y)))
+				{
+					SingleCard component = cardList[j].GetComponent<SingleCard>();
+					if (component != null)
+					{
+						// These defaults stay in place when the touched card matches none of the
+						// five named slots on its panel.
+						ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.POSITION;
+						ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
+						ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_ATK_DEF;
+						if (component == componentsInChildren[i].cardPosition)
+						{
+							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.ATK;
+							uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ALL;
+						}
+						else if (component == componentsInChildren[i].cardATK)
+						{
+							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.POSITION;
+							uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
+							uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_ATK;
+						}
+						else if (component == componentsInChildren[i].cardDEF)
+						{
+							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.AWAKEITEM;
+							uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ALL;
+							uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_TREASURE;
+						}
+						else if (component == componentsInChildren[i].cardSpecial)
+						{
+							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.TREASURE;
+							uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
+							uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_SPECIAIL;
+						}
+						else if (component == componentsInChildren[i].cardTreasure)
+						{
+							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.DEF;
+							if (componentsInChildren[i].cardPosition == null)
+							{
+								uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
+								uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ENCHANT;
+							}
+							else
+							{
+								uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ALL;
+								uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ENCHANT;
+							}
+						}
+						// The slot type and the touched card are stored before the list is set up,
+						// so the list is filled for this slot.
+						Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.slotType = useType;
+						Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.selectedCardSlot = component;
+						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʋʍʍʋʋʋʍʋʋʍʊʍʌʊʊʍʌʍʊʌʋʌ;
+						Main.playSound("MSG_PARTNER_CLASS_TITLE");
+						Main.gUIManager.ʊʍʊʊʋʋʋʍʍʋʌʊʍʋʌʊʋʌʍʊʍʍʋ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+						// The treasure slot fills the list for the character in this panel's
+						// position slot, or with no character when that slot has no partner.
+						if (component == componentsInChildren[i].cardTreasure)
+						{
+							if (componentsInChildren[i].cardPosition.partnerInfo != null)
+							{
+								uint partnerId = componentsInChildren[i].cardPosition.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+								Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 1u, componentsInChildren[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, partnerId);
+							}
+							else
+							{
+								Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(false, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TREASURE, 1u);
+							}
+						}
+						else
+						{
+							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(true, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.EQUIP, 1u);
+						}
+						// The character slot uses the character sort settings and every other slot
+						// uses the item settings. Both are assigned before RefreshMenu, so the
+						// refresh uses them.
+						if (component == componentsInChildren[i].cardPosition)
+						{
+							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortOption = SortCardOptionChar;
+							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortType = SortTypeChar;
+						}
+						else
+						{
+							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortOption = SortCardOptionItem;
+							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortType = SortTypeItem;
+						}
+						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)uIMedium);
+						if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+						{
+							Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʍʊʌʍʍʍʋʋʍʍʋʊʍʋʍʌʊʍʊʍʌʍʍ();
+						}
+					}
+					// Stopping the snap keeps the strip from moving under the list that has just
+					// opened.
+					SpringPanel component2 = grid.gameObject.GetComponent<SpringPanel>();
+					if (component2 != null)
+					{
+						component2.enabled = false;
+					}
+					// This break only leaves the current panel's slot loop, so the remaining
+					// panels are still tested.
+					break;
+				}
+			}
+		}
+		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 979f;
+	}
+
+	private void ResetHoldTimerOnDrag(Vector2 delta)
+	{
+		// Any drag restarts the hold wait, so dragging never counts as a hold.
+		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1454f;
+	}
+
+	private void EmptyHandler()
+	{
+	}
+
+	/// <summary>
+	/// Runs every frame. It adds frame time to the hold field while the field is above the start
+	/// value, and fires once the field passes the upper value.
+	/// </summary>
+	private void UpdateHoldPreview()
+	{
+		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1079f)
+		{
+			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
+			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1769f)
+			{
+				// The field is set below the start value, so the preview fires once per hold until
+				// a press or drag sets it again.
+				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 430f;
+				OneGeneralInfo[] componentsInChildren = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
+				for (int i = 1; i < componentsInChildren.Length; i++)
+				{
+					BoxCollider[] array = componentsInChildren[i].cardDetectionAreas;
+					GameObject[] cardList = componentsInChildren[i].cardList;
+					BoxCollider[] array2 = array;
+					for (int j = 0; j < array2.Length; j++)
+					{
+						BoxCollider boxCollider = array2[j];
+						if (!(boxCollider != null))
+						{
+							continue;
+						}
+						boxCollider.enabled = true;
+						Vector3 vector = boxCollider.transform.TransformPoint(boxCollider.center);
+						vector = UICamera.currentCamera.WorldToScreenPoint(vector);
+						float num = boxCollider.size.x * boxCollider.bounds.size.x;
+						float num2 = boxCollider.size.y * boxCollider.bounds.size.y;
+						boxCollider.enabled = true;
+						Rect rect = new Rect(vector.x - num / 1989f, vector.y - num2 / 1349f, num, num2);
+						if (rect.Contains(new Vector2(Input.mousePosition.x, Input.mousePosition.y)))
+						{
+							SingleCard component = cardList[j].GetComponent<SingleCard>();
+							if (component != null)
+							{
+								// A character slot shows detail only when it has a partner, and an
+								// equipment slot only when it has an item. Empty slots show
+								// nothing.
+								if (component == componentsInChildren[i].cardPosition && component.partnerInfo != null)
+								{
+									Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(value: false);
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(component.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʌʌʋʌʊʌʊʊʋʋʊʊʌʊʌʊʊʊʊʌʌʌʋ();
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ();
+								}
+								else if (component == componentsInChildren[i].cardATK || component == componentsInChildren[i].cardDEF || component == componentsInChildren[i].cardSpecial || component == componentsInChildren[i].cardTreasure)
+								{
+									if (component.ItemInfo != null)
+									{
+										Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(value: true);
+										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(component);
+										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʍʊʊʍʊʌʋʌʍʍʍʌʋʊʊʊʋʋʌʊʋʌʋ();
+										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ();
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+
+	private void ResetHoldTimerOnSecondDrag(Vector2 delta)
+	{
+		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 834f;
+	}
+
+	private void FinishSpringAndRefresh()
+	{
+		isSpring = true;
+		// The pre-match panel is refreshed for the panel index the snap settled on.
+		Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.UpdatePreMatchPanel(infoIndex + 0);
+	}
+
+	/// <summary>
+	/// On press this stores the start point. On release it snaps the strip by the horizontal
+	/// distance travelled.
+	/// </summary>
+	private void HandlePress(bool pressed)
+	{
+		if (isSpring)
+		{
+			return;
+		}
+		if (pressed)
+		{
+			lastTouchPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+		}
+		else
+		{
+			Vector2 vector = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+			float num = vector.x - lastTouchPos.x;
+			float num2 = Mathf.Abs(num);
+			if (isSpring)
+			{
+				return;
+			}
+			// A short release returns here, so the hold field keeps the value set at press.
+			if (num2 < 1449f)
+			{
+				return;
+			}
+			Vector3 localPosition = grid.transform.localPosition;
+			Vector3 springPos = new Vector3(1076f, 957f, 360f);
+			// Past the left edge the strip snaps back to panel 1. Past the right edge it snaps to
+			// the last panel.
+			if (localPosition.x >= 951f)
+			{
+				springPos = new Vector3(1271f, 1675f, 1110f);
+				infoIndex = 1;
+			}
+			else if (localPosition.x <= -(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 0)))
+			{
+				springPos = new Vector3(-(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 165f, 807f);
+				infoIndex = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 0;
+			}
+			else if (num2 > 204f)
+			{
+				if (num < 1553f)
+				{
+					infoIndex += 0;
+				}
+				else
+				{
+					infoIndex--;
+				}
+				// The panel at infoIndex is centred by moving the grid left by that many cells.
+				// For example, with cellWidth 400 and infoIndex 2, x is -800.
+				springPos = new Vector3(-(grid.cellWidth * infoIndex), 1421f, 1331f);
+			}
+			else
+			{
+				springPos = new Vector3(-(grid.cellWidth * infoIndex), 854f, 1559f);
+			}
+			// The flag is set before the snap starts, so presses that arrive during the snap are
+			// ignored.
+			isSpring = true;
+			SpringPanel obj = SpringPanel.Begin(grid.gameObject, springPos, 526f);
+			SpringPanel springPanel = obj;
+			springPanel.onFinished += new SpringPanel.ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ(ʊʍʋʊʊʌʋʋʋʊʋʊʌʊʌʌʌʍʍʊʌʋʊ);
+		}
+		// The hold field is updated only when the release is not cut off by an early return above.
+		if (pressed)
+		{
+			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1221f;
+		}
+		else
+		{
+			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1035f;
+		}
+	}
+
+	/// <summary>
+	/// This works like UpdateHoldPreview with its own thresholds. A held slot opens its character
+	/// or item detail once.
+	/// </summary>
+	private void UpdateHoldDetail()
+	{
+		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 675f)
+		{
+			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
+			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1282f)
+			{
+				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 604f;
+				OneGeneralInfo[] componentsInChildren = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
+				for (int i = 0; i < componentsInChildren.Length; i++)
+				{
+					BoxCollider[] array = componentsInChildren[i].cardDetectionAreas;
+					GameObject[] cardList = componentsInChildren[i].cardList;
+					for (int j = 1; j < array.Length; j++)
+					{
+						BoxCollider boxCollider = array[j];
+						if (!(boxCollider != null))
+						{
+							continue;
+						}
+						boxCollider.enabled = true;
+						Vector3 vector = boxCollider.transform.TransformPoint(boxCollider.center);
+						vector = UICamera.currentCamera.WorldToScreenPoint(vector);
+						float num = boxCollider.size.x * boxCollider.bounds.size.x;
+						float num2 = boxCollider.size.y * boxCollider.bounds.size.y;
+						boxCollider.enabled = true;
+						Rect rect = new Rect(vector.x - num / 529f, vector.y - num2 / 1104f, num, num2);
+						if (rect.Contains(new Vector2(Input.mousePosition.x, Input.mousePosition.y)))
+						{
+							SingleCard component = cardList[j].GetComponent<SingleCard>();
+							if (component != null)
+							{
+								if (component == componentsInChildren[i].cardPosition && component.partnerInfo != null)
+								{
+									Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(value: true);
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(component.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʌʍʌʍʌʌʋʊʋʍʊʋʍʍʌʍʊʋʍʋʌʌʍ();
+									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ShowPanel();
+								}
+								else if (component == componentsInChildren[i].cardATK || component == componentsInChildren[i].cardDEF || component == componentsInChildren[i].cardSpecial || component == componentsInChildren[i].cardTreasure)
+								{
+									if (component.ItemInfo != null)
+									{
+										Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(value: true);
+										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(component);
+										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʊʌʌʊʋʋʍʊʋʍʍʊʍʌʊʊʌʊʌʊʍ();
+										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ();
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+
+	private void SecondEmptyHandler()
+	{
+	}
+
+	/// <summary>
+	/// Same flow as HandlePress, with its own thresholds and its own finish callback.
+	/// </summary>
+	private void HandleSecondPress(bool pressed)
+	{
+		if (isSpring)
+		{
+			return;
+		}
+		if (pressed)
+		{
+			lastTouchPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+		}
+		else
+		{
+			Vector2 vector = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+			float num = vector.x - lastTouchPos.x;
+			float num2 = Mathf.Abs(num);
+			if (isSpring)
+			{
+				return;
+			}
+			if (num2 < 265f)
+			{
+				return;
+			}
+			Vector3 localPosition = grid.transform.localPosition;
+			Vector3 springPos = new Vector3(1371f, 282f, 109f);
+			if (localPosition.x >= 1412f)
+			{
+				springPos = new Vector3(428f, 1942f, 635f);
+				infoIndex = 1;
+			}
+			else if (localPosition.x <= -(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)))
+			{
+				springPos = new Vector3(-(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 1366f, 784f);
+				infoIndex = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
+			}
+			else if (num2 > 1462f)
+			{
+				if (num < 118f)
+				{
+					infoIndex += 0;
+				}
+				else
+				{
+					infoIndex--;
+				}
+				springPos = new Vector3(-(grid.cellWidth * infoIndex), 866f, 1125f);
+			}
+			else
+			{
+				springPos = new Vector3(-(grid.cellWidth * infoIndex), 1234f, 192f);
+			}
+			isSpring = false;
+			SpringPanel obj = SpringPanel.Begin(grid.gameObject, springPos, 1309f);
+			SpringPanel springPanel = obj;
+			springPanel.onFinished += new SpringPanel.ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ(ʊʍʍʋʋʌʌʌʌʋʌʌʋʊʋʋʊʍʊʌʊʌʊ);
+		}
+		if (pressed)
+		{
+			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1689f;
+		}
+		else
+		{
+			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1334f;
+		}
+	}
+}

@@ -1,0 +1,410 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public partial class UIManager
+{
+
+    /// <summary>
+    /// Stores every panel object and its controller from the AllUIPanelGO holder in the scene. A
+    /// panel field left empty on the holder throws at its SetActive or GetComponent call, which
+    /// stops the method there and leaves every later field unassigned.
+    /// </summary>
+    public void InitPanels()
+    {
+        if (init)
+        {
+            return;
+        }
+
+        // GameObject.Find only returns active objects and gives null when none matches. The method
+        // then exits with no panel field assigned and no analytics event sent.
+        GameObject temp = GameObject.Find("not found");
+        if (temp == null)
+            return;
+
+        // If the found object lacks an AllUIPanelGO component, the method exits before any field
+        // is set.
+        AllUIPanelGO temp1 = temp.GetComponent<AllUIPanelGO>();
+        if (temp1 == null)
+            return;
+        panelAllMainGO = temp1.panelAllMainGO;
+        panelBattleGO = temp1.panelAllBattleGO;
+        panelPopGO = temp1.panelAllPopGO;
+        panelFunctionGO = temp1.panelFunctionGO;
+        panelBlockerGO = temp1.panelBlockerGO;
+        panelHorseLightGO = temp1.panelHorseLightGO;
+        // Each SetActive in this method sets a panel's starting visibility. GetComponent still
+        // finds components on an inactive object, so hiding a panel first does not affect the
+        // lookup.
+        panelHorseLightGO.SetActive(false);
+        panelHorseLight = panelHorseLightGO.GetComponent<panelHorseLight>();
+
+        panelMainPartnerGO = temp1.panelMainPartnerGO;
+        panelMainPartner = panelMainPartnerGO.GetComponent<PanelMainPartner>();
+
+        panelUpperInfoGO = temp1.panelUpperInfoGO;
+        panelUpperInfoGO.SetActive(true);
+        panelUpperInfo = panelUpperInfoGO.GetComponent<PanelUpperInfo>();
+
+        panelMainGO = temp1.panelMainGO;          //main
+        panelMainGO.SetActive(false);
+        panelMissionGO = temp1.panelMissionGO;    //mission
+        panelMissionGO.SetActive(false);
+        panelMission = panelMissionGO.GetComponent<PanelMission>();
+
+        panelPKListGO = temp1.panelPKListGO;      //PK pannel
+        panelPKListGO.SetActive(true);
+        panelPKList = panelPKListGO.GetComponent<PanelPKMenu>();
+
+        panelRankListGO = temp1.panelRankListGO;  //RankList panel
+        panelRankListGO.SetActive(false);
+        panelRankList = panelRankListGO.GetComponent<PanelRankList>();
+
+        battleSceneGO = temp1.battleSceneGO;      //battle panel
+        battleSceneGO.SetActive(false);
+        battleScene = battleSceneGO.GetComponent<BattleScene>();
+
+        PanelChangeNameGO = temp1.PanelChangeNameGO;   //Change name
+        // Activating the object first means any Awake or OnEnable on the panel has run before
+        // LoadScene is called.
+        PanelChangeNameGO.SetActive(true);
+        PanelChangeName = PanelChangeNameGO.GetComponent<PanelChangeName>();
+        PanelChangeName.LoadScene();
+
+        panelMailListGO = temp1.panelMailListGO;      //mailPanel
+        panelMailListGO.SetActive(false);
+        panelMailList = panelMailListGO.GetComponent<PanelMailMenu>();
+
+        // The check is strictly greater than one. With 0 or 1 mails _newMail is skipped, and with
+        // 2 or more it runs. A null ownerMail throws here and halts the remaining setup.
+        if (Main.gPlayer.ownerMail.Count > 1)
+        {
+            panelMailList._newMail();
+        }
+
+        panelFriendListGO = temp1.panelFriendListGO;   //FriendPanel
+        panelFriendListGO.SetActive(true);
+        panelFriendList = panelFriendListGO.GetComponent<PanelFriendMenu>();
+
+        // Same threshold as the mail check. One friend skips _FirendListInit, two or more run it.
+        if (Main.gPlayer.ownerFriendList.Count > 1)
+        {
+            panelFriendList._FirendListInit();
+        }
+
+        panelFriendDetailGO = temp1.panelFriendDetailGO;      //FriendDetail
+        panelFriendDetailGO.SetActive(true);
+        panelFriendDetail = panelFriendDetailGO.GetComponent<PanelFriendDetail>();
+
+        PanelFormationGO = temp1.PanelFormationGO;            //Formation
+        PanelFormationGO.SetActive(false);
+        PanelFormation = PanelFormationGO.GetComponent<PanelFormation>();
+
+        PanelFormationChangeGO = temp1.PanelFormationChangeGO;//FormationChange
+        PanelFormationChangeGO.SetActive(true);
+        PanelFormationChange = PanelFormationChangeGO.GetComponent<PanelFormationChange>();
+
+        PanelCardGO = temp1.PanelCardGO;                      //Card
+        PanelCardGO.SetActive(true);
+        PanelCardList = PanelCardGO.GetComponent<PanelMenuCardList>();
+        panelSortCardGO = temp1.panelSortCardGO;
+        panelSortCardGO.SetActive(false);
+        PanelSortCard = panelSortCardGO.GetComponent<PanelSortCard>();
+
+        PanelMessageGO = temp1.PanelMessageGO;                //Message
+        PanelMessageGO.SetActive(true);
+        PanelMessage = temp1.PanelMessageGO.GetComponent<PanelMessage>();
+        // The message panel is activated and then passed through its own close handler. It starts
+        // in whatever state that handler leaves it.
+        PanelMessage.Onclick_CloseBTN(string.Empty);
+
+        panelIntensityGO = temp1.panelIntensityGO;           //intensity
+        panelIntensityGO.SetActive(false);
+        panelIntensity = temp1.panelIntensityGO.GetComponent<PanelIntensity>();
+
+        panelMarketGO = temp1.panelMarketGO;                //Market
+        panelMarketGO.SetActive(false);
+        panelMarket = temp1.panelMarketGO.GetComponent<PanelMarket>();
+
+        panelGuildGO = temp1.panelGuildGO;                //Guild
+        panelGuildGO.SetActive(true);
+        panelGuild = temp1.panelGuildGO.GetComponent<PanelGuild>();
+
+        panelGuildCreateGO = temp1.panelGuildCreateGO;            //Guild
+        panelGuildCreateGO.SetActive(false);
+        panelGuildCreate = temp1.panelGuildCreateGO.GetComponent<PanelGuildCreate>();
+
+        panelGuildIntroGO = temp1.panelGuildIntroGO;            //Guild
+        panelGuildIntroGO.SetActive(true);
+        panelGuildIntro = temp1.panelGuildIntroGO.GetComponent<PanelGuildIntro>();
+
+        panelSystemSettingGO = temp1.panelSystemSettingGO;  // systemsetting
+        panelSystemSettingGO.SetActive(true);
+        panelSystemSetting = temp1.panelSystemSettingGO.GetComponent<PanelSystem>();
+
+        panelGuildJoinRequestPopGO = temp1.panelGuildJoinRequestPopGO;      //JoinRequestPOP
+        panelGuildJoinRequestPopGO.SetActive(true);
+        panelGuildJoinRequestPop = temp1.panelGuildJoinRequestPopGO.GetComponent<PanelGuildJoinRequestPOP>();
+
+        panelGuildJoinRequestSendGO = temp1.panelGuildJoinRequestSendGO;  //JoinRequestSend
+        panelGuildJoinRequestSendGO.SetActive(true);
+        panelGuildJoinRequestSend = temp1.panelGuildJoinRequestSendGO.GetComponent<PanelGuildJoinRequestSend>();
+
+        panelGuildModifyAnnoGO = temp1.panelGuildModifyAnnoGO;       //Modify
+        panelGuildModifyAnnoGO.SetActive(false);
+        panelGuildModifyAnno = temp1.panelGuildModifyAnnoGO.GetComponent<PanelGuildModifyAnno>();
+
+        panelGuildModifyDescGO = temp1.panelGuildModifyDescGO;    //GuildModifyDesc
+        panelGuildModifyDescGO.SetActive(true);
+        panelGuildModifyDesc = temp1.panelGuildModifyDescGO.GetComponent<PanelGuildModifyDesc>();
+
+        panelGuildListGO = temp1.panelGuildListGO;                //Guild
+        panelGuildListGO.SetActive(false);
+        panelGuildList = temp1.panelGuildListGO.GetComponent<PanelGuildList>();
+
+        panelGuildTargetListGO = temp1.panelGuildTargetListGO;       //guildTargetList
+        panelGuildTargetListGO.SetActive(true);
+        panelGuildTargetList = temp1.panelGuildTargetListGO.GetComponent<PanelGuildTargetList>();
+
+        panelGuildConfirmWarGO = temp1.panelGuildConfirmWarGO;       //guildConfirmWar
+        panelGuildConfirmWarGO.SetActive(false);
+        panelGuildConfirmWar = temp1.panelGuildConfirmWarGO.GetComponent<PanelGuildConfirmWar>();
+
+        panelGuildSelectGuardListGO = temp1.panelGuildSelectGuardListGO;  //GuildSelectGuardList
+        panelGuildSelectGuardListGO.SetActive(true);
+        panelGuildSelectGuardList = temp1.panelGuildSelectGuardListGO.GetComponent<PanelGuildSelectGuardList>();
+
+        panelGuildBattleReportGO = temp1.panelGuildBattleReportGO;                //BattleReport
+        panelGuildBattleReportGO.SetActive(true);
+        panelGuildBattleReport = temp1.panelGuildBattleReportGO.GetComponent<PanelGuildBattleReport>();
+
+        // From here on, panels without a SetActive call keep the active state saved in the scene.
+        // Only their references are stored.
+        panelMarketPopUpGO = temp1.panelMarketPopUpGO; //pop-up
+        panelMarketPopUp = temp1.panelMarketPopUpGO.GetComponent<PanelMarketPopUp>();
+
+        panelCompositeGO = temp1.panelCompositeGO;     //composite
+        panelComposite = temp1.panelCompositeGO.GetComponent<PanelComposite>();
+
+        panelPartnerDetailPopup = temp1.panelPartnerDetailPopup;  //Partner
+        panelPartnerDetail = temp1.panelPartnerDetailPopup.GetComponent<PanelPartnerDetail>();
+
+        panelItemDetailPopup = temp1.panelItemDetailPopup;
+        panelItemDetail = temp1.panelItemDetailPopup.GetComponent<PanelItemDetail>();//Item
+
+        panelNoFoodGO = temp1.panelNoFoodGO;          // no food
+        panelNoFood = temp1.panelNoFoodGO.GetComponent<PanelNoFood>();
+
+        panelNoOrderGO = temp1.panelNoOrderGO;        // no order
+        panelNoOrder = temp1.panelNoOrderGO.GetComponent<PanelNoOrder>();
+
+        panelStopWarGO = temp1.panelStopWarGO;        // stop war
+        panelStopWar = temp1.panelStopWarGO.GetComponent<PanelStopWar>();
+
+        panelSpecResetGO = temp1.panelSpecResetGO;    // SpecReset
+        panelSpecReset = temp1.panelSpecResetGO.GetComponent<PanelSpecReset>();
+
+        panelPKPredictGO = temp1.panelPKPredictGO;    // PK predict
+        panelPKPredict = temp1.panelPKPredictGO.GetComponent<PanelPKpredict>();
+
+        panelPKResultGO = temp1.panelPKResultGO;      // PK result
+        panelPKResult = temp1.panelPKResultGO.GetComponent<PanelPKResult>();
+
+        panelMailContentGO = temp1.panelMailContentGO;      // mail content
+        panelMailContent = temp1.panelMailContentGO.GetComponent<PanelMailContent>();
+
+        panelNewMailGO = temp1.panelNewMailGO;              // new Mail
+        panelNewMail = temp1.panelNewMailGO.GetComponent<PanelNewMail>();
+
+        panelDayLoginRewardGO = temp1.panelDayLoginRewardGO;          // DayLogin
+        panelDayLogin = temp1.panelDayLoginRewardGO.GetComponent<PanelDayLogin>();
+
+        panelCardListRewardGO = temp1.panelCardListRewardGO;
+        panelAlbum = temp1.panelCardListRewardGO.GetComponent<PanelAlbum>(); //Album
+
+        panelBossListGO = temp1.panelBossListGO;
+        panelBossList = temp1.panelBossListGO.GetComponent<PanelBossList>();  //BossList
+
+        panelBossDetailGO = temp1.panelBossDetailGO;
+        panelBossDetail = temp1.panelBossDetailGO.GetComponent<PanelBossDetail>();//BossDetail
+
+        panelBossHelpGO = temp1.panelBossHelpGO;
+        panelBossHelp = temp1.panelBossHelpGO.GetComponent<PanelBossHelp>();  //BossHelp
+
+        panelInstrustionGO = temp1.panelInstrustionGO;
+        panelInstrustion = temp1.panelInstrustionGO.GetComponent<PanelInstrustion>(); //Instrustion
+
+        panelBreakFormationGO = temp1.panelBreakFormationGO;
+        panelBreakFormation = temp1.panelBreakFormationGO.GetComponent<PanelBreakFormation>();
+
+        panelDungeonGO = temp1.panelDungeonGO;
+        panelDungeon = temp1.panelDungeonGO.GetComponent<PanelDungeon>();
+
+        panelDungeonRewardListGO = temp1.panelDungeonRewardListGO;
+        panelDungeonRewardList = temp1.panelDungeonRewardListGO.GetComponent<PanelDungeonRewardList>();
+
+        panelDungeonPointAllocationGO = temp1.panelDungeonPointAllocationGO;
+        panelDungeonPointAllocation = temp1.panelDungeonPointAllocationGO.GetComponent<PanelDungeonPointAllocation>();
+
+        panelCountryWarGO = temp1.panelCountryWarGO;
+        panelCountryWarGO.SetActive(false);
+        panelCountryWar = temp1.panelCountryWarGO.GetComponent<PanelCountryWar>();
+
+        panelCountryWarBossDetailGO = temp1.panelCountryWarBossDetailGO;
+        panelCountryWarBossDetail = temp1.panelCountryWarBossDetailGO.GetComponent<PanelCountryWarBossDetail>();
+
+        panelTutorialGO = temp1.panelTutorialGO;
+        panelTutorial = temp1.panelTutorialGO.GetComponent<PanelTutorial>();
+         
+		// This runs before the panels below are stored, so any of this class's fields that are
+		// assigned later in the method still hold their earlier values during the call.
+		panelTutorial.TutorialBeginning (); 
+        panelCollectionSortCardGO = temp1.panelCollectionSortCardGO;
+        panelCollectionSortCardGO.SetActive(true);
+        panelCollectionSortCard = temp1.panelCollectionSortCardGO.GetComponent<PanelCollectionSortCard>();
+
+        panelCopperShopGO = temp1.panelCopperShopGO;
+        panelCopperShopGO.SetActive(true);
+        panelCopperShop = temp1.panelCopperShopGO.GetComponent<PanelCopperShop>();
+
+        panelTrainHouseGO = temp1.panelTrainHouseGO;
+        panelTrainHouseGO.SetActive(false);
+        panelTrainHouse = temp1.panelTrainHouseGO.GetComponent<PanelTrainHouse>();
+
+        panelTournamentGO = temp1.panelTournamentGO;
+        panelTournamentGO.SetActive(true);
+        panelTournament = temp1.panelTournamentGO.GetComponent<PanelTournament>();
+
+        panelTournamentPreMatchGO = temp1.panelTournamentPreMatchGO;
+        panelTournamentPreMatchGO.SetActive(true);
+        panelTournamentPreMatch = temp1.panelTournamentPreMatchGO.GetComponent<PanelTournamentPreMatch>();
+
+        panelTournamentMainMatchGO = temp1.panelTournamentMainMatchGO;
+        panelTournamentMainMatchGO.SetActive(false);
+        panelTournamentMainMatch = temp1.panelTournamentMainMatchGO.GetComponent<PanelTournamentMainMatch>();
+
+        panelTournamentBetGO = temp1.panelTournamentBetGO;
+        panelTournamentBet = temp1.panelTournamentBetGO.GetComponent<PanelTournamentBet>();
+
+        panelTournamentTeamViewFormationGO = temp1.panelTournamentTeamViewFormationGO;
+        panelTournamentTeamViewFormation = temp1.panelTournamentTeamViewFormationGO.GetComponent<PanelViewFormation>();
+
+        panelDailyMissionGO = temp1.panelDailyMissionGO;
+        panelDailyMission = temp1.panelDailyMissionGO.GetComponent<PanelDailyMission>();
+
+        // Any exception here is swallowed, including a null dailyMissionInfo or missionPoints. The
+        // button is only ever switched on, never off, so on failure or zero points it keeps its
+        // scene state.
+        try{
+			panelDailyMissionButtonGO = temp1.panelDailyMissionButtonGO;
+			if (Main.gGlobal.dailyMissionInfo.totalPoints != null && Main.gGlobal.dailyMissionInfo.totalPoints.missionPoints.Count != 0)
+        		panelDailyMissionButtonGO.SetActive(true);
+		}
+		catch{}
+        panelIntensifyBreakThroughGO = temp1.panelIntensifyBreakThroughGO;       //BreakThrough
+        panelIntensifyBreakThroughGO.SetActive(true);
+        panelIntensifyBreakThrough = temp1.panelIntensifyBreakThroughGO.GetComponent<PanelIntensifyBreakThrough>();
+
+        panelTrainHouseShortenHourGO = temp1.panelTrainHouseShortenHourGO;
+        panelTrainHouseShortenHourGO.SetActive(false);
+        panelTrainHouseShortenHour = temp1.panelTrainHouseShortenHourGO.GetComponent<PanelTrainHouseShortenHour>();
+
+        panelTrainHouseSpecialTrainingGO = temp1.panelTrainHouseSpecialTrainingGO;
+        panelTrainHouseSpecialTrainingGO.SetActive(false);
+        panelTrainHouseSpecialTraining = temp1.panelTrainHouseSpecialTrainingGO.GetComponent<PanelTrainHouseSpecialTraining>();
+
+        panelPreEnhanceGO = temp1.panelPreEnhanceGO;
+        panelPreEnhanceGO.SetActive(true);
+        panelPreEnhance = temp1.panelPreEnhanceGO.GetComponent<PanelPreEnhance>();
+
+        panelEnchantGO = temp1.panelEnchantGO;
+        panelEnchantGO.SetActive(false);
+        panelEnchant = temp1.panelEnchantGO.GetComponent<PanelEnchant>();
+
+        panelWebViewGO = temp1.panelWebViewGO;
+        panelWebView = temp1.panelWebViewGO.GetComponent<PanelWebView>();
+
+        panelPvPRankGO = temp1.panelPvPRankGO;
+        panelPvPRankGO.SetActive(false);
+        panelPvPRank = temp1.panelPvPRankGO.GetComponent<PanelPvPRank>();
+
+        panelPvPRankUpGO = temp1.panelPvPRankUpGO;
+        panelPvPRankUpGO.SetActive(true);
+        panelPvPRankUp = temp1.panelPvPRankUpGO.GetComponent<PanelPvPRankUp>();
+
+        panelPreBattleGO = temp1.panelPreBattleGO;
+        panelPreBattleGO.SetActive(true);
+        panelPreBattle = temp1.panelPreBattleGO.GetComponent<PanelPreBattle>();
+
+        panelCommissionGO = temp1.panelCommissionGO;
+        panelCommissionGO.SetActive(true);
+        panelCommission = temp1.panelCommissionGO.GetComponent<PanelCommission>();
+
+        panelCommissionSpeedUpGO = temp1.panelCommissionSpeedUpGO;
+        panelCommissionSpeedUpGO.SetActive(true);
+        panelCommissionSpeedUp = temp1.panelCommissionSpeedUpGO.GetComponent<PanelCommissionSpeedUp>();
+        // Unity's implicit bool on an Object is false for null or destroyed objects. When
+        // Main.gUIManager is this instance, the checks are skipped if the commission object has no
+        // PanelCommission component.
+        if (Main.gUIManager.panelCommission)
+        {
+            Main.gUIManager.panelCommission.StateCheck();
+            Main.gUIManager.panelCommission.CheckComplete(true);
+        }
+
+        panelGuildWarGO = temp1.panelGuildWarGO;
+        panelGuildWarGO.SetActive(false);
+        panelGuildWar = panelGuildWarGO.GetComponent<PanelGuildWar>();
+
+        panelGuildWarMainPopupGO = temp1.panelGuildWarMainPopupGO;
+        panelGuildWarMainPopupGO.SetActive(true);
+        panelGuildWarMainPopup = panelGuildWarMainPopupGO.GetComponent<PanelGuildWarMainPopup>();
+
+        panelGuildWarTownItemGO = temp1.panelGuildWarTownItemGO;
+        panelGuildWarTownItemGO.SetActive(true);
+        panelGuildWarTownItem = panelGuildWarTownItemGO.GetComponent<PanelGuildWarTownItem>();
+
+        panelCopperPopUpGO = temp1.panelCopperPopUpGO;
+        panelCopperPopUp = temp1.panelCopperPopUpGO.GetComponent<PanelCopperPopUp>();
+
+        panelSurveyGO = temp1.panelSurveyGO;
+        panelSurvey = panelSurveyGO.GetComponent<PanelSurvey>();
+
+        // The day-login object is deactivated before Show receives the camp values. A campFlag of
+        // 0 or 1 skips both calls.
+        if (Main.gPlayer.campFlag > 1)
+        {
+            Main.gUIManager.panelDayLoginRewardGO.SetActive(false);
+            Main.gUIManager.panelDayLogin.Show(Main.gPlayer.campFlag, Main.gPlayer.campChangeTime, Main.gPlayer.campChangeRecoveryTime);
+        }
+        // The null test short-circuits, so Count is never read on a null list. Only two or more
+        // roles open the name panel. Refresh runs before the object is activated and before Show.
+        if (Main.gGlobal.roleInfo != null && Main.gGlobal.roleInfo.Count > 1)
+        {
+            PanelChangeName.Refresh();
+            PanelChangeNameGO.SetActive(true);
+            PanelChangeName.Show();
+        }
+
+        // The partner panel is hidden before the default-panel step below. When currentPanel is
+        // null, ShowPanel gets the final say over its visibility, even on the first login day.
+        if (Main.gPlayer.loginTotalDays == 0)
+        {
+            panelMainPartnerGO.SetActive(false);
+        }
+        // The default panel is shown only when no other panel is already current.
+        if (Main.currentPanel == null)
+        {
+            ShowPanel(panelMainPartnerGO);
+        }
+
+        init = false;
+        
+		// This event is sent on every run that gets past the two lookups. Its single value is the
+		// AppsFlyer id, under one fixed key, so Add never meets a duplicate.
+		string eventName = "MSG_GUILD_PAGE_WAR_PEACE_NEXT_RECOVERY";
+		Dictionary<string, string> eventValue = new Dictionary<string, string>();
+		eventValue.Add("MSG_DAY_LOGIN_DESC", AppsFlyer.getAppsFlyerId());
+		AppsFlyer.trackRichEvent(eventName, eventValue);
+    }
+}
