@@ -1,7 +1,14 @@
 namespace Dradenia.Math
 {
-    public partial class AdaptiveHuffmanEncoder
+    public partial class AdaptiveHuffmanEncoder : AdaptiveTreeState<AdaptiveHuffmanEncoder.Node>
     {
+        public struct Node
+        {
+            public uint Weight;
+            public ushort Parent, LeftChild, RightChild;
+            public byte Symbol;
+        }
+
         /// <summary>
         /// Encodes input into output. outputLength goes in as the capacity and comes back as the
         /// produced length. Returns false when the output would pass that capacity or the tree

@@ -2,8 +2,19 @@ using System;
 
 namespace Dradenia.Math
 {
-    public partial class BaseTool
+    public partial class BaseTool : ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ
     {
+        // The codec's state under the names this copy uses.
+        const Byte MAXBITS = 29;
+        ʍʊʋʋʍʍʊʌʊʊʋʌʊʍʊʊʌʍʌʋʌʋʌ[] arr { get { return ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ; } }
+        UInt16[] Leafs { get { return ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ; } }
+        Byte[] LeafBits { get { return ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ; } }
+        UInt16 EXIT { get { return ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ; } }
+        Byte latestCode { get { return ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ; } set { ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ = value; } }
+        float outValue { get { return ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ; } set { ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ = value; } }
+        float preLogOutValue { get { return ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ; } set { ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ = value; } }
+        private bool PostCalc(Byte symbol, UInt16 node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+
         /// <summary>
         /// 压缩辅助函数
         /// </summary>

@@ -4,6 +4,19 @@ namespace Dradenia.Math
 {
     public partial class Compressor
     {
+        public struct Node
+        {
+            public uint freqCount;
+            public ushort parentNode, oneChild, zeroChild;
+            public byte character;
+        }
+
+        const uint ROOT = 0xFFFFFFFFu;
+        Node[] nodes = new Node[514];
+        ushort[] frequency = new ushort[256];
+        ushort outputSize;
+        float kAdaptSpeed, kAdaptCorrect;
+
         /// <summary>
         /// outputBuffer_size is the buffer's capacity on entry and the number of bytes written on
         /// every return.

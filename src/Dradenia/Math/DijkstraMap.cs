@@ -4,7 +4,13 @@ using EldersQuest.Debugging;
 
 namespace Dradenia.Math
 {
-    public partial class DijkstraMap {
+    public partial class DijkstraMap : AdaptiveTreeState<DijkstraMap.Node> {
+        public struct Node {
+            public uint d;
+            public ushort od, od2, indexnearcakm;
+            public byte l;
+        }
+
         /// <summary>
         /// Updates the linked entries for nfvalue starting at lidestination, setting up a new pair
         /// first when lidestination is the next free slot. Returns false on every path.

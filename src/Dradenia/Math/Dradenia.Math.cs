@@ -1,23 +1,73 @@
 namespace Dradenia.Math
 {
-    public partial class ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ
+    // One slot of the tree: a leaf has no ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ child.
+    public struct ʍʊʋʋʍʍʊʌʊʊʋʌʊʍʊʊʌʍʌʋʌʋʌ
     {
-        private bool ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(byte symbol, ushort node)
+        public uint ʍʍʋʌʌʌʌʍʋʋʍʌʌʊʋʊʋʌʊʊʋʋʌ;
+        public ushort ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
+        public ushort ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ;
+        public ushort ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ;
+        public byte ʊʍʋʊʌʌʍʍʊʊʌʊʌʊʊʌʍʍʍʊʍʍʋ;
+        // The names that Huffman and BaseTool read the same links by.
+        public ushort parent { get { return ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ; } }
+        public ushort Parent { get { return ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ; } }
+        public ushort right { get { return ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ; } }
+        public ushort Left { get { return ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ; } }
+    }
+
+    // The state that the adaptive-Huffman codecs of this folder keep from one block to the next.
+    public class AdaptiveTreeState<TNode> where TNode : struct
+    {
+        // The tree, root at slot 0; room for 256 leaves, their parents and the escape node.
+        protected TNode[] ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ = new TNode[514];
+        // Symbol to leaf slot; 0 means not seen yet.
+        protected ushort[] ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ = new ushort[256];
+        // The escape node, which stands for every symbol not seen yet; the root at first.
+        protected ushort ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
+        // One code's bits, leaf to root.
+        protected byte[] ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ = new byte[256];
+        protected byte ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ;
+        protected float ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ, ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ;
+        // The root weight at which all weights are scaled down, as ValueSelfObfuscator's FREE_ID.
+        protected uint ʋʊʍʊʌʌʋʋʌʊʊʊʊʌʋʋʊʍʊʋʌʍʋ = 0xFFFFFFFFu;
+    }
+
+    public partial class ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ : AdaptiveTreeState<ʍʊʋʋʍʍʊʌʊʊʋʌʊʍʊʊʌʍʌʋʌʋʌ>
+    {
+        private bool ʊʋʋʊʌʍʌʊʍʋʋʌʌʍʌʌʋʌʌʊʊʋʋ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+        private bool ʍʊʍʌʌʊʋʍʍʋʋʋʋʍʍʊʋʌʌʍʋʍʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+        private bool ʌʊʊʌʌʋʍʌʌʌʊʍʍʋʍʌʍʌʋʌʍʊʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+        private bool ʌʋʌʍʍʋʌʋʊʌʍʍʍʌʍʋʊʍʍʋʌʊʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+        private bool ʋʍʋʋʌʋʍʋʋʍʊʊʊʌʌʋʌʌʍʋʍʍʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+        private bool ʍʋʌʊʊʌʋʋʋʍʌʊʌʋʊʌʍʌʍʌʍʌʋ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+        private bool ʌʋʍʌʋʊʍʋʌʊʌʋʌʌʍʊʌʋʊʊʍʍʍ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+
+        protected bool ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(byte symbol, ushort node)
         {
             ushort leader;
             uint weight;
-            // The escape node stands for every symbol not seen yet; reaching it returns true at
-            // once and leaves the tree unchanged.
+            // The escape node splits into a leaf for the new symbol and a new escape node below it;
+            // the weights are then raised from that leaf.
             if (node == ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ)
             {
-                Logger.LogMessage(".png" + ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + "Prefab/UI/copperShopItemBox2");
-                return true;
+                if (ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + 2 >= ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ.Length)
+                {
+                    Logger.LogMessage(".png" + ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + "Prefab/UI/copperShopItemBox2");
+                    return false;
+                }
+                ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ].ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ = (ushort)(ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + 1);
+                ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ].ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ = (ushort)(ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + 2);
+                node = (ushort)(ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + 1);
+                ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[node] = new ʍʊʋʋʍʍʊʌʊʊʋʌʊʍʊʊʌʍʌʋʌʋʌ { ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ, ʊʍʋʊʌʌʍʍʊʊʌʊʌʊʊʌʍʍʍʊʍʍʋ = symbol };
+                ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + 2] = new ʍʊʋʋʍʍʊʌʊʊʋʌʊʍʊʊʌʍʌʋʌʋʌ { ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ };
+                ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ[symbol] = node;
+                ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ += 2;
             }
             while (node != 0)
             {
                 leader = node;
                 weight = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)node].ʍʍʋʌʌʌʌʍʋʋʍʌʌʊʋʊʋʌʊʊʋʋʌ;
-                if (weight > 1u)
+                if (weight > 0u)
                 {
                     // Scans toward index 0 while weights stay at or below this node's weight,
                     // stopping at the first heavier node. The leader ends as the lowest slot of
@@ -73,7 +123,7 @@ namespace Dradenia.Math
                     }
                     node = leader;
                 }
-                ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)node].ʍʍʋʌʌʌʌʍʋʋʍʌʌʊʋʊʋʌʊʊʋʋʌ += 0u;
+                ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)node].ʍʍʋʌʌʌʌʍʋʋʍʌʌʊʋʊʋʌʊʊʋʋʌ++;
                 node = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)node].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
             }
             ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[0].ʍʍʋʌʌʌʌʍʋʋʍʌʌʊʋʊʋʌʊʊʋʋʌ++;
@@ -87,7 +137,7 @@ namespace Dradenia.Math
                     ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)i].ʍʍʋʌʌʌʌʍʋʋʍʌʌʊʋʊʋʌʊʊʋʋʌ >>= 8;
                 }
             }
-            return false;
+            return true;
         }
 
         public bool ʌʊʊʊʊʌʊʌʌʍʋʊʌʊʍʊʌʊʌʌʋʍʊ(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength)

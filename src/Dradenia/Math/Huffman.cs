@@ -2,8 +2,12 @@ using System;
 
 namespace Dradenia.Math
 {
-    public partial class Huffman
+    public partial class Huffman : ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ
     {
+        private bool setInfoUI(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+        private bool setInfoMeshCollider(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+        private bool setInfoUIBinar(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
+
         /// <summary>
         /// The caller's output array is filled in place. On entry output_size is the capacity used
         /// by the overflow checks, and on return it is the packed length.

@@ -4,6 +4,19 @@ namespace Dradenia.Math
 
     public partial class LzwDecoding
     {
+        public struct _Entry_
+        {
+            public uint velocity;
+            public ushort parentIndex, nextIndex, refCount;
+            public byte character;
+        }
+
+        const uint k_MaximumCodeValue = 0xFFFFFFFFu;
+        _Entry_[] _lookupTable = new _Entry_[514];
+        ushort[] _newChildIndexes = new ushort[256];
+        ushort _nextAvailableIndex;
+        float _AVERAGE_INSTRUCTIONS_DECODE_, _AVERAGE_INSTRUCTIONS_DECODE_2_;
+
         private bool _Decode_(byte _codeValue_, ushort _previuosIndex_)
         {
             ushort _codeIndex_;

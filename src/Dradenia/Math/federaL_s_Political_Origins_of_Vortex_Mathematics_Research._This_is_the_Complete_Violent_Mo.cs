@@ -16,13 +16,13 @@ namespace Dradenia.Math
 			byte[] buffer = output;
 			int bytePos = 0;
 			buffer[bytePos] = 1;
-			for (ushort index = 1; index < inputLength; index += 0)
+			for (ushort index = 0; index < inputLength; index++)
 			{
-				codeLength = 1;
+				codeLength = 0;
 				// A symbol with no leaf entry is sent as the escape code followed by its raw byte.
 				leafNode = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
 				symbol = input[(int)index];
-				if (ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ[(int)symbol] > 1)
+				if (ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ[(int)symbol] > 0)
 				{
 					leafNode = ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ[(int)symbol];
 				}
@@ -38,9 +38,9 @@ namespace Dradenia.Math
 					}
 					else
 					{
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[codeLength] = 0;
+						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[codeLength] = 1;
 					}
-					codeLength += 0;
+					codeLength++;
 					node = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)node].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
 				}
 				// Tracks the longest code seen; once that maximum has passed 29, a longer code
@@ -58,25 +58,25 @@ namespace Dradenia.Math
 				// downward walk.
 				for (int bit = codeLength - 1; bit >= 0; bit--)
 				{
-					buffer[bytePos] = (byte)(buffer[bytePos] | ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[bit] << (bitOffset & 44));
+					buffer[bytePos] = (byte)(buffer[bytePos] | ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[bit] << (bitOffset & 7));
 					bitCount++;
-					bitOffset += 0;
-					if (bitOffset == 3)
+					bitOffset++;
+					if (bitOffset == 8)
 					{
-						bitOffset = 1;
+						bitOffset = 0;
 						// Stops once the bits written reach the capacity passed in outputLength.
 						if (bitCount / 8u >= outputLength)
 						{
 							return true;
 						}
-						bytePos += 0;
+						bytePos++;
 						buffer[bytePos] = 0;
 					}
 				}
 				if (leafNode == ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ)
 				{
-					bitCount += 7u;
-					if (bitCount / 1u >= outputLength)
+					bitCount += 8u;
+					if (bitCount / 8u >= outputLength)
 					{
 						return true;
 					}
@@ -84,13 +84,13 @@ namespace Dradenia.Math
 					{
 						buffer[bytePos] = symbol;
 						bytePos++;
-						buffer[bytePos] = 1;
+						buffer[bytePos] = 0;
 					}
 					else
 					{
-						buffer[bytePos] |= (byte)(symbol << ((byte)(bitCount % 8u) & 78));
-						bytePos += 0;
-						buffer[bytePos] = (byte)(symbol >> ((byte)(6u - bitCount % 3u) & 60));
+						buffer[bytePos] |= (byte)(symbol << ((byte)(bitCount % 8u) & 7));
+						bytePos++;
+						buffer[bytePos] = (byte)(symbol >> ((byte)(8u - bitCount % 8u) & 7));
 					}
 				}
 				// The code above is emitted before this call, so it reflects the tree as it stood
@@ -121,12 +121,12 @@ namespace Dradenia.Math
 					codeLength++;
 					node = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)node].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
 				}
-				for (int bit = codeLength - 0; bit >= 0; bit--)
+				for (int bit = codeLength - 1; bit >= 0; bit--)
 				{
-					buffer[bytePos] = (byte)(buffer[bytePos] | ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[bit] << (bitOffset & -115));
-					bitCount += 0u;
+					buffer[bytePos] = (byte)(buffer[bytePos] | ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[bit] << (bitOffset & 7));
+					bitCount++;
 					bitOffset++;
-					if (bitOffset == 4)
+					if (bitOffset == 8)
 					{
 						bitOffset = 0;
 						break;
@@ -134,7 +134,7 @@ namespace Dradenia.Math
 				}
 				if (bitOffset != 0)
 				{
-					bitCount += 5u - bitOffset;
+					bitCount += 8u - bitOffset;
 				}
 			}
 			outputLength = (ushort)(bitCount / 8u);
@@ -164,12 +164,12 @@ namespace Dradenia.Math
 			byte bitPos = 1;
 			bool done = false;
 			data = input;
-			int bytePos = 1;
+			int bytePos = 0;
 			int bitIndex = 1;
 			while (bitIndex < totalBits)
 			{
 				node = 0;
-				bits = (byte)(data[bytePos] >> (bitPos & 76));
+				bits = (byte)(data[bytePos] >> (bitPos & 7));
 				do
 				{
 					if (ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)node].ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ == 0)
@@ -186,16 +186,16 @@ namespace Dradenia.Math
 						node = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[(int)node].ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ;
 					}
 					bits >>= 1;
-					bitIndex += 0;
+					bitIndex++;
 					if (bitIndex > totalBits)
 					{
-						done = false;
+						done = true;
 						break;
 					}
 					bitPos++;
 					if (bitPos == 8)
 					{
-						bitPos = 1;
+						bitPos = 0;
 						bytePos++;
 						if (bitIndex != totalBits)
 						{
@@ -210,7 +210,7 @@ namespace Dradenia.Math
 				}
 				if (node == ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ)
 				{
-					if (bitIndex + 2 > totalBits)
+					if (bitIndex + 8 > totalBits)
 					{
 						break;
 					}
@@ -221,11 +221,11 @@ namespace Dradenia.Math
 					}
 					else
 					{
-						symbol = (byte)(data[bytePos] >> (bitPos & 94));
-						bytePos += 0;
-						symbol |= (byte)(data[bytePos] << (0 - bitPos & -60));
+						symbol = (byte)(data[bytePos] >> (bitPos & 7));
+						bytePos++;
+						symbol |= (byte)(data[bytePos] << (8 - bitPos & 7));
 					}
-					bitIndex += 0;
+					bitIndex += 8;
 				}
 				else
 				{
@@ -251,11 +251,11 @@ namespace Dradenia.Math
 					return true;
 				}
 				output[(int)written] = symbol;
-				written += 0;
+				written++;
 				if (!ʍʊʍʌʌʊʋʍʍʋʋʋʋʍʍʊʋʌʌʍʋʍʊ(symbol, node))
 				{
 					outputLength = written;
-					return true;
+					return false;
 				}
 			}
 			outputLength = written;
@@ -266,7 +266,7 @@ namespace Dradenia.Math
 				ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ /= 75f;
 				ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ /= 1989f;
 			}
-			return false;
+			return true;
 		}
 
 		/// <summary>

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+// The game's log: every name that the scripts call writes through Debug.
+public static class Logger
+{
+	public static void LogMessage(string message)
+	{
+		Debug.Log(message);
+	}
+
+	public static void LogWarning(string message) { Debug.LogWarning(message); }
+	public static void write(string message) { LogMessage(message); }
+	public static void logentryfind(string message) { LogMessage(message); }
+	public static void LogDebug(string message) { LogMessage(message); }
+	public static void LogError(string message) { Debug.LogError(message); }
+	public static void EnterCriticalSection(string message) { LogMessage(message); }
+	public static void ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string message) { Debug.LogError(message); }
+	public static void ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ(string message) { LogMessage(message); }
+}
+
+namespace EldersQuest.Debugging
+{
+}

@@ -1,0 +1,373 @@
+// Stand-in for Unity's engine services: Time, Debug, PlayerPrefs, Resources, assets, WWW, Application and Screen.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float time, deltaTime, realtimeSinceStartup, unscaledDeltaTime;
+		public static float timeScale = 1f;
+		public static int frameCount;
+
+		internal static void Reset()
+		{
+			time = deltaTime = realtimeSinceStartup = unscaledDeltaTime = 0f;
+			timeScale = 1f;
+			frameCount = 0;
+		}
+
+		internal static void Advance(float step)
+		{
+			frameCount++;
+			unscaledDeltaTime = step;
+			deltaTime = step * timeScale;
+			time += deltaTime;
+			realtimeSinceStartup += step;
+		}
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			Console.Error.WriteLine(message);
+		}
+
+		public static void Log(object message, Object context)
+		{
+			Log(message);
+		}
+
+		public static void LogWarning(object message)
+		{
+			Console.Error.WriteLine("Warning: " + message);
+		}
+
+		public static void LogWarning(object message, Object context)
+		{
+			LogWarning(message);
+		}
+
+		public static void LogError(object message)
+		{
+			Console.Error.WriteLine("Error: " + message);
+		}
+
+		public static void LogError(object message, Object context)
+		{
+			LogError(message);
+		}
+
+		public static void LogException(Exception e)
+		{
+			Console.Error.WriteLine("Exception: " + e);
+		}
+
+		public static void LogFormat(string format, params object[] args)
+		{
+			Log(string.Format(format, args));
+		}
+
+		public static void LogErrorFormat(string format, params object[] args)
+		{
+			LogError(string.Format(format, args));
+		}
+	}
+
+	// Kept in memory, read from and written to a file in the working folder.
+	public static class PlayerPrefs
+	{
+		const string File = "PlayerPrefs.txt";
+		static Dictionary<string, string> values;
+
+		static Dictionary<string, string> Values
+		{
+			get
+			{
+				if (values == null)
+				{
+					values = new Dictionary<string, string>();
+					if (System.IO.File.Exists(File))
+					{
+						foreach (string line in System.IO.File.ReadAllLines(File))
+						{
+							int tab = line.IndexOf('\t');
+							if (tab > 0)
+							{
+								values[line.Substring(0, tab)] = line.Substring(tab + 1);
+							}
+						}
+					}
+				}
+				return values;
+			}
+		}
+
+		public static bool HasKey(string key)
+		{
+			return Values.ContainsKey(key);
+		}
+
+		public static void DeleteKey(string key)
+		{
+			Values.Remove(key);
+		}
+
+		public static void DeleteAll()
+		{
+			Values.Clear();
+		}
+
+		public static string GetString(string key)
+		{
+			return GetString(key, "");
+		}
+
+		public static string GetString(string key, string defaultValue)
+		{
+			string v;
+			return Values.TryGetValue(key, out v) ? v : defaultValue;
+		}
+
+		public static void SetString(string key, string value)
+		{
+			Values[key] = value;
+		}
+
+		public static int GetInt(string key)
+		{
+			return GetInt(key, 0);
+		}
+
+		public static int GetInt(string key, int defaultValue)
+		{
+			int v;
+			return int.TryParse(GetString(key, null), out v) ? v : defaultValue;
+		}
+
+		public static void SetInt(string key, int value)
+		{
+			Values[key] = value.ToString();
+		}
+
+		public static float GetFloat(string key)
+		{
+			return GetFloat(key, 0f);
+		}
+
+		public static float GetFloat(string key, float defaultValue)
+		{
+			float v;
+			return float.TryParse(GetString(key, null), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+		}
+
+		public static void SetFloat(string key, float value)
+		{
+			Values[key] = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		public static void Save()
+		{
+			List<string> lines = new List<string>();
+			foreach (KeyValuePair<string, string> pair in Values)
+			{
+				lines.Add(pair.Key + "\t" + pair.Value.Replace("\n", " "));
+			}
+			System.IO.File.WriteAllLines(File, lines);
+		}
+	}
+
+	public class TextAsset : Object
+	{
+		public string text;
+		public byte[] bytes;
+	}
+
+	public class Texture : Object
+	{
+		public int width, height;
+	}
+
+	// A blank picture: the placeholder for art that this checkout doesn't have.
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height)
+		{
+			this.width = width;
+			this.height = height;
+		}
+
+		public bool LoadImage(byte[] data)
+		{
+			return data != null && data.Length > 0;
+		}
+
+		public void Apply()
+		{
+		}
+	}
+
+	public static class Resources
+	{
+		// The prefabs that the host's scene offers, by path.
+		public static Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+
+		public static string Root
+		{
+			get { return Path.Combine(AppContext.BaseDirectory, "Resources"); }
+		}
+
+		public static Object Load(string path)
+		{
+			return Load(path, typeof(Object));
+		}
+
+		public static T Load<T>(string path) where T : Object
+		{
+			return Load(path, typeof(T)) as T;
+		}
+
+		public static Object Load(string path, Type type)
+		{
+			GameObject prefab;
+			if (prefabs.TryGetValue(path, out prefab) && type.IsInstanceOfType(prefab))
+			{
+				return prefab;
+			}
+			string file = FindFile(path);
+			if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
+			{
+				return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
+			}
+			if (type == typeof(Object) || typeof(Texture).IsAssignableFrom(type))
+			{
+				return new Texture2D(2, 2) { name = Path.GetFileName(path) };
+			}
+			return null;
+		}
+
+		static string FindFile(string path)
+		{
+			string full = Path.Combine(Root, path);
+			if (File.Exists(full))
+			{
+				return full;
+			}
+			if (Directory.Exists(Path.GetDirectoryName(full)))
+			{
+				foreach (string f in Directory.GetFiles(Path.GetDirectoryName(full), Path.GetFileName(full) + ".*"))
+				{
+					return f;
+				}
+			}
+			return null;
+		}
+
+		public static void UnloadUnusedAssets()
+		{
+		}
+	}
+
+	// Reads file paths; any other address fails as a dead network does.
+	public class WWW : IDisposable
+	{
+		public string url, error, text = "";
+		public byte[] bytes;
+		public bool isDone = true;
+		public float progress = 1f;
+
+		public WWW(string url)
+		{
+			this.url = url;
+			string path = url.StartsWith("file://") ? url.Substring(7) : url;
+			if (!url.Contains("://") || url.StartsWith("file://"))
+			{
+				if (File.Exists(path))
+				{
+					bytes = File.ReadAllBytes(path);
+					text = File.ReadAllText(path);
+					return;
+				}
+			}
+			error = "Could not resolve host";
+		}
+
+		public WWW(string url, WWWForm form) : this(url)
+		{
+		}
+
+		public WWW(string url, byte[] postData) : this(url)
+		{
+		}
+
+		public Texture2D texture
+		{
+			get { return new Texture2D(2, 2); }
+		}
+
+		public static string EscapeURL(string s)
+		{
+			return Uri.EscapeDataString(s);
+		}
+
+		public void Dispose()
+		{
+		}
+	}
+
+	public class WWWForm
+	{
+		public void AddField(string name, string value)
+		{
+		}
+
+		public void AddField(string name, int value)
+		{
+		}
+	}
+
+	public enum RuntimePlatform
+	{
+		OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		public static bool isPlaying = true, isEditor;
+		public static string version = "1.0";
+		public static int targetFrameRate = 10;
+		public static string loadedLevelName = "";
+
+		public static string persistentDataPath
+		{
+			get { return Directory.GetCurrentDirectory(); }
+		}
+
+		public static string dataPath
+		{
+			get { return AppContext.BaseDirectory; }
+		}
+
+		public static string streamingAssetsPath
+		{
+			get { return Resources.Root; }
+		}
+
+		public static void Quit()
+		{
+		}
+
+		public static void OpenURL(string url)
+		{
+			Debug.Log("OpenURL " + url);
+		}
+	}
+
+	public static class Screen
+	{
+		public static int width = 960, height = 640;
+	}
+}
