@@ -1,0 +1,122 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+// Plays Unity's part after the scene is built: the player loop, the mouse and the screen, one
+// input line a command.
+public static class Host
+{
+	public static void Start()
+	{
+		Scene.Build();
+		PlayerLoop.Step();
+	}
+
+	public static void Run(TextReader input, TextWriter output)
+	{
+		string line;
+		while ((line = input.ReadLine()) != null && line.Trim() != "quit")
+		{
+			output.Write(Execute(line));
+		}
+	}
+
+	// Runs one command, then one frame; gives what the command prints.
+	public static string Execute(string line)
+	{
+		string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		string output = "";
+		if (words.Length == 0)
+		{
+			return output;
+		}
+		string rest = words.Length > 1 ? words[1] : "";
+		switch (words[0])
+		{
+		case "click":
+			Send(rest, "OnPress", true);
+			Send(rest, "OnPress", false);
+			Send(rest, "OnClick", null);
+			break;
+		case "press":
+			Send(rest, "OnPress", true);
+			break;
+		case "release":
+			Send(rest, "OnPress", false);
+			break;
+		case "drag":
+			string[] drag = rest.Split(' ');
+			Send(drag[0], "OnDrag", new Vector2(Number(drag[1]), Number(drag[2])));
+			break;
+		case "frames":
+			for (int i = 1; i < (int)Number(rest); i++)
+			{
+				PlayerLoop.Step();
+			}
+			break;
+		case "wait":
+			for (float t = PlayerLoop.FrameTime; t < Number(rest); t += PlayerLoop.FrameTime)
+			{
+				PlayerLoop.Step();
+			}
+			break;
+		case "show":
+			output = Screen();
+			break;
+		default:
+			output = "unknown command: " + words[0] + "\n";
+			break;
+		}
+		PlayerLoop.Step();
+		return output;
+	}
+
+	static float Number(string s)
+	{
+		return float.Parse(s, CultureInfo.InvariantCulture);
+	}
+
+	static void Send(string path, string message, object value)
+	{
+		GameObject go = GameObject.Find(path);
+		if (go == null)
+		{
+			Console.Error.WriteLine("no active object at " + path);
+			return;
+		}
+		go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// Every active label's text and sprite's and texture's name, with its object's path.
+	public static string Screen()
+	{
+		StringBuilder screen = new StringBuilder();
+		foreach (GameObject go in PlayerLoop.AllObjects())
+		{
+			if (!go.activeInHierarchy)
+			{
+				continue;
+			}
+			foreach (UIWidget w in go.GetComponents<UIWidget>())
+			{
+				if (!w.enabled)
+				{
+					continue;
+				}
+				string shown = w is UILabel ? ((UILabel)w).text : w is UISprite ? ((UISprite)w).spriteName : w is UITexture && ((UITexture)w).mainTexture ? ((UITexture)w).mainTexture.name : null;
+				if (shown != null)
+				{
+					screen.Append(Path(go.transform)).Append(": ").Append(shown.Replace("\n", " | ")).Append('\n');
+				}
+			}
+		}
+		return screen.ToString();
+	}
+
+	public static string Path(Transform t)
+	{
+		return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+	}
+}

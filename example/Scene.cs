@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+// The first scene, as Unity would load it: Main, the panel holder under the name that
+// UIManager.InitPanels searches for, each panel object with its component and widgets, and the
+// prefabs that Resources.Load finds.
+public static class Scene
+{
+	// Each holder field of AllUIPanelGO and the panel component that its object carries.
+	static readonly Dictionary<string, Type> panels = new Dictionary<string, Type>
+	{
+		{ "panelAllMainGO", null },
+		{ "panelAllBattleGO", null },
+		{ "panelAllPopGO", null },
+		{ "panelFunctionGO", null },
+		{ "panelBlockerGO", null },
+		{ "panelHorseLightGO", typeof(panelHorseLight) },
+		{ "panelMainPartnerGO", typeof(PanelMainPartner) },
+		{ "panelUpperInfoGO", typeof(PanelUpperInfo) },
+		{ "panelMainGO", null },
+		{ "panelMissionGO", typeof(PanelMission) },
+		{ "panelPKListGO", typeof(PanelPKMenu) },
+		{ "panelRankListGO", typeof(PanelRankList) },
+		{ "battleSceneGO", typeof(BattleScene) },
+		{ "PanelChangeNameGO", typeof(PanelChangeName) },
+		{ "panelMailListGO", typeof(PanelMailMenu) },
+		{ "panelFriendListGO", typeof(PanelFriendMenu) },
+		{ "panelFriendDetailGO", typeof(PanelFriendDetail) },
+		{ "PanelFormationGO", typeof(PanelFormation) },
+		{ "PanelFormationChangeGO", typeof(PanelFormationChange) },
+		{ "PanelCardGO", typeof(PanelMenuCardList) },
+		{ "panelSortCardGO", typeof(PanelSortCard) },
+		{ "PanelMessageGO", typeof(PanelMessage) },
+		{ "panelIntensityGO", typeof(PanelIntensity) },
+		{ "panelMarketGO", typeof(PanelMarket) },
+		{ "panelGuildGO", typeof(PanelGuild) },
+		{ "panelGuildCreateGO", typeof(PanelGuildCreate) },
+		{ "panelGuildIntroGO", typeof(PanelGuildIntro) },
+		{ "panelSystemSettingGO", typeof(PanelSystem) },
+		{ "panelGuildJoinRequestPopGO", typeof(PanelGuildJoinRequestPOP) },
+		{ "panelGuildJoinRequestSendGO", typeof(PanelGuildJoinRequestSend) },
+		{ "panelGuildModifyAnnoGO", typeof(PanelGuildModifyAnno) },
+		{ "panelGuildModifyDescGO", typeof(PanelGuildModifyDesc) },
+		{ "panelGuildListGO", typeof(PanelGuildList) },
+		{ "panelGuildTargetListGO", typeof(PanelGuildTargetList) },
+		{ "panelGuildConfirmWarGO", typeof(PanelGuildConfirmWar) },
+		{ "panelGuildSelectGuardListGO", typeof(PanelGuildSelectGuardList) },
+		{ "panelGuildBattleReportGO", typeof(PanelGuildBattleReport) },
+		{ "panelMarketPopUpGO", typeof(PanelMarketPopUp) },
+		{ "panelCompositeGO", typeof(PanelComposite) },
+		{ "panelPartnerDetailPopup", typeof(PanelPartnerDetail) },
+		{ "panelItemDetailPopup", typeof(PanelItemDetail) },
+		{ "panelNoFoodGO", typeof(PanelNoFood) },
+		{ "panelNoOrderGO", typeof(PanelNoOrder) },
+		{ "panelStopWarGO", typeof(PanelStopWar) },
+		{ "panelSpecResetGO", typeof(PanelSpecReset) },
+		{ "panelPKPredictGO", typeof(PanelPKpredict) },
+		{ "panelPKResultGO", typeof(PanelPKResult) },
+		{ "panelMailContentGO", typeof(PanelMailContent) },
+		{ "panelNewMailGO", typeof(PanelNewMail) },
+		{ "panelDayLoginRewardGO", typeof(PanelDayLogin) },
+		{ "panelCardListRewardGO", typeof(PanelAlbum) },
+		{ "panelBossListGO", typeof(PanelBossList) },
+		{ "panelBossDetailGO", typeof(PanelBossDetail) },
+		{ "panelBossHelpGO", typeof(PanelBossHelp) },
+		{ "panelInstrustionGO", typeof(PanelInstrustion) },
+		{ "panelBreakFormationGO", typeof(PanelBreakFormation) },
+		{ "panelDungeonGO", typeof(PanelDungeon) },
+		{ "panelDungeonRewardListGO", typeof(PanelDungeonRewardList) },
+		{ "panelDungeonPointAllocationGO", typeof(PanelDungeonPointAllocation) },
+		{ "panelCountryWarGO", typeof(PanelCountryWar) },
+		{ "panelCountryWarBossDetailGO", typeof(PanelCountryWarBossDetail) },
+		{ "panelTutorialGO", typeof(PanelTutorial) },
+		{ "panelCollectionSortCardGO", typeof(PanelCollectionSortCard) },
+		{ "panelCopperShopGO", typeof(PanelCopperShop) },
+		{ "panelTrainHouseGO", typeof(PanelTrainHouse) },
+		{ "panelTournamentGO", typeof(PanelTournament) },
+		{ "panelTournamentPreMatchGO", typeof(PanelTournamentPreMatch) },
+		{ "panelTournamentMainMatchGO", typeof(PanelTournamentMainMatch) },
+		{ "panelTournamentBetGO", typeof(PanelTournamentBet) },
+		{ "panelTournamentTeamViewFormationGO", typeof(PanelViewFormation) },
+		{ "panelDailyMissionGO", typeof(PanelDailyMission) },
+		{ "panelDailyMissionButtonGO", null },
+		{ "panelIntensifyBreakThroughGO", typeof(PanelIntensifyBreakThrough) },
+		{ "panelTrainHouseShortenHourGO", typeof(PanelTrainHouseShortenHour) },
+		{ "panelTrainHouseSpecialTrainingGO", typeof(PanelTrainHouseSpecialTraining) },
+		{ "panelPreEnhanceGO", typeof(PanelPreEnhance) },
+		{ "panelEnchantGO", typeof(PanelEnchant) },
+		{ "panelWebViewGO", typeof(PanelWebView) },
+		{ "panelPvPRankGO", typeof(PanelPvPRank) },
+		{ "panelPvPRankUpGO", typeof(PanelPvPRankUp) },
+		{ "panelPreBattleGO", typeof(PanelPreBattle) },
+		{ "panelCommissionGO", typeof(PanelCommission) },
+		{ "panelCommissionSpeedUpGO", typeof(PanelCommissionSpeedUp) },
+		{ "panelGuildWarGO", typeof(PanelGuildWar) },
+		{ "panelGuildWarMainPopupGO", typeof(PanelGuildWarMainPopup) },
+		{ "panelGuildWarTownItemGO", typeof(PanelGuildWarTownItem) },
+		{ "panelCopperPopUpGO", typeof(PanelCopperPopUp) },
+		{ "panelSurveyGO", typeof(PanelSurvey) },
+	};
+
+	public static GameObject uiRoot, holderGO;
+	public static AllUIPanelGO holder;
+
+	public static void Build()
+	{
+		PlayerLoop.Reset();
+		GameObject mainGO = Root("Main");
+		GameObject waiting = Child(mainGO, "WaitingPanel");
+		Main main = mainGO.AddComponent<Main>();
+		main.waitingPanel = waiting;
+		main.waitingLabel = Label(waiting, "Message", "");
+		waiting.SetActive(false);
+
+		uiRoot = Root("UI Root");
+		holderGO = Root("not found");
+		holder = holderGO.AddComponent<AllUIPanelGO>();
+		foreach (KeyValuePair<string, Type> panel in panels)
+		{
+			GameObject go = Child(uiRoot, panel.Key);
+			if (panel.Value != null)
+			{
+				go.AddComponent(panel.Value);
+			}
+			Label(go, "Title", panel.Key);
+			typeof(AllUIPanelGO).GetField(panel.Key).SetValue(holder, go);
+		}
+		Wire();
+		shelf = Root("Prefabs");
+		Resources.prefabs[".png"] = Prefab("UnitInfoPanel", typeof(UnitInfoPanel));
+		foreach (GameObject root in new[] { mainGO, uiRoot, holderGO })
+		{
+			root.SetActive(true);
+		}
+	}
+
+	// The serialized fields that the scene sets on the panels' components.
+	static void Wire()
+	{
+		holder.battleSceneGO.GetComponent<BattleScene>().panelBattle = Child(holder.battleSceneGO, "PanelBattle");
+		holder.panelMailListGO.GetComponent<PanelMailMenu>().newMailMark = Child(holder.panelMailListGO, "NewMail");
+		holder.panelMailListGO.transform.Find("NewMail").gameObject.SetActive(false);
+		holder.panelFriendListGO.GetComponent<PanelFriendMenu>().friendListLabel = Label(holder.panelFriendListGO, "Friends", "");
+		holder.panelDailyMissionButtonGO.SetActive(false);
+	}
+
+	// A root object, inactive while the scene is built, as Unity wakes a scene once it is whole.
+	static GameObject Root(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	public static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.SetParent(parent.transform, false);
+		return go;
+	}
+
+	public static UILabel Label(GameObject parent, string name, string text)
+	{
+		UILabel label = Child(parent, name).AddComponent<UILabel>();
+		label.text = text;
+		return label;
+	}
+
+	// A prefab lies outside the scene, inactive, until Instantiate copies it.
+	static GameObject Prefab(string name, params Type[] components)
+	{
+		GameObject go = new GameObject(name, components);
+		go.SetActive(false);
+		go.transform.SetParent(shelf.transform, false);
+		go.SetActive(true);
+		return go;
+	}
+
+	static GameObject shelf;
+}

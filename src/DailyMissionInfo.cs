@@ -1,0 +1,5 @@
+// The player's daily missions.
+public class DailyMissionInfo
+{
+	public MissionPoints totalPoints;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The panel that UIManager wires as panelGuild; its scene object holds its widgets.
+public class PanelGuild : MonoBehaviour
+{
+}

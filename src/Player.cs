@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+// The logged-in player, reached as Main.gPlayer.
+public class Player
+{
+	public List<string> ownerMail = new List<string>();
+	public List<string> ownerFriendList = new List<string>();
+	public int campFlag;
+	public uint campChangeTime, campChangeRecoveryTime;
+	public int loginTotalDays;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The info panel of one battle unit.
+public class UnitInfoPanel : MonoBehaviour
+{
+}

@@ -1,0 +1,34 @@
+// Stand-in for NGUI (2.x names): the widgets that the scripts set and the screen shows.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+	public Color color = Color.white;
+	public int depth;
+	public int width = 100, height = 30;
+
+	public float alpha
+	{
+		get { return color.a; }
+		set { color.a = value; }
+	}
+
+	public virtual void MarkAsChanged()
+	{
+	}
+}
+
+public class UILabel : UIWidget
+{
+	public string text = "";
+}
+
+public class UISprite : UIWidget
+{
+	public string spriteName = "";
+}
+
+public class UITexture : UIWidget
+{
+	public Texture mainTexture;
+}
