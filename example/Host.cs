@@ -50,6 +50,14 @@ public static class Host
 			string[] drag = rest.Split(' ');
 			Send(drag[0], "OnDrag", new Vector2(Number(drag[1]), Number(drag[2])));
 			break;
+		case "type":
+			string[] typed = rest.Split(new[] { ' ' }, 2);
+			GameObject field = GameObject.Find(typed[0]);
+			if (field != null && field.GetComponent<UIInput>() != null)
+			{
+				field.GetComponent<UIInput>().text = typed.Length > 1 ? typed[1] : "";
+			}
+			break;
 		case "frames":
 			for (int i = 1; i < (int)Number(rest); i++)
 			{

@@ -106,13 +106,7 @@ public static class Scene
 	public static void Build()
 	{
 		PlayerLoop.Reset();
-		GameObject mainGO = Root("Main");
-		GameObject waiting = Child(mainGO, "WaitingPanel");
-		Main main = mainGO.AddComponent<Main>();
-		main.waitingPanel = waiting;
-		main.waitingLabel = Label(waiting, "Message", "");
-		waiting.SetActive(false);
-
+		// Main comes last, so its Start (the wiring and the log-in) runs after the holder's.
 		uiRoot = Root("UI Root");
 		holderGO = Root("not found");
 		holder = holderGO.AddComponent<AllUIPanelGO>();
@@ -126,10 +120,22 @@ public static class Scene
 			Label(go, "Title", panel.Key);
 			typeof(AllUIPanelGO).GetField(panel.Key).SetValue(holder, go);
 		}
+		GameObject mainGO = Root("Main");
+		GameObject waiting = Child(mainGO, "WaitingPanel");
+		Main main = mainGO.AddComponent<Main>();
+		main.waitingPanel = waiting;
+		main.waitingLabel = Label(waiting, "Message", "");
+		waiting.SetActive(false);
+		main.loginName = "hero";
+		main.password = "secret";
+		main.popup = Popup(mainGO);
+		main.startLoginWindow = Child(mainGO, "LoginWindow");
+		RegisterPanel(main);
+
 		Wire();
 		shelf = Root("Prefabs");
 		Resources.prefabs[".png"] = Prefab("UnitInfoPanel", typeof(UnitInfoPanel));
-		foreach (GameObject root in new[] { mainGO, uiRoot, holderGO })
+		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO })
 		{
 			root.SetActive(true);
 		}
@@ -143,6 +149,85 @@ public static class Scene
 		holder.panelMailListGO.transform.Find("NewMail").gameObject.SetActive(false);
 		holder.panelFriendListGO.GetComponent<PanelFriendMenu>().friendListLabel = Label(holder.panelFriendListGO, "Friends", "");
 		holder.panelDailyMissionButtonGO.SetActive(false);
+		PanelUpperInfo upper = holder.panelUpperInfoGO.GetComponent<PanelUpperInfo>();
+		upper.nameLabel = Label(holder.panelUpperInfoGO, "Name", "");
+		upper.levelLabel = Label(holder.panelUpperInfoGO, "Level", "");
+		upper.goldLabel = Label(holder.panelUpperInfoGO, "Gold", "");
+		SystemPanel(holder.panelSystemSettingGO);
+	}
+
+	// The message box, hidden until a message comes.
+	static PanelPopupMessage Popup(GameObject parent)
+	{
+		GameObject go = Child(parent, "PanelPopupMessage");
+		PanelPopupMessage popup = go.AddComponent<PanelPopupMessage>();
+		popup.messageLabel = Label(go, "Message", "");
+		Button(go, "OK", go, "OnOkClick");
+		popup.cancelButton = Button(go, "Cancel", go, "OnCancelClick");
+		go.SetActive(false);
+		return popup;
+	}
+
+	// The register panel with its three inputs, the button that opens it and its two buttons.
+	static void RegisterPanel(Main main)
+	{
+		GameObject window = main.startLoginWindow;
+		GameObject panel = Child(window, "PanelRegister");
+		main.registerLoginInput = Input(panel, "LoginName");
+		main.registerPasswordInput = Input(panel, "Password");
+		main.registerNicknameInput = Input(panel, "Nickname");
+		Button(panel, "Confirm", main.gameObject, "RegisterAccount");
+		Child(window, "ButtonRegister").AddComponent<ButtonRegister>().PanelRegister = panel;
+		Child(panel, "ButtonRegisterCancel").AddComponent<ButtonRegisterCancel>().PanelRegister = panel;
+		panel.SetActive(false);
+	}
+
+	// The system panel: the three switches, the system and convert views, the account id.
+	static void SystemPanel(GameObject go)
+	{
+		PanelSystem system = go.GetComponent<PanelSystem>();
+		system.cbMusic = Checkbox(go, "Music");
+		system.cbSound = Checkbox(go, "Sound");
+		system.cbAwakeEffect = Checkbox(go, "AwakeEffect");
+		system.systemSettingGO = Child(go, "SystemSetting");
+		system.convertSettingGO = Child(go, "ConvertSetting");
+		system.confirmButonGO = Child(go, "Confirm");
+		system.convertButtonGO = Child(go, "Convert");
+		system.convertButton = system.convertButtonGO.AddComponent<GOButton>();
+		Button(go, "ShowSystem", go, "ShowSystemSetting");
+		foreach (System.Reflection.FieldInfo f in typeof(PanelSystem).GetFields())
+		{
+			if (f.FieldType == typeof(UILabel))
+			{
+				GameObject parent = f.Name.StartsWith("lblRegister") || f.Name == "lblConvertConfirm" ? system.convertSettingGO : f.Name == "lblAccountID" || f.Name == "lblAccountIDHeader" ? system.systemSettingGO : go;
+				f.SetValue(system, Label(parent, f.Name, ""));
+			}
+		}
+	}
+
+	static UICheckbox Checkbox(GameObject parent, string name)
+	{
+		UICheckbox box = Child(parent, name).AddComponent<UICheckbox>();
+		box.checkSprite = Child(box.gameObject, "Check").AddComponent<UISprite>();
+		box.checkSprite.spriteName = "check";
+		return box;
+	}
+
+	static UIInput Input(GameObject parent, string name)
+	{
+		UIInput input = Child(parent, name).AddComponent<UIInput>();
+		input.label = Label(input.gameObject, "Text", "");
+		return input;
+	}
+
+	// A button that the scene wires to a method by name (NGUI's UIButtonMessage).
+	static GameObject Button(GameObject parent, string name, GameObject target, string function)
+	{
+		GameObject go = Child(parent, name);
+		UIButtonMessage message = go.AddComponent<UIButtonMessage>();
+		message.target = target;
+		message.functionName = function;
+		return go;
 	}
 
 	// A root object, inactive while the scene is built, as Unity wakes a scene once it is whole.

@@ -12,12 +12,12 @@ public static class Logger
 	public static void write(string message) { LogMessage(message); }
 	public static void logentryfind(string message) { LogMessage(message); }
 	public static void LogDebug(string message) { LogMessage(message); }
+	public static void LogInfo(string message) { LogMessage(message); }
+	public static void Log(string message) { LogMessage(message); }
+	public static void logDeBug(string message) { LogMessage(message); }
+	public static void logInfo(string message) { LogMessage(message); }
 	public static void LogError(string message) { Debug.LogError(message); }
 	public static void EnterCriticalSection(string message) { LogMessage(message); }
 	public static void ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string message) { Debug.LogError(message); }
 	public static void ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ(string message) { LogMessage(message); }
-}
-
-namespace EldersQuest.Debugging
-{
 }

@@ -8,14 +8,34 @@ public class Main : MonoBehaviour
 	public static GameObject currentPanel;
 	public static Player gPlayer;
 	public static Global gGlobal;
+	public static NetManager netManager;
+	public static PLAYER_STATUS gPlayerStatus;
+	public static int fblogin, guestAcct;
+	public static bool Master_Music_Switch = true, isGameVersionVerifying, IsCreatingAccount;
 
-	// The scene's waiting panel and its message.
+	// The scene's waiting panel and its message, the message box, the start's log-in window, and
+	// the register panel's inputs.
 	public GameObject waitingPanel;
 	public UILabel waitingLabel;
+	public PanelPopupMessage popup;
+	public GameObject startLoginWindow;
+	public UIInput registerLoginInput, registerPasswordInput, registerNicknameInput;
+	// The server this client talks to, and the log-in it starts with.
+	public string serverHost = "127.0.0.1";
+	public string loginName, password;
+
+	// The server's time when it was last told, and the player clock's time then.
+	static uint serverTime;
+	static float serverTimeSetAt;
 
 	public static Main Instance
 	{
 		get { return instance; }
+	}
+
+	public static UIManager panelManager
+	{
+		get { return gUIManager; }
 	}
 
 	void Awake()
@@ -25,11 +45,13 @@ public class Main : MonoBehaviour
 		gGlobal = new Global();
 		gUIManager = new UIManager();
 		currentPanel = null;
+		netManager = new NetManager(new Settings { Host = serverHost, Timeout = 30 });
 	}
 
 	void Start()
 	{
 		gUIManager.InitPanels();
+		netManager.Login(loginName, password);
 	}
 
 	public static void ShowWaitingPanel(int type, string message)
@@ -42,4 +64,94 @@ public class Main : MonoBehaviour
 	{
 		instance.waitingPanel.SetActive(false);
 	}
+
+	public static void ShowPopUpBox(string message, int type, PanelPopupMessage.OnClickCallback callback)
+	{
+		instance.popup.Show(message, type, callback);
+	}
+
+	public static void ShowMessageBox(string message, int type, PanelPopupMessage.OnClickCallback callback)
+	{
+		ShowPopUpBox(message, type, callback);
+	}
+
+	public static void ShowPopUpMessage(string message, int type, PanelPopupMessage.OnClickCallback callback)
+	{
+		ShowPopUpBox(message, type, callback);
+	}
+
+	public static uint GetServerTime()
+	{
+		return serverTime + (uint)(Time.realtimeSinceStartup - serverTimeSetAt);
+	}
+
+	public static void SetServerTime(uint time)
+	{
+		serverTime = time;
+		serverTimeSetAt = Time.realtimeSinceStartup;
+	}
+
+	public static void ResetServerInfo(uint time) { SetServerTime(time); }
+	public static void SyncServerTime(uint time) { SetServerTime(time); }
+	public static void UpdateServerTick(uint time) { SetServerTime(time); }
+
+	// Account creation: one state under the names the reply handlers set it by.
+	public static void SetAccountCreated(bool created) { IsCreatingAccount = !created; }
+	public static void SetNewAccount(bool isNew) { IsCreatingAccount = isNew; }
+
+	// A guest account is one not registered yet (guestAcct 0).
+	public static bool IsGuestLogin
+	{
+		get { return guestAcct == 0; }
+		set { guestAcct = value ? 0 : 1; }
+	}
+
+	public static void SetGuestLogin(bool guest) { IsGuestLogin = guest; }
+
+	public static void CloseStartLoginWindow(bool close)
+	{
+		instance.startLoginWindow.SetActive(!close);
+	}
+
+	public static void SendLoginStep(int step, string detail)
+	{
+		Logger.LogMessage("login step " + step + " " + detail);
+	}
+
+	// Registers the account: the register panel's names when it shows, else the current log-in.
+	public static void RegisterAccount()
+	{
+		string nickname = gPlayer.name;
+		if (instance.registerLoginInput != null && instance.registerLoginInput.gameObject.activeInHierarchy)
+		{
+			gGlobal.LoginName = instance.registerLoginInput.text;
+			gGlobal.Password = instance.registerPasswordInput.text;
+			nickname = instance.registerNicknameInput.text;
+		}
+		netManager.RegisterAccount(gGlobal.LoginName, gGlobal.Password, nickname);
+	}
+
+	// The sound settings, kept in PlayerPrefs.
+	static void SetFlag(string key, bool value)
+	{
+		PlayerPrefs.SetInt(key, value ? 1 : 0);
+		PlayerPrefs.Save();
+	}
+
+	static bool Flag(string key)
+	{
+		return PlayerPrefs.GetInt(key, 0) == 1;
+	}
+
+	public static void SetMusicMute(bool mute) { SetFlag("MusicMute", mute); }
+	public static void SetSoundMute(bool mute) { SetFlag("SoundMute", mute); }
+	public static void SetAwakeEffect(bool on) { SetFlag("AwakeEffect", on); }
+	public static void SetNpMusicMute(bool mute) { SetFlag("NpMusicMute", mute); }
+	public static void SetNpSoundOn(bool on) { SetFlag("NpSoundOn", on); }
+	public static void SetNpAwakEffect(bool on) { SetFlag("NpAwakeEffect", on); }
+	public static bool IsMusicMute() { return Flag("MusicMute"); }
+	public static bool IsSoundMute() { return Flag("SoundMute"); }
+	public static bool IsAwakEffect() { return Flag("AwakeEffect"); }
+	public static bool IsNpMusicMute() { return Flag("NpMusicMute"); }
+	public static bool IsNpAwakEffect() { return Flag("NpAwakeEffect"); }
 }

@@ -17,7 +17,7 @@ public class MsgCreateAccountProc : MsgProcBase {
                 break;
             case MsgCreateAccountRes.ResultCode.CREATE_ACCT_LOGINNAME_ALREADY_EXISTS:
                 Main.ShowPopUpBox(Main.gGlobal.Localization.MsgTable.GetPopUpMsgStr("DLReward_icon_id"),0,null);
-                if(Main.fblogin>1){
+                if(Main.fblogin>0){
                     FacebookLogin.Instance.Logout();
                 }
                 break;
@@ -52,7 +52,7 @@ public class MsgCreateAccountProc : MsgProcBase {
             return;
         }
 
-        for (int i = 1; i < kinds.Count; i++)
+        for (int i = 0; i < kinds.Count; i++)
         {
             if(kinds[i] == 0)
             {
@@ -149,7 +149,7 @@ public class MsgCreateAccountProc : MsgProcBase {
     public virtual void OnCreateAccountRetry(uint accountId, byte result, byte reason)
     {
         Main.gPlayerStatus = PlayerStatus.InDisconnect;
-        Main.gGlobal.LoginInfo.IsConnected = true;
+        Main.gGlobal.LoginInfo.IsConnected = false;
         Main.HideWaitingPanel();
 
         switch((MsgCreateAccountRes.ResultCode)result)

@@ -27,7 +27,7 @@ public partial class NetConnection
                 {
                     Main.ShowMessageBox(Main.gGlobal.GMS_Dictionary.Messages.GetText("MSG_ATTR_STR"), 0, null);
 
-                    if (Main.fblogin > 1)
+                    if (Main.fblogin > 0)
                         FBManager.Instance.Login();
                     break;
                 }
@@ -107,7 +107,7 @@ public partial class NetConnection
             return;
         }
 
-        for (int i = 1; i < avatarLogInFlagList.Count; i++)
+        for (int i = 0; i < avatarLogInFlagList.Count; i++)
         {
             if (avatarLogInFlagList[i] == 0)
             {
@@ -115,7 +115,7 @@ public partial class NetConnection
                 Main.gGlobal.AllRecommendAvatarLogInList.Clear();
                 Main.gGlobal.AvatarLogInList.Add(avatarNameList[i]);
             }
-            else if (avatarLogInFlagList[i] == 0)
+            else if (avatarLogInFlagList[i] == 1)
             {
                 Main.gGlobal.AvatarLogInList.Add(avatarNameList[i]);
             }
@@ -144,7 +144,7 @@ public partial class NetConnection
                 {
                     Main.ShowMessageBox(Main.gGlobal.GMS_Dictionary.Messages.GetWording("MSG_MARKET_PAGE_GEM_TAG_HEADER"), 1, null);
 
-                    if (Main.fblogin > 1)
+                    if (Main.fblogin > 0)
                         FBManager.GetInstance().Login();
 
                     break;
@@ -245,7 +245,7 @@ public partial class NetConnection
                 }
             case LoginResultType.LOGIN_SUCCESSED:
                 {
-                    if (!ServerAvatarInfo.IsFirstLogin)
+                    if (ServerAvatarInfo.IsFirstLogin)
                     {
                         ServerAvatarInfo.IsFirstLogin = false;
                     }

@@ -9,6 +9,51 @@ using UnityEngine;
 
 public partial class PanelSystem : MonoBehaviour
 {
+	public UICheckbox cbMusic, cbSound, cbAwakeEffect;
+	public GameObject systemSettingGO, convertSettingGO, convertButtonGO, confirmButonGO;
+	public GOButton convertButton;
+	public UILabel lblHeader, lblSoundHeader, lblMusicHeader, lblAwakeEffectHeader, lblAccountIDHeader;
+	public UILabel lblMusicON, lblMusicOFF, lblSoundON, lblSoundOFF, lblConfirmButton, lblConvertButton, lblConvertConfirm;
+	public UILabel lblAwakeEffectON, lblAwakeEffectOFF, lblRegisterLoginHeader, lblRegisterPWHeader, lblRegisterEmailHeader, lblAccountID;
+	// The account id that the panel shows.
+	public uint ʍʍʋʌʍʍʊʊʌʌʋʊʌʌʌʋʊʌʌʋʊʍʊ;
+
+	void Start()
+	{
+		SetGameTitle();
+		SetGameType();
+	}
+
+	void TeachMusicStateChange(bool isChecked) { NpMusicStateChange(isChecked); }
+	void TeachSoundStateChange(bool isChecked) { NpSoundStateChange(isChecked); }
+	void TeachAwakeEffectStateChange(bool isChecked) { NpAwakeEffectStateChange(isChecked); }
+	void GameSoundStateChange(bool isChecked) { OnSoundStateChange(isChecked); }
+	void GameAwakeEffectStateChange(bool isChecked) { OnAwakeEffectStateChange(isChecked); }
+
+	// Shows the given account id, or the logged-in player's when none is given.
+	public void ApplyAccountID(uint accountID)
+	{
+		UpdateUDID(accountID != 0 ? accountID : Main.gPlayer.accountId);
+	}
+
+	void LoadAccountID(uint accountID) { ApplyAccountID(accountID); }
+	void OnConvertSuccessConfirm() { ShowSystemSetting(); }
+	void OnShopBuyConfirm() { ShowSystemSetting(); }
+
+	// The convert button opens the convert view, and in that view registers the guest account.
+	void OnButtonConvertClick()
+	{
+		if (convertSettingGO.activeSelf)
+		{
+			Main.ShowWaitingPanel(0, string.Empty);
+			Main.netManager.RegisterGuest();
+		}
+		else
+		{
+			ShowConvertSetting();
+		}
+	}
+
 	/// <summary>
 	/// A checked box means music plays, so the mute flag is the negation of the checkbox state.
 	/// </summary>
@@ -41,8 +86,8 @@ public partial class PanelSystem : MonoBehaviour
 		cbSound.onStateChange = TeachSoundStateChange;
 		cbAwakeEffect.onStateChange = TeachAwakeEffectStateChange;
 		
-		cbMusic.isChecked = (Main.IsNpMusicMute() == true);
-		cbSound.isChecked = (Main.IsSoundMute() == true);
+		cbMusic.isChecked = (Main.IsNpMusicMute() == false);
+		cbSound.isChecked = (Main.IsSoundMute() == false);
 		cbAwakeEffect.isChecked = (Main.IsNpAwakEffect() == false);
 	}
 	
@@ -55,8 +100,8 @@ public partial class PanelSystem : MonoBehaviour
 		cbSound.onStateChange = GameSoundStateChange;
 		cbAwakeEffect.onStateChange = GameAwakeEffectStateChange;
 		
-		cbMusic.isChecked = (Main.IsMusicMute() == true);
-		cbSound.isChecked = (Main.IsSoundMute() == true);
+		cbMusic.isChecked = (Main.IsMusicMute() == false);
+		cbSound.isChecked = (Main.IsSoundMute() == false);
 		cbAwakeEffect.isChecked = (Main.IsAwakEffect() == true);
 	}
 	
@@ -101,7 +146,7 @@ public partial class PanelSystem : MonoBehaviour
 		}
 		else
 		{
-			convertButtonGO.SetActive(false);
+			convertButtonGO.SetActive(true);
 			confirmButonGO.transform.localPosition = new Vector3(1838f,confirmButonGO.transform.localPosition.y,confirmButonGO.transform.localPosition.z);
 			convertButtonGO.transform.localPosition = new Vector3(1792f,convertButtonGO.transform.localPosition.y,convertButtonGO.transform.localPosition.z);
 		}
@@ -122,7 +167,7 @@ public partial class PanelSystem : MonoBehaviour
 		}
 		else
 		{
-			convertButtonGO.SetActive(false);
+			convertButtonGO.SetActive(true);
 			confirmButonGO.transform.localPosition = new Vector3(1433f,confirmButonGO.transform.localPosition.y,confirmButonGO.transform.localPosition.z);
 			convertButtonGO.transform.localPosition = new Vector3(1111f,convertButtonGO.transform.localPosition.y,convertButtonGO.transform.localPosition.z);
 		}

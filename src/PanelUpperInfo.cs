@@ -1,6 +1,14 @@
 using UnityEngine;
 
-// The panel that UIManager wires as panelUpperInfo; its scene object holds its widgets.
+// The bar at the top of the screen: the player's name, level and gold.
 public class PanelUpperInfo : MonoBehaviour
 {
+	public UILabel nameLabel, levelLabel, goldLabel;
+
+	void Update()
+	{
+		nameLabel.text = Main.gPlayer.name;
+		levelLabel.text = Main.gPlayer.level.ToString();
+		goldLabel.text = Main.gPlayer.gold.ToString();
+	}
 }

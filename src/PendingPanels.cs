@@ -105,10 +105,6 @@ public partial class PanelSurvey : MonoBehaviour
 {
 }
 
-public partial class PanelSystem : MonoBehaviour
-{
-}
-
 public partial class PanelTutorial : MonoBehaviour
 {
 	public void TutorialBeginning() { }

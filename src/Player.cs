@@ -3,6 +3,10 @@ using System.Collections.Generic;
 // The logged-in player, reached as Main.gPlayer.
 public class Player
 {
+	public string name = "";
+	public uint accountId;
+	public int level;
+	public uint gold;
 	public List<string> ownerMail = new List<string>();
 	public List<string> ownerFriendList = new List<string>();
 	public int campFlag;

@@ -175,6 +175,9 @@ public partial class UIManager
     public PanelSurvey panelSurvey;
     public bool init;
 
+    // Another name that the scripts reach the system panel by.
+    public PanelSystem panelSystem { get { return panelSystemSetting; } }
+
     // Shows the panel and makes it the current one.
     public void ShowPanel(GameObject panel)
     {

@@ -196,7 +196,7 @@ namespace UnityEngine
 		{
 			for (; t != null; t = t.BaseType)
 			{
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (m.Name == method && m.GetParameters().Length == args)
 					{
@@ -211,7 +211,8 @@ namespace UnityEngine
 		internal static bool Call(Component target, string method, object value)
 		{
 			MethodInfo m = Find(target.GetType(), method, 1);
-			if (m == null || value == null && m.GetParameters()[0].ParameterType.IsValueType)
+			Type p = m == null ? null : m.GetParameters()[0].ParameterType;
+			if (m == null || (value == null ? p.IsValueType : !p.IsInstanceOfType(value)))
 			{
 				m = Find(target.GetType(), method, 0) ?? m;
 			}

@@ -360,6 +360,13 @@ namespace UnityEngine
 		{
 		}
 
+		// Scenes are not part of this checkout: the level's name is kept, and nothing loads.
+		public static void LoadLevelAdditive(string name)
+		{
+			loadedLevelName = name;
+			Debug.Log("LoadLevelAdditive " + name);
+		}
+
 		public static void OpenURL(string url)
 		{
 			Debug.Log("OpenURL " + url);

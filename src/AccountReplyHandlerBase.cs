@@ -1,0 +1,4 @@
+// The base of AccountReplyHandler, whose reply callbacks NetManager calls.
+public class AccountReplyHandlerBase
+{
+}

@@ -1,0 +1,4 @@
+// The player's avatar as the server sends it.
+public class AvatarInfo : Player
+{
+}

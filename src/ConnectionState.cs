@@ -1,0 +1,5 @@
+// Whether the client holds a connection to the server (Global.NetworkState and Global.LoginInfo).
+public class ConnectionState
+{
+	public bool IsConnected;
+}

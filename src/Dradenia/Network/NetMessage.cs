@@ -1,0 +1,7 @@
+namespace Dradenia.Network
+{
+	// A message from the server.
+	public class NetMessage
+	{
+	}
+}

@@ -1,0 +1,4 @@
+// The base of the server-reply handlers that NetManager dispatches to.
+public class MsgProcBase
+{
+}

@@ -1,0 +1,106 @@
+using UnityEngine;
+
+// The game's connection to its server: each request goes to the server stand-in, and each reply to
+// the game's handler for it. Settings name the server's host; only this machine answers.
+public class NetManager
+{
+	public Settings settings;
+	public bool isNeedReconnect;
+	public NetConnection connection = new NetConnection();
+	public AccountReplyHandler accountReplies = new AccountReplyHandler();
+	GameServer server;
+	uint sessionId;
+
+	public NetManager(Settings settings)
+	{
+		this.settings = settings;
+		Reconnect();
+	}
+
+	public void Reconnect()
+	{
+		server = GameServer.Connect(settings.Host);
+		isNeedReconnect = server == null;
+		Main.gGlobal.NetworkState.IsConnected = server != null;
+		if (server == null)
+		{
+			Logger.LogWarning("no server at " + settings.Host);
+		}
+	}
+
+	bool Connected()
+	{
+		if (server == null)
+		{
+			Main.HideWaitingPanel();
+		}
+		return server != null;
+	}
+
+	public void Login(string loginName, string password)
+	{
+		if (!Connected())
+		{
+			return;
+		}
+		Main.gGlobal.LoginName = loginName;
+		Main.gGlobal.Password = password;
+		GameServer.Account account;
+		ushort result = server.Login(loginName, password, out account);
+		connection._onReceive_notifyLogin(result);
+		if (account != null)
+		{
+			Main.gPlayerStatus = PLAYER_STATUS.InConnect;
+			sessionId = account.accountId;
+			connection._onReceive_notifyAvatarInfo_login(Avatar(account), server.ServerTime);
+		}
+	}
+
+	static ServerAvatarInfo Avatar(GameServer.Account account)
+	{
+		ServerAvatarInfo avatar = new ServerAvatarInfo();
+		avatar.name = account.nickname;
+		avatar.accountId = account.accountId;
+		avatar.level = account.level;
+		avatar.gold = account.gold;
+		avatar.loginTotalDays = account.loginTotalDays;
+		avatar.campFlag = account.campFlag;
+		avatar.ownerFriendList.AddRange(account.friends);
+		avatar.ownerMail.AddRange(account.mail);
+		Main.guestAcct = account.registered ? 1 : 0;
+		return avatar;
+	}
+
+	public void RegisterAccount(string loginName, string password, string nickname)
+	{
+		if (Connected())
+		{
+			accountReplies.OnRegisterAccountResult(sessionId, server.CreateAccount(loginName, password, nickname), 0);
+		}
+	}
+
+	// The system panel's requests; their replies go to the panel.
+	public void RegisterGuest()
+	{
+		if (Connected())
+		{
+			Main.gUIManager.panelSystemSetting.Si_register_Success(server.RegisterGuest(Main.gPlayer.accountId));
+		}
+	}
+
+	public void CheckLogin(string loginName, string password)
+	{
+		if (Connected())
+		{
+			Main.gUIManager.panelSystemSetting.Login_Success(server.CheckLogin(loginName, password));
+		}
+	}
+
+	public void BuyItem(uint price)
+	{
+		if (Connected())
+		{
+			Main.gUIManager.panelSystemSetting.Si_shop_buy_item_Success(server.BuyItem(Main.gPlayer.accountId, price));
+		}
+	}
+}

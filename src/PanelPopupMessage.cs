@@ -1,0 +1,34 @@
+using UnityEngine;
+
+// The message box: a text and an OK button, with a Cancel button too when its type is 1. OK calls
+// the callback.
+public class PanelPopupMessage : MonoBehaviour
+{
+	public delegate void OnClickCallback();
+
+	public UILabel messageLabel;
+	public GameObject cancelButton;
+	OnClickCallback callback;
+
+	public void Show(string message, int type, OnClickCallback callback)
+	{
+		messageLabel.text = message;
+		cancelButton.SetActive(type == 1);
+		this.callback = callback;
+		gameObject.SetActive(true);
+	}
+
+	void OnOkClick()
+	{
+		gameObject.SetActive(false);
+		if (callback != null)
+		{
+			callback();
+		}
+	}
+
+	void OnCancelClick()
+	{
+		gameObject.SetActive(false);
+	}
+}

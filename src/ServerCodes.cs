@@ -1,0 +1,14 @@
+// The server's return codes (AccountReplyHandler).
+public class ServerCodes
+{
+	public enum ReturnCode
+	{
+		CREATE_ACCT_NIL,
+		CREATE_ACCT_LOGINNAME_ALREADY_EXISTS,
+		CREATE_ACCT_NICKNAME_ALREADY_EXISTS,
+		CREATE_ACCT_SUCCESS,
+		CREATE_ACCT_FAILED,
+		CREATE_ACCT_ERROR,
+		CREATE_ACCT_REJECTED
+	}
+}

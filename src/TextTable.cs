@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+// The game's text table: a key's text, read from a Resources text file of "key<TAB>text" lines.
+// A key with no row gives the key itself.
+public class TextTable
+{
+	Dictionary<string, string> texts = new Dictionary<string, string>();
+
+	public TextTable(string resourceName)
+	{
+		TextAsset asset = Resources.Load(resourceName, typeof(TextAsset)) as TextAsset;
+		if (asset == null)
+		{
+			Logger.LogWarning("no text table " + resourceName);
+			return;
+		}
+		foreach (string line in asset.text.Split('\n'))
+		{
+			int tab = line.IndexOf('\t');
+			if (tab >= 0)
+			{
+				texts[line.Substring(0, tab)] = line.Substring(tab + 1).TrimEnd('\r').Replace("\\n", "\n");
+			}
+		}
+	}
+
+	public string GetText(string key)
+	{
+		string text;
+		return texts.TryGetValue(key, out text) ? text : key;
+	}
+
+	// The other names that the scripts look a text up by.
+	public string GetMessage(string key) { return GetText(key); }
+	public string GetString(string key) { return GetText(key); }
+	public string GetWording(string key) { return GetText(key); }
+	public string GetLine(string key) { return GetText(key); }
+	public string GetLabel(string key) { return GetText(key); }
+	public string GetHint(string key) { return GetText(key); }
+	public string GetNotice(string key) { return GetText(key); }
+	public string GetHeader(string key) { return GetText(key); }
+	public string GetWarning(string key) { return GetText(key); }
+	public string GetTitle(string key) { return GetText(key); }
+	public string GetError(string key) { return GetText(key); }
+	public string GetMsgStr(string key) { return GetText(key); }
+	public string GetPopUpMsgStr(string key) { return GetText(key); }
+	public string GetDialogMsgStr(string key) { return GetText(key); }
+	public string GetErrorMsgStr(string key) { return GetText(key); }
+	public string GetNoticeMsgStr(string key) { return GetText(key); }
+	public string GetSystemMsgStr(string key) { return GetText(key); }
+	public string GetWarningMsgStr(string key) { return GetText(key); }
+}

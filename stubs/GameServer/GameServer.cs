@@ -1,0 +1,140 @@
+// Stand-in for the game's server: it answers each request from its own store, which starts from
+// store.txt beside it and changes as requests come. It lives in this process and answers only a
+// host on this machine.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+public class GameServer
+{
+	// The protocol's result codes, as the client's enums number them.
+	public const ushort LOGIN_SUCCESSED = 0, LOGIN_FAILED_ACC_NOT_EXISTS = 1, LOGIN_FAILED_WRONG_PASSWORD = 2;
+	public const byte CREATE_ACCT_NIL = 0, CREATE_ACCT_LOGINNAME_ALREADY_EXISTS = 1, CREATE_ACCT_NICKNAME_ALREADY_EXISTS = 2, CREATE_ACCT_SUCCESS = 3;
+	// The system panel's replies: 0 for an unknown account, another code for a refusal, and its own code for success.
+	public const byte SYSTEM_REGISTER_SUCCESS = 7, SYSTEM_LOGIN_SUCCESS = 5, SYSTEM_SHOP_SUCCESS = 2, SYSTEM_REFUSED = 1;
+
+	public class Account
+	{
+		public string loginName, password, nickname;
+		public uint accountId;
+		public bool registered;
+		public int level, loginTotalDays, campFlag;
+		public uint gold;
+		public List<string> friends = new List<string>(), mail = new List<string>();
+	}
+
+	public List<Account> accounts = new List<Account>();
+
+	public static GameServer Connect(string host)
+	{
+		if (host != "localhost" && host != "::1" && !host.StartsWith("127."))
+		{
+			return null;
+		}
+		return new GameServer(Path.Combine(AppContext.BaseDirectory, "GameServer", "store.txt"));
+	}
+
+	public GameServer(string storePath)
+	{
+		foreach (string line in File.ReadAllLines(storePath))
+		{
+			string[] f = line.Split('\t');
+			if (f[0] == "account")
+			{
+				Account a = new Account { loginName = f[1], password = f[2], nickname = f[3], accountId = uint.Parse(f[4]), registered = f[5] == "1" };
+				a.level = int.Parse(f[6]);
+				a.gold = uint.Parse(f[7]);
+				a.loginTotalDays = int.Parse(f[8]);
+				a.campFlag = int.Parse(f[9]);
+				a.friends.AddRange(f[10].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+				a.mail.AddRange(f[11].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+				accounts.Add(a);
+			}
+		}
+	}
+
+	public uint ServerTime
+	{
+		get { return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+	}
+
+	public Account Find(string loginName)
+	{
+		return accounts.Find(a => a.loginName == loginName);
+	}
+
+	public ushort Login(string loginName, string password, out Account player)
+	{
+		player = Find(loginName);
+		if (player == null)
+		{
+			return LOGIN_FAILED_ACC_NOT_EXISTS;
+		}
+		if (player.password != password)
+		{
+			player = null;
+			return LOGIN_FAILED_WRONG_PASSWORD;
+		}
+		player.loginTotalDays++;
+		return LOGIN_SUCCESSED;
+	}
+
+	public byte CreateAccount(string loginName, string password, string nickname)
+	{
+		if (string.IsNullOrEmpty(loginName) || string.IsNullOrEmpty(nickname))
+		{
+			return CREATE_ACCT_NIL;
+		}
+		if (Find(loginName) != null)
+		{
+			return CREATE_ACCT_LOGINNAME_ALREADY_EXISTS;
+		}
+		if (accounts.Exists(a => a.nickname == nickname))
+		{
+			return CREATE_ACCT_NICKNAME_ALREADY_EXISTS;
+		}
+		uint id = 1001;
+		accounts.ForEach(a => id = Math.Max(id, a.accountId + 1));
+		accounts.Add(new Account { loginName = loginName, password = password, nickname = nickname, accountId = id, registered = true, level = 1 });
+		return CREATE_ACCT_SUCCESS;
+	}
+
+	// Registers a guest account under its own login.
+	public byte RegisterGuest(uint accountId)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		if (a == null)
+		{
+			return 0;
+		}
+		if (a.registered)
+		{
+			return SYSTEM_REFUSED;
+		}
+		a.registered = true;
+		return SYSTEM_REGISTER_SUCCESS;
+	}
+
+	// Checks a login from the system panel without starting a new session.
+	public byte CheckLogin(string loginName, string password)
+	{
+		Account a = Find(loginName);
+		return a == null ? (byte)0 : a.password == password ? SYSTEM_LOGIN_SUCCESS : SYSTEM_REFUSED;
+	}
+
+	// Sells an item for gold.
+	public byte BuyItem(uint accountId, uint price)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		if (a == null)
+		{
+			return 0;
+		}
+		if (a.gold < price)
+		{
+			return SYSTEM_REFUSED;
+		}
+		a.gold -= price;
+		return SYSTEM_SHOP_SUCCESS;
+	}
+}
