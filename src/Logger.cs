@@ -20,4 +20,11 @@ public static class Logger
 	public static void EnterCriticalSection(string message) { LogMessage(message); }
 	public static void ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string message) { Debug.LogError(message); }
 	public static void ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ(string message) { LogMessage(message); }
+	public static void ʊʋʊʊʊʌʍʋʌʋʊʊʍʍʊʌʌʍʍʌʍʋʊ(string message) { LogMessage(message); }
+	public static void ʊʌʌʊʍʋʊʍʍʌʌʋʊʌʌʌʊʌʌʌʌʊʋ(string message) { LogMessage(message); }
+	public static void ʊʌʍʍʋʋʌʌʋʊʌʍʋʋʌʋʌʌʌʌʋʍʍ(string message) { LogMessage(message); }
+	public static void DisplayLabel(string message) { LogMessage(message); }
+	public static void Info(string message) { LogMessage(message); }
+	public static void 告訴(string message) { LogMessage(message); }
+	public static void 核武行動(string message) { LogMessage(message); }
 }

@@ -1,3 +1,6 @@
+// The network classes call the two codec objects by their bare names.
+global using static Dradenia.Math.ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ;
+
 namespace Dradenia.Math
 {
     // One slot of the tree: a leaf has no ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ child.
@@ -34,6 +37,37 @@ namespace Dradenia.Math
 
     public partial class ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ : AdaptiveTreeState<ʍʊʋʋʍʍʊʌʊʊʋʌʊʍʊʊʌʍʌʋʌʋʌ>
     {
+        // The two codec objects of the network classes: one decodes what arrives, one encodes what
+        // goes; each keeps its own tree.
+        public static ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ(), ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ();
+
+        // The buffer for short packets, and the other names the framing classes take it by.
+        public byte[] SharedBuffer = new byte[129];
+        public byte[] sOutCRCTable { get { return SharedBuffer; } }
+        public byte[] ScratchBuffer { get { return SharedBuffer; } }
+        public byte[] CBuffer { get { return SharedBuffer; } }
+
+        // The other names that the framing classes decode and encode blocks by.
+        public bool Decompress(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool DecompressStream(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool Inflate(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool GetCRC_(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool sPWsCRCTable(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool TryDecrypt(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool TryDecryptThreshold(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool C1_S0_DECODE(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool S1_S3_DECODE(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool New_S1_S3_DECODE(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool Compress(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool CompressStream(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool decompressbyte(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool decompressbyte_(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool decompressbyteEx(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool DecryptPacket(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool DecryptInstructionPage(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool DecryptChangeTitle(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+        public bool C1_S0_RTP_Encode(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
+
         private bool ʊʋʋʊʌʍʌʊʍʋʋʌʌʍʌʌʋʌʌʊʊʋʋ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
         private bool ʍʊʍʌʌʊʋʍʍʋʋʋʋʍʍʊʋʌʌʍʋʍʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
         private bool ʌʊʊʌʌʋʍʌʌʌʊʍʍʋʍʌʍʌʋʌʍʊʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }

@@ -68,26 +68,26 @@ namespace Dradenia.Network
 				result = new byte[length];
 			// Copy Header to result.
 
-			ushort start = (89);
-			ushort uncompressLength = (ushort)(length - 6);
+			ushort start = (10);
+			ushort uncompressLength = (ushort)(length - 10);
 			byte[] uncompress = new byte[uncompressLength];  		// 解密后的，数据。
 			ushort compressLength = (ushort)(packet.GetSize() - start);
 			byte[] compress = new byte[compressLength]; 		// 被加密的数据。
 
-			System.Array.Copy (packet.GetBytes(), 1, result, 1, 3);		// Header
+			System.Array.Copy (packet.GetBytes(), 0, result, 0, 10);		// Header
 
 			System.Array.Copy (packet.GetBuffer(), start, compress, 0, compressLength);
 
 			// 解密
 			bool succeed = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock (compress, compressLength, ref uncompress,
 							   ref uncompressLength);
-			if (!succeed || uncompressLength + 7 != length) {
+			if (!succeed || uncompressLength + 10 != length) {
 				throw new System.Exception("MSG_COUNTRYWAR_CHANGE_BASE_SUCCESS" +
 													   packet.Header.MessageId);
 			}
 
 			// Copy uncompressed data into the result.
-			uncompress.CopyTo (result, 1);
+			uncompress.CopyTo (result, 10);
 
 			packet.SetData(result, length, (ushort)result.Length);
 		}
@@ -148,11 +148,11 @@ namespace Dradenia.Network
 				return;
 			}
 
-			ushort length = (ushort)(packet.GetDataLength() - 0);
+			ushort length = (ushort)(packet.GetDataLength() - 10);
 			byte[] uncompress = new byte[length];
-			System.Array.Copy (packet.GetBytes(), 5, uncompress, 0, length);
+			System.Array.Copy (packet.GetBytes(), 10, uncompress, 0, length);
 			Dradenia.Math.PacketCipher.Encrypt(ref uncompress, length, key);	//对数据进行加密。Encrypt the data.
-			uncompress.CopyTo (packet.GetBytes(), 7);
+			uncompress.CopyTo (packet.GetBytes(), 10);
 		}
 
 		/// <summary>
@@ -179,8 +179,8 @@ namespace Dradenia.Network
 
 			//拷贝消息头到数据区。
 
-			ushort start = unchecked((ushort)(248 - 314));
-			ushort uncompressLength = (ushort)(packet.GetDataLength() - 5);
+			ushort start = (10);
+			ushort uncompressLength = (ushort)(packet.GetDataLength() - 10);
 			byte[] uncompress = new byte[uncompressLength];	// 解密后的，数据。
 			byte[] compress = new byte[length];			// 被加密的数据。
 
@@ -189,14 +189,14 @@ namespace Dradenia.Network
 			// 拼接数组
 			result [5] = packet.GetBuffer()[1];
 			result [124] = packet.GetBuffer()[1];
-			System.Array.Copy (packet.GetBuffer(), 0, result, 0, 5);
-			System.Array.Copy (packet.GetBytes(), 1, uncompress, 0, uncompressLength);
+			System.Array.Copy (packet.GetBuffer(), 0, result, 0, 10);
+			System.Array.Copy (packet.GetBytes(), 10, uncompress, 0, uncompressLength);
 
 			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
 			System.Array.Copy (compress, 0, result, start, compressLength);
 			byte[] l = System.BitConverter.GetBytes (compressLength + start);
-			result [1] = l [0];
-			result [1] = l [0];
+			result [2] = l [0];
+			result [3] = l [1];
 
 			packet.SetData(result, (ushort)(compressLength + start), (ushort)result.Length);
 		}
@@ -210,11 +210,11 @@ namespace Dradenia.Network
 				return;
 			}
 
-			ushort length = (ushort)(packet.GetSize() - 6);
+			ushort length = (ushort)(packet.GetSize() - 10);
 			byte[] uncompress = new byte[length];
-			System.Array.Copy (packet.GetBuffer(), 2, uncompress, 1, length);
+			System.Array.Copy (packet.GetBuffer(), 10, uncompress, 0, length);
 			Dradenia.Math.PacketCipher.Decrypt(ref uncompress, length, key);
-			uncompress.CopyTo (packet.GetBuffer(), 6);
+			uncompress.CopyTo (packet.GetBuffer(), 10);
 		}
 
 		/// <summary>

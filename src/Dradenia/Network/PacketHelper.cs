@@ -8,14 +8,14 @@ namespace Dradenia.Network
     {
 		public static void RtpFBLogin_(ref NetMessage pkt)
 		{
-			int len = 1;
+			int len = 8;
 			pkt.mPacketBuffer.msg_Type = CPUAID.Rand(pkt.GetPacketBuffer(), len, pkt.GetPacketSize());
 			byte[] bts = System.BitConverter.GetBytes(pkt.mPacketBuffer.msg_Type);
 					
-			pkt.GetPacketBuffer()[8] = bts[0];
-			pkt.GetRawBuffer()[2] = bts[0];
-			pkt.GetPacketBuffer()[7] = bts[6];
-			pkt.GetRawBuffer()[2] = bts[3];
+			pkt.GetPacketBuffer()[4] = bts[0];
+			pkt.GetRawBuffer()[5] = bts[1];
+			pkt.GetPacketBuffer()[6] = bts[2];
+			pkt.GetRawBuffer()[7] = bts[3];
 		}	
         public static void RgfFBLoginPacket(ref NetMessage pkt)
         {
@@ -151,7 +151,7 @@ namespace Dradenia.Network
 
         public static bool RgfFBLoginAckPacket(NetMessage pkt)
         {
-            int len = 3;
+            int len = 8;
             uint oldChecksum = CPUAID.RandAck_(pkt.GetPacketBuffer(), len, pkt.GetPacketLength());
             return pkt.mPacketBuffer.msg_Type == oldChecksum;
         }

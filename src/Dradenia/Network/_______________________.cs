@@ -448,6 +448,17 @@ namespace Dradenia.Network
             ʊʌʊʍʊʊʋʋʌʋʋʌʋʌʊʋʍʌʋʋʌʌʋ(stream);
         }
 
+        // The two closing steps of a read: the payload is read, then handed to its hook.
+        void ʋʊʋʍʍʌʍʋʌʍʌʍʊʊʌʋʌʊʌʍʍʍʍ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        {
+            ʍʍʌʌʌʍʍʋʌʊʍʍʋʋʋʌʍʊʍʍʌʍʌ(stream);
+        }
+
+        void ʊʌʊʍʊʊʋʋʌʋʋʌʋʌʊʋʍʌʋʋʌʌʋ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        {
+            ʍʍʊʍʊʋʊʊʌʌʌʋʋʋʍʋʍʋʌʌʌʌʌ(ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ);
+        }
+
         /// <summary>
         /// Empty in the base, so by default nothing more is read here.
         /// </summary>

@@ -1,0 +1,12 @@
+namespace Dradenia.Network
+{
+	// A frame's payload, read value by value.
+	public class PktFramePayload1002Msg : ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ
+	{
+		public PktFramePayload1002Msg(byte[] data) : base(data)
+		{
+		}
+
+		public void ReadValue<T>(ref T value) { ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ(ref value); }
+	}
+}
