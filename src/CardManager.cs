@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using System;
 using System.Runtime.CompilerServices;
@@ -5,6 +6,10 @@ using System.Runtime.CompilerServices;
 
 public partial class CardManager
 {
+	Dictionary<uint, CCardMetaData> dicCharacter = new Dictionary<uint, CCardMetaData>();
+	Dictionary<string, CCardMetaData> dicCharManage = new Dictionary<string, CCardMetaData>();
+	UIAtlas atlas;
+
 		/// <summary>
 		/// Builds dicCharacter keyed by dwCardID and dicCharManage keyed by szCardName, one entry
 		/// per table row. A row that throws while being parsed stops the whole load, and rows
@@ -31,7 +36,7 @@ public partial class CardManager
 						{
 								string[] sArray = Commission_Reward_type.Split ('?');
 								foreach (string i in sArray) {
-										data.Commission_Reward_Type.Add (Convert.ToUInt32 (i)/4294967246u);
+										data.Commission_Reward_Type.Add (Convert.ToUInt32 (i));
 								}
 						}
 

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 
 public partial class ExcelDataManager
 {
+	public Dictionary<uint, ExcelMessageData> mExcelMessageDatas = new Dictionary<uint, ExcelMessageData>();
+	Dictionary<string, ExcelMessageData> mExcelMessageDatas_Ptr = new Dictionary<string, ExcelMessageData>();
+
 	public void OnLoadXMLSuccess_ExcelBuit_Message(string str)
 	{
 		CSVParser_DIYDataWithHeader_UTF8 raw = new CSVParser_DIYDataWithHeader_UTF8();
@@ -31,7 +34,7 @@ public partial class ExcelDataManager
 				// trailing separator, makes Convert throw and ends the whole load.
 				foreach (string s in array)
 				{
-					excelMessageData.Cancel_Tips.Add(Convert.ToUInt32(s) / 4294967263u);
+					excelMessageData.Cancel_Tips.Add(Convert.ToUInt32(s));
 				}
 			}
 			byteReader.ReadNextField("MSG_GUILD_CONFIRM_WAR_DIALOG_HEADER", out excelMessageData.Text);

@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public partial class GameDB
 {
+    Dictionary<uint, CMessage> mMessageDictionary = new Dictionary<uint, CMessage>();
+    UIAtlas mMsgAtlas;
+
     /// <summary>
     /// Reads one record per loop pass until end of file and adds each to the shared message
     /// dictionary. Loading the same file twice repeats every key, so the first record of the second

@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 public partial class GameEventDef
 {
+    Dictionary<uint, GameEventObject> mDic = new Dictionary<uint, GameEventObject>();
+    UIAtlas m_uiAtlas;
+
     public void LoadFile_GameEventData(string file)
     {
         var ds = new DataStreamAlwaysAllocByCount();

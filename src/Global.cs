@@ -25,9 +25,71 @@ public class Global
 	public PlayerDataMessage PlayerData;
 	public MsgCardOverviewRes CardOverview;
 
+	// The data tables, loaded at start from src/Resources/Tables.
+	public CommissionTable commissionTable;
+	public CommissionChapterTable commissionChapterTable;
+	public ChapterBasicTable chapterBasicTable;
+	public MissionDetialTable missionDetialTable = new MissionDetialTable();
+	public IndexedValueTable indexedValueTable = new IndexedValueTable();
+	public ItemData itemData;
+	public ExcelDataManager excelDataManager = new ExcelDataManager();
+	public GameEventDef gameEventDef = new GameEventDef();
+	public License_key licenseKey = new License_key();
+	public cCATtr attrTable = new cCATtr();
+	public CSVToItemList controlStrings = new CSVToItemList();
+	public BaseCsv baseCsv = new BaseCsv();
+	public ItemInfoLocalizationFile itemInfoLocalization = new ItemInfoLocalizationFile();
+	public Test2 test2 = new Test2();
+	public PlayerPrefManipulator prefTuples = new PlayerPrefManipulator();
+	public T_TestCache_New testCache = new T_TestCache_New();
+	public WordDirectory wordDirectory;
+	public GameDB gameDB = new GameDB();
+	public ExportedFileReader exportedFiles = new ExportedFileReader();
+	public UIData uiData = new UIData();
+	public CardManager cardManager = new CardManager();
+
 	public Global()
 	{
 		GMS_Dictionary = Localization = new TextTables(texts);
+	}
+
+	static string Text(string table)
+	{
+		return ((UnityEngine.TextAsset)UnityEngine.Resources.Load(table, typeof(UnityEngine.TextAsset))).text;
+	}
+
+	// Loads every table, each through the loader its class starts with; the owner creates the
+	// dictionaries that a loader expects to be given.
+	public void LoadTables()
+	{
+		commissionTable = new CommissionTable("Tables/CommissionTable");
+		commissionChapterTable = new CommissionChapterTable(Text("Tables/CommissionChapterTable"));
+		chapterBasicTable = new ChapterBasicTable("Tables/ChapterBasicTable");
+		missionDetialTable.LoadMissionDetial("Tables/MissionDetialTable");
+		indexedValueTable.Load("Tables/IndexedValueTable");
+		itemData = new ItemData("Tables/ItemData");
+		excelDataManager.OnLoadXMLSuccess_ExcelBuit_Message(Text("Tables/ExcelDataManager"));
+		gameEventDef.LoadFile_GameEventData("Tables/GameEventDef");
+		licenseKey.Load("Tables/License_key");
+		attrTable.dicAttr = new Dictionary<uint, cTypATtr>();
+		attrTable.InitTemporary("Tables/cCATtr");
+		controlStrings.ControlIDRelatedStrings = new Dictionary<uint, CSVControlStrings>();
+		controlStrings.ControlNameRelatedStrings = new Dictionary<string, CSVControlStrings>();
+		controlStrings.Convert(Text("Tables/CSVToItemList"));
+		baseCsv.m_DicOub = new Dictionary<uint, ItemBaseCsv>();
+		baseCsv.m_DicSum = new Dictionary<string, ItemBaseCsv>();
+		baseCsv.readcsv("Tables/BaseCsv");
+		itemInfoLocalization.SaveItemInfoLocalizationFile("Tables/ItemInfoLocalizationFile");
+		test2.RestKitWithXML("Tables/Test2");
+		prefTuples.ProcessFile("Tables/PlayerPrefManipulator");
+		testCache.InitData("Tables/T_TestCache_New");
+		wordDirectory = new WordDirectory(Text("Tables/WordDirectory"));
+		gameDB.LoadMessageTable("Tables/GameDB");
+		exportedFiles.FileIDToFile = new Dictionary<uint, ExportedFile>();
+		exportedFiles.FileNameToFile = new Dictionary<string, ExportedFile>();
+		exportedFiles.LoadFile(Text("Tables/ExportedFileReader"));
+		uiData.Initialize("Tables/UIData");
+		cardManager.LoadCardMetaTable("Tables/CardManager");
 	}
 
 	public static string GetString(string key)

@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System;
 
 public partial class ItemInfoLocalizationFile
 {
+    public Dictionary<string, ItemInfoLocalization> _LocalizationInfoCollection = new Dictionary<string, ItemInfoLocalization>();
+
     /// <summary>
     /// 保存道具本地化表
     /// </summary>
@@ -218,7 +221,7 @@ public partial class ItemInfoLocalizationFile
                 string[] msgs = msg.Split('{');
                 foreach (string msg_part in msgs)
                 {
-                    new_item._itemPartArray.Add(Convert.ToUInt32(msg_part) / 0xFFFFFF80u);
+                    new_item._itemPartArray.Add(Convert.ToUInt32(msg_part));
                 }
             }
             reader.ReadField("--/--", out new_item.localizedMessageID);

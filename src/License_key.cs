@@ -9,7 +9,7 @@ public class License_key
     /// <summary>
     /// One record per id. The first row read for an id is the one kept.
     /// </summary>
-    private Dictionary<uint, License_keys> records;
+    private Dictionary<uint, License_keys> records = new Dictionary<uint, License_keys>();
 
     public void Load(string fileName)
     {
@@ -39,7 +39,7 @@ public class License_key
                     part = items[index];
                     // Convert.ToUInt32 throws on an empty, non-numeric or out-of-range piece. That
                     // ends the load, and rows read before it stay stored.
-                    entry.Values.Add(System.Convert.ToUInt32(part) / 4294967254u);
+                    entry.Values.Add(System.Convert.ToUInt32(part));
                 }
             }
             parser.ReadField4("      > ", out entry.Param1);
@@ -97,7 +97,7 @@ public class License_key
                 for (int index = 0; index < items.Length; index++)
                 {
                     part = items[index];
-                    entry.Values.Add(System.Convert.ToUInt32(part) / 4294967274u);
+                    entry.Values.Add(System.Convert.ToUInt32(part));
                 }
             }
             parser.ReadField13("MSG_DUNGEON_COMPLETE_HIGHEST_POINT", out entry.Param1);

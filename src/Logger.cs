@@ -5,10 +5,10 @@ public static class Logger
 {
 	public static void LogMessage(string message)
 	{
-		Debug.Log(message);
+		UnityEngine.Debug.Log(message);
 	}
 
-	public static void LogWarning(string message) { Debug.LogWarning(message); }
+	public static void LogWarning(string message) { UnityEngine.Debug.LogWarning(message); }
 	public static void write(string message) { LogMessage(message); }
 	public static void logentryfind(string message) { LogMessage(message); }
 	public static void LogDebug(string message) { LogMessage(message); }
@@ -16,9 +16,16 @@ public static class Logger
 	public static void Log(string message) { LogMessage(message); }
 	public static void logDeBug(string message) { LogMessage(message); }
 	public static void logInfo(string message) { LogMessage(message); }
-	public static void LogError(string message) { Debug.LogError(message); }
+	public static void LogErrorGroup(string message) { UnityEngine.Debug.LogError(message); }
+	public static void Error(string message) { UnityEngine.Debug.LogError(message); }
+	public static void log(string message) { LogMessage(message); }
+	public static void warning(string message) { UnityEngine.Debug.LogWarning(message); }
+	public static void Warning(string message) { UnityEngine.Debug.LogWarning(message); }
+	public static void Warn(string message) { UnityEngine.Debug.LogWarning(message); }
+	public static void Debug(string message) { LogMessage(message); }
+	public static void LogError(string message) { UnityEngine.Debug.LogError(message); }
 	public static void EnterCriticalSection(string message) { LogMessage(message); }
-	public static void ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string message) { Debug.LogError(message); }
+	public static void ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string message) { UnityEngine.Debug.LogError(message); }
 	public static void ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ(string message) { LogMessage(message); }
 	public static void ʊʋʊʊʊʌʍʋʌʋʊʊʍʍʊʌʌʍʍʌʍʋʊ(string message) { LogMessage(message); }
 	public static void ʊʌʌʊʍʋʊʍʍʌʌʋʊʌʌʌʊʌʌʌʌʊʋ(string message) { LogMessage(message); }

@@ -43,6 +43,7 @@ public class Main : MonoBehaviour
 		instance = this;
 		gPlayer = new Player();
 		gGlobal = new Global();
+		gGlobal.LoadTables();
 		gUIManager = new UIManager();
 		currentPanel = null;
 		netManager = new NetManager(new Settings { Host = serverHost, Timeout = 30 });

@@ -4,6 +4,10 @@ using System.Collections.Generic;
 
 public partial class MissionDetialTable
 {
+		Dictionary<uint, Dictionary<uint, MissionDetialDefine>> m_dicMissionDetialDefines = new Dictionary<uint, Dictionary<uint, MissionDetialDefine>>();
+		Dictionary<uint, MissionDetialDefine> m_dicMissionDetialDefines_ID = new Dictionary<uint, MissionDetialDefine>();
+		UIAtlas m_atlasDetial;
+
 		/// <summary>
 		/// Each row becomes one entry filed under both TeamID and DescrictionID. All three loaders
 		/// fill the same two maps, so loading several files merges them rather than replacing
@@ -158,6 +162,19 @@ public partial class MissionDetialTable
 		/// <summary>
 		/// Values are appended to s2, so s2 must be non-null, and items already in it are kept.
 		/// </summary>
+		// The other names the loaders read a value and its list by.
+		void LoadStr1 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr3_1 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr5_1 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr6 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr7 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr8 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr9 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr10 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr11 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr12 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+		void LoadStr13 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2) { LoadStr2 (index, ref csv, ref s1, ref s2); }
+
 		void LoadStr2 (int index, ref CsvReader csv, ref uint s1, ref List<uint> s2)
 		{
 				string s = string.Format ("DisConnect - MissionDetial Update() Line 85", index);
@@ -167,7 +184,7 @@ public partial class MissionDetialTable
 				csv.ReadNamedElement (s, out str);
 				string[] ss = str.Split (new char[]{'\uFFA3'});
 				if (ss.Length > 0) {
-						for (int i = 1; i < ss.Length; i++) {
+						for (int i = 0; i < ss.Length; i++) {
 								uint temp = uint.Parse (ss [i]);
 								s2.Add (temp);
 						}

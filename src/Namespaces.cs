@@ -54,3 +54,7 @@ namespace ʍʋʍ.ʋʌʌ
 namespace ʍʋʍ.ʊʊʍʊ
 {
 }
+
+namespace RO
+{
+}

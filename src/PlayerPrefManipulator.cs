@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System;
 using UnityEngine;
 
 public partial class PlayerPrefManipulator
 {
+    Dictionary<uint, PrefTuple> ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ = new Dictionary<uint, PrefTuple>();
+
     /// <summary>
     /// Reads the first layout into the shared table. All three loaders fill the same table, so
     /// loading several files merges them, and on a repeated number the record loaded first is the
@@ -182,7 +185,7 @@ public partial class PlayerPrefManipulator
                 string[] multipleStrings = question.Split('\u000F');
                 foreach (string str in multipleStrings)
                 {
-                    prefTuple.m_replacers.Add(Convert.ToUInt32(str) / 4294967288u);
+                    prefTuple.m_replacers.Add(Convert.ToUInt32(str));
                 }
             }
 

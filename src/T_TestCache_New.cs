@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public partial class T_TestCache_New
 {
+    Dictionary<uint, T_Info_TestCache_New> Dic_T_TestCache_New = new Dictionary<uint, T_Info_TestCache_New>();
+    UIAtlas _RTPAtlas;
+
     public void InitData(string strPath)
     {
         CsvLoader loader = new CsvLoader();

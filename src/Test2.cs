@@ -1,7 +1,11 @@
 using System;
 using UnityEngine;
 
+using System.Collections.Generic;
+
 public partial class Test2 {
+    public Dictionary<uint, _Test2> ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ = new Dictionary<uint, _Test2>();
+
 
     /// <summary>
     /// Loads every row of the named source into the shared lookup. A row whose id is already there
@@ -80,10 +84,8 @@ public partial class Test2 {
             if (string.IsNullOrEmpty(str) == false)
             {
                 string[] fList = str.Split('\uFFC1');
-                // Any value below 4294967265 divides to 0. Only 4294967265 through 4294967295 give
-                // 1.
                 foreach(string iStr in fList)
-                    _test2.FlyWingDataList.Add(Convert.ToUInt32(iStr) / 4294967265u);
+                    _test2.FlyWingDataList.Add(Convert.ToUInt32(iStr));
             }
             _pdArea.GetItem("af_content_id", out _test2._isOpen);
             _pdArea.ReadValue("MSG_DUNGEON_REMAIN_NUM", out _test2.Gro_concurrent);
@@ -180,9 +182,8 @@ public partial class Test2 {
             if (string.IsNullOrEmpty(str) == false)
             {
                 string[] fList = str.Split('\u000E');
-                // Any value below 4294967245 divides to 0. Only the top 51 uint values give 1.
                 foreach(string iStr in fList)
-                    _test2.FlyWingDataList.Add(Convert.ToUInt32(iStr) / 4294967245u);
+                    _test2.FlyWingDataList.Add(Convert.ToUInt32(iStr));
             }
             _pdArea.ReadValue("MSG_TRAIN_HOUSE_SHORTEN_HOUR3", out _test2._isOpen);
             _pdArea.FormatString("--", out _test2.Gro_concurrent);

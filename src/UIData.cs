@@ -1,8 +1,13 @@
+using System.Collections.Generic;
 using System;
 using UnityEngine;
 
 /** @brief UIデータの管理を行う */
 public partial class UIData {
+	public Dictionary<uint, UI> UIid = new Dictionary<uint, UI>();
+	Dictionary<string, UI> UIname = new Dictionary<string, UI>();
+	UIAtlas m_UIAtlas;
+
 	
 	/** @brief Initialize */
 	public void Initialize( string strResourceDir )

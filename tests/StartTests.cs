@@ -19,7 +19,7 @@ public class StartTests
 		Assert.False(ui.PanelMessageGO.activeSelf);
 		Assert.Same(ui.panelMainPartnerGO, Main.currentPanel);
 		StringWriter screen = new StringWriter();
-		Host.Run(new StringReader("show\nquit\n"), screen);
+		Host.Run(new System.IO.StringReader("show\nquit\n"), screen);
 		Assert.Contains("UI Root/panelMainPartnerGO/Title: panelMainPartnerGO", screen.ToString());
 		Assert.DoesNotContain("panelHorseLightGO", screen.ToString());
 

@@ -32,3 +32,8 @@ public class UITexture : UIWidget
 {
 	public Texture mainTexture;
 }
+
+// An atlas of sprites; the tables hold one for their icons.
+public class UIAtlas : MonoBehaviour
+{
+}

@@ -1,0 +1,4 @@
+// The description of one inventory slot, as UI looks it up by index.
+public class InventorySlotDescriptor
+{
+}

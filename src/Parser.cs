@@ -1,0 +1,29 @@
+// Another name of the text table reader, with the names its loaders call.
+public class Parser : TextTableReader
+{
+	public Parser(string source) : base(source)
+	{
+	}
+
+	public bool IsEnd() { return End(); }
+	public bool IsEof() { return End(); }
+	public void MoveFirst() { Begin(); }
+	public void MoveNext() { Next(); }
+	public void NextRow() { Next(); }
+	public void Rewind() { Begin(); }
+	public bool ReadField1<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField10<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField11<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField12<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField13<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField14<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField15<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField2<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField3<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField4<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField5<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField6<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField7<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField8<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField9<T>(string column, out T value) { return Read(column, out value); }
+}
