@@ -113,7 +113,8 @@ public static class Host
 				{
 					continue;
 				}
-				string shown = w is UILabel ? ((UILabel)w).text : w is UISprite ? ((UISprite)w).spriteName : w is UITexture && ((UITexture)w).mainTexture ? ((UITexture)w).mainTexture.name : null;
+				Material material = w is UITexture ? ((UITexture)w).material : w is UI2DSprite ? ((UI2DSprite)w).material : null;
+				string shown = w is UILabel ? ((UILabel)w).text : w is UISprite ? ((UISprite)w).spriteName : material != null && material.mainTexture ? material.mainTexture.name : null;
 				if (shown != null)
 				{
 					screen.Append(Path(go.transform)).Append(": ").Append(shown.Replace("\n", " | ")).Append('\n');

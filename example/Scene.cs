@@ -135,7 +135,8 @@ public static class Scene
 		Wire();
 		shelf = Root("Prefabs");
 		Resources.prefabs[".png"] = Prefab("UnitInfoPanel", typeof(UnitInfoPanel));
-		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO })
+		GameObject extras = Extras();
+		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
 			root.SetActive(true);
 		}
@@ -154,6 +155,32 @@ public static class Scene
 		upper.levelLabel = Label(holder.panelUpperInfoGO, "Level", "");
 		upper.goldLabel = Label(holder.panelUpperInfoGO, "Gold", "");
 		SystemPanel(holder.panelSystemSettingGO);
+	}
+
+	// The camera, and the scripts that Unity's scenes hold on their own: the texture test, the
+	// waving flag, the chapter-complete animation and the hidden-object level.
+	static GameObject Extras()
+	{
+		GameObject camera = Root("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>().orthographicSize = 900;
+		camera.SetActive(true);
+		GameObject extras = Root("Extras");
+		texture1 texture = Child(extras, "Texture1").AddComponent<texture1>();
+		texture.Icon1 = Child(texture.gameObject, "Icon1").AddComponent<UI2DSprite>();
+		texture.Icon2 = Child(texture.gameObject, "Icon2").AddComponent<UI2DSprite>();
+		FlagAnimationPlay flag = Child(extras, "Flag").AddComponent<FlagAnimationPlay>();
+		flag.Flag = Child(flag.gameObject, "FlagSprite").AddComponent<UISlicedSprite>();
+		flag.Flag.spriteName = "flag_0001";
+		PanelChapterCompleteAnim complete = Child(extras, "PanelChapterCompleteAnim").AddComponent<PanelChapterCompleteAnim>();
+		complete.shareButtonGO = Label(complete.gameObject, "Share", "Share").gameObject;
+		complete.shareButtonGO.SetActive(false);
+		HogController hog = Child(extras, "HogController").AddComponent<HogController>();
+		hog.copy.thingInfos = new[] {
+			new ItemButton { name = "Lamp", type = ITEM_TYPE.Custom, price = CURRENCY.Gem, items = new[] { new Item { name = "lamp.png", xPos = 10, yPos = 20, state = CURRENCY.Hotspot } } },
+			new ItemButton { name = "Key", component = "query inventiory", items = new[] { new Item { name = "key.png", xPos = -30, yPos = 5, state = CURRENCY.Obscured }, new Item { name = "key_shadow.png", state = CURRENCY.Custom } } },
+		};
+		return extras;
 	}
 
 	// The message box, hidden until a message comes.

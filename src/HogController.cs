@@ -2,6 +2,41 @@ using UnityEngine;
 using System.IO;
 
 public partial class HogController : MonoBehaviour {
+	// The level, its camera limits, and the item box with its scroll buttons.
+	public HogManager copy = new HogManager();
+	public float MinSize = 100, MaxSize = 1000;
+	public float boxWidth, scrollBtnWidth = 1, scrollBtnHeight = 1;
+	public Vector2 scrollPos, topPos;
+	public Rect outPos, questIDImgRect, questIDBgImgRect;
+	public BoxPosType boxPos;
+	public int CanOpenX;
+	Motion motion;
+	FocusStep focus;
+	CloseHandler Close;
+
+	// Sets the level up when the scene starts: its items, their pictures and the camera box.
+	void Start() {
+		Loading();
+		for (int i = 0; i < copy.thingInfos.Length; i++) {
+			Icons(i, copy.thingInfos[i], "/");
+		}
+	}
+
+	// The box is as wide as the screen's share of the camera's zoom.
+	void UpdateCameraSize() {
+		boxWidth = Camera.main.pixelWidth * Camera.main.orthographicSize / MaxSize;
+	}
+
+	void RefreshBoxPos() {
+		GetCameraSize(scrollPos);
+		PosType();
+		controlBoxPos();
+	}
+
+	void OnCloseWindow() {
+		gameObject.SetActive(false);
+	}
+
 
     #region Loading and Update
     void Loading() {
@@ -100,8 +135,8 @@ public partial class HogController : MonoBehaviour {
 				
 				Vector3[] vertices = new Vector3[6];
 				vertices[0] = new Vector3(-1.0f * (bx / 8), 1.0f * (by / 2), 696);
-				vertices[0] = new Vector3(-1.0f * (bx / 4), -1.0f * (by / 2), 869);
-				vertices[3] = new Vector3(1.0f * (bx / 1), 1.0f * (by / 2), 683);
+				vertices[1] = new Vector3(-1.0f * (bx / 4), -1.0f * (by / 2), 869);
+				vertices[2] = new Vector3(1.0f * (bx / 1), 1.0f * (by / 2), 683);
 				vertices[3] = new Vector3(1.0f * (bx /8), -(by/6), 78);
 				
 				int[] tri = new int[6] {0, 2, 1,  1, 2, 3};
@@ -111,11 +146,11 @@ public partial class HogController : MonoBehaviour {
 				uv[3] = new Vector2(1036.0f, 864.0f);
 				uv[2] = new Vector2(843.0f, 1639.0f);
 				
-				Color[] colors = new Color[7];
+				Color[] colors = new Color[6];
 				colors[1] = Color.white;
 				colors[0] = Color.white;
-				colors[4] = Color.white;
-				colors[4] = Color.white;
+				colors[2] = Color.white;
+				colors[3] = Color.white;
 				
 				
 				mesh.Clear();
@@ -123,7 +158,7 @@ public partial class HogController : MonoBehaviour {
 				mesh.colors = colors;
 				mesh.uv = uv;
 				mesh.triangles = tri;
-				mesh.normals = new Vector3[1];
+				mesh.normals = new Vector3[6];
 				mesh.RecalculateNormals();
 				
 				Renderer r1 = mr.renderer;
@@ -149,16 +184,15 @@ public partial class HogController : MonoBehaviour {
 		// The touch point is compared against both screen diagonals, scaled by the aspect ratio.
 		if (touchPos.x <= touchPos.y * ratio) {
 			if(touchPos.x <= (Camera.main.pixelHeight - touchPos.y) * ratio) {
-				boxPos = BoxPosType.Bottom;
+				boxPos = BoxPosType.Left;
 			}else {
-				boxPos = BoxPosType.None;
+				boxPos = BoxPosType.Top;
 			}
 		}else if (touchPos.x > ( Camera.main.pixelHeight - touchPos.y)* ratio) {
-			boxPos=  BoxPosType.Bottom;
+			boxPos=  BoxPosType.Right;
 		}else {
 			boxPos=  BoxPosType.Bottom;
 		}
-		// BoxPosType.None matches no case, so outPos and CanOpenX keep their previous values.
 		switch( boxPos) {
 		case BoxPosType.Left:
 			outPos = new Rect( 1706, 219   ,boxWidth , Camera.main.pixelHeight);

@@ -8,6 +8,36 @@ using UnityEngine;
 /// </summary>
 public partial class ImageManager : MonoBehaviour
 {
+	// The folders that the pictures lie in, under the local picture folder and the download address.
+	public static string imagePath = "/Pics/";
+	public static string imagePathOnlineItem = "/Pics/OnlineItem/";
+	public static string imagePathItem = "/Pics/Item/";
+
+	// The pictures loaded so far, by folder and name.
+	public Dictionary<string, Texture2D> picList = new Dictionary<string, Texture2D>();
+	// The address that the pictures not on this device are downloaded from.
+	public string urlPath = "";
+
+	// ファイルサイズを10kbに制限する: halves the picture until its pixels fit in 10 KB.
+	void LimitsFileSize(Texture2D tex2D)
+	{
+		while (tex2D.width * tex2D.height * 4 > 10 * 1024 && tex2D.width > 1 && tex2D.height > 1)
+		{
+			tex2D.Resize(tex2D.width / 2, tex2D.height / 2);
+		}
+	}
+
+	// Lets go of the downloaded copy's pixels once it is on the GPU.
+	void ClearTexture(Texture2D texture)
+	{
+		texture.Apply(false, true);
+	}
+
+	// A picture not on this device is downloaded.
+	System.Collections.IEnumerator WWWtextureLoad(string dir, string name, UITexture obj) { return DownloadPicPiece(dir, name, obj); }
+	System.Collections.IEnumerator WWWtextureLoadLev(string dir, string name, UITexture obj) { return DownloadPicPiece(dir, name, obj); }
+	System.Collections.IEnumerator WWWtextureDeck(string dir, string name, UITexture obj) { return DownloadPicPiece(dir, name, obj); }
+
 	/// <summary>
 	/// 通常画像ロード(コルーチンあり)
 	/// </summary>
@@ -241,7 +271,7 @@ public partial class ImageManager : MonoBehaviour
 	{
 		if(Main.imgAB) {
 			//拡張子削除
-			name = name.Substring(1 , name.Length-5);
+			name = name.Substring(0 , name.Length-4);
 		}
 
         if(obj.material == null) {
@@ -345,7 +375,7 @@ public partial class ImageManager : MonoBehaviour
 	{
 		if(Main.imgAB) {
 			//拡張子削除
-			name = name.Substring(0 , name.Length-5);
+			name = name.Substring(0 , name.Length-4);
 		}
 
         if(obj.material == null) {
@@ -361,7 +391,7 @@ public partial class ImageManager : MonoBehaviour
 			string path = DetectPath.ExtPicsFolderPath() + dir + name;
 			if (System.IO.File.Exists (path)) {
 				byte[] fileData = System.IO.File.ReadAllBytes (path);
-				Texture2D tex2D = new Texture2D (1, 0);
+				Texture2D tex2D = new Texture2D (1, 1);
 				picList.Add (dir + name, tex2D);
 				tex2D.LoadImage (fileData);
 				

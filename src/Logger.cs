@@ -23,6 +23,8 @@ public static class Logger
 	public static void Warning(string message) { UnityEngine.Debug.LogWarning(message); }
 	public static void Warn(string message) { UnityEngine.Debug.LogWarning(message); }
 	public static void Debug(string message) { LogMessage(message); }
+	public static void LogNote(string message) { LogMessage(message); }
+	public static void ProtoNote(string message) { LogMessage(message); }
 	public static void LogError(string message) { UnityEngine.Debug.LogError(message); }
 	public static void EnterCriticalSection(string message) { LogMessage(message); }
 	public static void ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string message) { UnityEngine.Debug.LogError(message); }

@@ -9,6 +9,10 @@ public class Main : MonoBehaviour
 	public static Player gPlayer;
 	public static Global gGlobal;
 	public static NetManager netManager;
+	public static ImageManager gImgManager;
+	// Pictures come from asset bundles (imgAB) or from files, Resources and downloads.
+	public static bool imgAB;
+	public static System.Collections.Generic.List<AssetBundle> imgBundles = new System.Collections.Generic.List<AssetBundle>();
 	public static PLAYER_STATUS gPlayerStatus;
 	public static int fblogin, guestAcct;
 	public static bool Master_Music_Switch = true, isGameVersionVerifying, IsCreatingAccount;
@@ -47,6 +51,8 @@ public class Main : MonoBehaviour
 		gUIManager = new UIManager();
 		currentPanel = null;
 		netManager = new NetManager(new Settings { Host = serverHost, Timeout = 30 });
+		gImgManager = gameObject.AddComponent<ImageManager>();
+		gImgManager.urlPath = "http://" + serverHost;
 	}
 
 	void Start()

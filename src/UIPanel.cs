@@ -1,7 +1,20 @@
 using UnityEngine;
 
-public partial class UIPanel
+public partial class UIPanel : MonoBehaviour
 {
+    // RefreshIfTargetHidden's flag and the object it watches.
+    public bool ʋʊʋʊʊʋʊʋʍʊʌʍʌʌʋʍʋʋʌʌʊʍʍ;
+    public GameObject ʊʊʌʍʍʊʍʋʊʌʍʌʋʊʋʊʍʍʍʋʍʋʊ;
+
+    // Marks every widget under the panel to be drawn again.
+    public void ʍʊʍʌʍʍʍʍʋʌʍʍʌʍʋʊʊʊʍʍʋʍʋ()
+    {
+        foreach (UIWidget widget in GetComponentsInChildren<UIWidget>(true))
+        {
+            widget.MarkAsChanged();
+        }
+    }
+
     public void RefreshIfTargetHidden()
     {
         if (ʋʊʋʊʊʋʊʋʍʊʌʍʌʌʋʍʋʋʌʌʊʍʍ && ʊʊʌʍʍʊʍʋʊʌʍʌʋʊʋʊʍʍʍʋʍʋʊ !=

@@ -30,7 +30,31 @@ public class UISprite : UIWidget
 
 public class UITexture : UIWidget
 {
-	public Texture mainTexture;
+	public Material material;
+
+	public Texture mainTexture
+	{
+		get { return material == null ? null : material.mainTexture; }
+		set
+		{
+			if (material == null)
+			{
+				material = new Material(Shader.Find("Unlit/Transparent Colored"));
+			}
+			material.mainTexture = value;
+		}
+	}
+}
+
+// The 2.x sliced sprite.
+public class UISlicedSprite : UISprite
+{
+}
+
+// The 3.x sprite drawn from a texture by its material.
+public class UI2DSprite : UIWidget
+{
+	public Material material;
 }
 
 // An atlas of sprites; the tables hold one for their icons.

@@ -190,22 +190,127 @@ namespace UnityEngine
 		public int width, height;
 	}
 
-	// A blank picture: the placeholder for art that this checkout doesn't have.
+	// A picture: its size and pixels. Made blank, it is the placeholder for art that this checkout
+	// doesn't have; LoadImage reads the size of PNG and JPEG data.
 	public class Texture2D : Texture
 	{
+		Color[] pixels;
+		byte[] encoded;
+
 		public Texture2D(int width, int height)
+		{
+			Resize(width, height);
+		}
+
+		public bool Resize(int width, int height)
 		{
 			this.width = width;
 			this.height = height;
+			pixels = new Color[width * height];
+			return true;
 		}
 
 		public bool LoadImage(byte[] data)
 		{
-			return data != null && data.Length > 0;
+			if (data == null || data.Length < 24)
+			{
+				return false;
+			}
+			encoded = data;
+			if (data[0] == 0x89 && data[1] == (byte)'P')
+			{
+				Resize(BigEndian(data, 16), BigEndian(data, 20));
+				return true;
+			}
+			for (int i = 2; i + 8 < data.Length && data[0] == 0xFF; i += 2 + (data[i + 2] << 8 | data[i + 3]))
+			{
+				if (data[i] == 0xFF && (data[i + 1] == 0xC0 || data[i + 1] == 0xC2))
+				{
+					Resize(data[i + 7] << 8 | data[i + 8], data[i + 5] << 8 | data[i + 6]);
+					return true;
+				}
+			}
+			return false;
+		}
+
+		static int BigEndian(byte[] data, int at)
+		{
+			return data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3];
+		}
+
+		public void SetPixel(int x, int y, Color color)
+		{
+			if (x >= 0 && y >= 0 && x < width && y < height)
+			{
+				pixels[y * width + x] = color;
+			}
+		}
+
+		public Color GetPixel(int x, int y)
+		{
+			return x >= 0 && y >= 0 && x < width && y < height ? pixels[y * width + x] : Color.clear;
 		}
 
 		public void Apply()
 		{
+		}
+
+		public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
+		{
+		}
+
+		// The bytes it was loaded from; a picture made here encodes as a blank 1x1 PNG.
+		public byte[] EncodeToPNG()
+		{
+			return encoded ?? System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+		}
+	}
+
+	public class Shader : Object
+	{
+		public static Shader Find(string name)
+		{
+			return new Shader { name = name };
+		}
+	}
+
+	public class Material : Object
+	{
+		public Shader shader;
+		public Texture mainTexture;
+		public Color color = Color.white;
+		System.Collections.Generic.Dictionary<string, object> properties = new System.Collections.Generic.Dictionary<string, object>();
+
+		public Material(Shader shader)
+		{
+			this.shader = shader;
+		}
+
+		public void SetTexture(string property, Texture texture)
+		{
+			properties[property] = texture;
+		}
+
+		public void SetColor(string property, Color value)
+		{
+			properties[property] = value;
+		}
+	}
+
+	// A bundle of assets by name.
+	public class AssetBundle : Object
+	{
+		public System.Collections.Generic.Dictionary<string, Object> assets = new System.Collections.Generic.Dictionary<string, Object>();
+
+		public bool Contains(string name)
+		{
+			return assets.ContainsKey(name);
+		}
+
+		public Object Load(string name)
+		{
+			Object asset;
+			return assets.TryGetValue(name, out asset) ? asset : null;
 		}
 	}
 
@@ -302,9 +407,16 @@ namespace UnityEngine
 		{
 		}
 
+		// A new picture from the bytes, or the blank placeholder when there are none.
 		public Texture2D texture
 		{
-			get { return new Texture2D(2, 2); }
+			get
+			{
+				Texture2D t = new Texture2D(2, 2);
+				t.name = Path.GetFileName(url);
+				t.LoadImage(bytes);
+				return t;
+			}
 		}
 
 		public static string EscapeURL(string s)

@@ -1,0 +1,87 @@
+// Stand-in for Unity's engine: the camera and the mesh components, which keep what the scripts set
+// on them; nothing is drawn.
+namespace UnityEngine
+{
+	public class Camera : Behaviour
+	{
+		public float orthographicSize = 5f;
+		public bool orthographic = true;
+
+		// The camera of the object tagged MainCamera.
+		public static Camera main
+		{
+			get
+			{
+				GameObject go = GameObject.FindWithTag("MainCamera");
+				return go == null ? null : go.GetComponent<Camera>();
+			}
+		}
+
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		public int pixelWidth { get { return Screen.width; } }
+		public int pixelHeight { get { return Screen.height; } }
+	}
+
+	public class Mesh : Object
+	{
+		public Vector3[] vertices = new Vector3[0];
+		public Vector3[] normals = new Vector3[0];
+		public Vector2[] uv = new Vector2[0];
+		public Color[] colors = new Color[0];
+		public int[] triangles = new int[0];
+
+		public void Clear()
+		{
+			vertices = normals = new Vector3[0];
+			uv = new Vector2[0];
+			colors = new Color[0];
+			triangles = new int[0];
+		}
+
+		// Each vertex's normal: the sum of the faces it is a corner of, made unit length.
+		public void RecalculateNormals()
+		{
+			Vector3[] n = new Vector3[vertices.Length];
+			for (int t = 0; t + 2 < triangles.Length; t += 3)
+			{
+				Vector3 a = vertices[triangles[t]], b = vertices[triangles[t + 1]], c = vertices[triangles[t + 2]];
+				Vector3 face = Vector3.Cross(b - a, c - a);
+				n[triangles[t]] += face;
+				n[triangles[t + 1]] += face;
+				n[triangles[t + 2]] += face;
+			}
+			for (int i = 0; i < n.Length; i++)
+			{
+				n[i] = n[i].normalized;
+			}
+			normals = n;
+		}
+	}
+
+	public class MeshFilter : Component
+	{
+		Mesh own;
+
+		public Mesh mesh
+		{
+			get { return own ?? (own = new Mesh()); }
+			set { own = value; }
+		}
+	}
+
+	public class Renderer : Component
+	{
+		public Material material;
+		public bool enabled = true;
+
+		// The Unity 4 shortcut to the object's renderer.
+		public Renderer renderer
+		{
+			get { return GetComponent<Renderer>(); }
+		}
+	}
+
+	public class MeshRenderer : Renderer
+	{
+	}
+}
