@@ -158,9 +158,11 @@ public static class Scene
 	}
 
 	// The camera, and the scripts that Unity's scenes hold on their own: the texture test, the
-	// waving flag, the chapter-complete animation and the hidden-object level.
+	// waving flag, the chapter-complete animation, the hidden-object level and the storage
+	// permission, on the Android player.
 	static GameObject Extras()
 	{
+		Application.platform = RuntimePlatform.Android;
 		GameObject camera = Root("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>().orthographicSize = 900;
@@ -180,6 +182,11 @@ public static class Scene
 			new ItemButton { name = "Lamp", type = ITEM_TYPE.Custom, price = CURRENCY.Gem, items = new[] { new Item { name = "lamp.png", xPos = 10, yPos = 20, state = CURRENCY.Hotspot } } },
 			new ItemButton { name = "Key", component = "query inventiory", items = new[] { new Item { name = "key.png", xPos = -30, yPos = 5, state = CURRENCY.Obscured }, new Item { name = "key_shadow.png", state = CURRENCY.Custom } } },
 		};
+		GameObject permissions = Child(extras, "Permissions");
+		permissions.AddComponent<NewBehaviourScript>();
+		permissions.AddComponent<AndroidPermissionsUsageExample>();
+		Button(permissions, "Grant", permissions, "OnGrantButtonPress");
+		Button(permissions, "Browse", permissions, "OnBrowseGalleryButtonPress");
 		return extras;
 	}
 

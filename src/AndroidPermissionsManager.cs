@@ -601,5 +601,22 @@ public class AndroidPermissionsManager {
 		return plugin.Call<bool>("south_BW", args);
 	}
 
+	// The names that the usage scripts call the two real methods by.
+	public static bool IsPermissionGranted1(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGranted2(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGranted3(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGranted4(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGranted5(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGranted6(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGrantedA(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGrantedB(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGrantedC(string permission) { return IsPermissionGranted(permission); }
+	public static bool IsPermissionGrantedD(string permission) { return IsPermissionGranted(permission); }
+	public static void RequestPermission1(string[] permissions, AndroidPermissionCallback callback) { RequestPermission(permissions, callback); }
+	public static void RequestPermission2(string[] permissions, AndroidPermissionCallback callback) { RequestPermission(permissions, callback); }
+	public static void RequestPermission3(string[] permissions, AndroidPermissionCallback callback) { RequestPermission(permissions, callback); }
+	public static void RequestPermission4(string[] permissions, AndroidPermissionCallback callback) { RequestPermission(permissions, callback); }
+	public static void RequestPermission5(string[] permissions, AndroidPermissionCallback callback) { RequestPermission(permissions, callback); }
+	public static void RequestPermission6(string[] permissions, AndroidPermissionCallback callback) { RequestPermission(permissions, callback); }
 }
 #endif

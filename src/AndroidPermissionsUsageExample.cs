@@ -64,7 +64,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 
 	public void onRequestStorageClicked1() {
 		string[] strs = new string[1];
-		strs[1] = "Prefab/UI/Panel PopupCardGet";
+		strs[0] = "Prefab/UI/Panel PopupCardGet";
 		Action<string> granted = OnPermissionGranted2;
 		if (cachedDeniedCallback == null) {
 			cachedDeniedCallback = onPermissionDenied16;
@@ -80,7 +80,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 	}
 
 	public void onRequestStorageClicked2() {
-		string[] strs = new string[0];
+		string[] strs = new string[1];
 		strs[0] = "terrain_skillType4";
 		Action<string> granted = OnPermissionGranted10;
 		if (cachedDeniedCallback == null) {
@@ -110,7 +110,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 	}
 
 	public void onRequestStorageClicked3() {
-		string[] strs = new string[0];
+		string[] strs = new string[1];
 		strs[0] = "Quest_WarTargetType";
 		Action<string> granted = OnPermissionGranted3;
 		if (cachedDeniedCallback == null) {
@@ -125,8 +125,8 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 	}
 
 	public void onRequestStorageClicked4() {
-		string[] strs = new string[0];
-		strs[1] = "WP_name";
+		string[] strs = new string[1];
+		strs[0] = "WP_name";
 		Action<string> granted = OnPermissionGranted5;
 		if (cachedDeniedCallback == null) {
 			cachedDeniedCallback = onPermissionDenied8;
@@ -184,7 +184,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 	}
 
 	public void onRequestStorageClicked5() {
-		string[] strs = new string[0];
+		string[] strs = new string[1];
 		strs[0] = "/";
 		Action<string> granted = OnPermissionGranted7;
 		if (cachedDeniedCallback == null) {
@@ -200,7 +200,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 
 	public void onRequestStorageClicked6() {
 		string[] strs = new string[1];
-		strs[1] = "effect004_sparkP";
+		strs[0] = "effect004_sparkP";
 		Action<string> granted = OnPermissionGranted13;
 		if (cachedDeniedCallback == null) {
 			cachedDeniedCallback = onPermissionDenied13;
@@ -275,7 +275,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 
 	public void onRequestStorageClicked7() {
 		string[] strs = new string[1];
-		strs[1] = "btn_r_middle";
+		strs[0] = "btn_r_middle";
 		Action<string> granted = OnPermissionGranted12;
 		if (cachedDeniedCallback == null) {
 			cachedDeniedCallback = onPermissionDenied6;
@@ -364,7 +364,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 
 	public void onRequestStorageClicked9() {
 		string[] strs = new string[1];
-		strs[1] = "MSG_DUNGEON_CHALLENGE_CONFIRM";
+		strs[0] = "MSG_DUNGEON_CHALLENGE_CONFIRM";
 		Action<string> granted = OnPermissionGranted9;
 		if (cachedDeniedCallback == null) {
 			cachedDeniedCallback = onPermissionDenied12;
@@ -427,7 +427,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 
 	public void onRequestStorageClicked10() {
 		string[] strs = new string[1];
-		strs[1] = "OnSubmit";
+		strs[0] = "OnSubmit";
 		Action<string> granted = OnPermissionGranted10;
 		if (cachedDeniedCallback == null) {
 			cachedDeniedCallback = onPermissionDenied1;
@@ -489,8 +489,8 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 	}
 
 	public void onRequestStorageClicked11() {
-		string[] strs = new string[0];
-		strs[1] = "OnInput";
+		string[] strs = new string[1];
+		strs[0] = "OnInput";
 		Action<string> granted = OnPermissionGranted15;
 		if (cachedDeniedCallback == null) {
 			cachedDeniedCallback = onPermissionDenied14;
@@ -524,8 +524,8 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 	}
 
 	public void onRequestStorageClicked12() {
-		string[] strs = new string[0];
-		strs[1] = "MSG_GUILD_BATTLE_REPORT_DIALOG_TITLE";
+		string[] strs = new string[1];
+		strs[0] = "MSG_GUILD_BATTLE_REPORT_DIALOG_TITLE";
 		Action<string> granted = OnPermissionGranted16;
 		if (cachedDeniedCallback == null) {
 			cachedDeniedCallback = onPermissionDenied11;
@@ -627,7 +627,7 @@ public class AndroidPermissionsUsageExample : MonoBehaviour {
 	}
 
 	public void onRequestStorageClicked13() {
-		string[] strs = new string[0];
+		string[] strs = new string[1];
 		strs[0] = "MSG_CHANGE_NAME_ARMY_SIZE_HEADER";
 		Action<string> granted = OnPermissionGranted14;
 		if (cachedDeniedCallback == null) {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using AndroidPermissionManager = AndroidPermissionsManager;
 
 /// <summary>
 /// Asks for storage read access on wake, on start and every frame, and gates each button handler on
