@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -51,11 +52,18 @@ public static class Host
 			Send(drag[0], "OnDrag", new Vector2(Number(drag[1]), Number(drag[2])));
 			break;
 		case "type":
-			string[] typed = rest.Split(new[] { ' ' }, 2);
-			GameObject field = GameObject.Find(typed[0]);
-			if (field != null && field.GetComponent<UIInput>() != null)
+			// The path may hold spaces: it ends at the first space after which a field is found.
+			for (int end = rest.IndexOf(' '); ; end = rest.IndexOf(' ', end + 1))
 			{
-				field.GetComponent<UIInput>().text = typed.Length > 1 ? typed[1] : "";
+				GameObject field = Find(end < 0 ? rest : rest.Substring(0, end));
+				if (field != null && field.GetComponent<UIInput>() != null)
+				{
+					field.GetComponent<UIInput>().text = end < 0 ? "" : rest.Substring(end + 1);
+				}
+				if (end < 0 || field != null && field.GetComponent<UIInput>() != null)
+				{
+					break;
+				}
 			}
 			break;
 		case "frames":
@@ -88,13 +96,30 @@ public static class Host
 
 	static void Send(string path, string message, object value)
 	{
-		GameObject go = GameObject.Find(path);
+		GameObject go = Find(path);
 		if (go == null)
 		{
 			Console.Error.WriteLine("no active object at " + path);
 			return;
 		}
 		go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// PATH#N is the Nth active object at PATH, where the rows that one prefab gives share a path;
+	// a path may go on below it (PATH#N/child).
+	static GameObject Find(string path)
+	{
+		int hash = path.IndexOf('#');
+		if (hash < 0)
+		{
+			return GameObject.Find(path);
+		}
+		string[] rest = path.Substring(hash + 1).Split(new[] { '/' }, 2);
+		List<GameObject> found = PlayerLoop.AllObjects().FindAll(go => go.activeInHierarchy && Path(go.transform) == path.Substring(0, hash));
+		int n = int.Parse(rest[0]);
+		GameObject row = n >= 1 && n <= found.Count ? found[n - 1] : null;
+		Transform child = row == null || rest.Length == 1 ? null : row.transform.Find(rest[1]);
+		return rest.Length == 1 ? row : child != null ? child.gameObject : null;
 	}
 
 	// Every active label's text and sprite's and texture's name, with its object's path.

@@ -135,6 +135,7 @@ public static class Scene
 		Wire();
 		shelf = Root("Prefabs");
 		Resources.prefabs[".png"] = Prefab("UnitInfoPanel", typeof(UnitInfoPanel));
+		Survey();
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -188,6 +189,49 @@ public static class Scene
 		Button(permissions, "Grant", permissions, "OnGrantButtonPress");
 		Button(permissions, "Browse", permissions, "OnBrowseGalleryButtonPress");
 		return extras;
+	}
+
+	// The survey: its panel, closed until the badge on the upper bar opens it, and the question and
+	// answer rows that it builds.
+	static void Survey()
+	{
+		GameObject go = holder.panelSurveyGO;
+		PanelSurvey survey = go.GetComponent<PanelSurvey>();
+		survey.tweenPosition = go.AddComponent<TweenPosition>();
+		survey.tweenAlpha = go.AddComponent<TweenAlpha>();
+		survey.hideScript = go.AddComponent<HidePopup>();
+		survey.FirstHome = Child(go, "FirstHome");
+		survey.labelHeader = Label(survey.FirstHome, "Header", "");
+		survey.labelInfo = Label(survey.FirstHome, "Info", "");
+		survey.labelReward = Label(survey.FirstHome, "Reward", "");
+		survey.iconTextureA = Child(survey.FirstHome, "Icon").AddComponent<UITexture>();
+		survey.buttonStart = Label(survey.FirstHome, "Start", "Start").gameObject.AddComponent<GOButton>();
+		survey.SecondDrag = Child(go, "SecondDrag");
+		survey.SecondDrag.AddComponent<UIPanel>();
+		survey.SecondButton = Child(go, "SecondButton");
+		survey.buttonNext = Label(survey.SecondDrag, "Next", "Next").gameObject.AddComponent<GOButton>();
+		survey.buttonPast = Label(survey.SecondDrag, "Past", "Past").gameObject.AddComponent<GOButton>();
+		survey.buttonSubmit = Label(survey.SecondDrag, "Submit", "Submit").gameObject.AddComponent<GOButton>();
+		go.SetActive(false);
+		GameObject row = Prefab("SurveyQ", typeof(BoxCollider), typeof(UIDragObject));
+		SurveyQ question = row.AddComponent<SurveyQ>();
+		question.ownDrag = row.GetComponent<UIDragObject>();
+		question.SurveyDescription = Label(row, "Question", "");
+		Resources.prefabs["Prefab/UI/SurveyQ"] = row;
+		row = Prefab("SurveyA", typeof(BoxCollider), typeof(UIDragObject), typeof(UICheckbox));
+		SurveyA answer = row.AddComponent<SurveyA>();
+		answer.ownDrag = row.GetComponent<UIDragObject>();
+		answer.ClickCheck = row.GetComponent<UICheckbox>();
+		answer.CheckMarkBG = Child(row, "Box").AddComponent<UISprite>();
+		answer.CheckMark = answer.ClickCheck.checkSprite = Child(row, "Check").AddComponent<UISprite>();
+		answer.CheckMark.enabled = false;
+		answer.SurveyDescription = Label(row, "Answer", "");
+		answer.LongAnswerField = Input(row, "Text");
+		answer.AnswerField = Label(answer.LongAnswerField.gameObject, "Caption", "");
+		Resources.prefabs["Prefab/UI/SurveyA"] = row;
+		IndicatorSurvey indicator = Child(holder.panelUpperInfoGO, "Survey").AddComponent<IndicatorSurvey>();
+		indicator.indicatorGO = Label(indicator.gameObject, "Badge", "Survey").gameObject;
+		indicator.indicatorGO.AddComponent<UIButtonActivate>().target = go;
 	}
 
 	// The message box, hidden until a message comes.

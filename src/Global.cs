@@ -47,6 +47,15 @@ public class Global
 	public ExportedFileReader exportedFiles = new ExportedFileReader();
 	public UIData uiData = new UIData();
 	public CardManager cardManager = new CardManager();
+	public SurveyTable surveyData = new SurveyTable();
+
+	// The other names that the scripts reach the data above by.
+	public Global gameData { get { return this; } }
+	public Global data { get { return this; } }
+	public Global dataManager { get { return this; } }
+	public TextTable localization { get { return texts; } }
+	public TextTable stringTable { get { return texts; } }
+	public SurveyTable survey { get { return surveyData; } }
 
 	public Global()
 	{
@@ -90,6 +99,7 @@ public class Global
 		exportedFiles.LoadFile(Text("Tables/ExportedFileReader"));
 		uiData.Initialize("Tables/UIData");
 		cardManager.LoadCardMetaTable("Tables/CardManager");
+		surveyData.Load("Tables/Survey");
 	}
 
 	public static string GetString(string key)

@@ -9,6 +9,8 @@ public class Main : MonoBehaviour
 	public static Player gPlayer;
 	public static Global gGlobal;
 	public static NetManager netManager;
+	public static NetManager gSession { get { return netManager; } }
+	public static NetManager session { get { return netManager; } }
 	public static ImageManager gImgManager;
 	// Pictures come from asset bundles (imgAB) or from files, Resources and downloads.
 	public static bool imgAB;

@@ -67,8 +67,22 @@ public class NetManager
 		avatar.campFlag = account.campFlag;
 		avatar.ownerFriendList.AddRange(account.friends);
 		avatar.ownerMail.AddRange(account.mail);
+		avatar.surveyMenuAnswer = account.surveyAnswered;
 		Main.guestAcct = account.registered ? 1 : 0;
 		return avatar;
+	}
+
+	public Player loggedInUser { get { return Main.gPlayer; } }
+	public Player user { get { return Main.gPlayer; } }
+
+	// The survey's answers: each picked answer's id, its page and the text typed with it.
+	public void PostSurveyComplete(System.Collections.Generic.List<uint> answerIds, System.Collections.Generic.List<ushort> pages, System.Collections.Generic.List<string> texts)
+	{
+		if (Connected())
+		{
+			Main.gPlayer.surveyMenuAnswer = server.PostSurvey(Main.gPlayer.accountId, answerIds, pages, texts);
+			Main.HideWaitingPanel();
+		}
 	}
 
 	public void RegisterAccount(string loginName, string password, string nickname)

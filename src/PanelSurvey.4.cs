@@ -17,7 +17,8 @@ public class PanelSurvey : MonoBehaviour {
     public GameObject SecondButton;
     public GOButton buttonNext;
     public GOButton buttonPast;
-    public Dictionary<uint, SecondClick> sSurveyShotMap;
+    public Dictionary<uint, SecondClick> sSurveyShotMap = new Dictionary<uint, SecondClick>();
+    private uint nowShot;
     private int setTitleNumber;
     private int setAnswerNumber;
 
@@ -26,7 +27,7 @@ public class PanelSurvey : MonoBehaviour {
         labelInfo.text = Main.gGlobal.gameData.localization.GetLocalization("MSG_ENCHANT_CONFIRM_MESSAGE_ENCHANT_LOCK");
         labelReward.text = Main.gGlobal.gameData.localization.GetMessage(")");
 
-        Main.gImgManager.loadImage(ImageManager.imagePathOnlineItem, Main.gGlobal.gameData.localization.GetText("MSG_ARMY_TYPE_LONG_") + ": ", iconTextureA);
+        Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, Main.gGlobal.gameData.localization.GetText("MSG_ARMY_TYPE_LONG_") + ": ", iconTextureA);
 		buttonStart.onButtonClick = onClickStart;
         buttonSubmit.onButtonClick = onClickSubmit;
         FirstHome.SetActive(true);
@@ -35,7 +36,7 @@ public class PanelSurvey : MonoBehaviour {
     }
 
     void OnEnable() {
-
+        setButton();
     }
 
     void Awake() {
@@ -46,6 +47,7 @@ public class PanelSurvey : MonoBehaviour {
 		FirstHome.SetActive(false);
         SecondDrag.SetActive(true);
         SecondButton.SetActive(false);
+        setShot(1);
     }
 
     void onClickSubmit() {
@@ -100,7 +102,7 @@ public class PanelSurvey : MonoBehaviour {
     }
 
     void onClickNext() {
-        setShot(1);
+        setShot(nowShot + 1);
     }
 
     // 設問填空生成
@@ -116,14 +118,14 @@ public class PanelSurvey : MonoBehaviour {
         FirstHome.SetActive(false);
         SecondDrag.SetActive(true);
         SecondButton.SetActive(false);
-        if (sSurveyShotMap.ContainsKey(surveyNumber - 0)) {
-            if (sSurveyShotMap[surveyNumber - 0].cboxSsurveyA.Count == sSurveyShotMap[surveyNumber - 0].cfieldSsurveyA.Count) {
+        if (sSurveyShotMap.ContainsKey(surveyNumber - 1)) {
+            if (sSurveyShotMap[surveyNumber - 1].cboxSsurveyA.Count == sSurveyShotMap[surveyNumber - 1].cfieldSsurveyA.Count) {
                 bool checkbox = false;
                 // Starts at 1 to skip the null placeholder in slot 0.
-                for (int i = 1; i < sSurveyShotMap[surveyNumber - 0].cboxSsurveyA.Count; i++) {
-                    if (sSurveyShotMap[surveyNumber - 0].cboxSsurveyA[i] != null) {
-                        if (sSurveyShotMap[surveyNumber - 0].cfieldSsurveyA[i] != null) {
-                            if (sSurveyShotMap[surveyNumber - 0].cboxSsurveyA[i].isChecked) {
+                for (int i = 1; i < sSurveyShotMap[surveyNumber - 1].cboxSsurveyA.Count; i++) {
+                    if (sSurveyShotMap[surveyNumber - 1].cboxSsurveyA[i] != null) {
+                        if (sSurveyShotMap[surveyNumber - 1].cfieldSsurveyA[i] != null) {
+                            if (sSurveyShotMap[surveyNumber - 1].cboxSsurveyA[i].isChecked) {
                                 checkbox = true;
                             }
                         }
@@ -134,22 +136,23 @@ public class PanelSurvey : MonoBehaviour {
 
 						Main.ShowPopUpBox(Main.gGlobal.gameData.localization.GetText("Prefab/UI/compositeItem"), 0, null);
 
-                        SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, -sSurveyShotMap[surveyNumber - 0].sSurveyQgameObject.transform.localPosition.y + setTitleNumber + setAnswerNumber, SecondDrag.transform.localPosition.z);
+                        SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, -sSurveyShotMap[surveyNumber - 1].sSurveyQgameObject.transform.localPosition.y + setTitleNumber + setAnswerNumber, SecondDrag.transform.localPosition.z);
 
                         UIPanel panel = SecondDrag.GetComponent<UIPanel>();
-                        panel.clipRange = new Vector4(panel.clipRange.x, sSurveyShotMap[surveyNumber - 0].sSurveyQgameObject.transform.localPosition.y - setTitleNumber, panel.clipRange.z, panel.clipRange.w);
+                        panel.clipRange = new Vector4(panel.clipRange.x, sSurveyShotMap[surveyNumber - 1].sSurveyQgameObject.transform.localPosition.y - setTitleNumber, panel.clipRange.z, panel.clipRange.w);
 
                         return;
                     }
                 }
             }
         }
-        foreach (KeyValuePair<uint, SecondClick> j in sSurveyShotMap) {
-            j.Value.sSurveyQgameObject.gameObject.SetActive(true);
-        }
         // Vertical layout starts at 649; the question is placed at setTitleNumber - nowPos.
         float nowPos = 649f;
         if (Main.gGlobal.gameData.surveyData.surveyMenuQAList.ContainsKey(surveyNumber)) {
+            foreach (KeyValuePair<uint, SecondClick> j in sSurveyShotMap) {
+                j.Value.sSurveyQgameObject.gameObject.SetActive(false);
+            }
+            nowShot = surveyNumber;
             if (!sSurveyShotMap.ContainsKey(surveyNumber)) {
                 SurveyUser su = Main.gGlobal.gameData.surveyData.surveyMenuQAList[surveyNumber];
                 // A question is built only when its answer index, answer and question lists have
@@ -165,16 +168,16 @@ public class PanelSurvey : MonoBehaviour {
                     ss.cfieldSsurveyA.Add(null);
 					ss.sSurveyAlist = new List<SurveyA>();
 					ss.sSurveyAlist.Add(null);
-                    ss.sSurveyQgameObject = SurveyQ.setQshot(SecondDrag, new Vector3(27f, setTitleNumber - nowPos, 766f));
+                    ss.sSurveyQgameObject = SurveyQ.InitMenu(SecondDrag, new Vector3(27f, setTitleNumber - nowPos, 766f));
                     // Dragging the question moves SecondDrag, so the whole page scrolls.
                     ss.sSurveyQgameObject.ownDrag.target = SecondDrag.transform;
-                    // SetInfo returns where the first answer starts, and each SetAnswer returns
+                    // SetInfo returns where the first answer starts, and each answer's SetInfo returns
                     // the height it adds below it.
                     float nowAPos = ss.sSurveyQgameObject.SetInfo(su, 0);
                     for (int i = 0; i < su.surverUserAnswerIndex.Count; i++) {
-						ss.sSurveyAlist.Add(SurveyA.createSA(ss.sSurveyQgameObject.gameObject, new Vector3(991f, -nowAPos, 1205f)));
+						ss.sSurveyAlist.Add(SurveyA.InitMenu(ss.sSurveyQgameObject.gameObject, new Vector3(991f, -nowAPos, 1205f)));
 						ss.sSurveyAlist[i + 1].ownDrag.target = SecondDrag.transform;
-						nowAPos += ss.sSurveyAlist[i + 1].SetAnswer(su, i, ss.sSurveyQgameObject.transform);
+						nowAPos += ss.sSurveyAlist[i + 1].SetInfo(su, i, ss.sSurveyQgameObject.transform);
                         ss.cboxSsurveyA.Add(ss.sSurveyAlist[i + 1].ClickCheck);
                         ss.cfieldSsurveyA.Add(ss.sSurveyAlist[i + 1].LongAnswerField);
                     }
@@ -185,23 +188,23 @@ public class PanelSurvey : MonoBehaviour {
                     sSurveyShotMap.Add(su.surveyID, ss);
                 }
             } else {
-                // Already built, so its object is hidden again and the stored offset is reused
+                // Already built, so its object is shown again and the stored offset is reused
                 // instead of building a second copy.
-                sSurveyShotMap[surveyNumber].sSurveyQgameObject.gameObject.SetActive(false);
+                sSurveyShotMap[surveyNumber].sSurveyQgameObject.gameObject.SetActive(true);
                 nowPos = sSurveyShotMap[surveyNumber].setTitleNumber;
             }
 
             buttonNext.onButtonClick = onClickNext;
             buttonPast.onButtonClick = onClickPast;
 
-            // Submit is shown only when a further question exists; Next is shown either way.
+            // Submit is shown only on the last question; Next is shown either way.
             if (Main.gGlobal.gameData.surveyData.surveyMenuQAList.ContainsKey(surveyNumber + 1)) {
                 buttonNext.gameObject.SetActive(true);
-                buttonSubmit.gameObject.SetActive(true);
+                buttonSubmit.gameObject.SetActive(false);
 
             } else {
                 buttonNext.gameObject.SetActive(true);
-                buttonSubmit.gameObject.SetActive(false);
+                buttonSubmit.gameObject.SetActive(true);
 
             }
 
@@ -219,6 +222,7 @@ public class PanelSurvey : MonoBehaviour {
         FirstHome.SetActive(false);
         SecondDrag.SetActive(true);
         SecondButton.SetActive(true);
+        setShot(nowShot - 1);
     }
 
     public void showMyObject() {
@@ -227,8 +231,8 @@ public class PanelSurvey : MonoBehaviour {
     }
 
 	public void hideMyObject() {
-        tweenPosition.Play(true);
-        tweenAlpha.Play(false);
+        tweenPosition.Play(false);
+        tweenAlpha.Play(true);
     }
 
     void onClickCheck() {

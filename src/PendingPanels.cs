@@ -101,10 +101,6 @@ public partial class PanelSortCard : MonoBehaviour
 {
 }
 
-public partial class PanelSurvey : MonoBehaviour
-{
-}
-
 public partial class PanelTutorial : MonoBehaviour
 {
 	public void TutorialBeginning() { }

@@ -12,4 +12,7 @@ public class Player
 	public int campFlag;
 	public uint campChangeTime, campChangeRecoveryTime;
 	public int loginTotalDays;
+	// Non-zero once the player has answered the survey.
+	public int surveyMenuAnswer;
+	public int surveyAnswered { get { return surveyMenuAnswer; } }
 }

@@ -50,4 +50,8 @@ public class TextTable
 	public string GetNoticeMsgStr(string key) { return GetText(key); }
 	public string GetSystemMsgStr(string key) { return GetText(key); }
 	public string GetWarningMsgStr(string key) { return GetText(key); }
+	public string GetLocalization(string key) { return GetText(key); }
+	public string GetPopupText(string key) { return GetText(key); }
+	public string GetCaption(string key) { return GetText(key); }
+	public string GetTooltip(string key) { return GetText(key); }
 }

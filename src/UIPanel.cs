@@ -5,6 +5,8 @@ public partial class UIPanel : MonoBehaviour
     // RefreshIfTargetHidden's flag and the object it watches.
     public bool ʋʊʋʊʊʋʊʋʍʊʌʍʌʌʋʍʋʋʌʌʊʍʍ;
     public GameObject ʊʊʌʍʍʊʍʋʊʌʍʌʋʊʋʊʍʍʍʋʍʋʊ;
+    // NGUI: the clipped window (centre x, y, width, height).
+    public Vector4 clipRange;
 
     // Marks every widget under the panel to be drawn again.
     public void ʍʊʍʌʍʍʍʍʋʌʍʍʌʍʋʊʊʊʍʍʋʍʋ()

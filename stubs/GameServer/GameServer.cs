@@ -21,6 +21,8 @@ public class GameServer
 		public int level, loginTotalDays, campFlag;
 		public uint gold;
 		public List<string> friends = new List<string>(), mail = new List<string>();
+		public int surveyAnswered;
+		public List<string> surveyAnswers = new List<string>();
 	}
 
 	public List<Account> accounts = new List<Account>();
@@ -136,5 +138,21 @@ public class GameServer
 		}
 		a.gold -= price;
 		return SYSTEM_SHOP_SUCCESS;
+	}
+
+	// Keeps the survey's answers, one "page:answer id:text" each, and marks the player answered.
+	public int PostSurvey(uint accountId, List<uint> answerIds, List<ushort> pages, List<string> texts)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		if (a == null)
+		{
+			return 0;
+		}
+		for (int i = 0; i < answerIds.Count; i++)
+		{
+			a.surveyAnswers.Add(pages[i] + ":" + answerIds[i] + ":" + texts[i]);
+		}
+		a.surveyAnswered = 1;
+		return a.surveyAnswered;
 	}
 }

@@ -6,7 +6,7 @@ public class UICheckbox : MonoBehaviour
 	public delegate void OnStateChange(bool state);
 
 	public OnStateChange onStateChange;
-	public GameObject radioButtonRoot;
+	public Transform radioButtonRoot;
 	public UISprite checkSprite;
 	bool state;
 
@@ -16,6 +16,17 @@ public class UICheckbox : MonoBehaviour
 		set
 		{
 			state = value;
+			if (value && radioButtonRoot != null)
+			{
+				// A radio group: the other boxes of the same root go off.
+				foreach (UICheckbox other in radioButtonRoot.GetComponentsInChildren<UICheckbox>(true))
+				{
+					if (other != this && other.radioButtonRoot == radioButtonRoot && other.state)
+					{
+						other.isChecked = false;
+					}
+				}
+			}
 			if (checkSprite != null)
 			{
 				checkSprite.enabled = value;
@@ -67,5 +78,20 @@ public class UIButtonMessage : MonoBehaviour
 	void OnClick()
 	{
 		(target ?? gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+	}
+}
+
+// Turns its target on (or off) when its object is clicked.
+public class UIButtonActivate : MonoBehaviour
+{
+	public GameObject target;
+	public bool state = true;
+
+	void OnClick()
+	{
+		if (target != null)
+		{
+			target.SetActive(state);
+		}
 	}
 }

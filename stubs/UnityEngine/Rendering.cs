@@ -81,6 +81,11 @@ namespace UnityEngine
 		}
 	}
 
+	public class BoxCollider : Component
+	{
+		public Vector3 center, size = Vector3.one;
+	}
+
 	public class MeshRenderer : Renderer
 	{
 	}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+// Closes the popup that it sits on.
+public class HidePopup : MonoBehaviour
+{
+	public void hideMyObject()
+	{
+		gameObject.SetActive(false);
+	}
+}

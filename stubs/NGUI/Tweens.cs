@@ -1,0 +1,73 @@
+// Stand-in for NGUI (2.x names): the tweens, which run over their duration from the player loop,
+// and the drag-to-move helper.
+using UnityEngine;
+
+public abstract class UITweener : MonoBehaviour
+{
+	public delegate void OnFinished(UITweener tween);
+
+	public OnFinished onFinished;
+	public float duration = 1f;
+	float factor;
+	bool forward = true;
+
+	// Plays toward "to" (forward) or back toward "from".
+	public void Play(bool forward)
+	{
+		this.forward = forward;
+		enabled = true;
+	}
+
+	void Update()
+	{
+		factor = Mathf.Clamp01(factor + (forward ? 1f : -1f) * Time.deltaTime / Mathf.Max(duration, 0.0001f));
+		Sample(factor);
+		if (factor == (forward ? 1f : 0f))
+		{
+			enabled = false;
+			if (onFinished != null)
+			{
+				onFinished(this);
+			}
+		}
+	}
+
+	protected abstract void Sample(float t);
+}
+
+public class TweenPosition : UITweener
+{
+	public Vector3 from, to;
+
+	protected override void Sample(float t)
+	{
+		transform.localPosition = Vector3.Lerp(from, to, t);
+	}
+}
+
+public class TweenAlpha : UITweener
+{
+	public float from = 1f, to = 1f;
+
+	protected override void Sample(float t)
+	{
+		foreach (UIWidget widget in GetComponentsInChildren<UIWidget>(true))
+		{
+			widget.alpha = Mathf.Lerp(from, to, t);
+		}
+	}
+}
+
+// Dragging the object moves its target instead.
+public class UIDragObject : MonoBehaviour
+{
+	public Transform target;
+
+	void OnDrag(Vector2 delta)
+	{
+		if (target != null)
+		{
+			target.localPosition += new Vector3(delta.x, delta.y, 0f);
+		}
+	}
+}
