@@ -102,6 +102,13 @@ public static class Host
 			Console.Error.WriteLine("no active object at " + path);
 			return;
 		}
+		// The mouse is over the object, as the camera sees it, and its button follows the press.
+		Camera camera = UICamera.currentCamera;
+		Input.mousePosition = camera == null ? go.transform.position : camera.WorldToScreenPoint(go.transform.position);
+		if (message == "OnPress")
+		{
+			Input.mouseButtons[0] = (bool)value;
+		}
 		go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
 	}
 

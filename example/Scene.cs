@@ -136,6 +136,7 @@ public static class Scene
 		shelf = Root("Prefabs");
 		Resources.prefabs[".png"] = Prefab("UnitInfoPanel", typeof(UnitInfoPanel));
 		Survey();
+		CardList();
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -232,6 +233,100 @@ public static class Scene
 		IndicatorSurvey indicator = Child(holder.panelUpperInfoGO, "Survey").AddComponent<IndicatorSurvey>();
 		indicator.indicatorGO = Label(indicator.gameObject, "Badge", "Survey").gameObject;
 		indicator.indicatorGO.AddComponent<UIButtonActivate>().target = go;
+	}
+
+	// The card list with its grid, buttons and card tile; the enhance screen with the main card
+	// that opens the list; the detail popups.
+	static void CardList()
+	{
+		GameObject go = holder.PanelCardGO;
+		PanelMenuCardList list = go.GetComponent<PanelMenuCardList>();
+		foreach (string name in new[] { "CheckAllCardBtn", "setAlbum", "setSelect", "setCard", "setNum", "setSort", "setTag", "setCollectionSort" })
+		{
+			typeof(PanelMenuCardList).GetField(name).SetValue(list, Child(go, name));
+		}
+		list.sortLabel = Label(list.setSort, "Sort", "");
+		list.gridElementsGO = Child(go, "Grid");
+		list.gridElements = list.gridElementsGO.AddComponent<UIGrid>();
+		list.selectCardDrag = list.gridElementsGO.AddComponent<SelectCardDrag>();
+		list.selectCardDrag.gridObject = list.gridElementsGO;
+		Label(go, "Confirm", "Confirm").gameObject.AddComponent<ButtonCardListConfirmOrCancel>().isConfirm = true;
+		Label(go, "Cancel", "Cancel").gameObject.AddComponent<ButtonCardListConfirmOrCancel>();
+		Resources.prefabs["MSG_GUILDWAR_TOWNITEM_HEADER"] = Card("Card").gameObject;
+
+		GameObject enhance = holder.panelIntensityGO;
+		GameObject mainGrid = Child(enhance, "MainCard");
+		SelectCardDrag drag = mainGrid.AddComponent<SelectCardDrag>();
+		drag.gridObject = mainGrid;
+		drag.menuType = 1;
+		SingleCard main = Card("Card");
+		main.transform.SetParent(mainGrid.transform, false);
+		main.GetComponent<UIForwardEvents>().target = mainGrid;
+		enhance.GetComponent<PanelIntensity>().mainCard = main;
+		holder.panelPartnerDetailPopup.SetActive(false);
+		holder.panelItemDetailPopup.SetActive(false);
+	}
+
+	// A card tile: its picture, name, stats and markers; its check box and grey cover.
+	static SingleCard Card(string name)
+	{
+		GameObject go = Prefab(name, typeof(BoxCollider), typeof(UIForwardEvents));
+		SingleCard card = go.AddComponent<SingleCard>();
+		card.picTexture = Child(go, "Picture").AddComponent<UITexture>();
+		card.nameDisplay = Label(go, "Name", "");
+		card.itemType = Label(go, "ItemType", "");
+		card.itemTypeBg = Child(go, "ItemTypeBg").AddComponent<UISprite>();
+		card.cardBack = Child(go, "Back").AddComponent<UISprite>();
+		card.frame = Child(go, "Frame").AddComponent<UISprite>();
+		card.frameBase = Child(go, "FrameBase").AddComponent<UISprite>();
+		card.selectedLayer = Child(go, "Selected").AddComponent<UISprite>();
+		card.selectedLayer.spriteName = "selected";
+		card.sign = Child(go, "Sign").AddComponent<UISprite>();
+		card.infoValues = new UILabel[6];
+		card.infoPrefix = new UILabel[6];
+		for (int i = 0; i < 6; i++)
+		{
+			card.infoValues[i] = Label(go, "Value" + i, "");
+			card.infoPrefix[i] = Label(go, "Prefix" + i, new[] { "HP", "ATK", "DEF", "Lv", "", "" }[i]);
+		}
+		card.panelDeatilGO = Child(go, "Detail");
+		card.panelOutlookGO = Child(go, "Outlook");
+		card.nameDetail = Label(card.panelDeatilGO, "Name", "");
+		card.armsType = Label(card.panelDeatilGO, "Arms", "");
+		card.classType = Label(card.panelDeatilGO, "Class", "");
+		card.class2Bg = Child(card.panelDeatilGO, "ClassBg").AddComponent<UISprite>();
+		card.skillText = new[] { Label(card.panelDeatilGO, "Skill1", ""), Label(card.panelDeatilGO, "Skill2", ""), Label(card.panelDeatilGO, "Skill3", "") };
+		card.OutlookLv = Label(card.panelOutlookGO, "Level", "");
+		card.expSlider = Child(go, "Exp").AddComponent<UISlider>();
+		card.particleAwake = Child(go, "Awake").AddComponent<ParticleSystem>();
+		card.rare = Markers(go, "Rare", 8);
+		card.reinnum = Markers(go, "Rein", 8);
+		card.EnchantUnit = Markers(go, "Enchant", 5);
+		card.PvPPosition = Markers(go, "PvP", ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ);
+		card.rein4 = Child(go, "Rein4");
+		card.rein5 = Child(go, "Rein5");
+		card.EnchantBase = Child(go, "EnchantBase");
+		card.InfoOulookLvBar = Child(go, "LevelBar");
+		card.checkBoxGO = Child(go, "CheckBox");
+		card.checkBox = card.checkBoxGO.AddComponent<UICheckbox>();
+		card.checkBox.checkSprite = Child(card.checkBoxGO, "Check").AddComponent<UISprite>();
+		card.checkBox.checkSprite.spriteName = "checked";
+		card.checkBox.checkSprite.enabled = false;
+		card.blackGO = Label(go, "Grey", "grey").gameObject;
+		card.chainGO = Label(go, "Locked", "locked").gameObject;
+		card.blackGO.SetActive(false);
+		card.chainGO.SetActive(false);
+		return card;
+	}
+
+	static GameObject[] Markers(GameObject parent, string name, int count)
+	{
+		GameObject[] markers = new GameObject[count];
+		for (int i = 0; i < count; i++)
+		{
+			markers[i] = Child(parent, name + i);
+		}
+		return markers;
 	}
 
 	// The message box, hidden until a message comes.

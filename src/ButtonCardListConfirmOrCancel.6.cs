@@ -57,7 +57,7 @@ public class ButtonCardListConfirmOrCancel : MonoBehaviour
                     // this mode no sort settings are stored.
                     if (Main.gUIManager.cardListPanel.showCheck)
                     {
-                        if (Main.gUIManager.cardListPanel.displayType == 8 || Main.gUIManager.cardListPanel.displayType == 8)
+                        if (Main.gUIManager.cardListPanel.displayType == 3 || Main.gUIManager.cardListPanel.displayType == 4)
                         {
                             Main.gUIManager.enhance.ChangeMaterialCards(Main.gUIManager.cardListPanel.GetCurrentSelectedTickedCards(), null);
                         }

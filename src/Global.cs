@@ -48,6 +48,10 @@ public class Global
 	public UIData uiData = new UIData();
 	public CardManager cardManager = new CardManager();
 	public SurveyTable surveyData = new SurveyTable();
+	public MasterData masterData = new MasterData();
+	public SkillTable skillTable = new SkillTable();
+	public TournamentData tournamentData = new TournamentData();
+	public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ.Table ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ = new ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ.Table();
 
 	// The other names that the scripts reach the data above by.
 	public Global gameData { get { return this; } }
@@ -56,6 +60,10 @@ public class Global
 	public TextTable localization { get { return texts; } }
 	public TextTable stringTable { get { return texts; } }
 	public SurveyTable survey { get { return surveyData; } }
+	public Global csvData { get { return this; } }
+	public Global ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ { get { return this; } }
+	public TextTable messageTable { get { return texts; } }
+	public TextTable ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ { get { return texts; } }
 
 	public Global()
 	{
@@ -100,6 +108,9 @@ public class Global
 		uiData.Initialize("Tables/UIData");
 		cardManager.LoadCardMetaTable("Tables/CardManager");
 		surveyData.Load("Tables/Survey");
+		masterData.Load();
+		skillTable.Load("Tables/SkillTable");
+		tournamentData.packRules.Load("Tables/TournamentPackRule");
 	}
 
 	public static string GetString(string key)

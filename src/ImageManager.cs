@@ -33,6 +33,11 @@ public partial class ImageManager : MonoBehaviour
 		texture.Apply(false, true);
 	}
 
+	// The other names that the card tiles load a picture by.
+	public void LoadPic(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void ʋʊʊʋʍʌʋʊʋʌʌʊʌʋʋʊʍʍʌʋʋʍʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void ʍʋʌʌʌʋʋʍʋʊʌʊʋʊʌʌʌʊʌʋʌʊʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+
 	// A picture not on this device is downloaded.
 	System.Collections.IEnumerator WWWtextureLoad(string dir, string name, UITexture obj) { return DownloadPicPiece(dir, name, obj); }
 	System.Collections.IEnumerator WWWtextureLoadLev(string dir, string name, UITexture obj) { return DownloadPicPiece(dir, name, obj); }

@@ -11,6 +11,11 @@ public class Main : MonoBehaviour
 	public static NetManager netManager;
 	public static NetManager gSession { get { return netManager; } }
 	public static NetManager session { get { return netManager; } }
+	public static Player ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ { get { return gPlayer; } }
+	public static UserData gUserData = new UserData();
+	public static UserData userData { get { return gUserData; } }
+	public static UIData gUIDataManager { get { return gGlobal.uiData; } }
+	public static TouchInput gTouch = new TouchInput();
 	public static ImageManager gImgManager;
 	// Pictures come from asset bundles (imgAB) or from files, Resources and downloads.
 	public static bool imgAB;
@@ -161,6 +166,9 @@ public class Main : MonoBehaviour
 	public static bool IsMusicMute() { return Flag("MusicMute"); }
 	public static bool IsSoundMute() { return Flag("SoundMute"); }
 	public static bool IsAwakEffect() { return Flag("AwakeEffect"); }
+	public static bool IsAwakeEffectOff() { return !IsAwakEffect(); }
+	public static bool ʌʊʌʋʍʍʋʊʍʊʍʋʊʌʌʋʊʋʊʊʌʍʊ() { return IsAwakeEffectOff(); }
+	public static bool ʊʌʋʍʊʋʌʌʊʊʊʍʍʌʌʋʊʍʋʌʌʊʍ() { return IsAwakeEffectOff(); }
 	public static bool IsNpMusicMute() { return Flag("NpMusicMute"); }
 	public static bool IsNpAwakEffect() { return Flag("NpAwakeEffect"); }
 }

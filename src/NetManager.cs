@@ -68,8 +68,35 @@ public class NetManager
 		avatar.ownerFriendList.AddRange(account.friends);
 		avatar.ownerMail.AddRange(account.mail);
 		avatar.surveyMenuAnswer = account.surveyAnswered;
+		avatar.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = account.tutorialDone;
+		Main.gUserData = Cards(account);
 		Main.guestAcct = account.registered ? 1 : 0;
 		return avatar;
+	}
+
+	// The account's partners and items, with the master data they stand for.
+	static UserData Cards(GameServer.Account account)
+	{
+		UserData cards = new UserData();
+		cards.isTutorialFinished = account.tutorialDone;
+		foreach (GameServer.Card c in account.partners)
+		{
+			PartnerMst mst = Main.gGlobal.masterData.partnerMst.getDataByUid(c.tableUid);
+			cards.partnerDict[c.uid] = new UserPartnerData(c.uid, mst, c.level, (int)c.state, c.favorite);
+			if (!cards.collectedGroupIdList.Contains(mst.groupId))
+			{
+				cards.collectedGroupIdList.Add(mst.groupId);
+			}
+		}
+		foreach (GameServer.Card c in account.items)
+		{
+			cards.itemDict[c.uid] = new UserItemData(c.uid, Main.gGlobal.masterData.collectItemMst.findCollectParam(c.tableUid), c.level, c.state, c.favorite);
+			if (!cards.collectedItemUidList.Contains(c.tableUid))
+			{
+				cards.collectedItemUidList.Add(c.tableUid);
+			}
+		}
+		return cards;
 	}
 
 	public Player loggedInUser { get { return Main.gPlayer; } }

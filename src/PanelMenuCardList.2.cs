@@ -6,6 +6,213 @@ using UnityEngine.EventSystems;
 
 public partial class PanelMenuCardList : MonoBehaviour
 {
+  // The list's widgets and grid, set in the scene.
+  public GameObject CheckAllCardBtn, setAlbum, setSelect, setCard, setNum, setSort, setTag, setCollectionSort, gridElementsGO;
+  public UIGrid gridElements;
+  public UILabel sortLabel;
+  public SelectCardDrag selectCardDrag;
+  public int pageSize = 10;
+
+  // What the list is set up for, the entries it shows and the page being built.
+  public MonoBehaviour preUIPanel;
+  public int selCardNumLimit, curSelectCardNum, listMode = -1, showType, displayType, partnerCardInfoCount, itemCardInfoCount;
+  public uint targetPartnerID, skipUID, m_targetPartnerUID;
+  public bool isAllChecked, showCheck, isSwapped;
+  public CardFilterType filterData;
+  public SpecialTeam m_SpecialTeam;
+  public CardSortOption sortOption;
+  public CardSortType sortType;
+  public Transform currentSelectedTransform;
+  public List<PartnerCardInfo> cardInfoList = new List<PartnerCardInfo>();
+  public List<ItemCardInfo> itemCardInfoList = new List<ItemCardInfo>();
+  public Dictionary<uint, PartnerCardInfo> cardInfoComponentDict = new Dictionary<uint, PartnerCardInfo>();
+  public Dictionary<uint, ItemCardInfo> itemCardInfoComponentDict = new Dictionary<uint, ItemCardInfo>();
+  public List<PartnerCardInfo> partnerCardInfos { get { return cardInfoList; } }
+  public List<ItemCardInfo> itemCardInfos { get { return itemCardInfoList; } }
+  public List<SingleCard> allCards = new List<SingleCard>();
+  public List<PageInfo> pageInfos = new List<PageInfo>();
+  int curPageIndex, pageCardCount, pageStartIndex, pageEndIndex;
+  bool isLoading;
+  Vector3 gridStartPosition;
+
+  public class PageInfo
+  {
+    public int startIndex;
+  }
+
+  public class EmptySlot
+  {
+    public int index;
+    public GameObject selfGO;
+  }
+
+  void Awake()
+  {
+    gridStartPosition = gridElementsGO.transform.position;
+  }
+
+  // The same set-up under the other name that the card drag calls.
+  public void ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(bool isShowCheck, uint newSkipUid, uint newTargetPartnerId, uint newSelCardNumLimit, CardListMode newListMode, CardShowType newShowType, CardFilterType newFilterData, SpecialTeamData specialTeam, uint targetPartnerUid)
+  {
+    SetupCardList(isShowCheck, newSkipUid, newTargetPartnerId, (int)newSelCardNumLimit, newListMode, newShowType, newFilterData, specialTeam, targetPartnerUid);
+  }
+
+  // Sorts the entries that SetupCardList kept and builds the first page of the given display
+  // type (3 and 4 partners, 1 and 2 items).
+  public void RefreshMenu(int newDisplayType)
+  {
+    displayType = newDisplayType;
+    Comparison<PartnerCardInfo> byPartner = (a, b) => a.mstData.uid != b.mstData.uid ? a.mstData.uid.CompareTo(b.mstData.uid) : (a.userData == null ? 0 : a.userData.uid.CompareTo(b.userData.uid));
+    Comparison<ItemCardInfo> byItem = (a, b) => a.mstData.itemUid != b.mstData.itemUid ? a.mstData.itemUid.CompareTo(b.mstData.itemUid) : (a.userData == null ? 0 : a.userData.uid.CompareTo(b.userData.uid));
+    if (sortOption == CardSortOption.CARD_ID)
+    {
+      cardInfoList.Sort(byPartner);
+      itemCardInfoList.Sort(byItem);
+    }
+    if (sortType != CardSortType.ASCEND)
+    {
+      cardInfoList.Reverse();
+      itemCardInfoList.Reverse();
+    }
+    curPageIndex = 0;
+    pageStartIndex = 0;
+    pageInfos.Clear();
+    LoadPage();
+  }
+
+  // Clears the grid and starts building the current page.
+  void LoadPage()
+  {
+    foreach (Transform child in gridElementsGO.transform)
+    {
+      child.gameObject.SetActive(false);
+      Destroy(child.gameObject);
+    }
+    allCards.Clear();
+    currentSelectedTransform = null;
+    pageCardCount = pageSize;
+    selectCardDrag.enabled = false;
+    StartCoroutine(LoadCardPage());
+  }
+
+  void updateSortLabel()
+  {
+    sortLabel.text = sortOption + " " + sortType;
+  }
+
+  public SingleCard CreateSingleCard()
+  {
+    SingleCard card = SingleCard.Create(gridElementsGO, Vector3.zero);
+    UIForwardEvents forward = card.GetComponent<UIForwardEvents>();
+    if (forward != null)
+    {
+      forward.target = selectCardDrag.gameObject;
+    }
+    return card;
+  }
+
+  public EmptySlot CreateEmptySlot()
+  {
+    return new EmptySlot { selfGO = new GameObject("EmptySlot") };
+  }
+
+  // A card with nothing on it: confirmed, it empties the slot being filled.
+  void AddRemoveCard()
+  {
+    SingleCard card = CreateSingleCard();
+    card.index = -1;
+    allCards.Add(card);
+    gridElements.AddChild(card.singleCardGO);
+  }
+
+  void AddPrevPageButton()
+  {
+    AddPageButton("PrevPage", () => { curPageIndex--; pageStartIndex = pageInfos[curPageIndex].startIndex; LoadPage(); });
+  }
+
+  void AddNextPageButton()
+  {
+    AddPageButton("NextPage", () => { curPageIndex++; pageStartIndex = pageEndIndex; LoadPage(); });
+  }
+
+  void AddPageButton(string name, GOButton.OnButtonClick onClick)
+  {
+    GameObject button = new GameObject(name);
+    button.AddComponent<UILabel>().text = name;
+    button.AddComponent<GOButton>().onButtonClick = onClick;
+    gridElements.AddChild(button);
+    gridElements.Reposition();
+  }
+
+  // A tap on the grid: index counts the grid's objects as the card drag's hit test does. With
+  // check boxes the card is ticked or unticked within the selection limit; without, it becomes
+  // the one card chosen.
+  public void SelectCard(int index)
+  {
+    Transform[] children = gridElementsGO.GetComponentsInChildren<Transform>();
+    SingleCard card = index >= 0 && index < children.Length ? children[index].GetComponent<SingleCard>() : null;
+    if (card == null || card.blackGO != null && card.blackGO.activeSelf)
+    {
+      return;
+    }
+    if (!showCheck)
+    {
+      foreach (SingleCard other in allCards)
+      {
+        other.SetSelected(other == card, false);
+      }
+      currentSelectedTransform = card.transform;
+      return;
+    }
+    bool tick = !card.checkBox.isChecked;
+    if (tick && selCardNumLimit > 0 && curSelectCardNum >= selCardNumLimit)
+    {
+      return;
+    }
+    card.SetSelected(tick, true);
+    curSelectCardNum += tick ? 1 : -1;
+    if (card.index >= 0 && card.partnerInfo != null)
+    {
+      cardInfoList[card.index].isSelected = tick;
+    }
+    else if (card.index >= 0 && card.ItemInfo != null)
+    {
+      itemCardInfoList[card.index].isSelected = tick;
+    }
+    foreach (SingleCard other in allCards)
+    {
+      if (selCardNumLimit > 0 && !other.checkBox.isChecked)
+      {
+        other.enableCard(curSelectCardNum < selCardNumLimit);
+      }
+    }
+  }
+
+  public void ʍʋʋʌʊʊʊʋʊʌʊʍʊʌʊʌʋʌʋʍʋʊʍ(int index)
+  {
+    SelectCard(index);
+  }
+
+  public Transform GetCurrentSelected()
+  {
+    return currentSelectedTransform;
+  }
+
+  public List<SingleCard> GetSelectedCardList()
+  {
+    return allCards.FindAll(card => card.checkBox.isChecked);
+  }
+
+  public List<SingleCard> GetCurrentSelectedTickedCards()
+  {
+    return allCards.FindAll(card => card.checkBox.isChecked && card.partnerInfo != null);
+  }
+
+  public List<SingleCard> GetCurrentSelectedTickedItem()
+  {
+    return allCards.FindAll(card => card.checkBox.isChecked && card.ItemInfo != null);
+  }
+
   public void SetupCardList(bool isShowCheck, uint newSkipUid, uint newTargetPartnerId, int newSelCardNumLimit, CardListMode newListMode, CardShowType newShowType, CardFilterType newFilterData, SpecialTeamData specialTeam, uint targetPartnerUid)
   {
     selCardNumLimit = newSelCardNumLimit;

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 // The first commit's panels whose files are not in the build yet: declared here so that the start
-// compiles and wires them. Each goes from this file when its family's files come into the build.
+// compiles and wires them, with what the built scripts hand them. Each goes from this file when
+// its family's files come into the build.
 public partial class BattleScene : MonoBehaviour
 {
 	public UnitInfoPanel[] battleUnits = new UnitInfoPanel[1];
@@ -19,6 +21,8 @@ public partial class PanelCommission : MonoBehaviour
 {
 	public void StateCheck() { }
 	public void CheckComplete(bool showPopup) { }
+	// The partner chosen for a commission, which its card list leaves out.
+	public uint currentSelectedPartnerUid;
 }
 
 public partial class PanelCommissionSpeedUp : MonoBehaviour
@@ -59,21 +63,34 @@ public partial class PanelGuildWarTownItem : MonoBehaviour
 
 public partial class PanelIntensifyBreakThrough : MonoBehaviour
 {
+	public SingleCard mainCard;
 }
 
 public partial class PanelIntensity : MonoBehaviour
 {
+	// The card being enhanced, what the card list hands back, and the list's sort for it.
+	public SingleCard mainCard;
+	public List<SingleCard> materialCards = new List<SingleCard>(), materialItems = new List<SingleCard>();
+	public CardSortOption SortCardOptionMain;
+	public CardSortType SortTypeMain;
+
+	public void ChangeCard(SingleCard card) { mainCard = card; }
+	public void ChangeMaterialCards(List<SingleCard> cards, List<SingleCard> items) { materialCards = cards; }
+	public void ChangeMaterialItems(List<SingleCard> cards, List<SingleCard> items) { materialItems = items; }
 }
 
 public partial class PanelMainPartner : MonoBehaviour
 {
+	// The partner that the card list hands back, and the list's sort for it.
+	public uint partnerCardId;
+	public int partnerLevel;
+	public CardSortOption SortCardOption;
+	public CardSortType SortType;
+
+	public void SetPartner(uint cardId, int level) { partnerCardId = cardId; partnerLevel = level; }
 }
 
 public partial class PanelMarketPopUp : MonoBehaviour
-{
-}
-
-public partial class PanelMenuCardList : MonoBehaviour
 {
 }
 
@@ -87,6 +104,21 @@ public partial class PanelPKpredict : MonoBehaviour
 
 public partial class PanelPartnerDetail : MonoBehaviour
 {
+	// The partner that the popup shows: owned, a table record, or by id.
+	public ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner;
+	public PartnerCSVInfo partnerCSV;
+	public uint partnerId;
+
+	public void SetData(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ data) { partner = data; }
+	public void SetData(PartnerCSVInfo data) { partnerCSV = data; }
+	public void SetData(uint id) { partnerId = id; }
+	public void ʋʊʍʊʊʍʍʊʍʋʋʊʋʋʍʊʊʍʋʋʊʌʌ(PartnerCSVInfo data) { SetData(data); }
+	public void ʌʍʌʌʊʋʌʍʊʊʋʌʋʍʊʍʌʍʌʌʊʍʋ(PartnerCSVInfo data) { SetData(data); }
+	public void ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(uint id) { SetData(id); }
+	public void initialize() { }
+	public void ShowPanel() { gameObject.SetActive(true); }
+	public void ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ() { ShowPanel(); }
+	public void ʍʍʋʌʊʌʋʍʌʊʊʊʋʊʍʊʍʍʊʊʍʌʌ() { ShowPanel(); }
 }
 
 public partial class PanelPreBattle : MonoBehaviour
@@ -103,5 +135,16 @@ public partial class PanelSortCard : MonoBehaviour
 
 public partial class PanelTutorial : MonoBehaviour
 {
+	// The tutorial's step, moved on by the screens that it leads through.
+	public int step;
+
 	public void TutorialBeginning() { }
+	public void NextTutorial() { step++; }
+	public void AdvanceAfterMaterialSelected() { NextTutorial(); }
+	public void AdvanceAfterBaseCardSelected() { NextTutorial(); }
+	public void ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ() { NextTutorial(); }
+	public void ʍʍʋʍʍʋʌʍʋʋʊʋʊʌʋʌʊʊʋʍʊʊʌ() { NextTutorial(); }
+	public void ʋʍʍʊʌʍʍʋʋʌʌʌʋʍʌʊʍʍʌʌʍʊʍ() { NextTutorial(); }
+	public void ʍʋʌʌʍʍʌʍʊʌʌʊʍʊʋʍʊʋʍʋʌʍʌ() { NextTutorial(); }
+	public void ʊʌʊʍʌʍʋʊʌʋʌʋʌʍʍʍʊʋʍʋʍʋʋ() { NextTutorial(); }
 }

@@ -15,4 +15,6 @@ public class Player
 	// Non-zero once the player has answered the survey.
 	public int surveyMenuAnswer;
 	public int surveyAnswered { get { return surveyMenuAnswer; } }
+	public bool ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ;
+	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ = new Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ>();
 }

@@ -6,11 +6,11 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 		if(!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
 		|| Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ == null
 		|| !Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ.activeSelf){
-			pressedTime =694f;
+			pressedTime =-1f;
 			return;
 		}
 		// The value written by the press and release handlers decides whether timing runs at all.
-		if(pressedTime > 1617f)
+		if(pressedTime >= 0f)
 		{
 		}
 		else
@@ -22,7 +22,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 		// several frames.
 		pressedTime += UnityEngine.Time.deltaTime;
 		
-		if(pressedTime > 867f)
+		if(pressedTime > 1f)
 		{
 		}
 		else
@@ -136,7 +136,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 		}
 		
 		// Reassigned once the scan ends, whether or not a card was hit.
-		pressedTime =1919f;
+		pressedTime =-1f;
 	}
 	/// <summary>
 	/// Same hold check as above. Here the partner branch sets that object inactive, and different
@@ -346,14 +346,14 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	/// </summary>
 	private void ʍʌʍʍʋʊʌʋʋʋʌʌʊʌʍʍʋʊʊʋʍʍʋ (bool isPressed) {
 		if(isPressed){
-			pressedTime =1375f;
+			pressedTime =0f;
 			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
 			
 			if(menuType == 0){
 				ʋʋʋʊʍʍʊʌʊʍʍʌʌʋʋʊʊʌʊʊʍʍʋ();
 			}
 		}else{
-			pressedTime =1180f;
+			pressedTime =-1f;
 			if(menuType == 1
 			   || menuType == 5){
 				ʌʊʍʊʌʊʊʊʌʋʌʋʌʌʌʊʊʋʍʌʋʍʊ();

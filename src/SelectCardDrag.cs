@@ -3,6 +3,34 @@ using UnityEngine;
 
 public partial class SelectCardDrag : MonoBehaviour
 {
+    // The grid whose cards are hit-tested, what a tap does there (menuType), the hold timer, the
+    // press point and a card's hit width and height in screen pixels; set in the scene.
+    public GameObject gridObject;
+    public int menuType;
+    public float ʌʍʌʍʍʋʌʋʍʍʋʍʍʌʌʊʊʌʌʍʋʋʊ = 40f, ʍʊʋʋʌʋʊʌʊʌʋʊʊʊʋʋʋʍʍʋʍʋʍ = 40f;
+    float pressedTime = -1f;
+    Vector2 ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ;
+
+    // The card list's sort that a team screen keeps for its partner and item slots.
+    public CardSortOption SortCardOptionChar, SortCardOptionItem;
+    public CardSortType SortTypeChar, SortTypeItem;
+
+    // NGUI's events on the grid, and the frame.
+    void OnPress(bool isPressed) { ʍʌʍʍʋʊʌʋʋʋʌʌʊʌʍʍʋʊʊʋʍʍʋ(isPressed); }
+    void OnDrag(Vector2 delta) { ResetPressedTimeOnDrag(delta); }
+    void OnScroll(float delta) { ResetPressedTimeOnScroll(new Vector2(0f, delta)); }
+    void Update() { ʍʋʋʌʊʋʌʊʌʊʌʍʍʋʋʍʌʌʍʍʍʋʌ(); }
+
+    // The press handlers' steps: a press in the card list picks the card under the pointer, a
+    // release on a screen's main card opens the list for it.
+    void ʋʋʋʊʍʍʊʌʊʍʍʌʌʋʋʊʊʌʊʊʍʍʋ() { SelectCardUnderPointer(); }
+    void ʌʊʍʊʌʊʊʊʌʋʌʋʌʌʌʊʊʋʍʌʋʍʊ() { if (menuType == 5) ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ(); else OnCardTapped(); }
+    void ʍʍʍʊʋʋʋʋʌʋʍʋʊʍʊʋʌʊʌʌʊʌʊ() { OnCardTapped(); }
+    void ʍʌʊʍʍʊʌʊʊʋʌʌʌʍʊʍʍʋʊʊʍʍʌ() { OnCardTappedInSubMenu(); }
+    void ʋʍʌʌʋʍʌʌʌʋʊʋʌʋʌʋʍʋʊʋʊʌʍ() { OnCardTapped(); }
+    void ʊʌʍʊʊʍʊʌʍʋʊʊʊʌʋʋʊʋʊʌʍʍʊ() { OnCardTappedInSubMenu(); }
+    void ʋʊʊʊʊʌʋʌʌʋʌʍʌʊʊʊʋʌʋʊʋʌʋ() { ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ(); }
+
     /// <summary>
     /// Runs on a tap over the card grid. It finds the first card whose screen rectangle holds the
     /// pointer and acts on it according to menuType. At most one card is handled per tap.
@@ -67,7 +95,7 @@ public partial class SelectCardDrag : MonoBehaviour
                     {
 	            		Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SelectCard(i);
                     }
-                    else if (menuType == 0)
+                    else if (menuType == 1)
                     {
                         uint defOwnerDbId = 0;
                         bool partner = false;
@@ -137,7 +165,7 @@ public partial class SelectCardDrag : MonoBehaviour
                             Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ();
                         }
                     }
-                    else if (menuType == 0)
+                    else if (menuType == 2)
                     {
                         uint defOwnerDbId = 1;
                         bool partner = true;
@@ -233,7 +261,7 @@ public partial class SelectCardDrag : MonoBehaviour
                     {
 	            		Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SelectCard(i);
                     }
-                    else if (menuType == 0)
+                    else if (menuType == 1)
                     {
                         uint defOwnerDbId = 1;
                         bool partner = true;
@@ -344,19 +372,18 @@ public partial class SelectCardDrag : MonoBehaviour
     }
 
     /// <summary>
-    /// Drag deltas do not matter. Every drag event overwrites pressedTime with the same fixed
-    /// value.
+    /// Drag deltas do not matter. A drag stops the hold, so no detail popup opens.
     /// </summary>
     void ResetPressedTimeOnDrag (Vector2 delta)
     {
-        pressedTime = 1571f;
+        pressedTime = -1f;
     }
 
     /// <summary>
-    /// Scrolling assigns its own fixed value, which differs from the one used on drag.
+    /// Scrolling stops the hold too.
     /// </summary>
     void ResetPressedTimeOnScroll (Vector2 delta)
     {
-        pressedTime = 572f;
+        pressedTime = -1f;
     }
 }

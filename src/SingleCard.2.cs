@@ -3,6 +3,148 @@ using UnityEngine;
 
 public partial class SingleCard : MonoBehaviour
 {
+    // What the tile shows: an enemy, a partner (owned, or its table record) or an item.
+    public ʌʊʊʌʋʌʍʋʌʍʋʊʌʊʋʌʋʊʊʍʋʍʍ conEnemyCharCSVInfo, enemyCharCSVInfo;
+    public ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partnerInfo;
+    public PartnerCSVInfo partnerCSVInfo;
+    public ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ ItemInfo;
+    public ItemCSVData ItemCSVInfo;
+    public int index;
+
+    // The tile's widgets, set in the prefab.
+    public UITexture picTexture;
+    public UILabel itemType, nameDisplay, nameDetail, armsType, classType, OutlookLv;
+    public UISprite itemTypeBg, class2Bg, sign, cardBack, frame, frameBase, selectedLayer;
+    public UILabel[] infoValues, infoPrefix, skillText;
+    public UISlider expSlider;
+    public ParticleSystem particleAwake;
+    public GameObject[] rare, reinnum, EnchantUnit, PvPPosition;
+    public GameObject rein4, rein5, EnchantBase, checkBoxGO, blackGO, chainGO, panelDeatilGO, panelOutlookGO, InfoOulookLvBar;
+    public UICheckbox checkBox;
+    public Color defaultValueColor = Color.white;
+    public bool canPress = true;
+    public GameObject singleCardGO;
+    bool initData, needUpdate, showDetails;
+    float pressedTime = -1f;
+
+    // Set up as it is made, before its list fills it.
+    void Awake()
+    {
+        singleCardGO = gameObject;
+        InitCard();
+    }
+
+    void OnDestroy()
+    {
+        RemoveListeners();
+    }
+
+    // NGUI's press on the tile.
+    void OnPress(bool isPressed)
+    {
+        HandleCardPress(isPressed);
+    }
+
+    // An album slot shows the table record.
+    public void SetInfo(PartnerMst slotInfo)
+    {
+        partnerCSVInfo = slotInfo;
+        needUpdate = true;
+    }
+
+    public void SetInfo(CollectItemMst slotInfo)
+    {
+        ItemCSVInfo = slotInfo;
+        needUpdate = true;
+    }
+
+    public void swapInfo()
+    {
+        ToggleDetails();
+    }
+
+    public void SetSelected(bool selected, bool notify)
+    {
+        checkBox.ʋʌʋʍʋʌʊʌʌʌʋʋʍʊʋʌʋʌʊʍʋʌʋ(selected, notify);
+    }
+
+    public void SetLocked(bool locked)
+    {
+        chainGO.SetActive(locked);
+    }
+
+    public void SetCheckBoxEnable(bool enable)
+    {
+        checkBoxGO.SetActive(enable);
+    }
+
+    public void SetCheckBoxEnableWithoutChain(bool enable)
+    {
+        checkBoxGO.SetActive(enable);
+        chainGO.SetActive(false);
+    }
+
+    public void enableCard(bool enable)
+    {
+        blackGO.SetActive(!enable);
+    }
+
+    // Clears what an earlier record showed; the record's branch shows its own parts again.
+    void hideAllInfo()
+    {
+        foreach (GameObject go in rare) go.SetActive(false);
+        foreach (GameObject go in reinnum) go.SetActive(false);
+        rein4.SetActive(false);
+        rein5.SetActive(false);
+        foreach (UILabel label in infoValues) label.enabled = false;
+        foreach (UILabel label in infoPrefix) label.enabled = false;
+        foreach (UILabel label in skillText) label.enabled = false;
+        armsType.enabled = false;
+        classType.enabled = false;
+        class2Bg.enabled = false;
+    }
+
+    void SetRarity(int rarity)
+    {
+        SetRarityFrame(rarity);
+    }
+
+    // The tile has no widget for a partner's or item's own skills; the table's skill names show.
+    void SetPassiveSkill(int slot, uint skill) { }
+    void SetSpecialSkill(int slot, uint skill) { }
+    void SetExtraSkill(int slot, uint skill) { }
+
+    void ʊʊʋʌʋʊʍʋʋʊʋʌʋʍʊʊʍʍʋʊʍʍʋ() { hideAllInfo(); }
+    void ʊʍʋʊʋʍʌʋʌʋʌʌʊʌʊʋʊʌʊʊʊʋʊ(int rarity) { SetRarity(rarity); }
+    void ʋʋʌʍʌʋʍʌʊʌʌʊʊʊʌʌʌʊʌʌʌʍʍ(int rarity) { SetRarity(rarity); }
+    // Steps that no caller shows the work of.
+    void ʍʋʊʋʊʍʍʋʌʌʌʊʍʍʍʊʌʋʊʌʋʋʊ() { }
+    void ʋʍʋʌʌʊʋʍʍʊʋʋʋʋʊʍʍʊʋʍʍʍʌ() { }
+    void ʋʌʍʊʍʌʊʌʍʋʊʊʋʌʌʌʋʊʊʌʊʋʌ() { }
+    void ʍʍʌʋʋʊʍʍʍʌʌʋʋʋʋʊʊʊʍʋʌʍʋ(bool state) { }
+    void ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ(uint partnerId) { }
+
+    // The partner changed: the tile draws it again.
+    void ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner)
+    {
+        partnerInfo = partner;
+        needUpdate = true;
+    }
+
+    void ʌʍʋʌʌʊʌʌʌʌʌʍʋʊʋʊʍʊʍʍʋʍʋ()
+    {
+        showDetails = false;
+        panelDeatilGO.SetActive(false);
+        panelOutlookGO.SetActive(true);
+    }
+
+    void ʍʍʋʌʋʋʌʍʍʌʌʍʍʍʋʌʊʍʋʍʍʍʌ()
+    {
+        showDetails = true;
+        panelDeatilGO.SetActive(true);
+        panelOutlookGO.SetActive(false);
+    }
+
     /// <summary>
     /// Fills the card from enemy data. A null argument returns at once and leaves every field and
     /// widget as it was.
@@ -125,13 +267,14 @@ public partial class SingleCard : MonoBehaviour
         if (!canPress)
             return;
 
+        // A press starts the hold just above 0, so Update counts it; a release stops it (-1).
         if (isPressed)
         {
-            pressedTime = 231.0f;
+            pressedTime = float.Epsilon;
         }
         else
         {
-            pressedTime = 1735.0f;
+            pressedTime = -1f;
         }
     }
 
@@ -190,7 +333,7 @@ public partial class SingleCard : MonoBehaviour
         Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
 
         if(partner != null)
-            UpdateInfo(partner);
+            ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(partner);
     }
 
     /// <summary>
@@ -374,7 +517,7 @@ public partial class SingleCard : MonoBehaviour
         needUpdate = (partnerInfo != null
             || partnerCSVInfo != null
             || ItemInfo != null
-            || ItemCSVInfo == null);
+            || ItemCSVInfo != null);
         selectedLayer.enabled = true;
         // Plain assignment replaces any handler set earlier instead of adding to it.
         checkBox.onStateChange = ʍʍʌʋʋʊʍʍʍʌʌʋʋʋʋʊʊʊʍʋʌʍʋ;
@@ -400,11 +543,11 @@ public partial class SingleCard : MonoBehaviour
 
         if (isPressed == true)
         {
-            pressedTime = 1769.0f;
+            pressedTime = float.Epsilon;
         }
         else
         {
-            pressedTime = 370.0f;
+            pressedTime = -1f;
         }
     }
 
@@ -413,8 +556,8 @@ public partial class SingleCard : MonoBehaviour
     /// </summary>
     void RemoveListeners()
     {
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʊʌʍʋʊʊʌʊʍʌʌʊʊʊʊʊʋʌʌʍʋʊʊ -= OnPartnerRefreshed;
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʊʍʌʌʌʋʋʍʍʊʋʍʌʌʊʍʌʍʌʍʌʌʍ -= OnPartnerRefreshed;
+        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʊʌʍʋʊʊʌʊʍʌʌʊʊʊʊʊʋʌʌʍʋʊʊ -= OnPartnerUpdated;
+        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʍʊʋʊʌʌʍʍʋʋʊʋʋʋʌʊʊʌʊʍʋʋʍ -= ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ;
         // A new delegate built on the same target and method compares equal to the one added, so
         // this removal matches it.
         ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʌʌʋʍʌʊʍʌʌʌʊʊʍʌʋʋʋʋʋʊʌʊʊ(new Action<uint>(ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ));

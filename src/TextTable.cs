@@ -54,4 +54,8 @@ public class TextTable
 	public string GetPopupText(string key) { return GetText(key); }
 	public string GetCaption(string key) { return GetText(key); }
 	public string GetTooltip(string key) { return GetText(key); }
+	public string ʋʍʋʋʌʍʊʋʊʊʋʌʍʍʍʊʌʍʋʍʊʊʍ(string key) { return GetText(key); }
+	public string ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ(string key) { return GetText(key); }
+	public string ʋʍʋʍʍʍʌʌʌʌʊʋʍʍʋʍʍʊʌʋʌʍʊ(string key) { return GetText(key); }
+	public string ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ(string key) { return GetText(key); }
 }

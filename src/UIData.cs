@@ -5,6 +5,8 @@ using UnityEngine;
 /** @brief UIデータの管理を行う */
 public partial class UIData {
 	public Dictionary<uint, UI> UIid = new Dictionary<uint, UI>();
+	// The partners that the commission list can take.
+	public List<uint> availablePartnerUids = new List<uint>();
 	Dictionary<string, UI> UIname = new Dictionary<string, UI>();
 	UIAtlas m_UIAtlas;
 

@@ -185,6 +185,71 @@ public partial class UIManager
         Main.currentPanel = panel;
     }
 
+    // The screen shown now (its panel component), which a list that it opens returns to;
+    // switching to another screen's object hides it.
+    public MonoBehaviour currentUIPanel;
+
+    public void SwitchPanel(GameObject panel)
+    {
+        if (currentUIPanel != null && currentUIPanel.gameObject != panel)
+        {
+            currentUIPanel.gameObject.SetActive(false);
+        }
+        panel.SetActive(true);
+        currentUIPanel = panel.GetComponent<MonoBehaviour>();
+    }
+
+    // The card list, its detail popups and the screens that open it, under the other names
+    // that the card scripts use.
+    public PanelMenuCardList cardListPanel { get { return PanelCardList; } }
+    public PanelMenuCardList ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ { get { return PanelCardList; } }
+    public GameObject cardListRoot { get { return PanelCardGO; } }
+    public GameObject ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ { get { return PanelCardGO; } }
+    public GameObject partnerDetailObj { get { return panelPartnerDetailPopup; } }
+    public GameObject ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ { get { return panelPartnerDetailPopup; } }
+    public PanelPartnerDetail partnerDetailPanel { get { return panelPartnerDetail; } }
+    public PanelPartnerDetail ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ { get { return panelPartnerDetail; } }
+    public GameObject itemDetailObj { get { return panelItemDetailPopup; } }
+    public GameObject ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ { get { return panelItemDetailPopup; } }
+    public PanelItemDetail itemDetailPanel { get { return panelItemDetail; } }
+    public PanelItemDetail ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ { get { return panelItemDetail; } }
+    public MonoBehaviour ʌʊʊʋʊʌʊʋʋʌʋʌʊʍʌʌʌʊʍʊʊʊʍ { get { return currentUIPanel; } }
+    public MonoBehaviour ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ { get { return currentUIPanel; } }
+    public void ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(GameObject panel) { SwitchPanel(panel); }
+    public void ʌʍʍʍʋʍʊʌʌʍʍʋʌʌʌʋʍʊʋʌʊʌʊ(GameObject panel) { SwitchPanel(panel); }
+    public void ʋʊʌʌʍʌʊʌʋʌʌʋʋʊʍʍʊʋʋʍʊʊʍ(GameObject panel) { SwitchPanel(panel); }
+    public PanelIntensity ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ { get { return panelIntensity; } }
+    public PanelIntensifyBreakThrough ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ { get { return panelIntensifyBreakThrough; } }
+    public PanelTutorial ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ { get { return panelTutorial; } }
+    public PanelTutorial tutorial { get { return panelTutorial; } }
+    public PanelIntensity enhancePanel { get { return panelIntensity; } }
+    public PanelIntensity enhance { get { return panelIntensity; } }
+    public PanelFormation teamPanel { get { return PanelFormation; } }
+    public PanelFormation team { get { return PanelFormation; } }
+    public PanelMainPartner partnerPanel { get { return panelMainPartner; } }
+    public PanelMainPartner partner { get { return panelMainPartner; } }
+    public PanelCommission pointFCReturn { get { return panelCommission; } }
+    // Screens that the scene does not hold: their lists can't be opened, and confirm passes them by.
+    public PanelSacrifice sacrifice;
+    public PanelSell sell;
+    public PanelChangeCard changeCard;
+    public PanelFormation arenaTeamSelect, arenaTeam, raidTeam, tournamentTeamPanel, pvpTeamPanel;
+    public PanelSacrifice sacrificePanel { get { return sacrifice; } }
+    public PanelSell sellPanel { get { return sell; } }
+    public PanelChangeCard changeCardPanel { get { return changeCard; } }
+    public PanelFormation arenaTeamPanel { get { return arenaTeam; } }
+    public PanelFormation raidTeamPanel { get { return raidTeam; } }
+
+    // Each screen that the card list returns to is shown again.
+    public void ReturnToTeamPanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+    public void ReturnToEnhancePanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+    public void ReturnToSacrificePanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+    public void ReturnToSellPanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+    public void ReturnToChangeCardPanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+    public void ReturnToPartnerPanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+    public void ReturnToRaidTeamPanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+    public void ReturnToPreviousPanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+
     /// <summary>
     /// Stores every panel object and its controller from the AllUIPanelGO holder in the scene. A
     /// panel field left empty on the holder throws at its SetActive or GetComponent call, which

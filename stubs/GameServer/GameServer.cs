@@ -22,7 +22,17 @@ public class GameServer
 		public uint gold;
 		public List<string> friends = new List<string>(), mail = new List<string>();
 		public int surveyAnswered;
+		public bool tutorialDone;
+		public List<Card> partners = new List<Card>(), items = new List<Card>();
 		public List<string> surveyAnswers = new List<string>();
+	}
+
+	// A partner or item that an account owns; state is locked (partners) or the partner that an
+	// item is equipped on.
+	public class Card
+	{
+		public uint uid, tableUid, state;
+		public int level, favorite;
 	}
 
 	public List<Account> accounts = new List<Account>();
@@ -50,7 +60,13 @@ public class GameServer
 				a.campFlag = int.Parse(f[9]);
 				a.friends.AddRange(f[10].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 				a.mail.AddRange(f[11].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+				a.tutorialDone = f[12] == "1";
 				accounts.Add(a);
+			}
+			else if (f[0] == "partner" || f[0] == "item")
+			{
+				Card c = new Card { uid = uint.Parse(f[2]), tableUid = uint.Parse(f[3]), level = int.Parse(f[4]), state = uint.Parse(f[5]), favorite = int.Parse(f[6]) };
+				(f[0] == "partner" ? Find(f[1]).partners : Find(f[1]).items).Add(c);
 			}
 		}
 	}

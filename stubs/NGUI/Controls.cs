@@ -42,6 +42,23 @@ public class UICheckbox : MonoBehaviour
 	{
 		isChecked = !state;
 	}
+
+	// Sets the state, telling onStateChange only when notify is set (two names for one call).
+	public void ʋʌʋʍʋʌʊʌʌʌʋʋʍʊʋʌʋʌʊʍʋʌʋ(bool value, bool notify)
+	{
+		OnStateChange change = onStateChange;
+		if (!notify)
+		{
+			onStateChange = null;
+		}
+		isChecked = value;
+		onStateChange = change;
+	}
+
+	public void ʊʌʍʍʌʊʍʍʌʋʊʊʍʊʌʊʍʍʋʋʋʌʊ(bool value, bool notify)
+	{
+		ʋʌʋʍʋʌʊʌʌʌʋʋʍʊʋʌʋʌʊʍʋʌʋ(value, notify);
+	}
 }
 
 public class UIInput : MonoBehaviour
@@ -92,6 +109,45 @@ public class UIButtonActivate : MonoBehaviour
 		if (target != null)
 		{
 			target.SetActive(state);
+		}
+	}
+}
+
+// Hands its object's press, click and drag on to another object, as a card hands them to its list.
+public class UIForwardEvents : MonoBehaviour
+{
+	public GameObject target;
+
+	void OnPress(bool pressed) { if (target != null) target.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver); }
+	void OnClick() { if (target != null) target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver); }
+	void OnDrag(Vector2 delta) { if (target != null) target.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver); }
+}
+
+// The camera that NGUI's events come through.
+public class UICamera : MonoBehaviour
+{
+	public static Camera currentCamera
+	{
+		get { return Camera.main; }
+	}
+}
+
+// Lays its active children out in rows of maxPerLine cells.
+public class UIGrid : MonoBehaviour
+{
+	public int maxPerLine = 5;
+	public float cellWidth = 200f, cellHeight = 200f;
+
+	public void Reposition()
+	{
+		int i = 0;
+		foreach (Transform child in transform)
+		{
+			if (child.gameObject.activeSelf)
+			{
+				child.localPosition = new Vector3(i % maxPerLine * cellWidth, -(i / maxPerLine) * cellHeight, 0f);
+				i++;
+			}
 		}
 	}
 }

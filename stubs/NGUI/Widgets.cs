@@ -61,3 +61,8 @@ public class UI2DSprite : UIWidget
 public class UIAtlas : MonoBehaviour
 {
 }
+
+public class UISlider : MonoBehaviour
+{
+	public float sliderValue;
+}

@@ -18,6 +18,14 @@ namespace UnityEngine
 		}
 
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
+
+		// An orthographic projection: the camera's position is the screen's centre.
+		public Vector3 WorldToScreenPoint(Vector3 p)
+		{
+			float pixelsPerUnit = pixelHeight / (2f * orthographicSize);
+			Vector3 c = transform.position;
+			return new Vector3((p.x - c.x) * pixelsPerUnit + pixelWidth / 2f, (p.y - c.y) * pixelsPerUnit + pixelHeight / 2f, p.z - c.z);
+		}
 		public int pixelWidth { get { return Screen.width; } }
 		public int pixelHeight { get { return Screen.height; } }
 	}
@@ -84,9 +92,53 @@ namespace UnityEngine
 	public class BoxCollider : Component
 	{
 		public Vector3 center, size = Vector3.one;
+
+		public Bounds bounds
+		{
+			get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size)); }
+		}
+	}
+
+	public struct Bounds
+	{
+		public Vector3 center, size;
+
+		public Bounds(Vector3 center, Vector3 size)
+		{
+			this.center = center;
+			this.size = size;
+		}
+	}
+
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying;
+
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+	}
+
+	// The mouse, as the host moves it and holds its buttons.
+	public static class Input
+	{
+		public static Vector3 mousePosition;
+		public static bool[] mouseButtons = new bool[3];
+
+		public static bool GetMouseButton(int button)
+		{
+			return mouseButtons[button];
+		}
 	}
 
 	public class MeshRenderer : Renderer
+	{
+	}
+}
+
+namespace UnityEngine.EventSystems
+{
+	// Stand-in for Unity's event system: the scripts only import its namespace.
+	public class EventSystem : MonoBehaviour
 	{
 	}
 }

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+// An item of the master data (Tables/CollectItemMst): its table record and what the card list
+// filters by.
+public class CollectItemMst : ItemCSVData
+{
+	public uint itemUid;
+	public int collectType, attributeLimitType, lowLimitExchangeLv;
+	public List<uint> attributeValueList = new List<uint>();
+
+	public uint itemId { get { return itemUid; } }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// A function tile in a card grid; the grid's hit test counts it as a card.
+public class FunctionCard : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+// A skill of the skill table (Tables/SkillTable).
+public class SkillCSVInfo
+{
+	public uint uid;
+	public string name = "";
+}

@@ -1,0 +1,24 @@
+// A partner of the player's store (Main.gUserData.partnerDict), from the log-in reply; its
+// stats follow its master record and level.
+public class UserPartnerData : ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
+{
+	public uint mstPartnerUid, characterId;
+	public PartnerMst mst;
+	public int lockState, favorite;
+
+	public UserPartnerData(uint uid, PartnerMst mst, int level, int lockState, int favorite)
+	{
+		this.uid = uid;
+		csvInfo = config = this.mst = mst;
+		mstPartnerUid = cardId = mst.uid;
+		characterId = mst.characterId;
+		this.level = level;
+		this.lockState = lockState;
+		this.favorite = favorite;
+		levelCap = mst.maxLevel;
+		armyType = mst.armyType;
+		hp = (uint)(mst.baseHp + mst.growHp * (level - 1));
+		atk = (uint)(mst.baseAtk + mst.growAtk * (level - 1));
+		def = (uint)(mst.baseDef + mst.growDef * (level - 1));
+	}
+}

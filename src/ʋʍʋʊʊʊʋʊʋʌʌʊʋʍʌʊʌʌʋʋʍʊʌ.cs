@@ -1,0 +1,7 @@
+// A partner's table record under the hidden names that SingleCard.SetPartnerCSVInfo reads.
+public class ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ : PartnerCSVInfo
+{
+	public string ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ = "", ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ = "";
+	public int ʊʋʍʊʌʍʌʍʋʌʋʊʋʌʍʋʋʍʋʊʋʋʊ, ʌʋʊʊʊʊʊʍʊʋʌʋʊʊʌʊʍʋʌʊʌʋʌ, ʌʊʊʋʊʌʋʍʌʊʌʍʍʋʍʊʍʌʊʍʊʌʋ, ʋʋʍʌʋʋʍʌʊʊʌʋʌʍʊʍʋʋʍʍʋʊʌ, ʍʊʍʋʍʋʌʋʍʋʊʌʋʋʋʊʌʌʌʊʍʊʍ;
+	public uint ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ;
+}
