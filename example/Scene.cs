@@ -246,6 +246,8 @@ public static class Scene
 			typeof(PanelMenuCardList).GetField(name).SetValue(list, Child(go, name));
 		}
 		list.sortLabel = Label(list.setSort, "Sort", "");
+		Label(list.setSort, "Open", "Sort").gameObject.AddComponent<UIButtonActivate>().target = holder.panelSortCardGO;
+		SortMenu();
 		list.gridElementsGO = Child(go, "Grid");
 		list.gridElements = list.gridElementsGO.AddComponent<UIGrid>();
 		list.selectCardDrag = list.gridElementsGO.AddComponent<SelectCardDrag>();
@@ -265,6 +267,57 @@ public static class Scene
 		enhance.GetComponent<PanelIntensity>().mainCard = main;
 		holder.panelPartnerDetailPopup.SetActive(false);
 		holder.panelItemDetailPopup.SetActive(false);
+	}
+
+	// The sort menu, closed until the card list opens it, its option row and the collection's
+	// sort row.
+	static void SortMenu()
+	{
+		GameObject go = holder.panelSortCardGO;
+		PanelSortCard menu = go.GetComponent<PanelSortCard>();
+		menu.optionGrid = Child(go, "Options");
+		menu.optionUIGrid = menu.optionGrid.AddComponent<UIGrid>();
+		menu.optionUIGrid.maxPerLine = 1;
+		menu.optionPool = Child(go, "Pool");
+		menu.optionDrag = menu.optionGrid.AddComponent<UIDraggablePanel>();
+		menu.blockerPanel = Child(go, "Blocker");
+		menu.tweenPanel = Child(go, "Slide");
+		menu.tweenPanel.AddComponent<TweenPosition>();
+		menu.blackPanel = Child(go, "Shade");
+		menu.blackPanel.AddComponent<TweenAlpha>();
+		menu.labelHeader = Label(go, "Header", "");
+		menu.labelSelectTypeHeader = Label(go, "SelectType", "");
+		menu.labelPartnerHeader = Label(go, "Partner", "");
+		menu.labelItemHeader = Label(go, "Item", "");
+		Button(go, "Close", go, "moveMenuOffScreen");
+		go.SetActive(false);
+
+		GameObject row = Prefab("OneSortCardOption", typeof(UIDragPanelContents));
+		OneSortCardOption option = row.AddComponent<OneSortCardOption>();
+		option.labelOptionName = Label(row, "Name", "");
+		option.checkBoxOne = Checkbox(row, "One");
+		option.checkBoxTwo = Checkbox(row, "Two");
+		option.labelButtonOne = Label(option.checkBoxOne.gameObject, "Label", "");
+		option.labelButtonTwo = Label(option.checkBoxTwo.gameObject, "Label", "");
+		option.selectionOne = option.checkBoxOne.gameObject.AddComponent<CheckBoxSortCardOptionSelection>();
+		option.selectionTwo = option.checkBoxTwo.gameObject.AddComponent<CheckBoxSortCardOptionSelection>();
+		option.checkBoxOne.checkSprite.enabled = option.checkBoxTwo.checkSprite.enabled = false;
+		Resources.prefabs["--"] = row;
+
+		row = Prefab("OneCollectionSortCardOption");
+		OneCollectionSortCardOption collection = row.AddComponent<OneCollectionSortCardOption>();
+		collection.labelOptionName = Label(row, "Name", "");
+		collection.checkBoxOne = Checkbox(row, "One");
+		collection.CheckBoxTwo = Child(row, "Second");
+		collection.checkBoxTwo = Checkbox(collection.CheckBoxTwo, "Two");
+		collection.labelButtonOne = Label(collection.checkBoxOne.gameObject, "Label", "");
+		collection.labelButtonTwo = Label(collection.checkBoxTwo.gameObject, "Label", "");
+		collection.selectionOne = collection.checkBoxOne.gameObject.AddComponent<CheckBoxCollectionSortCardOptionSelection>();
+		collection.selectionTwo = collection.checkBoxTwo.gameObject.AddComponent<CheckBoxCollectionSortCardOptionSelection>();
+		collection.checkBoxOne.checkSprite.enabled = collection.checkBoxTwo.checkSprite.enabled = false;
+		Button(row, "ButtonOne", row, "onClickButtonOne");
+		Button(row, "ButtonTwo", row, "onClickButtonTwo");
+		Resources.prefabs[" has nothing for UIButtonColor to color"] = row;
 	}
 
 	// A card tile: its picture, name, stats and markers; its check box and grey cover.

@@ -1,9 +1,12 @@
 global using ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ = CardListMode;
+global using ACTIVE_PANEL_MODE = CardListMode;
 
-// What the card list is opened for; PanelMenuCardList keeps it as listMode.
+// What the card list is opened for; PanelMenuCardList keeps it as listMode, and the sort menu
+// picks its options by it.
 public enum CardListMode
 {
 	FORMATION = 0,
+	ARMY_FORMATION = 0,
 	INTENSIFY = 1,
 	STORAGE = 2,
 	ALBUM = 3,

@@ -61,6 +61,10 @@ public class Global
 	public TextTable stringTable { get { return texts; } }
 	public SurveyTable survey { get { return surveyData; } }
 	public Global csvData { get { return this; } }
+	public Global resourceManager { get { return this; } }
+	public Global mTables { get { return this; } }
+	public TextTable textTable { get { return texts; } }
+	public TextTable StrDictionary { get { return texts; } }
 	public Global ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ { get { return this; } }
 	public TextTable messageTable { get { return texts; } }
 	public TextTable ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ { get { return texts; } }

@@ -16,6 +16,24 @@ public class Main : MonoBehaviour
 	public static UserData userData { get { return gUserData; } }
 	public static UIData gUIDataManager { get { return gGlobal.uiData; } }
 	public static TouchInput gTouch = new TouchInput();
+
+	// The collection screen's sort options.
+	public enum eSortCardOption : sbyte
+	{
+		IN_USE_CARD,
+		CARD_PRECIOUSNESS,
+		GENERAL_INTELLIGENCE,
+		GENERAL_INFANTRY,
+		GENERAL_FORCE_LUBU,
+		GENERAL_CLASS_HUASHI,
+		GENERAL_CLASS_WIDOW,
+		GENERAL_CLASS_ZHANSHEN,
+		GENERAL_CLASS_TRADER,
+		GENERAL_CLASS_LIANGSHI,
+		A_CARD,
+		C_CARD,
+		SORT_CARD_OPTION_NUM
+	}
 	public static ImageManager gImgManager;
 	// Pictures come from asset bundles (imgAB) or from files, Resources and downloads.
 	public static bool imgAB;

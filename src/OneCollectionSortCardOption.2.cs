@@ -73,8 +73,8 @@ public class OneCollectionSortCardOption : MonoBehaviour {
         // here.
         checkBoxOne . radioButtonRoot = null ;
         checkBoxTwo . radioButtonRoot = null ;
-        checkBoxOne . isChecked = false ;
-        checkBoxTwo . isChecked = true ;
+        checkBoxOne . isChecked = true ;
+        checkBoxTwo . isChecked = false ;
     }
     public static GameObject loadNGUI ( GameObject parent ) {
         // The world position given here does not last. Both localPosition and localScale are set
@@ -94,7 +94,7 @@ public class OneCollectionSortCardOption : MonoBehaviour {
         // set below.
         checkBoxOne . radioButtonRoot = null ;
         checkBoxTwo . radioButtonRoot = null ;
-        checkBoxOne . isChecked = true ;
+        checkBoxOne . isChecked = false ;
         checkBoxTwo . isChecked = true ;
     }
 }

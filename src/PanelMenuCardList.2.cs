@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -57,27 +58,48 @@ public partial class PanelMenuCardList : MonoBehaviour
     SetupCardList(isShowCheck, newSkipUid, newTargetPartnerId, (int)newSelCardNumLimit, newListMode, newShowType, newFilterData, specialTeam, targetPartnerUid);
   }
 
-  // Sorts the entries that SetupCardList kept and builds the first page of the given display
-  // type (3 and 4 partners, 1 and 2 items).
+  // Sorts the entries that SetupCardList kept by the list's sort (by table uid where the sort
+  // names no value of a card) and builds the first page of the given display type (3 and 4
+  // partners, 1 and 2 items).
   public void RefreshMenu(int newDisplayType)
   {
     displayType = newDisplayType;
-    Comparison<PartnerCardInfo> byPartner = (a, b) => a.mstData.uid != b.mstData.uid ? a.mstData.uid.CompareTo(b.mstData.uid) : (a.userData == null ? 0 : a.userData.uid.CompareTo(b.userData.uid));
-    Comparison<ItemCardInfo> byItem = (a, b) => a.mstData.itemUid != b.mstData.itemUid ? a.mstData.itemUid.CompareTo(b.mstData.itemUid) : (a.userData == null ? 0 : a.userData.uid.CompareTo(b.userData.uid));
-    if (sortOption == CardSortOption.CARD_ID)
-    {
-      cardInfoList.Sort(byPartner);
-      itemCardInfoList.Sort(byItem);
-    }
-    if (sortType != CardSortType.ASCEND)
-    {
-      cardInfoList.Reverse();
-      itemCardInfoList.Reverse();
-    }
+    bool descend = sortType == CardSortType.DESCEND;
+    cardInfoList = Sorted(cardInfoList, PartnerSortKey, c => c.mstData.uid, c => c.userData == null ? 0 : c.userData.uid, descend);
+    itemCardInfoList = Sorted(itemCardInfoList, ItemSortKey, c => c.mstData.itemUid, c => c.userData == null ? 0 : c.userData.uid, descend);
     curPageIndex = 0;
     pageStartIndex = 0;
     pageInfos.Clear();
     LoadPage();
+  }
+
+  static List<T> Sorted<T>(List<T> list, Func<T, long> key, Func<T, uint> tableUid, Func<T, uint> uid, bool descend)
+  {
+    IOrderedEnumerable<T> sorted = descend ? list.OrderByDescending(key) : list.OrderBy(key);
+    return sorted.ThenBy(tableUid).ThenBy(uid).ToList();
+  }
+
+  long PartnerSortKey(PartnerCardInfo card)
+  {
+    switch (sortOption)
+    {
+      case CardSortOption.CARD_LEVEL: return card.userData == null ? 0 : card.userData.level;
+      case CardSortOption.CARD_PRECIOUSNESS: return card.mstData.rarity;
+      case CardSortOption.CARD_REIN_NUM: return card.mstData.reinCount;
+      case CardSortOption.CARD_RECEIVE_TIME: return card.userData == null ? 0 : card.userData.uid;
+      default: return card.mstData.uid;
+    }
+  }
+
+  long ItemSortKey(ItemCardInfo card)
+  {
+    switch (sortOption)
+    {
+      case CardSortOption.CARD_LEVEL: return card.userData == null ? 0 : card.userData.level;
+      case CardSortOption.CARD_PRECIOUSNESS: return card.mstData.rarity;
+      case CardSortOption.CARD_RECEIVE_TIME: return card.userData == null ? 0 : card.userData.uid;
+      default: return card.mstData.itemUid;
+    }
   }
 
   // Clears the grid and starts building the current page.

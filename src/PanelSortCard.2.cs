@@ -3,6 +3,95 @@ using UnityEngine;
 
 public partial class PanelSortCard : MonoBehaviour
 {
+	// The menu's widgets, set in the scene.
+	public GameObject optionGrid, optionPool, blockerPanel, tweenPanel, blackPanel;
+	public UIGrid optionUIGrid;
+	public UIDraggablePanel optionDrag;
+	public UILabel labelHeader, labelSelectTypeHeader, labelPartnerHeader, labelItemHeader;
+	ACTIVE_PANEL_MODE listMode;
+	Vector3 origGridPos;
+
+	// The options of each sort mode, the option rows not shown (the pool) and those shown, and
+	// the slide state.
+	Dictionary<SORT_TYPE_MODE, List<SORT_OPTION_TYPE>> ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ = new Dictionary<SORT_TYPE_MODE, List<SORT_OPTION_TYPE>>();
+	Dictionary<SORT_OPTION_TYPE, GameObject> ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ = new Dictionary<SORT_OPTION_TYPE, GameObject>();
+	Dictionary<SORT_OPTION_TYPE, GameObject> ʊʋʌʊʌʋʋʊʊʍʊʋʌʍʊʌʌʊʊʍʍʊʌ = new Dictionary<SORT_OPTION_TYPE, GameObject>();
+	bool ʊʊʍʊʊʍʊʊʊʍʍʍʊʌʌʋʌʊʋʋʋʊʋ, ʍʊʊʊʊʍʊʋʌʌʌʌʋʌʋʋʋʋʋʌʌʍʍ;
+	float ʌʌʋʋʋʋʊʊʋʊʊʋʊʊʍʊʍʍʋʍʊʊʍ;
+
+	public enum SORT_TYPE_MODE
+	{
+		FORMATION,
+		INTENSIFY,
+		STORAGE,
+		COLLECTION,
+		ITEM_INTENSIFY,
+		ITEM_STORAGE,
+		ITEM_FORMATION,
+		ITEM_COLLECTION,
+		ARMY_FORMATION
+	}
+
+	void Awake()
+	{
+		initPanel();
+	}
+
+	// Opened from the card list, the menu shows the options of the list's mode.
+	void OnEnable()
+	{
+		PanelMenuCardList list = Main.gUIManager.cardListPanel;
+		if (list.listMode == (int)ACTIVE_PANEL_MODE.STORAGE)
+		{
+			setListModeForStorage((ACTIVE_PANEL_MODE)list.listMode, (STORAGE_SHOW_TYPE)list.displayType, (STORAGE_SHOW_TYPE)list.displayType);
+		}
+		else
+		{
+			setListMode((ACTIVE_PANEL_MODE)list.listMode, (STORAGE_SHOW_TYPE)list.displayType, (STORAGE_SHOW_TYPE)list.displayType);
+		}
+	}
+
+	// The steps that the menu's methods call by their other names.
+	void ʋʊʍʊʍʊʍʍʌʋʌʌʋʋʊʍʊʌʌʋʋʊʌ() { removeAllSortCardOptions(); }
+	void ʊʌʊʌʋʊʊʌʍʌʊʊʊʍʌʍʌʊʋʊʌʍʋ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE sort, STORAGE_SHOW_TYPE owner) { moveMenuOnScreen(); }
+	void ʍʌʌʍʌʊʋʌʌʊʌʋʌʌʊʋʌʍʊʌʊʍʍ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE sort, STORAGE_SHOW_TYPE owner) { updateSortMenuForStorage(); }
+	SORT_TYPE_MODE ʌʍʍʊʌʋʋʍʍʋʊʋʋʊʊʋʌʍʍʍʍʊʊ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE owner) { return getSortMode(mode, owner); }
+	SORT_TYPE_MODE ʊʌʋʌʍʍʊʍʌʌʌʌʍʌʋʋʊʋʋʍʍʊʋ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE owner) { return getSortMode(mode, owner); }
+	void ʍʍʊʍʊʌʍʋʍʊʌʌʊʋʍʍʌʍʋʊʍʊʌ(SORT_TYPE_MODE sortMode) { fillWithSortOptions(sortMode); }
+	void ʊʍʌʍʊʋʌʍʌʌʌʊʋʊʋʊʊʊʌʊʌʍʌ(SORT_TYPE_MODE sortMode) { fillWithSortOptions(sortMode); }
+	void ʊʌʋʊʍʋʌʍʌʋʋʋʋʋʊʌʋʌʊʋʊʋʍ() { makeMainLists(); }
+
+	// The shown options go back to the pool.
+	void ʊʍʍʍʊʌʌʋʌʌʌʊʊʊʍʌʋʍʍʍʍʊʋ()
+	{
+		foreach (KeyValuePair<SORT_OPTION_TYPE, GameObject> option in ʊʋʌʊʌʋʋʊʊʍʊʋʌʍʊʌʌʊʊʍʍʊʌ)
+		{
+			option.Value.SetActive(false);
+			option.Value.transform.parent = optionPool.transform;
+			ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Add(option.Key, option.Value);
+		}
+		ʊʋʌʊʌʋʋʊʊʍʊʋʌʍʊʌʌʊʊʍʍʊʌ.Clear();
+	}
+
+	// One option row for each option that a mode lists, kept in the pool; then the headers.
+	void ʌʌʋʊʌʍʌʋʌʌʊʊʊʌʍʋʍʍʌʍʋʋʋ()
+	{
+		foreach (List<SORT_OPTION_TYPE> options in ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Values)
+		{
+			foreach (SORT_OPTION_TYPE option in options)
+			{
+				if (!ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.ContainsKey(option))
+				{
+					GameObject row = OneSortCardOption.CreateAlternate(optionPool);
+					row.GetComponent<OneSortCardOption>().SetOption(option);
+					row.SetActive(false);
+					ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Add(option, row);
+				}
+			}
+		}
+		updateLabelText();
+	}
+
 	/// <summary>
 	/// Clearing first lets this run again, since the Add calls below would otherwise meet keys that
 	/// are already present.
@@ -138,7 +227,7 @@ public partial class PanelSortCard : MonoBehaviour
 		if (value != null)
 		{
 			// Options not found in the pool dictionary are skipped silently.
-			for (int i = 1; i < value.Count; i++)
+			for (int i = 0; i < value.Count; i++)
 			{
 				GameObject go = null;
 				ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.TryGetValue(value[i], out go);

@@ -129,10 +129,6 @@ public partial class PanelRankList : MonoBehaviour
 {
 }
 
-public partial class PanelSortCard : MonoBehaviour
-{
-}
-
 public partial class PanelTutorial : MonoBehaviour
 {
 	// The tutorial's step, moved on by the screens that it leads through.

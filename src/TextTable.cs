@@ -54,7 +54,19 @@ public class TextTable
 	public string GetPopupText(string key) { return GetText(key); }
 	public string GetCaption(string key) { return GetText(key); }
 	public string GetTooltip(string key) { return GetText(key); }
+	public string GetLocalized(string key) { return GetText(key); }
+	public string Translate(string key) { return GetText(key); }
+	public string LookupText(string key) { return GetText(key); }
+	public string FindText(string key) { return GetText(key); }
+	public string GetTextById(string key) { return GetText(key); }
+	public string getText(string key) { return GetText(key); }
+	public string getString(string key) { return GetText(key); }
+	public string getStr(string key) { return GetText(key); }
+	public string getFormatString(string key) { return GetText(key); }
+	public string findStr(string key) { return GetText(key); }
 	public string ʋʍʋʋʌʍʊʋʊʊʋʌʍʍʍʊʌʍʋʍʊʊʍ(string key) { return GetText(key); }
+	public string ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ(string key) { return GetText(key); }
+	public string ʊʍʋʍʋʊʍʋʍʋʍʊʊʍʊʊʌʊʍʍʋʍʊ(string key) { return GetText(key); }
 	public string ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ(string key) { return GetText(key); }
 	public string ʋʍʋʍʍʍʌʌʌʌʊʋʍʍʋʍʍʊʌʋʌʍʊ(string key) { return GetText(key); }
 	public string ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ(string key) { return GetText(key); }

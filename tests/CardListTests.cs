@@ -7,7 +7,7 @@ public class CardListTests
 
 	// The enhance screen is shown with the player's first partner as its main card, and the main
 	// card is tapped: the list opens for its material partners.
-	static PanelMenuCardList OpenFromEnhance()
+	internal static PanelMenuCardList OpenFromEnhance()
 	{
 		Host.Start();
 		UIManager ui = Main.gUIManager;

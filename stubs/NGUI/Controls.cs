@@ -151,3 +151,13 @@ public class UIGrid : MonoBehaviour
 		}
 	}
 }
+
+// A scrolled panel, and what hands its children's drags to it.
+public class UIDraggablePanel : MonoBehaviour
+{
+}
+
+public class UIDragPanelContents : MonoBehaviour
+{
+	public UIDraggablePanel draggablePanel;
+}
