@@ -137,6 +137,7 @@ public static class Scene
 		Resources.prefabs[".png"] = Prefab("UnitInfoPanel", typeof(UnitInfoPanel));
 		Survey();
 		CardList();
+		Rankings();
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -267,6 +268,46 @@ public static class Scene
 		enhance.GetComponent<PanelIntensity>().mainCard = main;
 		holder.panelPartnerDetailPopup.SetActive(false);
 		holder.panelItemDetailPopup.SetActive(false);
+	}
+
+	// The rankings, closed until the main screen's button opens them, and their row.
+	static void Rankings()
+	{
+		GameObject go = holder.panelRankListGO;
+		PanelRankList ranks = go.GetComponent<PanelRankList>();
+		foreach (string name in new[] { "lblRankTypeHeader", "lblSelfValueHeader", "lblSelfValue", "lblLastUpdateTime", "lblPage", "lblSelfRank", "lblSelfName" })
+		{
+			typeof(PanelRankList).GetField(name).SetValue(ranks, Label(go, name.Substring(3), ""));
+		}
+		ranks.dragGO = Child(go, "Drag");
+		ranks.dragGO.AddComponent<UIPanel>();
+		ranks.gridElementsGO = Child(ranks.dragGO, "Grid");
+		ranks.gridElements = ranks.gridElementsGO.AddComponent<UIGrid>();
+		ranks.gridElements.maxPerLine = 1;
+		ranks.btnOtherRanking = Label(go, "OtherRanking", "Other ranking").gameObject.AddComponent<GOButton>();
+		ranks.textureSelf = Child(go, "Self").AddComponent<UITexture>();
+		ranks.textureShadow = Child(go, "SelfShadow").AddComponent<UITexture>();
+		Button(go, "Left", go, "ClickLightArrow");
+		Button(go, "Right", go, "ClickRightArrow");
+		Button(go, "FirstPage", go, "OnPageLastBtnClick");
+		Button(go, "LastPage", go, "OnPageEnableBtnClick");
+		go.SetActive(false);
+		Label(holder.panelMainPartnerGO, "Rankings", "Rankings").gameObject.AddComponent<UIButtonActivate>().target = go;
+
+		GameObject row = Prefab("OneRankingInfo", typeof(BoxCollider));
+		OneRankingInfo info = row.AddComponent<OneRankingInfo>();
+		info.labelRanking = Label(row, "Rank", "");
+		info.labelPlayerName = Label(row, "Name", "");
+		info.labelRankValueHeader = Label(row, "ValueHeader", "");
+		info.labelTotalRankValue = Label(row, "Value", "");
+		info.highLightGO = Label(row, "MyGuild", "my guild").gameObject;
+		info.targetPicGO = Child(row, "Picture");
+		info.targetPic = info.targetPicGO.AddComponent<UITexture>();
+		info.targetPicShadowGO = Child(row, "Shadow");
+		info.targetPicShadow = info.targetPicShadowGO.AddComponent<UITexture>();
+		info.spriteRecordBG = Child(row, "Background").AddComponent<UISprite>();
+		info.rankImageGO = Markers(row, "Medal", 3);
+		Resources.prefabs["eva"] = row;
 	}
 
 	// The sort menu, closed until the card list opens it, its option row and the collection's

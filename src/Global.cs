@@ -51,6 +51,10 @@ public class Global
 	public MasterData masterData = new MasterData();
 	public SkillTable skillTable = new SkillTable();
 	public TournamentData tournamentData = new TournamentData();
+	public RankPreviewTable rankPreviewTable = new RankPreviewTable();
+	public HeadIconDB HeadIconDB = new HeadIconDB();
+	public PopupEmpeedArray popupEmpeedArray = new PopupEmpeedArray();
+	public PeerInfoArray peerInfoArray = new PeerInfoArray();
 	public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ.Table ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ = new ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ.Table();
 
 	// The other names that the scripts reach the data above by.
@@ -63,6 +67,9 @@ public class Global
 	public Global csvData { get { return this; } }
 	public Global resourceManager { get { return this; } }
 	public Global mTables { get { return this; } }
+	public Global m_GameDataDB { get { return this; } }
+	public RankPreviewTable ClientConfigDB { get { return rankPreviewTable; } }
+	public TextTable keywordTable { get { return texts; } }
 	public TextTable textTable { get { return texts; } }
 	public TextTable StrDictionary { get { return texts; } }
 	public Global ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ { get { return this; } }
@@ -115,6 +122,9 @@ public class Global
 		masterData.Load();
 		skillTable.Load("Tables/SkillTable");
 		tournamentData.packRules.Load("Tables/TournamentPackRule");
+		rankPreviewTable.Load("Tables/RankPreview");
+		HeadIconDB.Load("Tables/HeadIcon");
+		popupEmpeedArray.Load("Tables/RankPopup");
 	}
 
 	public static string GetString(string key)

@@ -16,6 +16,9 @@ public class Main : MonoBehaviour
 	public static UserData userData { get { return gUserData; } }
 	public static UIData gUIDataManager { get { return gGlobal.uiData; } }
 	public static TouchInput gTouch = new TouchInput();
+	public static User gUser = new User();
+	public static UIMainPanel s_UIMainPanel = new UIMainPanel();
+	public Player player { get { return gPlayer; } }
 
 	// The collection screen's sort options.
 	public enum eSortCardOption : sbyte
@@ -90,6 +93,22 @@ public class Main : MonoBehaviour
 	{
 		instance.waitingLabel.text = message;
 		instance.waitingPanel.SetActive(true);
+	}
+
+	public static void ShowWaitingPanel(WaitingPanelType type, string message) { ShowWaitingPanel((int)type, message); }
+	public static void ShowLoadingPanel(int type, string message) { ShowWaitingPanel(type, message); }
+	public static System.DateTime GetLocalTime() { return System.DateTime.Now; }
+
+	// Records what the player has done that the tutorial looks for.
+	public static void SetTutorialAchievement(TutorialCondition condition, string detail)
+	{
+		gPlayer.tutorialAchievements.Add(condition);
+	}
+
+	// Asks the server for the page of a ranking that holds the given rank.
+	public void RequestRankList(byte rankType, uint rank)
+	{
+		netManager.RequestRankList(rankType, rank);
 	}
 
 	public static void HideWaitingPanel()

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 // The game's connection to its server: each request goes to the server stand-in, and each reply to
@@ -68,6 +69,7 @@ public class NetManager
 		avatar.ownerFriendList.AddRange(account.friends);
 		avatar.ownerMail.AddRange(account.mail);
 		avatar.surveyMenuAnswer = account.surveyAnswered;
+		avatar.guildId = account.guildId;
 		avatar.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = account.tutorialDone;
 		Main.gUserData = Cards(account);
 		Main.guestAcct = account.registered ? 1 : 0;
@@ -97,6 +99,36 @@ public class NetManager
 			}
 		}
 		return cards;
+	}
+
+	// A page of a ranking, five a page; the first row is the player's own. Its rows' pictures go
+	// to the peer infos, and the reply to the rankings panel.
+	public void RequestRankList(byte rankType, uint rank)
+	{
+		if (!Connected())
+		{
+			return;
+		}
+		uint offset, selfRank;
+		int total;
+		List<GameServer.Account> page = server.Ranking(rankType, rank, Main.gPlayer.accountId, 5, out offset, out selfRank, out total);
+		RankingListData data = new RankingListData { recordNum = (uint)total };
+		page.Insert(0, server.accounts.Find(a => a.accountId == Main.gPlayer.accountId));
+		foreach (GameServer.Account a in page)
+		{
+			RankingUserInfo row = rankType == 5 || rankType == 7 ? (RankingUserInfo)new FriendRankingItem() : new RankingItem();
+			row.playerName = a.nickname;
+			row.userUid = a.accountId;
+			row.guildId = a.guildId;
+			row.playerTotalMarkPoint = a.rankValues[0];
+			row.playerMaxLoveLevel = a.rankValues[1];
+			row.playerTotalDateCount = a.rankValues[2];
+			row.playerMaxCharBaseStat = a.rankValues[3];
+			row.guildLv = a.rankValues[4];
+			data.rows.Add(row);
+			Main.gGlobal.peerInfoArray.peers[a.accountId] = new UserPeerInfo { thumbnailImageUrl = a.picture };
+		}
+		Main.gUIManager.panelRankList.SetRankType(rankType, selfRank, server.ServerTime, offset, (uint)total, data, server.ServerTime);
 	}
 
 	public Player loggedInUser { get { return Main.gPlayer; } }

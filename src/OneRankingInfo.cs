@@ -89,9 +89,8 @@ public class OneRankingInfo : MonoBehaviour
 				Main.gImgManager.SetShadowTexture(ImageManager.imagePath,peerInfo.thumbnailImageUrl + "MSG_GUILD_POP_JOIN_REQUEST_DIALOG_HEADER",targetPicShadow);
 			}
 			
-			// The stored target is the guild id, not the user uid; the click handlers pass it to
-			// ShowTargetInfo.
-			sTargetId = rankUserInfo.guildId;
+			// The stored target is the player; the click handlers pass it to ShowTargetInfo.
+			sTargetId = rankUserInfo.userUid;
 		}
 		else
 		{
@@ -135,6 +134,17 @@ public class OneRankingInfo : MonoBehaviour
 				Main.gUIManager.RankingInfoLayer.PlayOutAnimation();
 			}
 		}
+	}
+
+	// A row made under the list's grid, and filled from a ranking row or a friend's row.
+	static public new OneRankingInfo Instantiate(GameObject parentGO)
+	{
+		return Create(parentGO);
+	}
+
+	public void RefreshShow(byte rankCategory, uint rank, RankingItem item, FriendRankingItem friend)
+	{
+		InitData(rankCategory, rank, item != null ? item : (RankingUserInfo)friend, null);
 	}
 
 	static public OneRankingInfo Create(GameObject parentGO)

@@ -87,7 +87,7 @@ public partial class PanelRankList : MonoBehaviour
 
     private void GetServerAwardSeasonStatus()
     {
-        DateTime creationTime = new DateTime(13, 1, 1, 0, 1, 1, 1);
+        DateTime creationTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
 
         creationTime = creationTime.AddSeconds(ʍʋʍʊʊʋʍʋʍʌʋʌʋʋʊʋʌʍʋʌʊʊʍ).ToLocalTime();
 

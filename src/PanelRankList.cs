@@ -4,6 +4,52 @@ using Dradenia.Network;
 
 public partial class PanelRankList : MonoBehaviour
 {
+	// The panel's widgets, set in the scene.
+	public UILabel lblRankTypeHeader, lblSelfValueHeader, lblSelfValue, lblLastUpdateTime, lblPage, lblSelfRank, lblSelfName;
+	public UIGrid gridElements;
+	public GameObject gridElementsGO, dragGO;
+	public GOButton btnOtherRanking;
+	public UITexture textureSelf, textureShadow;
+	public uint recordNum;
+
+	// The category shown, its request type and index, the scroll's start, the page's first rank
+	// less one, how many are ranked, the reply's times, the own value shown and its head icon.
+	RankPreviewInfo ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ;
+	byte ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ;
+	int ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ;
+	Vector3 ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
+	Vector4 ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+	uint ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ, ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ, ʍʋʍʊʊʋʍʋʍʌʋʌʋʋʊʋʌʍʋʌʊʊʍ, ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ;
+	ulong ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ, ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ;
+
+	// Opened, the panel asks for the ranking's first page.
+	void OnEnable()
+	{
+		EnterOncePage();
+	}
+
+	// The steps that the panel's methods call by other names: the current category's header,
+	// and the request for the page that holds a rank.
+	void RefreshRankHeader() { RefreshSelfInfo(); }
+	void UpdateSelfInfo() { RefreshSelfInfo(); }
+	void RefreshRankTab() { RefreshSelfInfo(); }
+	void RequestRankPage(int rank) { NetRespRankList((uint)rank); }
+	void LoadRankPage(int rank) { NetRespRankList((uint)rank); }
+	void GetRankList(uint rank) { RequestRankList(rank); }
+	void ShowRankPage(uint rank) { UpdateRankPage(rank); }
+	void OnOtherRankingClick() { OnPageSelectBtnClick(); }
+
+	void RequestUpdateRank(int rank)
+	{
+		ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+		RefreshSelfInfo();
+		NetRespRankList((uint)rank);
+	}
+
+	// The panel as the ranking layer that a row's click hides and shows.
+	public void PlayOutAnimation() { gameObject.SetActive(false); }
+	public void PlayInAnimation() { gameObject.SetActive(true); }
+
 	private void RefreshSelfInfo()
 	{
 		lblRankTypeHeader.text = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.strRankName;
@@ -171,7 +217,7 @@ public partial class PanelRankList : MonoBehaviour
 	
 	public void ClickRightArrow()
 	{
-		ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ += 0;
+		ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ += 1;
 		if (ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ >= Main.gGlobal.gameData.rankPreviewTable.GetTotal())
 		{
 			ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ = 1;

@@ -47,6 +47,8 @@ public partial class PanelFormationChange : MonoBehaviour
 
 public partial class PanelFriendDetail : MonoBehaviour
 {
+	// The player whose info the panel shows.
+	public uint uid;
 }
 
 public partial class PanelGuildWar : MonoBehaviour
@@ -122,10 +124,6 @@ public partial class PanelPartnerDetail : MonoBehaviour
 }
 
 public partial class PanelPreBattle : MonoBehaviour
-{
-}
-
-public partial class PanelRankList : MonoBehaviour
 {
 }
 

@@ -16,5 +16,8 @@ public class Player
 	public int surveyMenuAnswer;
 	public int surveyAnswered { get { return surveyMenuAnswer; } }
 	public bool ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ;
+	public string username { get { return name; } }
+	public uint guildId, repgid;
+	public List<TutorialCondition> tutorialAchievements = new List<TutorialCondition>();
 	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ = new Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ>();
 }

@@ -55,6 +55,10 @@ public class TextTable
 	public string GetCaption(string key) { return GetText(key); }
 	public string GetTooltip(string key) { return GetText(key); }
 	public string GetLocalized(string key) { return GetText(key); }
+	public string ChangeKeyWord(string key) { return GetText(key); }
+	public string ChangeHeaderKeyWord(string key) { return GetText(key); }
+	public string ChangeUnitKeyWord(string key) { return GetText(key); }
+	public string ChangeRankKeyWord(string key) { return GetText(key); }
 	public string Translate(string key) { return GetText(key); }
 	public string LookupText(string key) { return GetText(key); }
 	public string FindText(string key) { return GetText(key); }

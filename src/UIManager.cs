@@ -229,6 +229,8 @@ public partial class UIManager
     public PanelMainPartner partnerPanel { get { return panelMainPartner; } }
     public PanelMainPartner partner { get { return panelMainPartner; } }
     public PanelCommission pointFCReturn { get { return panelCommission; } }
+    public PanelRankList RankingInfoLayer { get { return panelRankList; } }
+    public GameObject RankingInfoLayerGO { get { return panelRankListGO; } }
     // Screens that the scene does not hold: their lists can't be opened, and confirm passes them by.
     public PanelSacrifice sacrifice;
     public PanelSell sell;

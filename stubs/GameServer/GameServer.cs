@@ -23,6 +23,9 @@ public class GameServer
 		public List<string> friends = new List<string>(), mail = new List<string>();
 		public int surveyAnswered;
 		public bool tutorialDone;
+		public uint[] rankValues = new uint[5];
+		public uint guildId;
+		public string picture = "";
 		public List<Card> partners = new List<Card>(), items = new List<Card>();
 		public List<string> surveyAnswers = new List<string>();
 	}
@@ -62,6 +65,13 @@ public class GameServer
 				a.mail.AddRange(f[11].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 				a.tutorialDone = f[12] == "1";
 				accounts.Add(a);
+			}
+			else if (f[0] == "rank")
+			{
+				Account a = Find(f[1]);
+				a.rankValues = Array.ConvertAll(f[2].Split(';'), uint.Parse);
+				a.guildId = uint.Parse(f[3]);
+				a.picture = f[4];
 			}
 			else if (f[0] == "partner" || f[0] == "item")
 			{
@@ -170,5 +180,22 @@ public class GameServer
 		}
 		a.surveyAnswered = 1;
 		return a.surveyAnswered;
+	}
+
+	// A ranking of the accounts by one of their values, highest first (the friends' ranking, types
+	// 5 and 7, holds the player and its friends): the page of pageSize that holds the given rank
+	// (1 for 0), its first rank less one, and the player's own rank (0 when not ranked).
+	public List<Account> Ranking(byte rankType, uint rank, uint accountId, int pageSize, out uint offset, out uint selfRank, out int total)
+	{
+		Account self = accounts.Find(x => x.accountId == accountId);
+		List<Account> ranked = rankType == 5 || rankType == 7
+			? accounts.FindAll(a => a == self || self.friends.Contains(a.nickname))
+			: new List<Account>(accounts);
+		int value = rankType < 5 ? rankType : 0;
+		ranked.Sort((x, y) => y.rankValues[value].CompareTo(x.rankValues[value]));
+		total = ranked.Count;
+		selfRank = (uint)(ranked.IndexOf(self) + 1);
+		offset = (uint)((Math.Max(rank, 1) - 1) / pageSize * pageSize);
+		return ranked.GetRange((int)Math.Min(offset, total), (int)Math.Max(0, Math.Min(pageSize, total - offset)));
 	}
 }

@@ -161,3 +161,15 @@ public class UIDragPanelContents : MonoBehaviour
 {
 	public UIDraggablePanel draggablePanel;
 }
+
+// NGUI's helpers on objects.
+public static class NGUITools
+{
+	public static void DestroyChildren(this Transform t)
+	{
+		foreach (Transform child in t)
+		{
+			Object.Destroy(child.gameObject);
+		}
+	}
+}

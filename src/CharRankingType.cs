@@ -1,0 +1,12 @@
+// The ranking categories; 0 to 4 rank a value of each player.
+public enum CharRankingType
+{
+	CHAR_DUNGEON_RECORD,
+	CHAR_COMMISSION_CLEAR_COUNT,
+	CHAR_TOTAL_DATE,
+	CHAR_GVG_ACHIEVEMENT,
+	CHAR_GRAND_OPEN_SCORE,
+	CHAR_DUNGEON,
+	CHAR_ELITEKILL,
+	CHAR_RAID_BOSS_KILL_NUMBER
+}
