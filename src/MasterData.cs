@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -11,18 +12,20 @@ public class MasterData
 
 	public void Load()
 	{
-		foreach (PartnerMst p in Rows<PartnerMst>("Tables/PartnerMst"))
+		partnerMst.partnerDict = Keyed<string, PartnerMst>("Tables/PartnerMst", p => p.uid.ToString());
+		characterMst.characters = Keyed<uint, CharacterMst>("Tables/CharacterMst", c => c.uid);
+		collectItemMst.collectParamDict = Keyed<uint, CollectItemMst>("Tables/CollectItemMst", i => i.itemUid);
+	}
+
+	// The rows of a text table by a key of each; a later row with the same key wins.
+	public static Dictionary<TKey, T> Keyed<TKey, T>(string table, Func<T, TKey> key) where T : new()
+	{
+		Dictionary<TKey, T> rows = new Dictionary<TKey, T>();
+		foreach (T row in Rows<T>(table))
 		{
-			partnerMst.partnerDict[p.uid.ToString()] = p;
+			rows[key(row)] = row;
 		}
-		foreach (CharacterMst c in Rows<CharacterMst>("Tables/CharacterMst"))
-		{
-			characterMst.characters[c.uid] = c;
-		}
-		foreach (CollectItemMst i in Rows<CollectItemMst>("Tables/CollectItemMst"))
-		{
-			collectItemMst.collectParamDict[i.itemUid] = i;
-		}
+		return rows;
 	}
 
 	// Each row of a text table as a record whose public fields are named after the columns.
@@ -52,50 +55,27 @@ public class PartnerMstTable
 {
 	public Dictionary<string, PartnerMst> partnerDict = new Dictionary<string, PartnerMst>();
 
-	public PartnerMst getDataByUid(uint uid)
-	{
-		PartnerMst partner;
-		return partnerDict.TryGetValue(uid.ToString(), out partner) ? partner : null;
-	}
+	public PartnerMst getDataByUid(uint uid) { return partnerDict.GetValueOrDefault(uid.ToString()); }
 }
 
 public class CharacterMstTable
 {
 	public Dictionary<uint, CharacterMst> characters = new Dictionary<uint, CharacterMst>();
 
-	public CharacterMst getDataById(uint uid)
-	{
-		CharacterMst character;
-		return characters.TryGetValue(uid, out character) ? character : null;
-	}
+	public CharacterMst getDataById(uint uid) { return characters.GetValueOrDefault(uid); }
 }
 
 public class CollectItemMstTable
 {
 	public Dictionary<uint, CollectItemMst> collectParamDict = new Dictionary<uint, CollectItemMst>();
 
-	public CollectItemMst findCollectParam(uint itemUid)
-	{
-		CollectItemMst item;
-		return collectParamDict.TryGetValue(itemUid, out item) ? item : null;
-	}
+	public CollectItemMst findCollectParam(uint itemUid) { return collectParamDict.GetValueOrDefault(itemUid); }
 }
 
 public class SkillTable
 {
 	Dictionary<uint, SkillCSVInfo> skills = new Dictionary<uint, SkillCSVInfo>();
 
-	public void Load(string table)
-	{
-		foreach (SkillCSVInfo skill in MasterData.Rows<SkillCSVInfo>(table))
-		{
-			skills[skill.uid] = skill;
-		}
-	}
-
-	public SkillCSVInfo GetSkill(uint uid)
-	{
-		SkillCSVInfo skill;
-		return skills.TryGetValue(uid, out skill) ? skill : null;
-	}
+	public void Load(string table) { skills = MasterData.Keyed<uint, SkillCSVInfo>(table, s => s.uid); }
+	public SkillCSVInfo GetSkill(uint uid) { return skills.GetValueOrDefault(uid); }
 }

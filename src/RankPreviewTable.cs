@@ -40,19 +40,8 @@ public class HeadIconDB
 {
 	Dictionary<uint, HeadIconData> icons = new Dictionary<uint, HeadIconData>();
 
-	public void Load(string table)
-	{
-		foreach (HeadIconData icon in MasterData.Rows<HeadIconData>(table))
-		{
-			icons[icon.uid] = icon;
-		}
-	}
-
-	public HeadIconData GetHeadIconData(uint uid)
-	{
-		HeadIconData icon;
-		return icons.TryGetValue(uid, out icon) ? icon : null;
-	}
+	public void Load(string table) { icons = MasterData.Keyed<uint, HeadIconData>(table, i => i.uid); }
+	public HeadIconData GetHeadIconData(uint uid) { return icons.GetValueOrDefault(uid); }
 }
 
 // Which popup a ranking category's row opens on a click and on a double click (Tables/RankPopup).
@@ -65,13 +54,7 @@ public class PopupEmpeedArray
 {
 	Dictionary<byte, RankPopup> popups = new Dictionary<byte, RankPopup>();
 
-	public void Load(string table)
-	{
-		foreach (RankPopup popup in MasterData.Rows<RankPopup>(table))
-		{
-			popups[popup.category] = popup;
-		}
-	}
+	public void Load(string table) { popups = MasterData.Keyed<byte, RankPopup>(table, p => p.category); }
 
 	public byte GetPopupType(byte category) { return popups[category].popupType; }
 	public byte GetPopupSubType(byte category) { return popups[category].popupSubType; }
@@ -87,9 +70,5 @@ public class PeerInfoArray
 {
 	public Dictionary<uint, UserPeerInfo> peers = new Dictionary<uint, UserPeerInfo>();
 
-	public UserPeerInfo GetPeerInfo(uint uid)
-	{
-		UserPeerInfo peer;
-		return peers.TryGetValue(uid, out peer) ? peer : null;
-	}
+	public UserPeerInfo GetPeerInfo(uint uid) { return peers.GetValueOrDefault(uid); }
 }

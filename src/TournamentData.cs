@@ -11,19 +11,8 @@ public class PackRules
 {
 	public Dictionary<uint, PackRule> rules = new Dictionary<uint, PackRule>();
 
-	public void Load(string table)
-	{
-		foreach (PackRule rule in MasterData.Rows<PackRule>(table))
-		{
-			rules[rule.uid] = rule;
-		}
-	}
-
-	public PackRule GetPackRule(uint uid)
-	{
-		PackRule rule;
-		return rules.TryGetValue(uid, out rule) ? rule : new PackRule();
-	}
+	public void Load(string table) { rules = MasterData.Keyed<uint, PackRule>(table, r => r.uid); }
+	public PackRule GetPackRule(uint uid) { return rules.GetValueOrDefault(uid) ?? new PackRule(); }
 }
 
 public class PackRule
