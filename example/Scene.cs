@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 // The first scene, as Unity would load it: Main, the panel holder under the name that
@@ -138,6 +140,7 @@ public static class Scene
 		Survey();
 		CardList();
 		Rankings();
+		Enhance();
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -268,6 +271,106 @@ public static class Scene
 		enhance.GetComponent<PanelIntensity>().mainCard = main;
 		holder.panelPartnerDetailPopup.SetActive(false);
 		holder.panelItemDetailPopup.SetActive(false);
+	}
+
+	// The enhance screens: the enhance screen with its card buttons, result popup and bar, the
+	// break-through and enchant screens, each with a card tile, and the battle menu whose tabs open
+	// them. Every other part is a child named after its field.
+	static void Enhance()
+	{
+		GameObject go = holder.panelIntensityGO;
+		PanelIntensity enhance = go.GetComponent<PanelIntensity>();
+		enhance.gridObjectGO = go.transform.Find("MainCard").gameObject;
+		enhance.dragObject = enhance.gridObjectGO.GetComponent<SelectCardDrag>();
+		enhance.mainCardGO = enhance.mainCard.gameObject;
+		enhance.resultPanel = Child(go, "Result").AddComponent<PanelIntensityResult>();
+		enhance.resultPanel.mainCard = Tile(enhance.resultPanel.gameObject);
+		Fill(enhance.resultPanel);
+		enhance.resultPanel.gameObject.SetActive(false);
+		enhance.intensifyAnim = Child(go, "Anim").AddComponent<PanelIntensifyAnim>();
+		enhance.intensifyAnim.intensifyTween = Child(enhance.intensifyAnim.gameObject, "Tween").AddComponent<TweenScale>();
+		enhance.intensifyAnim.levelUpGO = Child(enhance.intensifyAnim.gameObject, "LevelUp");
+		foreach (GameObject tweened in new[] { enhance.intensifyAnim.intensifyTween.gameObject, enhance.intensifyAnim.levelUpGO })
+		{
+			tweened.AddComponent<TweenPosition>();
+			tweened.AddComponent<TweenAlpha>();
+		}
+		enhance.intensifyAnim.levelUpGO.SetActive(false);
+		Fill(enhance.intensifyAnim);
+		Fill(enhance);
+		Button(go, "Decision", go, "OnDecisionButtonPress");
+		GameObject buttons = Child(go, "CardButtons");
+		buttons.AddComponent<buttonSelectIntensifyBreakThroughUpgradeCard>();
+		foreach (string name in new[] { "EnchantCard", "AttackItem", "PartnerCard", "TreasureItem" })
+		{
+			Button(buttons, name, buttons, "OnClick" + name);
+		}
+
+		PanelIntensifyBreakThrough breakThrough = holder.panelIntensifyBreakThroughGO.GetComponent<PanelIntensifyBreakThrough>();
+		breakThrough.mainCard = Tile(breakThrough.gameObject);
+		breakThrough.mainCardGO = breakThrough.mainCard.gameObject;
+		Fill(breakThrough);
+		Fill(holder.panelEnchantGO.GetComponent<PanelEnchant>());
+
+		GameObject menu = Child(uiRoot, "BattleMenu");
+		BattlePanelScript tabs = menu.AddComponent<BattlePanelScript>();
+		tabs.BS = holder.battleSceneGO.GetComponent<BattleScene>();
+		tabs.panelIntensity = enhance;
+		tabs.panelIntensifyBreakthrough = breakThrough;
+		tabs.panelEnchant = holder.panelEnchantGO.GetComponent<PanelEnchant>();
+		tabs.btnPort = go;
+		tabs.btnPanelIntensifyBreakthrough = breakThrough.gameObject;
+		tabs.btnPanelEnchant = holder.panelEnchantGO;
+		foreach (GameObject screen in new[] { tabs.btnPort, tabs.btnPanelIntensifyBreakthrough, tabs.btnPanelEnchant })
+		{
+			Button(menu, screen.name, menu, "OnBtnMenuSwitch").GetComponent<UIButtonMessage>().parameter = screen;
+		}
+		Fill(tabs);
+	}
+
+	// A card tile on a screen, from the card prefab.
+	static SingleCard Tile(GameObject parent)
+	{
+		SingleCard card = SingleCard.Create(parent, Vector3.zero);
+		card.name = "Card";
+		return card;
+	}
+
+	// Each empty field of a panel whose type is an object, a widget, a slider, a check box, a
+	// panel, a particle system or a collider (or an array of eight) gets a child named after it;
+	// a skill panel gets three skill names.
+	static void Fill(MonoBehaviour panel)
+	{
+		foreach (FieldInfo field in panel.GetType().GetFields())
+		{
+			Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType;
+			bool part = type == typeof(GameObject) || typeof(UIWidget).IsAssignableFrom(type) || type == typeof(PanelSkillInfo)
+				|| new[] { typeof(UISlider), typeof(UICheckbox), typeof(UIPanel), typeof(ParticleSystem), typeof(BoxCollider) }.Contains(type);
+			if (!part || field.GetValue(panel) != null && !(field.GetValue(panel) is Array a && a.Length == 0))
+			{
+				continue;
+			}
+			Func<string, object> make = name => type == typeof(GameObject) ? Child(panel.gameObject, name) : Child(panel.gameObject, name).AddComponent(type);
+			if (field.FieldType.IsArray)
+			{
+				Array parts = Array.CreateInstance(type, 8);
+				for (int i = 0; i < 8; i++)
+				{
+					parts.SetValue(make(field.Name + i), i);
+				}
+				field.SetValue(panel, parts);
+			}
+			else
+			{
+				field.SetValue(panel, make(field.Name));
+			}
+			if (type == typeof(PanelSkillInfo))
+			{
+				PanelSkillInfo skills = (PanelSkillInfo)field.GetValue(panel);
+				skills.skillNames = new[] { Label(skills.gameObject, "Skill1", ""), Label(skills.gameObject, "Skill2", ""), Label(skills.gameObject, "Skill3", "") };
+				skills.tweener = skills.gameObject.AddComponent<TweenPosition>();
+			}
+		}
 	}
 
 	// The rankings, closed until the main screen's button opens them, and their row.

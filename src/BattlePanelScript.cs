@@ -1,5 +1,5 @@
 using UnityEngine;
-public partial class BattlePanelScript
+public partial class BattlePanelScript : MonoBehaviour
 {
 	public BattleScene BS;
 	public PanelIntensity panelIntensity;
@@ -49,6 +49,10 @@ public partial class BattlePanelScript
 			this.ShowPVPWaitingPanel();
 			this.isPVPRankOpen = true;
 		}
+	}
+	private void ShowPVPWaitingPanel()
+	{
+		this.pvpPanelLoading.SetActive(true);
 	}
 	public void OnBtnMenuSwitch(GameObject panel)
 	{

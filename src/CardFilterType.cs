@@ -1,4 +1,5 @@
 global using ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ = CardFilterType;
+global using CardCategory = CardFilterType;
 
 // The item filter of the card list.
 public enum CardFilterType
@@ -10,5 +11,8 @@ public enum CardFilterType
 	ITEM_SPEC,
 	ITEM_TREASURE,
 	ENCHANT,
-	ITEM_REST
+	ITEM_REST,
+	// The enhance screen's card buttons' names: no item filter, and the list of partners alone.
+	ALL = ITEM_NONE,
+	PARTNER
 }

@@ -12,5 +12,7 @@ public enum CardListMode
 	ALBUM = 3,
 	INTENSIFYBREAKTHROUGH = 4,
 	ENCHANT = 5,
-	COMMISSION = 6
+	COMMISSION = 6,
+	// The normal team, as the enhance screen's card buttons pass it.
+	NORMAL = SpecialTeam.NORMAL
 }

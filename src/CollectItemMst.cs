@@ -9,4 +9,8 @@ public class CollectItemMst : ItemCSVData
 	public List<uint> attributeValueList = new List<uint>();
 
 	public uint itemId { get { return itemUid; } }
+
+	// The names that the enhance screen reads the record by; reinforcing starts from star 1.
+	public int maxStar { get { return maxLevel; } }
+	public int reinForceMinStar = 1;
 }

@@ -61,6 +61,11 @@ public class Global
 	public Global gameData { get { return this; } }
 	public Global data { get { return this; } }
 	public Global dataManager { get { return this; } }
+	public Global dataMgr { get { return this; } }
+	public Global mBaseDataMgr { get { return this; } }
+	public TextTable mLocalization { get { return texts; } }
+	public PartnerMstTable mDicBaseCardInfo { get { return masterData.partnerMst; } }
+	public NetManager mAppSession { get { return Main.netManager; } }
 	public TextTable localization { get { return texts; } }
 	public TextTable stringTable { get { return texts; } }
 	public SurveyTable survey { get { return surveyData; } }

@@ -44,6 +44,8 @@ public class Main : MonoBehaviour
 	public static PLAYER_STATUS gPlayerStatus;
 	public static int fblogin, guestAcct;
 	public static bool Master_Music_Switch = true, isGameVersionVerifying, IsCreatingAccount;
+	public static PlayerData mPlayerData = new PlayerData();
+	public static MusicControl gMusicControl = new MusicControl();
 
 	// The scene's waiting panel and its message, the message box, the start's log-in window, and
 	// the register panel's inputs.
@@ -51,6 +53,7 @@ public class Main : MonoBehaviour
 	public UILabel waitingLabel;
 	public PanelPopupMessage popup;
 	public GameObject startLoginWindow;
+	public AudioSource soundSource;
 	public UIInput registerLoginInput, registerPasswordInput, registerNicknameInput;
 	// The server this client talks to, and the log-in it starts with.
 	public string serverHost = "127.0.0.1";
@@ -129,6 +132,48 @@ public class Main : MonoBehaviour
 	public static void ShowPopUpMessage(string message, int type, PanelPopupMessage.OnClickCallback callback)
 	{
 		ShowPopUpBox(message, type, callback);
+	}
+
+	// The other names of the message box: an error, a message by its text key, a question with
+	// OK and Cancel.
+	public static void ErrorMsg(string message, int type, PanelPopupMessage.OnClickCallback callback)
+	{
+		ShowPopUpBox(message, type, callback);
+	}
+
+	public static void ShowMessage(string key)
+	{
+		ShowPopUpBox(gGlobal.texts.GetText(key), 0, null);
+	}
+
+	public static void ShowRankEffect(string rank)
+	{
+		ShowMessage(rank);
+	}
+
+	public static void ShowPopUpBox2Button(string message, int type, bool closeOnly, PanelPopupMessage.OnClickCallback ok, PanelPopupMessage.OnClickCallback cancel)
+	{
+		ShowPopUpBox(message, 1, ok);
+	}
+
+	public static void TabMsg(int type, string message)
+	{
+		ShowWaitingPanel(type, message);
+	}
+
+	// A sound effect from Resources, unless sound is muted.
+	public static void playSound(string clip)
+	{
+		if (!IsSoundMute())
+		{
+			instance.soundSource.PlayOneShot(Resources.Load<AudioClip>(clip));
+		}
+	}
+
+	// The battle's player bar, shown or hidden as a battle starts and ends.
+	public static void SwitchBattlePlayerUI(GameObject playerUI, bool show, int mode)
+	{
+		playerUI.SetActive(show);
 	}
 
 	public static uint GetServerTime()

@@ -56,6 +56,7 @@ public class PartnerMstTable
 	public Dictionary<string, PartnerMst> partnerDict = new Dictionary<string, PartnerMst>();
 
 	public PartnerMst getDataByUid(uint uid) { return partnerDict.GetValueOrDefault(uid.ToString()); }
+	public PartnerMst GetCardInfoByID(uint uid) { return getDataByUid(uid); }
 }
 
 public class CharacterMstTable

@@ -64,6 +64,7 @@ public class NetManager
 		avatar.accountId = account.accountId;
 		avatar.level = account.level;
 		avatar.gold = account.gold;
+		avatar.copper = account.copper;
 		avatar.loginTotalDays = account.loginTotalDays;
 		avatar.campFlag = account.campFlag;
 		avatar.ownerFriendList.AddRange(account.friends);
@@ -92,7 +93,14 @@ public class NetManager
 		}
 		foreach (GameServer.Card c in account.items)
 		{
-			cards.itemDict[c.uid] = new UserItemData(c.uid, Main.gGlobal.masterData.collectItemMst.findCollectParam(c.tableUid), c.level, c.state, c.favorite);
+			UserItemData item = cards.itemDict[c.uid] = new UserItemData(c.uid, Main.gGlobal.masterData.collectItemMst.findCollectParam(c.tableUid), c.level, c.state, c.favorite);
+			uint[] enchants = new uint[5];
+			c.enchants.CopyTo(enchants, 0);
+			item.enchant1 = enchants[0];
+			item.enchant2 = enchants[1];
+			item.enchant3 = enchants[2];
+			item.enchant4 = enchants[3];
+			item.enchant5 = enchants[4];
 			if (!cards.collectedItemUidList.Contains(c.tableUid))
 			{
 				cards.collectedItemUidList.Add(c.tableUid);
@@ -129,6 +137,79 @@ public class NetManager
 			Main.gGlobal.peerInfoArray.peers[a.accountId] = new UserPeerInfo { thumbnailImageUrl = a.picture };
 		}
 		Main.gUIManager.panelRankList.SetRankType(rankType, selfRank, server.ServerTime, offset, (uint)total, data, server.ServerTime);
+	}
+
+	// An enhance of the player's partner (kind 0) or item (kind 1) by materials of its kind: the
+	// server's card replaces the player's, the materials leave the player's store, and the enhance
+	// screen shows the result, the bar filling by the experience gained. The reply comes on the
+	// next frame, as over a network.
+	public void SendRequestIntensifyWrok(uint uid, int kind, List<uint> materials)
+	{
+		if (!Connected())
+		{
+			return;
+		}
+		int gained;
+		GameServer.Card card = server.Enhance(sessionId, uid, kind, new List<uint>(materials), out gained);
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			if (card != null)
+			{
+				materials.ForEach(m => { Main.gUserData.partnerDict.Remove(m); Main.gUserData.itemDict.Remove(m); });
+			}
+			Enhanced(card, kind, gained);
+		}));
+	}
+
+	static System.Collections.IEnumerator Reply(System.Action reply)
+	{
+		yield return null;
+		reply();
+	}
+
+	// Rebirth into the partner's next card, awakening into its grown card, each for the cost that
+	// the enhance screen shows.
+	public void SendRequestReborn(uint uid)
+	{
+		if (Connected())
+		{
+			GameServer.Card card = server.Rebirth(sessionId, uid, Main.gUserData.partnerDict[uid].mst.next_id, (uint)Main.gUIManager.panelIntensity.enhanceCost);
+			Main.instance.StartCoroutine(Reply(() => Enhanced(card, 0, 0)));
+		}
+	}
+
+	public void SendRequestAwaken(uint uid)
+	{
+		if (Connected())
+		{
+			GameServer.Card card = server.Rebirth(sessionId, uid, Main.gUserData.partnerDict[uid].mst.grow, (uint)Main.gUIManager.panelIntensity.enhanceCost);
+			Main.instance.StartCoroutine(Reply(() => Enhanced(card, 0, 0)));
+		}
+	}
+
+	void Enhanced(GameServer.Card card, int kind, int gained)
+	{
+		if (card == null)
+		{
+			Main.HideWaitingPanel();
+			Main.ErrorMsg(Main.gGlobal.texts.GetText("MSG_INTENSIFY_REFUSED"), 0, null);
+			return;
+		}
+		Main.gPlayer.copper = server.accounts.Find(a => a.accountId == sessionId).copper;
+		if (kind == 0)
+		{
+			UserPartnerData old = Main.gUserData.partnerDict[card.uid];
+			UserPartnerData now = new UserPartnerData(card.uid, Main.gGlobal.masterData.partnerMst.getDataByUid(card.tableUid), card.level, old.lockState, old.favorite) { exp = card.exp };
+			Main.gUserData.partnerDict[card.uid] = now;
+			Main.gUIManager.panelIntensity.OnIntensifyResult(now, null, new NPartner(old.level, old.atk, old.def, old.hp), new NPartner(now.level, now.atk, now.def, now.hp), gained * 100f / now.nextExp);
+		}
+		else
+		{
+			UserItemData old = Main.gUserData.itemDict[card.uid];
+			UserItemData now = new UserItemData(card.uid, old.config, card.level, old.equippedPartnerUid, old.favorite) { exp = card.exp };
+			Main.gUserData.itemDict[card.uid] = now;
+			Main.gUIManager.panelIntensity.OnIntensifyResult(null, now, new NPartner(old.level, old.atk, old.def, old.hp), new NPartner(now.level, now.atk, now.def, now.hp), gained * 100f / now.nextExp);
+		}
 	}
 
 	public Player loggedInUser { get { return Main.gPlayer; } }

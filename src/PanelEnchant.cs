@@ -3,6 +3,44 @@ using UnityEngine;
 
 public partial class PanelEnchant : MonoBehaviour
 {
+	// The item enchanted (the enhance screen's card), each enchant slot's lock, new and shown
+	// text, clip panels and effects, the player's copper, and the reveal's last state.
+	public ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item;
+	public UICheckbox[] CheckboxLock;
+	public UILabel[] labelEnchantTemp, labelEnchantSkill;
+	public UIPanel[] EnchantTempBox, EnchantTextBox;
+	public ParticleSystem[] EnchantEffectA, EnchantEffectB, EnchantEffectC;
+	public UILabel labelMoney;
+	public int enchantSlotCount, EnchantEffectState;
+
+	// The battle menu's tab: the screen for the enhance screen's item, its enchants revealed.
+	public void ShowAndInit()
+	{
+		Main.gUIManager.SwitchPanel(gameObject);
+		SingleCard card = Main.gUIManager.panelIntensity.mainCard;
+		item = card == null ? null : card.ItemInfo;
+		FreshGoldMoney();
+		RefreshEnchantSlots();
+		StartCoroutine(Effect_02());
+	}
+
+	public void FreshGoldMoney()
+	{
+		labelMoney.text = Main.gPlayer.copper.ToString();
+	}
+
+	// Each slot's enchant (its skill's name) as the item holds it now; no item, no slots.
+	private void RefreshEnchantSlots()
+	{
+		uint[] enchants = item == null ? new uint[0] : new[] { item.enchant1, item.enchant2, item.enchant3, item.enchant4, item.enchant5 };
+		enchantSlotCount = enchants.Length;
+		for (int i = 0; i < enchants.Length; i++)
+		{
+			SkillCSVInfo skill = Main.gGlobal.skillTable.GetSkill(enchants[i]);
+			labelEnchantSkill[i].text = skill == null ? "" : skill.name;
+		}
+	}
+
 	/// <summary>
 	/// Coroutine: the body runs only after the delay, and only while the host object stays active.
 	/// Locked slots keep their text and play no effect.

@@ -15,6 +15,14 @@ public class PanelIntensifyAnim : MonoBehaviour
 
     float averageCompleteTime = 0f;
 
+    // The server's reply plays the bar: it fills by the given percent of a level.
+    public void Play(float percent)
+    {
+        increasedPercent = percent;
+        intensifyFlag = true;
+        StartCoroutine(intensifyProgress());
+    }
+
     void Start()
     {
         averageCompleteTime = intensifyTween.duration * 0.25f;
@@ -32,10 +40,10 @@ public class PanelIntensifyAnim : MonoBehaviour
             float afterPreRead = initialValue + afterAddValue;
 
             //判定是否升级
-            if (afterPreRead >= 1451f)
+            if (afterPreRead >= 1f)
             {
                 //升级动画
-                levelUpGO.SetActive(false);
+                levelUpGO.SetActive(true);
                 // Reset before Play, so each level-up restarts the effect from its start values.
                 levelUpGO.GetComponent<TweenPosition>().Reset();
                 levelUpGO.GetComponent<TweenAlpha>().Reset();

@@ -4,6 +4,93 @@ using ArabicSupport;
 
 public partial class PanelIntensifyBreakThrough : MonoBehaviour
 {
+    // The card broken through (this screen's tile), what its fodder adds, the step offered (0
+    // rebirth, 5 level up) and its cost, by rarity: a base and a part for each level of the cap.
+    public SingleCard mainCard;
+    public int intensifyMode, expectedLevel, enhanceCost;
+    public uint gainedExpPreview, pendingExp;
+    public bool isGreatSuccess;
+    public int[] baseCostByRarity = { 0, 100, 200, 400, 800, 1600, 3200, 6400 };
+    public int[] costPerLevelByRarity = { 0, 10, 20, 40, 80, 160, 320, 640 };
+    bool isInitialized;
+    uint playerMoney { get { return Main.gPlayer.copper; } }
+
+    // The screen's parts: the step panels and views, the card's view (p_), the rebirth view
+    // (p2_) and the before-and-after preview (p3_).
+    public GameObject chooseCardGO, rebornCardGO, awakeCardGO, toSecondAwakeCardGO, mainCardBack, mainCardGO, greatSuccessUpGO, set_partnerInfo2, set_partnerInfo3, enchancePartnerGO;
+    public GameObject[] materialSlots, p_reinnum, p2_reinnum;
+    public GameObject p_rein4, p_rein5, p2_rein4, p2_rein5;
+    public UILabel buttonIntensityLabel, enhanceCostText, p_name, p_lv, p_type, p_attr, p_armySize, p_expLabel, p2_name, p2_lv, p2_type, p2_attr, p2_armySize, p2_expLabel;
+    public UILabel p3_name, p3_expLabel, p3_lv_old, p3_lv_new, p3_str_old, p3_str_new, p3_int_old, p3_int_new, p3_army_old, p3_army_new;
+    public UISprite p_rareIcon, p2_rareIcon;
+    public UISlider p_expSlider, p2_expSlider, p3_expSlider_old, p3_expSlider_new;
+    public PanelSkillInfo panelSkillInfo;
+
+    // The battle menu's tab: the screen, with the enhance screen's card when one is chosen.
+    public void ShowAndInit()
+    {
+        Main.gUIManager.SwitchPanel(gameObject);
+        SingleCard chosen = Main.gUIManager.panelIntensity.mainCard;
+        if (chosen != null)
+        {
+            OnCardSelected(chosen);
+        }
+        else
+        {
+            RefreshMainCard();
+        }
+    }
+
+    public void InitMenu()
+    {
+        pendingExp = gainedExpPreview = 0;
+        RefreshMainCard();
+    }
+
+    private void Initialize()
+    {
+        isInitialized = true;
+        set_partnerInfo2.SetActive(false);
+        set_partnerInfo3.SetActive(false);
+    }
+
+    private void ShowEmptyState()
+    {
+        chooseCardGO.SetActive(true);
+        mainCardBack.SetActive(true);
+        mainCardGO.SetActive(false);
+        set_partnerInfo3.SetActive(false);
+        enhanceCost = 0;
+        enhanceCostText.text = "0";
+    }
+
+    private void SetMaterialSlotsActive(bool active)
+    {
+        foreach (GameObject slot in materialSlots)
+        {
+            slot.SetActive(active);
+        }
+    }
+
+    // The card on this screen's tile; an owned partner's own experience stays as it is, and no
+    // fodder is counted yet.
+    private void ShowCardInfo(PartnerInfo partner, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item)
+    {
+        mainCard.partnerInfo = partner;
+        mainCard.ItemInfo = item;
+        pendingExp = gainedExpPreview = 0;
+        expectedLevel = partner == null ? 0 : partner.level;
+        RefreshMainCard();
+    }
+
+    // A partner's strength, intelligence and army at a level: its table's base and growth.
+    private void CalculateStats(PartnerInfo partner, int level, out int strength, out int intelligence, out int army)
+    {
+        strength = partner.config.baseAtk + partner.config.growAtk * (level - 1);
+        intelligence = partner.config.baseDef + partner.config.growDef * (level - 1);
+        army = partner.config.baseHp + partner.config.growHp * (level - 1);
+    }
+
     /// <summary>
     /// Rebuilds the whole panel from mainCard. Visibility, labels and intensifyMode are all reset
     /// here, so the method can be called again after any change to the card.
@@ -186,7 +273,8 @@ public partial class PanelIntensifyBreakThrough : MonoBehaviour
             set_partnerInfo2.SetActive(true);
             set_partnerInfo3.SetActive(false);
             enchancePartnerGO.SetActive(false);
-            if (mainCard.partnerInfo.level >= -23)
+            // At its cap after the last rebirth (8), there is no step left.
+            if (mainCard.partnerInfo.level >= mainCard.partnerInfo.maxLevel && mainCard.partnerInfo.partnerData.rebirthCount >= 8u)
             {
                 chooseCardGO.SetActive(false);
                 awakeCardGO.SetActive(false);

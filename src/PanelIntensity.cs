@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,6 +6,210 @@ using UnityEngine;
 /// </summary>
 public partial class PanelIntensity : MonoBehaviour
 {
+    // The card being enhanced (a tile under gridObjectGO, whose drag opens the card list), the
+    // materials that the card list hands back, and the list's sort for the main card.
+    public SingleCard mainCard;
+    public List<SingleCard> materialCards = new List<SingleCard>(), materialItems = new List<SingleCard>();
+    public List<uint> sacrificeCardUIDS = new List<uint>();
+    public CardSortOption SortCardOptionMain;
+    public CardSortType SortTypeMain;
+    // The step offered for the card (0 enhance, 1 rebirth confirm, 2 rebirth, 6 awakening), set
+    // by the card view under its other name; the copper it costs, and awakening's by rarity.
+    public int enhanceType { get { return ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ; } set { ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = value; } }
+    int ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ;
+    public int cost, enhanceCost;
+    public int[] ʊʋʊʍʋʋʊʍʍʍʊʊʌʍʌʍʋʌʋʍʌʌʋ = { 0, 500, 1000, 1500, 2000, 2500, 3000, 3500 };
+    public bool isTransformAwakeCard;
+    bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ, ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ;
+    Vector3 ʋʍʌʌʍʌʊʌʊʊʍʌʋʌʍʊʌʌʌʌʍʍʌ, ʋʊʍʊʍʊʋʍʋʊʌʊʌʊʌʍʍʊʊʋʋʌʌ;
+    Vector4 ʍʌʌʌʍʋʌʋʌʊʍʌʌʊʊʊʌʋʍʋʌʍʋ;
+
+    // The screen's parts: the skill text grid and its drag panel, the main card's grid and drag,
+    // the step panels, the item view (i_) and the partner view (p_), the result popup and the
+    // experience bar's animation.
+    public GameObject i_gridGO, gridObjectGO;
+    public BoxCollider i_gridBC;
+    public UIPanel i_drag;
+    public Vector3 dragPanelPos;
+    public Vector4 dragPanelClip;
+    public Behaviour dragObject;
+    public GameObject enchanceStartGO, enchanceItemGO, enchancePartnerGO, mainCardBack, chooseCardGO, rebornCardGO, awakeCardGO, toSecondAwakeCardGO, mainCardGO, greatSuccessUpGO;
+    public UILabel enhanceCostText, i_desc, buttonIntensityLabel;
+    public UILabel[] skillTitleText, skillDescText;
+    public UISprite i_rareIcon, p_rareIcon;
+    public UILabel i_name, i_lv, i_str, i_int, i_armySize, i_expLabel, p_name, p_lv, p_type, p_attr, p_armySize, p_expLabel;
+    public GameObject[] i_reinnum, p_reinnum;
+    public GameObject p_rein4, p_rein5;
+    public UISlider i_expSlider, p_expSlider;
+    public PanelSkillInfo panelSkillInfo;
+    public PanelIntensityResult resultPanel;
+    public PanelIntensifyAnim intensifyAnim;
+
+    // The battle menu's tab: the screen from its start, with no card chosen; or shown as it is.
+    public void InitMenu()
+    {
+        Main.gUIManager.SwitchPanel(gameObject);
+        OnStartPanel();
+    }
+
+    public void Refresh()
+    {
+        intensityItemView();
+    }
+
+    // The card list's choice: the main card (its partner or item, on this screen's own tile), or
+    // the ticked materials.
+    public void ChangeCard(SingleCard card)
+    {
+        sacrificeCardUIDS.Clear();
+        ShowMainCard(card.partnerInfo, card.ItemInfo);
+    }
+
+    public void ChangeMaterialCards(List<SingleCard> cards, List<SingleCard> items)
+    {
+        materialCards = cards;
+        sacrificeCardUIDS = cards.ConvertAll(c => c.partnerInfo.uid);
+        intensityItemView();
+    }
+
+    public void ChangeMaterialItems(List<SingleCard> cards, List<SingleCard> items)
+    {
+        materialItems = items;
+        sacrificeCardUIDS = items.ConvertAll(c => c.ItemInfo.uid);
+        intensityItemView();
+    }
+
+    // The break-through buttons clear the slot before the list opens again.
+    public void ChangeSacrificeCard(List<SingleCard> cards, List<SingleCard> items)
+    {
+        sacrificeCardUIDS.Clear();
+    }
+
+    public void ChangeMaterialCard(List<SingleCard> cards, List<SingleCard> items)
+    {
+        ChangeSacrificeCard(cards, items);
+    }
+
+    // Shows the partner or item on the main card's tile, made the first time there is one.
+    private void ShowMainCard(PartnerInfo partner, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item)
+    {
+        if (mainCard == null && (partner != null || item != null))
+        {
+            mainCard = SingleCard.Create(gridObjectGO, Vector3.zero);
+            mainCard.GetComponent<UIForwardEvents>().target = gridObjectGO;
+            mainCardGO = mainCard.gameObject;
+        }
+        if (mainCard != null)
+        {
+            mainCard.partnerInfo = partner;
+            mainCard.ItemInfo = item;
+        }
+        intensityItemView();
+    }
+
+    // Selects the plain enhance step.
+    private void EnhanceTypeSelected(bool selected)
+    {
+        if (selected)
+        {
+            enhanceType = 0;
+        }
+    }
+
+    private void enhance()
+    {
+        OnEnhanceButton();
+    }
+
+    private void ShowSkillText(int skillPos, string skillInfo, string skillDesc, ref Vector3 titlePos)
+    {
+        SetSkillText(skillPos, skillInfo, skillDesc, ref titlePos);
+    }
+
+    private void UpdateGridLayout()
+    {
+        RePositionGrid();
+    }
+
+    private float GetGetTextPreferredHeight(Transform text) { return text.GetComponent<UIWidget>().height; }
+    private float GetTitleTextHeight(Transform text) { return GetGetTextPreferredHeight(text); }
+    private float GetDescTextHeight(Transform text) { return GetGetTextPreferredHeight(text); }
+
+    private void showCardView()
+    {
+        enchanceStartGO.SetActive(false);
+        enchancePartnerGO.SetActive(mainCard != null && mainCard.partnerInfo != null);
+        enchanceItemGO.SetActive(mainCard != null && mainCard.ItemInfo != null);
+    }
+
+    private void showEmptyIntensity()
+    {
+        enchanceStartGO.SetActive(true);
+        chooseCardGO.SetActive(true);
+        mainCardBack.SetActive(true);
+        sacrificeCardUIDS.Clear();
+    }
+
+    private void setGreatSuccessUpVisible(bool visible)
+    {
+        greatSuccessUpGO.SetActive(visible);
+    }
+
+    private void setPanelItemRareSprite(CollectItemMst item)
+    {
+        i_rareIcon.spriteName = "rare" + item.rarity;
+    }
+
+    private void updateCardIntensityButton(bool enable)
+    {
+        buttonIntensityLabel.gameObject.SetActive(enable);
+    }
+
+    private void setCheckBoxZero()
+    {
+        sacrificeCardUIDS.Clear();
+    }
+
+    private void removeSingleCardTween()
+    {
+        foreach (UITweener tween in mainCard.GetComponents<UITweener>())
+        {
+            tween.enabled = false;
+        }
+    }
+
+    private void setFodderCardInfo(PartnerInfo partner, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item)
+    {
+        sacrificeCardUIDS.Add(partner != null ? partner.uid : item.uid);
+        intensityItemView();
+    }
+
+    // The server's reply: the card as it is now on the tile, the materials used up, the result
+    // popup comparing the card with before, and the bar filling by the experience gained (the
+    // percent of a level).
+    public void OnIntensifyResult(PartnerInfo partner, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item, NPartner before, NPartner after, float gainedPercent)
+    {
+        Main.HideWaitingPanel();
+        List<uint> materials = sacrificeCardUIDS;
+        sacrificeCardUIDS = new List<uint>();
+        int step = enhanceType;
+        ShowMainCard(partner, item);
+        resultPanel.gameObject.SetActive(true);
+        if (step == 2)
+        {
+            resultPanel.initReBornInfo(mainCard, before, after, materials);
+        }
+        else if (step == 6)
+        {
+            resultPanel.initConvertInfo(mainCard, before, after, materials);
+        }
+        else
+        {
+            resultPanel.initUpLevelInfo(mainCard, before, after, materials);
+        }
+        intensifyAnim.Play(gainedPercent);
+    }
+
     /// <summary>
     /// Checks run in a fixed order and each failure returns at once: no main card, then no material
     /// (types 5 and 7 need none), then type 0 with fewer than four materials.
@@ -46,12 +251,13 @@ public partial class PanelIntensity : MonoBehaviour
                     Main.mPlayerData.gTempCardInfodLst.TryGetValue(uid, out card);
                     if (card != null && card.suppressCard.cardIntensify >= 6)
                     {
-                        isEnoughCopper = true;
+                        isEnoughCopper = false;
                         if (card.suppressCard.cardIntensify >= 6)
                         {
                             isBuyCopper = true;
                         }
-                        if (card.suppressCard.cardID / 4294967180u == 79)
+                        // Cards of series 79 (ids 79000 to 79999) never ask to buy.
+                        if (card.suppressCard.cardID / 1000u == 79)
                         {
                             isBuyCopper = false;
                         }
@@ -76,7 +282,7 @@ public partial class PanelIntensity : MonoBehaviour
         }
 
         // The popups are checked in priority order: buy, then copper, then type 1, then type 2.
-        // Only the final else calls enhance() directly.
+        // The copper, type 1 and type 2 popups enhance on OK; the final else at once.
         if (isBuyCopper == true)
         {
             Main.ShowPopUpBox2Button(Main.gGlobal.mBaseDataMgr.mLocalization.GetBuffText("buff019_p"), 4, false, null, null);
@@ -84,12 +290,12 @@ public partial class PanelIntensity : MonoBehaviour
         }
         else if (isEnoughCopper == true)
         {
-            Main.ShowPopUpBox2Button(Main.gGlobal.mBaseDataMgr.mLocalization.GetMessage("MSG_COPPER_BUY_REQUEST_COIN_HEADER"), 8, false, null, null);
+            Main.ShowPopUpBox2Button(Main.gGlobal.mBaseDataMgr.mLocalization.GetMessage("MSG_COPPER_BUY_REQUEST_COIN_HEADER"), 8, false, enhance, null);
             return;
         }
         else if (enhanceType == 1)
         {
-            Main.ShowPopUpBox2Button(Main.gGlobal.mBaseDataMgr.mLocalization.Get("MSG_CHARGE_SHOP_EMONEY_ICON"), 1, false, null, null);
+            Main.ShowPopUpBox2Button(Main.gGlobal.mBaseDataMgr.mLocalization.Get("MSG_CHARGE_SHOP_EMONEY_ICON"), 1, false, enhance, null);
             return;
         }
         else if (enhanceType == 2)
@@ -122,7 +328,7 @@ public partial class PanelIntensity : MonoBehaviour
                 }
             }
 
-            Main.ShowPopUpBox2Button(string.Format(Main.gGlobal.mBaseDataMgr.mLocalization.Get("Battle_unit_Frame (6)"), reborn.ToString()), 3, false, null, null);
+            Main.ShowPopUpBox2Button(string.Format(Main.gGlobal.mBaseDataMgr.mLocalization.Get("Battle_unit_Frame (6)"), reborn.ToString()), 3, false, enhance, null);
         }
         else
         {
@@ -197,7 +403,7 @@ public partial class PanelIntensity : MonoBehaviour
         // Each call moves titlePos down by reference, so the order here is the display order. An
         // empty skill leaves titlePos unchanged.
         ShowSkillText(0, info.skillInfo, info.skillDesc, ref titlePos);
-        ShowSkillText(0, info.skillInfo2, info.skillDesc2, ref titlePos);
+        ShowSkillText(1, info.skillInfo2, info.skillDesc2, ref titlePos);
         SetSkillText(4, info.skillInfo3, info.skillDesc3, ref titlePos);
 
         UpdateGridLayout();

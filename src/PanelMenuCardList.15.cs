@@ -16,10 +16,11 @@ public partial class PanelMenuCardList : MonoBehaviour
 			yield break;
 		}
 		this.isLoading = true;
-		// Display types 3 and 4 list partners and 1 and 2 list items. Any other value adds no
-		// cards and only resets the flags at the end.
-		bool showPartners = (this.displayType == 3 || this.displayType == 4);
-		bool showItems = (this.displayType == 1 || this.displayType == 2);
+		// Display types 3, 4, 5 and 7 list partners and 0, 1, 2 and 8 list items, as the screens
+		// that open the list and its confirm button number them. Any other value adds no cards
+		// and only resets the flags at the end.
+		bool showPartners = (this.displayType == 3 || this.displayType == 4 || this.displayType == 5 || this.displayType == 7);
+		bool showItems = (this.displayType == 0 || this.displayType == 1 || this.displayType == 2 || this.displayType == 8);
 		bool isNormalMode = (this.listMode == 0);
 		// The "remove" entry appears only on the first page in normal mode, and only when the
 		// current team position or slot already holds something. Like the page buttons, it takes

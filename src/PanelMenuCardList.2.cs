@@ -61,6 +61,18 @@ public partial class PanelMenuCardList : MonoBehaviour
   // Sorts the entries that SetupCardList kept by the list's sort (by table uid where the sort
   // names no value of a card) and builds the first page of the given display type (3 and 4
   // partners, 1 and 2 items).
+  // The set-up under the enhance screen's card buttons' names: the source is the list mode, the
+  // kind all cards or partners, the category the item filter, and the mode the team.
+  public void SetupCardList(bool isShowCheck, int newSkipUid, int newTargetPartnerId, int newSelCardNumLimit, CardListSource source, CardFilterType kind, CardCategory category, CardListMode team, int targetPartnerUid)
+  {
+    SetupCardList(isShowCheck, (uint)newSkipUid, (uint)newTargetPartnerId, newSelCardNumLimit, (CardListMode)source, kind == CardFilterType.PARTNER ? CardShowType.SHOW_TYPE_CHAR_ALL : CardShowType.SHOW_TYPE_ALL, category, (SpecialTeam)team, (uint)targetPartnerUid);
+  }
+
+  public void SetupCardListWithType(bool isShowCheck, int newSkipUid, int newTargetPartnerId, int newSelCardNumLimit, CardListSource source, CardFilterType kind, CardCategory category, CardListMode team, int targetPartnerUid)
+  {
+    SetupCardList(isShowCheck, newSkipUid, newTargetPartnerId, newSelCardNumLimit, source, kind, category, team, targetPartnerUid);
+  }
+
   public void RefreshMenu(int newDisplayType)
   {
     displayType = newDisplayType;

@@ -7,7 +7,7 @@ using UnityEngine;
 public partial class BattleScene : MonoBehaviour
 {
 	public UnitInfoPanel[] battleUnits = new UnitInfoPanel[1];
-	public GameObject panelBattle;
+	public GameObject panelBattle, panelBattleStarting;
 }
 
 public partial class PanelChangeName : MonoBehaviour
@@ -37,10 +37,6 @@ public partial class PanelCopperShop : MonoBehaviour
 {
 }
 
-public partial class PanelEnchant : MonoBehaviour
-{
-}
-
 public partial class PanelFormationChange : MonoBehaviour
 {
 }
@@ -61,24 +57,6 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
 public partial class PanelGuildWarTownItem : MonoBehaviour
 {
-}
-
-public partial class PanelIntensifyBreakThrough : MonoBehaviour
-{
-	public SingleCard mainCard;
-}
-
-public partial class PanelIntensity : MonoBehaviour
-{
-	// The card being enhanced, what the card list hands back, and the list's sort for it.
-	public SingleCard mainCard;
-	public List<SingleCard> materialCards = new List<SingleCard>(), materialItems = new List<SingleCard>();
-	public CardSortOption SortCardOptionMain;
-	public CardSortType SortTypeMain;
-
-	public void ChangeCard(SingleCard card) { mainCard = card; }
-	public void ChangeMaterialCards(List<SingleCard> cards, List<SingleCard> items) { materialCards = cards; }
-	public void ChangeMaterialItems(List<SingleCard> cards, List<SingleCard> items) { materialItems = items; }
 }
 
 public partial class PanelMainPartner : MonoBehaviour
@@ -117,7 +95,12 @@ public partial class PanelPartnerDetail : MonoBehaviour
 	public void ʋʊʍʊʊʍʍʊʍʋʋʊʋʋʍʊʊʍʋʋʊʌʌ(PartnerCSVInfo data) { SetData(data); }
 	public void ʌʍʌʌʊʋʌʍʊʊʋʌʋʍʊʍʌʍʌʌʊʍʋ(PartnerCSVInfo data) { SetData(data); }
 	public void ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(uint id) { SetData(id); }
+	public void SetPartner(PartnerCSVInfo data) { SetData(data); }
+	public void SetCard(PartnerCSVInfo data) { SetData(data); }
 	public void initialize() { }
+	public void Refresh() { initialize(); }
+	public void Reset() { initialize(); }
+	public void Show() { ShowPanel(); }
 	public void ShowPanel() { gameObject.SetActive(true); }
 	public void ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ() { ShowPanel(); }
 	public void ʍʍʋʌʊʌʋʍʌʊʊʊʋʊʍʊʍʍʊʊʍʌʌ() { ShowPanel(); }

@@ -6,7 +6,7 @@ public class Player
 	public string name = "";
 	public uint accountId;
 	public int level;
-	public uint gold;
+	public uint gold, copper;
 	public List<string> ownerMail = new List<string>();
 	public List<string> ownerFriendList = new List<string>();
 	public int campFlag;

@@ -149,7 +149,8 @@ public partial class SelectCardDrag : MonoBehaviour
                         Main.gUIManager.ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
                         if (partner)
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 2, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            // Up to four materials, as many as a plain enhance asks for.
+                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 4, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
                         else
                         {

@@ -131,6 +131,19 @@ public partial class SingleCard : MonoBehaviour
         needUpdate = true;
     }
 
+    // The enhance screens' names for the tile's views: the outlook (picture and level) or the
+    // details, drawn again from the partner or item; the back, the selection, the markers.
+    public void showOutlook() { ʌʍʋʌʌʊʌʌʌʌʌʍʋʊʋʊʍʊʍʍʋʍʋ(); }
+    public void showDetail() { ʍʍʋʌʋʋʌʍʍʌʌʍʍʍʋʌʊʍʋʍʍʍʌ(); }
+    public void Refresh() { needUpdate = true; }
+    public void updateItemIcon() { Refresh(); }
+    public void updateSingleCardInfo() { Refresh(); }
+    public void setSingleCardBackVisible(bool visible) { cardBack.enabled = visible; }
+    public void SetSelected(bool selected) { selectedLayer.enabled = selected; }
+    public void showLevel(bool visible) { OutlookLv.enabled = visible; }
+    public void showStar(bool visible) { foreach (GameObject go in rare) go.SetActive(visible); }
+    public void showReborn() { showOutlook(); }
+
     void ʌʍʋʌʌʊʌʌʌʌʌʍʋʊʋʊʍʊʍʍʋʍʋ()
     {
         showDetails = false;

@@ -59,6 +59,22 @@ public class TextTable
 	public string ChangeHeaderKeyWord(string key) { return GetText(key); }
 	public string ChangeUnitKeyWord(string key) { return GetText(key); }
 	public string ChangeRankKeyWord(string key) { return GetText(key); }
+	public string Get(string key) { return GetText(key); }
+	public string GetSystemText(string key) { return GetText(key); }
+	public string GetButtonText(string key) { return GetText(key); }
+	public string GetBuffText(string key) { return GetText(key); }
+	public string GetErrorText(string key) { return GetText(key); }
+	public string GetWord(string key) { return GetText(key); }
+	public string GetPhrase(string key) { return GetText(key); }
+	public string GetEntry(string key) { return GetText(key); }
+	public string GetName(string key) { return GetText(key); }
+	public string GetTip(string key) { return GetText(key); }
+	public string GetTypeText(string key) { return GetText(key); }
+	public string GetHeaderText(string key) { return GetText(key); }
+	public string GetAttributeText(string key) { return GetText(key); }
+	public string GetConditionText(string key) { return GetText(key); }
+	public string GetPositionText(string key) { return GetText(key); }
+	public string GetLocalizedText(string key) { return GetText(key); }
 	public string Translate(string key) { return GetText(key); }
 	public string LookupText(string key) { return GetText(key); }
 	public string FindText(string key) { return GetText(key); }

@@ -188,6 +188,8 @@ public partial class UIManager
     // The screen shown now (its panel component), which a list that it opens returns to;
     // switching to another screen's object hides it.
     public MonoBehaviour currentUIPanel;
+    // The battle's player bar and the PvP battle panel.
+    public GameObject battleTopEmpty, pvpBattlePanel;
 
     public void SwitchPanel(GameObject panel)
     {
@@ -198,6 +200,22 @@ public partial class UIManager
         panel.SetActive(true);
         currentUIPanel = panel.GetComponent<MonoBehaviour>();
     }
+
+    public void SwitchPanel(MonoBehaviour panel) { SwitchPanel(panel.gameObject); }
+
+    // The names that the enhance screen's card buttons use: the enhance screen, the card list
+    // that they switch to, the detail popup, and the waiting panel and message box that block them.
+    public PanelIntensity intensifyPanel { get { return panelIntensity; } }
+    public GameObject breakThroughPanel { get { return PanelCardGO; } }
+    public PanelPartnerDetail cardDetailPanel { get { return panelPartnerDetail; } }
+    public GameObject waitingObject { get { return Main.instance.waitingPanel; } }
+    public GameObject popupObject { get { return Main.instance.popup.gameObject; } }
+    public void HidePanel(GameObject panel) { SwitchPanel(panel); }
+    public void ClosePanel(GameObject panel) { SwitchPanel(panel); }
+    public void ChangePanel(GameObject panel) { SwitchPanel(panel); }
+    public void ChangePanel(MonoBehaviour panel) { SwitchPanel(panel); }
+    public void OpenPanel(MonoBehaviour panel) { SwitchPanel(panel); }
+    public void ReturnPanel(MonoBehaviour panel) { SwitchPanel(panel); }
 
     // The card list, its detail popups and the screens that open it, under the other names
     // that the card scripts use.

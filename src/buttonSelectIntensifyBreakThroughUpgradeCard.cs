@@ -2,6 +2,15 @@ using UnityEngine;
 
 public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviour {
 
+	// The hold timer that OnPress and OnHover set and the Update*Detail methods count.
+	float ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ;
+
+	// An empty list's message box closes back to the screen that opened the list.
+	private void OnNotEnoughMoneyClosed() { OnClickCancel(); }
+	private void OnNoAttackItemClosed() { OnClickCancel(); }
+	private void OnNoPartnerCardClosed() { OnClickCancel(); }
+	private void OnNoTreasureItemClosed() { OnClickCancel(); }
+
 	private void OnClickEnchantCard() {
 		// Clicks are ignored while the waiting object or a popup is active, so no list opens over
 		// either of them.
@@ -10,6 +19,9 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 		}
 		// The sacrifice slot is cleared before the list opens.
 		Main.gUIManager.intensifyPanel.ChangeSacrificeCard(null, null);
+		// The Back, Close, Cancel and Return handlers all go to this stored panel, the screen shown
+		// before the switch to the list.
+		Main.gUIManager.cardListPanel.preUIPanel = Main.gUIManager.currentUIPanel;
 		Main.gUIManager.HidePanel(Main.gUIManager.breakThroughPanel);
 		Main.gUIManager.cardListPanel.SetupCardList(true, 0, 1, 1, CardListSource.COLLECTION, CardFilterType.ALL, CardCategory.ENCHANT, CardListMode.NORMAL, 1);
 		// The sort settings are copied before RefreshMenu so that the refresh uses the intensify
@@ -17,8 +29,6 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 		Main.gUIManager.cardListPanel.sortOption = Main.gUIManager.intensifyPanel.SortCardOptionMain;
 		Main.gUIManager.cardListPanel.sortType = Main.gUIManager.intensifyPanel.SortTypeMain;
 		Main.gUIManager.cardListPanel.RefreshMenu(4);
-		// The Back, Close, Cancel and Return handlers all go to this stored panel.
-		Main.gUIManager.cardListPanel.preUIPanel = Main.gUIManager.currentUIPanel;
 		// An empty list gets a message box, and its close callback handles what happens next.
 		if (Main.gUIManager.cardListPanel.partnerCardInfoCount == 0) {
 			Main.ShowMessageBox(Main.gGlobal.gameData.stringTable.GetString("MSG_NOT_ENOUGH_ITEM_GMOENY"), 0, new PanelPopupMessage.OnClickCallback(OnNotEnoughMoneyClosed));
@@ -54,12 +64,12 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 			return;
 		}
 		Main.gUIManager.intensifyPanel.ChangeSacrificeCard(null, null);
+		Main.gUIManager.cardListPanel.preUIPanel = Main.gUIManager.currentUIPanel;
 		Main.gUIManager.ClosePanel(Main.gUIManager.breakThroughPanel);
 		Main.gUIManager.cardListPanel.SetupCardListWithType(false, 1, 1, 1, CardListSource.FORMATION, CardFilterType.ALL, CardCategory.ITEM_ATK, CardListMode.NORMAL, 1);
 		Main.gUIManager.cardListPanel.sortOption = Main.gUIManager.intensifyPanel.SortCardOptionMain;
 		Main.gUIManager.cardListPanel.sortType = Main.gUIManager.intensifyPanel.SortTypeMain;
 		Main.gUIManager.cardListPanel.RefreshMenu(0);
-		Main.gUIManager.cardListPanel.preUIPanel = Main.gUIManager.currentUIPanel;
 		if (Main.gUIManager.cardListPanel.partnerCardInfoCount == 0) {
 			Main.ShowMessageBox(Main.gGlobal.gameData.stringTable.GetText(".png"), 1, new PanelPopupMessage.OnClickCallback(OnNoAttackItemClosed));
 		}
@@ -96,12 +106,12 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 		// This handler clears the material slot, unlike the others, which clear the sacrifice
 		// slot.
 		Main.gUIManager.intensifyPanel.ChangeMaterialCard(null, null);
+		Main.gUIManager.cardListPanel.preUIPanel = Main.gUIManager.currentUIPanel;
 		Main.gUIManager.SwitchPanel(Main.gUIManager.breakThroughPanel);
 		Main.gUIManager.cardListPanel.SetupCardListWithType(false, 1, 1, 0, CardListSource.COLLECTION, CardFilterType.PARTNER, CardCategory.ALL, CardListMode.NORMAL, 0);
 		Main.gUIManager.cardListPanel.sortOption = Main.gUIManager.intensifyPanel.SortCardOptionMain;
 		Main.gUIManager.cardListPanel.sortType = Main.gUIManager.intensifyPanel.SortTypeMain;
 		Main.gUIManager.cardListPanel.RefreshMenu(7);
-		Main.gUIManager.cardListPanel.preUIPanel = Main.gUIManager.currentUIPanel;
 		if (Main.gUIManager.cardListPanel.partnerCardInfoCount == 0) {
 			Main.ShowPopUpBox(Main.gGlobal.gameData.stringTable.GetMessage("MSG_DUNGEON_BATTLE_NUM"), 1, new PanelPopupMessage.OnClickCallback(OnNoPartnerCardClosed));
 		}
@@ -154,12 +164,12 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 			return;
 		}
 		Main.gUIManager.intensifyPanel.ChangeSacrificeCard(null, null);
+		Main.gUIManager.cardListPanel.preUIPanel = Main.gUIManager.currentUIPanel;
 		Main.gUIManager.ChangePanel(Main.gUIManager.breakThroughPanel);
 		Main.gUIManager.cardListPanel.SetupCardListWithType(true, 1, 1, 0, CardListSource.INTENSIFY, CardFilterType.ALL, CardCategory.ITEM_TREASURE, CardListMode.NORMAL, 1);
 		Main.gUIManager.cardListPanel.sortOption = Main.gUIManager.intensifyPanel.SortCardOptionMain;
 		Main.gUIManager.cardListPanel.sortType = Main.gUIManager.intensifyPanel.SortTypeMain;
 		Main.gUIManager.cardListPanel.RefreshMenu(5);
-		Main.gUIManager.cardListPanel.preUIPanel = Main.gUIManager.currentUIPanel;
 		if (Main.gUIManager.cardListPanel.partnerCardInfoCount == 0) {
 			Main.ShowPopUpBox(Main.gGlobal.gameData.stringTable.GetLocalizedText("203.0.113.55"), 0, new PanelPopupMessage.OnClickCallback(OnNoTreasureItemClosed));
 		}

@@ -1,3 +1,4 @@
+global using PartnerInfo = ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ;
 using System;
 
 // A partner that the player owns, as a card tile shows it, with the events that tell the tiles
@@ -17,6 +18,29 @@ public class ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
 	public uint[] passiveSkills = new uint[SaveDataMng.VALUE_PARTNER_PSKILL_NUM];
 
 	public ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ detailData { get { return this; } }
+
+	// The names that the enhance screens read the partner by: its table record, its level
+	// (the star), its experience in that level, and its stats (strength, intelligence, army).
+	public PartnerMst cat { get { return config; } }
+	public PartnerMst partnerData { get { return config; } }
+	public PartnerMst cardData { get { return config; } }
+	public PartnerMst cardTransform { get { return config; } }
+	public uint cardID { get { return cardId; } }
+	public uint cardUID { get { return uid; } }
+	public int currentStar { get { return level; } }
+	public int maxAwaking { get { return levelCap; } }
+	public int maxLevel { get { return levelCap; } }
+	public int currentStarExp { get { return exp; } }
+	public int nextStarExp { get { return nextExp; } }
+	public int maxExp { get { return nextExp; } }
+	public uint str { get { return atk; } }
+	public uint strength { get { return atk; } }
+	public uint intel { get { return def; } }
+	public uint intelligence { get { return def; } }
+	public uint armySize { get { return hp; } }
+	public uint cardIntensify { get { return (uint)level; } }
+	public int rareType { get { return config.rarity; } }
+	public string trainGetSuppress, skillInfo, skillInfo2, skillInfo3, skillDesc, skillDesc2, skillDesc3;
 
 	public uint ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ, ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ, ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ;
 	public ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ = new ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ();

@@ -25,7 +25,7 @@ public class CardListTests
 		Assert.False(Main.gUIManager.panelIntensityGO.activeSelf);
 		Assert.Same(Main.gUIManager.panelIntensity, list.preUIPanel);
 		// The material card (table card type 1) is left out; the rest come by table uid, then uid.
-		Assert.Equal(new uint[] { 1, 5, 2, 3 }, list.allCards.ConvertAll(c => c.partnerInfo.uid));
+		Assert.Equal(new uint[] { 1, 5, 2, 6, 7, 3 }, list.allCards.ConvertAll(c => c.partnerInfo.uid));
 		string screen = Host.Execute("show");
 		Assert.Contains(Cards + "/Name: Cleo", screen);
 		Assert.Contains(Cards + "/Value3: 55/80", screen);
@@ -36,14 +36,16 @@ public class CardListTests
 	public void TickedCardsGoToTheEnhanceScreenOnConfirmAndTheLimitGreysTheRest()
 	{
 		PanelMenuCardList list = OpenFromEnhance();
-		Host.Execute("click " + Cards + "#1");
-		Host.Execute("click " + Cards + "#3");
+		foreach (int n in new[] { 1, 3, 5, 6 })
+		{
+			Host.Execute("click " + Cards + "#" + n);
+		}
 		Assert.All(new[] { list.allCards[1], list.allCards[3] }, c => Assert.True(c.blackGO.activeSelf));
 		Host.Execute("click " + Cards + "#4");
 		Assert.False(list.allCards[3].checkBox.isChecked);
 		Host.Execute("click UI Root/PanelCardGO/Confirm");
 
-		Assert.Equal(new uint[] { 1, 2 }, Main.gUIManager.enhance.materialCards.ConvertAll(c => c.partnerInfo.uid));
+		Assert.Equal(new uint[] { 1, 2, 7, 3 }, Main.gUIManager.enhance.materialCards.ConvertAll(c => c.partnerInfo.uid));
 		Assert.True(Main.gUIManager.panelIntensityGO.activeSelf);
 		Assert.False(list.gameObject.activeSelf);
 	}
@@ -96,9 +98,9 @@ public class CardListTests
 		Assert.Contains(Cards + "/Name: Sun Amulet", Host.Execute("show"));
 		// Partners: locked ones are left out of the no-war list, and the skipped card always.
 		list.SetupCardList(false, 3, 0, 0, CardListMode.STORAGE, CardShowType.SHOW_TYPE_CHAR_NOWAR, CardFilterType.ITEM_NONE, SpecialTeam.NONE, 0);
-		Assert.Equal(new uint[] { 1, 4, 5 }, list.cardInfoList.ConvertAll(c => c.userData.uid).ToArray());
+		Assert.Equal(new uint[] { 1, 4, 5, 6, 7 }, list.cardInfoList.ConvertAll(c => c.userData.uid).ToArray());
 		list.RefreshMenu((int)CardShowType.SHOW_TYPE_CHAR_NOWAR);
 		Host.Execute("frames 10");
-		Assert.Equal(3, list.allCards.Count);
+		Assert.Equal(5, list.allCards.Count);
 	}
 }

@@ -19,7 +19,7 @@ public class GameServer
 		public uint accountId;
 		public bool registered;
 		public int level, loginTotalDays, campFlag;
-		public uint gold;
+		public uint gold, copper;
 		public List<string> friends = new List<string>(), mail = new List<string>();
 		public int surveyAnswered;
 		public bool tutorialDone;
@@ -35,7 +35,8 @@ public class GameServer
 	public class Card
 	{
 		public uint uid, tableUid, state;
-		public int level, favorite;
+		public int level, favorite, exp;
+		public uint[] enchants = new uint[0];
 	}
 
 	public List<Account> accounts = new List<Account>();
@@ -64,6 +65,7 @@ public class GameServer
 				a.friends.AddRange(f[10].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 				a.mail.AddRange(f[11].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 				a.tutorialDone = f[12] == "1";
+				a.copper = uint.Parse(f[13]);
 				accounts.Add(a);
 			}
 			else if (f[0] == "rank")
@@ -76,6 +78,10 @@ public class GameServer
 			else if (f[0] == "partner" || f[0] == "item")
 			{
 				Card c = new Card { uid = uint.Parse(f[2]), tableUid = uint.Parse(f[3]), level = int.Parse(f[4]), state = uint.Parse(f[5]), favorite = int.Parse(f[6]) };
+				if (f.Length > 7)
+				{
+					c.enchants = Array.ConvertAll(f[7].Split(';'), uint.Parse);
+				}
 				(f[0] == "partner" ? Find(f[1]).partners : Find(f[1]).items).Add(c);
 			}
 		}
@@ -180,6 +186,50 @@ public class GameServer
 		}
 		a.surveyAnswered = 1;
 		return a.surveyAnswered;
+	}
+
+	// Enhances an account's partner (kind 0) or item (kind 1) with others of its kind: each
+	// material gives 10 experience for each of its levels, a level takes 100, and each costs 100
+	// copper; the materials are used up. Refused (null) for a card not owned, a material that is
+	// the card itself, not owned, locked or equipped, or too little copper.
+	public Card Enhance(uint accountId, uint uid, int kind, List<uint> materials, out int gained)
+	{
+		gained = 0;
+		Account a = accounts.Find(x => x.accountId == accountId);
+		List<Card> cards = kind == 0 ? a.partners : a.items;
+		Card card = cards.Find(c => c.uid == uid);
+		List<Card> used = cards.FindAll(c => materials.Contains(c.uid) && c != card && c.state == 0);
+		uint price = (uint)(100 * materials.Count);
+		if (card == null || used.Count != materials.Count || a.copper < price)
+		{
+			return null;
+		}
+		a.copper -= price;
+		foreach (Card m in used)
+		{
+			gained += 10 * m.level;
+			cards.Remove(m);
+		}
+		card.exp += gained;
+		card.level += card.exp / 100;
+		card.exp %= 100;
+		return card;
+	}
+
+	// Rebirth or awakening: the partner becomes the given card at level 1, for its price.
+	public Card Rebirth(uint accountId, uint uid, uint tableUid, uint price)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		Card card = a.partners.Find(c => c.uid == uid);
+		if (card == null || tableUid == 0 || a.copper < price)
+		{
+			return null;
+		}
+		a.copper -= price;
+		card.tableUid = tableUid;
+		card.level = 1;
+		card.exp = 0;
+		return card;
 	}
 
 	// A ranking of the accounts by one of their values, highest first (the friends' ranking, types

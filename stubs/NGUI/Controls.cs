@@ -86,15 +86,16 @@ public class UIInput : MonoBehaviour
 	}
 }
 
-// Calls a method by name on its target when its object is clicked, as the scene wires a button.
+// Calls a method by name on its target when its object is clicked, as the scene wires a button,
+// with the button's object, or the object that the scene gives it (a 3.x click delegate's).
 public class UIButtonMessage : MonoBehaviour
 {
-	public GameObject target;
+	public GameObject target, parameter;
 	public string functionName;
 
 	void OnClick()
 	{
-		(target ?? gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+		(target ?? gameObject).SendMessage(functionName, parameter ?? gameObject, SendMessageOptions.DontRequireReceiver);
 	}
 }
 

@@ -5,9 +5,12 @@ using UnityEngine;
 public abstract class UITweener : MonoBehaviour
 {
 	public delegate void OnFinished(UITweener tween);
+	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
 
-	public OnFinished onFinished;
+	// Called when a play ends: the handler set by assignment (2.x), then each delegate added (3.x).
+	public FinishedCallbacks onFinished = new FinishedCallbacks();
 	public float duration = 1f;
+	public Method method;
 	float factor;
 	bool forward = true;
 
@@ -18,6 +21,13 @@ public abstract class UITweener : MonoBehaviour
 		enabled = true;
 	}
 
+	// Back to the start: "from" is shown again.
+	public void Reset()
+	{
+		factor = 0f;
+		Sample(0f);
+	}
+
 	void Update()
 	{
 		factor = Mathf.Clamp01(factor + (forward ? 1f : -1f) * Time.deltaTime / Mathf.Max(duration, 0.0001f));
@@ -25,14 +35,49 @@ public abstract class UITweener : MonoBehaviour
 		if (factor == (forward ? 1f : 0f))
 		{
 			enabled = false;
-			if (onFinished != null)
+			if (onFinished.handler != null)
 			{
-				onFinished(this);
+				onFinished.handler(this);
+			}
+			foreach (EventDelegate callback in onFinished.ToArray())
+			{
+				callback.callback();
 			}
 		}
 	}
 
 	protected abstract void Sample(float t);
+}
+
+public class FinishedCallbacks : System.Collections.Generic.List<EventDelegate>
+{
+	public UITweener.OnFinished handler;
+
+	public static implicit operator FinishedCallbacks(UITweener.OnFinished handler)
+	{
+		return new FinishedCallbacks { handler = handler };
+	}
+}
+
+public class EventDelegate
+{
+	public delegate void Callback();
+	public Callback callback;
+
+	public EventDelegate(Callback callback)
+	{
+		this.callback = callback;
+	}
+}
+
+public class TweenScale : UITweener
+{
+	public Vector3 from = Vector3.one, to = Vector3.one;
+
+	protected override void Sample(float t)
+	{
+		transform.localScale = Vector3.Lerp(from, to, t);
+	}
 }
 
 public class TweenPosition : UITweener

@@ -66,3 +66,24 @@ public class UISlider : MonoBehaviour
 {
 	public float sliderValue;
 }
+
+public static class NGUIMath
+{
+	// The box around the widgets under the transform, in its own space.
+	public static Bounds CalculateRelativeWidgetBounds(Transform root)
+	{
+		UIWidget[] widgets = root.GetComponentsInChildren<UIWidget>(false);
+		if (widgets.Length == 0)
+		{
+			return new Bounds(Vector3.zero, Vector3.zero);
+		}
+		Vector3 min = new Vector3(float.MaxValue, float.MaxValue, 0f), max = new Vector3(float.MinValue, float.MinValue, 0f);
+		foreach (UIWidget widget in widgets)
+		{
+			Vector3 p = root.InverseTransformPoint(widget.transform.position);
+			min = new Vector3(Mathf.Min(min.x, p.x - widget.width / 2f), Mathf.Min(min.y, p.y - widget.height / 2f), 0f);
+			max = new Vector3(Mathf.Max(max.x, p.x + widget.width / 2f), Mathf.Max(max.y, p.y + widget.height / 2f), 0f);
+		}
+		return new Bounds((min + max) / 2f, max - min);
+	}
+}

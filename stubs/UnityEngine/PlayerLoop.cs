@@ -192,7 +192,21 @@ namespace UnityEngine
 			}
 		}
 
+		// Each type's methods by name and argument count, looked up once.
+		static Dictionary<string, MethodInfo> found = new Dictionary<string, MethodInfo>();
+
 		static MethodInfo Find(Type t, string method, int args)
+		{
+			string key = t.FullName + ":" + method + ":" + args;
+			MethodInfo m;
+			if (!found.TryGetValue(key, out m))
+			{
+				found[key] = m = Lookup(t, method, args);
+			}
+			return m;
+		}
+
+		static MethodInfo Lookup(Type t, string method, int args)
 		{
 			for (; t != null; t = t.BaseType)
 			{

@@ -115,6 +115,7 @@ namespace UnityEngine
 		public bool isPlaying;
 
 		public void Play() { isPlaying = true; }
+		public void Play(bool withChildren) { Play(); }
 		public void Stop() { isPlaying = false; }
 	}
 

@@ -179,6 +179,20 @@ namespace UnityEngine
 		}
 	}
 
+	// A sound: none is decoded or heard here; a player only holds the clip it plays.
+	public class AudioClip : Object
+	{
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool isPlaying;
+
+		public void Play() { isPlaying = clip != null; }
+		public void PlayOneShot(AudioClip sound) { clip = sound; Play(); }
+	}
+
 	public class TextAsset : Object
 	{
 		public string text;
