@@ -141,6 +141,7 @@ public static class Scene
 		CardList();
 		Rankings();
 		Enhance();
+		Commissions(main);
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -328,6 +329,83 @@ public static class Scene
 		Fill(tabs);
 	}
 
+	// The commission page, closed until its button (on the main screen) opens it: four slots (each
+	// running, open or closed), the chapter list that an open slot shows, the standby with the
+	// chosen cards; the prefabs of a chapter's row, a commission's row and the start and end
+	// banner; the speed-up popup; the finished count on the upper bar; the update handler.
+	static void Commissions(Main main)
+	{
+		GameObject go = holder.panelCommissionGO;
+		go.SetActive(false);
+		PanelCommission page = go.GetComponent<PanelCommission>();
+		page.DragSlot = Child(go, "Slots");
+		for (int i = 0; i < 4; i++)
+		{
+			GameObject slot = Child(page.DragSlot, "Slot" + i), work = Child(slot, "Work"), open = Child(slot, "Open");
+			page.State_Work.Add(work);
+			page.State_Open.Add(open);
+			page.State_Close.Add(Label(slot, "Closed", "closed").gameObject);
+			page.Label_Work_Group.Add(Label(work, "Group", ""));
+			page.Label_Work_Name.Add(Label(work, "Name", ""));
+			page.Label_Work_Time.Add(Label(work, "Time", ""));
+			page.Button_Work_Finish.Add(Label(work, "Finish", "Finish").gameObject.AddComponent<GOButton>());
+			page.Button_Work_SpeedUp.Add(Label(work, "SpeedUp", "Speed up").gameObject.AddComponent<GOButton>());
+			page.Button_Work_Stop.Add(Label(work, "Stop", "Stop").gameObject.AddComponent<GOButton>());
+			page.Button_Open.Add(Label(open, "Open", "Open").gameObject.AddComponent<GOButton>());
+		}
+		page.DragList = Child(go, "List");
+		page.DragList.AddComponent<UIPanel>().clipRange = new Vector4(0, 0, 600, 800);
+		page.GridList = Child(page.DragList, "Grid").AddComponent<UIGrid>();
+		page.GridList.maxPerLine = 1;
+		page.GridList.cellHeight = 100;
+		page.ButtonListBackSlot = Label(page.DragList, "Back", "Back").gameObject.AddComponent<GOButton>();
+		page.Standby = Child(go, "Standby");
+		for (int i = 0; i < 6; i++)
+		{
+			page.GeneralTexture.Add(Child(page.Standby, "Card" + i).AddComponent<UITexture>());
+		}
+		foreach (string name in new[] { "Name", "Description", "General", "Info" })
+		{
+			typeof(PanelCommission).GetField("Label_Standby_" + name).SetValue(page, Label(page.Standby, name, ""));
+		}
+		foreach (string name in new[] { "ReTeam", "Start", "Cancel" })
+		{
+			typeof(PanelCommission).GetField("Button_Standby_" + name).SetValue(page, Label(page.Standby, name, name).gameObject.AddComponent<GOButton>());
+		}
+		Fill(page);
+
+		GameObject chapterRow = Prefab("CommissionChapter", typeof(BoxCollider), typeof(UIDragObject));
+		CommissionChapter chapter = chapterRow.AddComponent<CommissionChapter>();
+		chapter.ownDrag = chapterRow.GetComponent<UIDragObject>();
+		chapter.chatpaterName = Label(chapterRow, "Name", "");
+		chapter.chatpaterDescription = Label(chapterRow, "Description", "");
+		chapter.NotAvailable = Label(chapterRow, "NotAvailable", "not available");
+		chapter.bg = Child(chapterRow, "Bg").AddComponent<UISprite>();
+		chapter.Grid = Child(chapterRow, "Grid").AddComponent<UIGrid>();
+		Resources.prefabs["Prefab/UI/CommissionChapter"] = chapterRow;
+		GameObject commissionRow = Prefab("Commission", typeof(BoxCollider), typeof(UIDragObject));
+		Commission commission = commissionRow.AddComponent<Commission>();
+		Fill(commission);
+		commission.completeGO.AddComponent<TweenScale>();
+		Resources.prefabs["Prefab/UI/Commission"] = commissionRow;
+		GameObject banner = Prefab("Panel PopupCommission_anim", typeof(BoxCollider));
+		banner.AddComponent<PanelPopupCommissionAnim>().CommissionAnimTexture = Child(banner, "Banner").AddComponent<UISlicedSprite>();
+		Resources.prefabs["Prefab/UI/Panel PopupCommission_anim"] = banner;
+
+		PanelCommissionSpeedUp speedUp = holder.panelCommissionSpeedUpGO.GetComponent<PanelCommissionSpeedUp>();
+		speedUp.hideScript = speedUp.gameObject.AddComponent<HidePopup>();
+		Fill(speedUp);
+		speedUp.tweenPanel.AddComponent<TweenPosition>().enabled = false;
+		speedUp.blackPanel.AddComponent<TweenAlpha>().enabled = false;
+
+		Label(holder.panelMainPartnerGO, "Commissions", "Commissions").gameObject.AddComponent<ButtonShowCommissionPage>();
+		LabelTotalFinishCommissionNum finished = Child(holder.panelUpperInfoGO, "Finished").AddComponent<LabelTotalFinishCommissionNum>();
+		finished.spriteBG = Child(finished.gameObject, "Badge").AddComponent<UISprite>();
+		finished.labelNum = Label(finished.gameObject, "Count", "");
+		main.gameObject.AddComponent<CommissionMessages>();
+		Child(holder.panelGuildGO, "PageMission").AddComponent<PageGuildMission>();
+	}
+
 	// A card tile on a screen, from the card prefab.
 	static SingleCard Tile(GameObject parent)
 	{
@@ -336,27 +414,36 @@ public static class Scene
 		return card;
 	}
 
-	// Each empty field of a panel whose type is an object, a widget, a slider, a check box, a
-	// panel, a particle system or a collider (or an array of eight) gets a child named after it;
-	// a skill panel gets three skill names.
+	// Each empty field of a panel whose type is an object, a widget, a control, a grid, a panel,
+	// a particle system, a collider or a reward wheel (or an array or list of eight) gets a child
+	// named after it; a skill panel gets three skill names.
 	static void Fill(MonoBehaviour panel)
 	{
 		foreach (FieldInfo field in panel.GetType().GetFields())
 		{
-			Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType;
+			bool list = field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(List<>);
+			Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : list ? field.FieldType.GetGenericArguments()[0] : field.FieldType;
 			bool part = type == typeof(GameObject) || typeof(UIWidget).IsAssignableFrom(type) || type == typeof(PanelSkillInfo)
-				|| new[] { typeof(UISlider), typeof(UICheckbox), typeof(UIPanel), typeof(ParticleSystem), typeof(BoxCollider) }.Contains(type);
-			if (!part || field.GetValue(panel) != null && !(field.GetValue(panel) is Array a && a.Length == 0))
+				|| new[] { typeof(UISlider), typeof(UICheckbox), typeof(UIPanel), typeof(ParticleSystem), typeof(BoxCollider), typeof(GOButton), typeof(UIButton), typeof(UIGrid), typeof(UIDragObject), typeof(BonusSlotWheel) }.Contains(type);
+			object value = field.GetValue(panel);
+			if (!part || value != null && !(value is Array a && a.Length == 0) && !(value is System.Collections.IList l && l.Count == 0))
 			{
 				continue;
 			}
 			Func<string, object> make = name => type == typeof(GameObject) ? Child(panel.gameObject, name) : Child(panel.gameObject, name).AddComponent(type);
-			if (field.FieldType.IsArray)
+			if (field.FieldType.IsArray || list)
 			{
-				Array parts = Array.CreateInstance(type, 8);
+				System.Collections.IList parts = list ? (System.Collections.IList)Activator.CreateInstance(field.FieldType) : Array.CreateInstance(type, 8);
 				for (int i = 0; i < 8; i++)
 				{
-					parts.SetValue(make(field.Name + i), i);
+					if (list)
+					{
+						parts.Add(make(field.Name + i));
+					}
+					else
+					{
+						parts[i] = make(field.Name + i);
+					}
 				}
 				field.SetValue(panel, parts);
 			}

@@ -213,6 +213,12 @@ public class ButtonCardListConfirmOrCancel : MonoBehaviour
 
                     Main.gUIManager.ReturnToPartnerPanel(Main.gUIManager.cardListPanel.preUIPanel);
                 }
+                else if (Main.gUIManager.cardListPanel.preUIPanel == Main.gUIManager.pointFCReturn)
+                {
+                    // The commission's standby takes the ticked cards.
+                    Main.gUIManager.ReturnToPreviousPanel(Main.gUIManager.cardListPanel.preUIPanel);
+                    Main.gUIManager.pointFCReturn.publicGUI_StandbyDetail_LoadItemDetialSucceed(Main.gUIManager.cardListPanel.GetCurrentSelectedTickedCards());
+                }
 
                 if (Main.gUIManager.cardListPanel.preUIPanel == Main.gUIManager.arenaTeamPanel)
                 {

@@ -1,3 +1,4 @@
+global using MissionType = CollectItemMst;
 using System.Collections.Generic;
 
 // An item of the master data (Tables/CollectItemMst): its table record and what the card list
@@ -13,4 +14,10 @@ public class CollectItemMst : ItemCSVData
 	// The names that the enhance screen reads the record by; reinforcing starts from star 1.
 	public int maxStar { get { return maxLevel; } }
 	public int reinForceMinStar = 1;
+
+	// The names that a commission's reward preview reads the item by; no item of the table is in
+	// the limited category.
+	public const string MISSIONTYPE_CATEGORY_LIMITED = "limited";
+	public string tagName = "";
+	public string imageTag { get { return imageName; } }
 }

@@ -155,6 +155,7 @@ public class Commission : MonoBehaviour
 		missionTime.text = "所需時間:" + Main.SecondToTimeString(entry.spendTime);
 		missionID = entry.dwMisID;
 		missionEntry = entry;
+		missionRecord = entry;
 		canOpen = !isWorking;
 		Working.SetActive(isWorking);
 		// Integer percentage that truncates, e.g. 30 of 120 gives 25. needTime must be nonzero or

@@ -273,6 +273,12 @@ public class CommissionChapterTable
     /// from earlier loads remain, and callers outside the class can change it directly.
     /// </summary>
     public Dictionary<uint, CommissionChapterData> chapters = new Dictionary<uint, CommissionChapterData>();
+    // The chapters under the names that the commission screens read them by.
+    public Dictionary<uint, MissionChapterRecord> MISSION_CHAPTER_TABLE { get { return chapters; } }
+    public Dictionary<uint, CommissionChapterData> ʋʍʋʋʋʊʊʊʊʋʊʍʊʋʋʍʊʊʍʋʋʍʌ { get { return chapters; } }
+    public Dictionary<uint, CommissionChapterData> ʋʋʋʌʋʍʋʋʋʍʌʋʍʍʋʊʌʊʌʊʊʍʋ { get { return chapters; } }
+    public ProtoTable.FunctionUnlockTable GetDataByID(uint id) { return Get(id); }
+    public StoryData GetStory(uint id) { return Get(id); }
     /// <summary>
     /// The text is loaded at once, so a bad date or a repeated id makes construction itself throw,
     /// and no table is returned.

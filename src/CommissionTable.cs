@@ -97,6 +97,15 @@ public class CommissionTable
     {
         return mAtlas;
     }
+    // A chapter's commissions and a commission by id, under the names that the commission screens
+    // ask by.
+    public List<ProtoTable.BreakawayChapterTable> GetChapterID(uint chapterId) { return GetByChapter(chapterId); }
+    public List<ProtoTable.BreakawayChapterTable> GetCommission(uint chapterId) { return GetByChapter(chapterId); }
+    public List<ProtoTable.BreakawayChapterTable> GetChapterCommission(uint chapterId) { return GetByChapter(chapterId); }
+    public ChapterData GetChapter(uint id) { return GetData(id); }
+    public MissionRecord GetRecord(uint id) { return GetData(id); }
+    public ChapterData ʋʋʌʋʌʍʌʍʋʌʌʊʍʍʌʋʍʊʌʌʋʍʋ(uint id) { return GetData(id); }
+
     public cCommission_Data GetData(uint id)
     {
         // Returns null for an unknown id, so callers must check before use. The lookup is done

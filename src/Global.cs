@@ -65,6 +65,29 @@ public class Global
 	public Global mBaseDataMgr { get { return this; } }
 	public TextTable mLocalization { get { return texts; } }
 	public PartnerMstTable mDicBaseCardInfo { get { return masterData.partnerMst; } }
+	// The commission data under the names that the commission screens read it by.
+	public Global GetMission { get { return this; } }
+	public Global m_tableConfig { get { return this; } }
+	public Global gameMD { get { return this; } }
+	public CommissionChapterTable ChapterTable { get { return commissionChapterTable; } }
+	public CommissionChapterTable FunctionUnlock { get { return commissionChapterTable; } }
+	public CommissionChapterTable storyTable { get { return commissionChapterTable; } }
+	public CommissionChapterTable ʍʊʌʍʍʌʊʊʍʊʍʌʊʌʊʌʍʊʌʋʊʊʌ { get { return commissionChapterTable; } }
+	public CommissionChapterTable ʋʋʋʍʌʌʋʍʌʋʍʊʊʌʌʋʌʊʍʍʍʋʌ { get { return commissionChapterTable; } }
+	public CommissionTable CommissionTable { get { return commissionTable; } }
+	public CommissionTable CommissionMissionTable { get { return commissionTable; } }
+	public CommissionTable Breakaway { get { return commissionTable; } }
+	public CommissionTable chapterTable { get { return commissionTable; } }
+	public CommissionTable missionTable { get { return commissionTable; } }
+	public CommissionTable ʌʌʋʍʊʌʍʋʌʌʊʌʋʌʌʌʌʍʍʋʌʌʋ { get { return commissionTable; } }
+	public CollectItemMstTable missionTypeTable { get { return masterData.collectItemMst; } }
+	public PartnerMstTable honorTable { get { return masterData.partnerMst; } }
+	public ItemData itemTable { get { return itemData; } }
+	public TextTable languageTable { get { return texts; } }
+	public TextTable msgTable { get { return texts; } }
+	public NetManager cmdListener { get { return Main.netManager; } }
+	// The registered message ids and their keys.
+	public Dictionary<ushort, uint> rpcManagerTable = new Dictionary<ushort, uint>();
 	public NetManager mAppSession { get { return Main.netManager; } }
 	public TextTable localization { get { return texts; } }
 	public TextTable stringTable { get { return texts; } }

@@ -7,4 +7,6 @@ public class HidePopup : MonoBehaviour
 	{
 		gameObject.SetActive(false);
 	}
+
+	public void hide() { hideMyObject(); }
 }

@@ -39,6 +39,14 @@ public partial class ImageManager : MonoBehaviour
 	public void SetShadowTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void SetImage(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void SetShadowImage(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadOnlineImage(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadPicture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadIcon(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void ʍʊʋʋʊʍʍʌʍʍʋʋʊʌʋʊʋʌʌʌʊʍʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void ʌʋʍʌʌʋʊʌʋʍʊʍʊʍʌʋʋʋʍʊʍʌʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void ʋʊʋʍʍʌʋʊʋʊʌʋʍʌʍʍʊʍʊʋʍʋʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void ʊʍʌʋʌʊʌʍʊʋʊʊʋʋʊʍʍʍʊʊʋʍʍ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʋʊʊʋʍʌʋʊʋʌʌʊʌʋʋʊʍʍʌʋʋʍʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʍʋʌʌʌʋʋʍʋʊʌʊʋʊʌʌʌʊʌʋʌʊʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 

@@ -1511,6 +1511,19 @@ public class ItemData
     /// Builds the table from one file through Load10 only. Rows from any other load are merged
     /// afterwards by calling that load on this instance.
     /// </summary>
+    // An item's record as the commission speed-up reads it: its icon, from the item master data.
+    public string icon;
+
+    ItemData()
+    {
+    }
+
+    public ItemData GetItem(uint id)
+    {
+        CollectItemMst item = Main.gGlobal.masterData.collectItemMst.findCollectParam(id);
+        return item == null ? null : new ItemData { icon = item.imageName };
+    }
+
     public ItemData(string path)
     {
         Load10(path);

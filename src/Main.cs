@@ -44,7 +44,13 @@ public class Main : MonoBehaviour
 	public static PLAYER_STATUS gPlayerStatus;
 	public static int fblogin, guestAcct;
 	public static bool Master_Music_Switch = true, isGameVersionVerifying, IsCreatingAccount;
-	public static PlayerData mPlayerData = new PlayerData();
+	public static PlayerData mPlayerData;
+	public static PlayerData gPlayerData { get { return mPlayerData; } }
+	public static PlayerData gLocalPlayer { get { return mPlayerData; } }
+	public static PlayerData mGPropertyValue { get { return mPlayerData; } }
+	public static PlayerData gGuild_Control { get { return mPlayerData; } }
+	public static PlayerData dataCenter { get { return mPlayerData; } }
+	public static PlayerData commissionData { get { return mPlayerData; } }
 	public static MusicControl gMusicControl = new MusicControl();
 
 	// The scene's waiting panel and its message, the message box, the start's log-in window, and
@@ -77,6 +83,7 @@ public class Main : MonoBehaviour
 	{
 		instance = this;
 		gPlayer = new Player();
+		mPlayerData = new PlayerData();
 		gGlobal = new Global();
 		gGlobal.LoadTables();
 		gUIManager = new UIManager();
@@ -88,6 +95,7 @@ public class Main : MonoBehaviour
 
 	void Start()
 	{
+		RTPCommission_messages.Startup();
 		gUIManager.InitPanels();
 		netManager.Login(loginName, password);
 	}
@@ -155,6 +163,24 @@ public class Main : MonoBehaviour
 	{
 		ShowPopUpBox(message, 1, ok);
 	}
+
+	public static void ShowWaitingPanel(int type) { ShowWaitingPanel(type, string.Empty); }
+	public static void ShowBlockerPanel() { ShowWaitingPanel(0); }
+	public static void HideBlockerPanel() { HideWaitingPanel(); }
+
+	// Now by the server's clock, in local time.
+	public static System.DateTime CurrentDateTime()
+	{
+		return new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds(GetServerTime()).ToLocalTime();
+	}
+
+	// Seconds as hours, minutes and seconds (01:02:03).
+	public static string SecondToTimeString(uint seconds)
+	{
+		return (seconds / 3600).ToString("00") + ":" + (seconds / 60 % 60).ToString("00") + ":" + (seconds % 60).ToString("00");
+	}
+
+	public static string FormatSeconds(uint seconds) { return SecondToTimeString(seconds); }
 
 	public static void TabMsg(int type, string message)
 	{

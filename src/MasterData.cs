@@ -57,6 +57,7 @@ public class PartnerMstTable
 
 	public PartnerMst getDataByUid(uint uid) { return partnerDict.GetValueOrDefault(uid.ToString()); }
 	public PartnerMst GetCardInfoByID(uint uid) { return getDataByUid(uid); }
+	public Honor GetHonor(uint uid) { return getDataByUid(uid); }
 }
 
 public class CharacterMstTable
@@ -71,6 +72,9 @@ public class CollectItemMstTable
 	public Dictionary<uint, CollectItemMst> collectParamDict = new Dictionary<uint, CollectItemMst>();
 
 	public CollectItemMst findCollectParam(uint itemUid) { return collectParamDict.GetValueOrDefault(itemUid); }
+	// An item as a commission's reward preview reads it.
+	public MissionType GetMissionType(uint itemUid) { return findCollectParam(itemUid); }
+	public MissionType FindMissionType(uint itemUid) { return findCollectParam(itemUid); }
 }
 
 public class SkillTable

@@ -3,6 +3,84 @@ using UnityEngine;
 
 public partial class MissionDetial : MonoBehaviour
 {
+    // The row's mission (its commission row and running state), its reward wheel and timers, and
+    // its widgets.
+    public bool isGuildMission, isGuildAltar, missionCompleted;
+    public uint missionID, levelID, maxLevel = 100, countDownTime;
+    public int index, curProgress, slotStopCounter;
+    public MissionInfo sMissionInfo;
+    public CommissionSetting commission;
+    public GameObject rewardGO, slotGO, completeGO, completeEffectGO, lvGO;
+    public BonusSlotWheel slotWheel;
+    public float waitingRewardTime, myWaitingRewardTime = 60f, rewardDelayTime, slotRewardDelayTime = 2f, lastSlotClickTime;
+    public UILabel timeCount, btnLabel, coldDown, lv, progress;
+    public UISlider processSlider;
+    public UIButton doMission;
+    public GOButton buttonDoQuest;
+    public UISprite doMissionSprite;
+
+    public static MissionDetial CreateSelf(GameObject papa, Vector3 localPostion, out GameObject newChildObject) { return Create(papa, localPostion, out newChildObject); }
+    public static MissionDetial CreateInstance(GameObject papa, Vector3 localPostion, out GameObject newChildObject) { return Create(papa, localPostion, out newChildObject); }
+
+    // The commission of the row, and its running state when it runs (from serverTime, its end).
+    public void SetInfo(CommissionSetting record, uint serverTime)
+    {
+        commission = record;
+        missionID = record.ID;
+        sMissionInfo = Main.gGuild_Control.GetMissionUpdateTime(record.ID);
+        countDownTime = sMissionInfo == null ? 0 : sMissionInfo.leftTime;
+        lv.text = record.Name;
+        timeCount.text = Main.SecondToTimeString(countDownTime == 0 ? record.CDTime : countDownTime);
+    }
+
+    public void InitMissionInfo(CommissionSetting record, uint serverTime) { SetInfo(record, serverTime); }
+    public void UpdateInfo(CommissionSetting record, uint serverTime) { SetInfo(record, serverTime); }
+
+    // A row can be done when its commission doesn't run and its prerequisite is met.
+    public bool CanDo()
+    {
+        if (countDownTime > 0)
+        {
+            return false;
+        }
+        PlayerMissionData pre = Main.gLocalPlayer.GetRecord(commission.PreID);
+        return commission.PreID == 0 || pre != null && pre.count >= commission.Star;
+    }
+
+    public bool IsMissionLocked() { return !CanDo(); }
+    public bool IsMissionFull() { return countDownTime > 0; }
+    bool isMissionSpecial() { return !CanDo(); }
+
+    public void SetCanDoIfCan() { SetMissionEnable(CanDo()); }
+
+    public void SetMissionEnable(bool enable)
+    {
+        doMission.isEnabled = enable;
+        buttonDoQuest.enabled = enable;
+    }
+
+    // The wheel and timers stopped, and the detail of the row closed (with its close type).
+    public void CancelAction()
+    {
+        Main.HideBlockerPanel();
+        waitingRewardTime = 0f;
+        rewardDelayTime = 0f;
+        slotWheel.Reset();
+        RefreshCanDoButton();
+    }
+
+    public void DetialClose(byte close)
+    {
+        CancelAction();
+        gameObject.SetActive(close == 0);
+    }
+
+    // The guild's rows show the same state through the guild's buttons.
+    void RefreshGuildDoQuestButton() { RefreshCanDoButton(); }
+    void RefreshGuildCDButton() { RefreshCanDoButton(); }
+    void RefreshGuildCountDown() { timeCount.text = Main.SecondToTimeString(countDownTime); }
+    void RefreshGuildProgress() { processSlider.sliderValue = curProgress / 100f; }
+
     public void RetryQuest()
     {
         // Done first so the page already holds this mission's ID when the tutorial or request call
@@ -222,7 +300,7 @@ public partial class MissionDetial : MonoBehaviour
         progress.text = curProgress.ToString() + ": ";
         // A fraction of 1945; curProgress 100 gives about 0.051.
         processSlider.sliderValue = (float)curProgress / 1945f;
-        missionCompleted = (curProgress < 100) ? true : false;
+        missionCompleted = (curProgress >= 100) ? true : false;
         lv.text = levelID.ToString();
         if (missionCompleted)
         {

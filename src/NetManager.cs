@@ -57,7 +57,7 @@ public class NetManager
 		}
 	}
 
-	static ServerAvatarInfo Avatar(GameServer.Account account)
+	ServerAvatarInfo Avatar(GameServer.Account account)
 	{
 		ServerAvatarInfo avatar = new ServerAvatarInfo();
 		avatar.name = account.nickname;
@@ -74,6 +74,7 @@ public class NetManager
 		avatar.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = account.tutorialDone;
 		Main.gUserData = Cards(account);
 		Main.guestAcct = account.registered ? 1 : 0;
+		Bag(account);
 		return avatar;
 	}
 
@@ -209,6 +210,100 @@ public class NetManager
 			UserItemData now = new UserItemData(card.uid, old.config, card.level, old.equippedPartnerUid, old.favorite) { exp = card.exp };
 			Main.gUserData.itemDict[card.uid] = now;
 			Main.gUIManager.panelIntensity.OnIntensifyResult(null, now, new NPartner(old.level, old.atk, old.def, old.hp), new NPartner(now.level, now.atk, now.def, now.hp), gained * 100f / now.nextExp);
+		}
+	}
+
+	// The player's bag of used-up items, and the charge shop's rows.
+	void Bag(GameServer.Account account)
+	{
+		Main.mPlayerData.itemTable.Clear();
+		foreach (KeyValuePair<uint, uint> item in account.bag)
+		{
+			Main.mPlayerData.itemTable[item.Key] = new PlayerItem { id = item.Key, count = item.Value };
+		}
+		foreach (uint[] row in server.chargeShop)
+		{
+			Main.mPlayerData.chargeShopTable[row[0]] = new ChargeShopData { id = row[0], itemId = row[1], price = row[2] };
+		}
+	}
+
+	// The commission requests: start (for the commission's time, rewarding its least reward),
+	// speed-up, claim and stop. The server's update, or its refusal, comes on the next frame: the
+	// update to the handlers of its registered id, with the player's copper and bag as they are.
+	public void StartCommission(uint missionID, List<uint> cards, byte slot)
+	{
+		cCommission_Data row = Main.gGlobal.commissionTable.GetData(missionID);
+		if (Connected())
+		{
+			Commission(server.StartCommission(sessionId, missionID, slot, cards, row.CDTime, row.RewardMin));
+		}
+	}
+
+	public void SpeedUpCommission(uint missionID)
+	{
+		if (Connected())
+		{
+			Commission(server.SpeedUpCommission(sessionId, missionID));
+		}
+	}
+
+	public void ClaimCommission(uint missionID)
+	{
+		if (Connected())
+		{
+			Commission(server.ClaimCommission(sessionId, missionID));
+		}
+	}
+
+	public void StopCommission(uint missionID)
+	{
+		if (Connected())
+		{
+			Commission(server.StopCommission(sessionId, missionID));
+		}
+	}
+
+	// The player's running commissions again; the page then shows any that ended.
+	public void ReqGet()
+	{
+		if (!Connected())
+		{
+			return;
+		}
+		List<byte[]> updates = server.CommissionState(sessionId);
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			Main.HideWaitingPanel();
+			updates.ForEach(update => Deliver(RPCdefs.RPC_RTPCommission_UP_STATE, update));
+			Main.gUIManager.panelCommission.CheckComplete(2);
+		}));
+	}
+
+	void Commission(byte[] update)
+	{
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			Main.HideWaitingPanel();
+			GameServer.Account account = server.accounts.Find(a => a.accountId == sessionId);
+			Main.gPlayer.copper = account.copper;
+			Bag(account);
+			if (update == null)
+			{
+				Main.ErrorMsg(Main.gGlobal.texts.GetText("MSG_COMMISSION_REFUSED"), 0, null);
+				return;
+			}
+			Deliver(RPCdefs.RPC_RTPCommission_UP_STATE, update);
+		}));
+	}
+
+	static void Deliver(RPCdefs id, byte[] body)
+	{
+		if (Main.gGlobal.rpcManagerTable.ContainsKey((ushort)id))
+		{
+			foreach (PersistantBehaviour handler in Object.FindObjectsOfType(typeof(PersistantBehaviour)))
+			{
+				handler.RecieveRPC((ushort)id, new tNetStreamData(body));
+			}
 		}
 	}
 

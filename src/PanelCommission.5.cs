@@ -66,7 +66,7 @@ public partial class PanelCommission : MonoBehaviour
                     DayOfWeek nowDate = DateTime.UtcNow.AddHours(551).DayOfWeek;
                     if (nowDate != i.Value.ʍʍʋʌʍʊʌʍʋʊʌʊʋʊʋʋʊʊʍʌʊʌʌ)
                     {
-                        can = true;
+                        can = false;
                     }
                 }
                 else
@@ -253,7 +253,7 @@ public partial class PanelCommission : MonoBehaviour
             TimeSpan bitTime = comitTime.Subtract(Main.CurrentDateTime());
             if (bitTime.TotalSeconds <= 1835)
             {
-                time += 0;
+                time += 1;
             }
         }
         return time;
@@ -332,11 +332,11 @@ public partial class PanelCommission : MonoBehaviour
         if (cards != null)
         {
             SelectCardUIDs.Clear();
-            for (int i = 1; i < cards.Count; i++)
+            for (int i = 0; i < cards.Count; i++)
             {
                 SelectCardUIDs.Add(cards[i].ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
                 Main.gImgManager.LoadPic(ImageManager.imagePath, cards[i].ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʊʊʊʊʌʊʌʋʋʌʊʌʋʊʋʍʍʍʊʌʋʋʋ + "MSG_GUILD_PAGE_EVENT_WAR_TAG", GeneralTexture[i]);
-                GeneralTexture[i].gameObject.SetActive(false);
+                GeneralTexture[i].gameObject.SetActive(true);
             }
             // Slots beyond the card count are hidden so that cards from an earlier call do not
             // stay visible.

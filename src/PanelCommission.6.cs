@@ -163,7 +163,7 @@ public partial class PanelCommission : MonoBehaviour
 			}
 			else
 			{
-				curOneMission.doMission.isEnabled = false;
+				curOneMission.doMission.isEnabled = true;
 				curOneMission.doMissionSprite.spriteName = "Quest_WarCDTime";
 			}
 			_ListCommissionGameObjects[i].SetActive(true);
@@ -290,7 +290,7 @@ public partial class PanelCommission : MonoBehaviour
 			}
 			else
 			{
-				pair.Value.doMission.isEnabled = false;
+				pair.Value.doMission.isEnabled = true;
 				pair.Value.buttonDoQuest.enabled = true;
 				pair.Value.SetCanDoIfCan();
 			}

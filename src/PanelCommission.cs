@@ -60,6 +60,134 @@ public partial class PanelCommission : MonoBehaviour
 
 	private int missionIndex = 0;
 
+	// The screen the page returns to, the partner chosen for the commission that its card list
+	// leaves out, and the panel's tables under their other names: the running commissions by
+	// slot, the mission rows by id, the chapter titles.
+	public MonoBehaviour preUIPanel;
+	public uint currentSelectedPartnerUid;
+	Dictionary<uint, RTPBaseSlot> ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ { get { return gMission; } }
+	Dictionary<uint, MissionDetial> ʍʋʍʊʌʍʊʍʌʍʍʊʋʊʍʊʋʊʌʌʊʋʋ { get { return gDetialDictionary; } }
+	List<OneMissionTitle> ʌʊʊʊʍʌʌʋʊʊʊʋʊʊʍʊʍʋʌʌʋʋʋ { get { return _MissionTitleList; } }
+	// Whether the standby shows; how many slots run a commission, and how many are open.
+	bool ʊʍʍʍʌʍʊʌʌʌʊʊʋʋʋʍʊʋʋʋʊʌʌ;
+	int ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ { get { return gMission.Count; } }
+	int ʌʌʋʋʋʋʊʌʌʌʍʌʌʋʊʋʊʌʋʋʋʍʋ { get { return LockSlot; } }
+
+	// The confirm box of a claim or a stop: the commission, and the panel that sends it.
+	public class ʋʌʋʋʍʍʋʋʊʋʊʋʊʍʋʍʋʍʌʌʊʌʌ
+	{
+		public uint ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ;
+		public PanelCommission ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ;
+
+		public void ʍʌʍʍʍʋʋʍʋʍʍʊʍʋʋʍʌʍʋʍʊʋʋ() { ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.OnClickListNatureCard(ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ); }
+		public void ʌʊʌʍʊʍʍʍʌʍʋʋʌʍʍʋʍʋʋʋʍʋʋ() { ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.button_Stop(ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ); }
+	}
+
+	// The buttons: a slot's open, finish, speed-up and stop; the list's way back; the standby's
+	// cards, start and cancel.
+	void Start()
+	{
+		for (int i = 0; i < Button_Open.Count; i++)
+		{
+			byte slot = (byte)i;
+			Button_Open[i].onButtonClick = () => _onclick_commission(slot);
+			Button_Work_Finish[i].onButtonClick = () => onClaimBtn(slot);
+			Button_Work_SpeedUp[i].onButtonClick = () => SpeedUp(slot);
+			Button_Work_Stop[i].onButtonClick = () => onBreakBtn(slot);
+		}
+		ButtonListBackSlot.onButtonClick = OnClickListBackSlot;
+		Button_Standby_ReTeam.onButtonClick = ChooseCards;
+		Button_Standby_Start.onButtonClick = OnClickStandbyStart;
+		Button_Standby_Cancel.onButtonClick = () => ShowListPage(curSlot);
+	}
+
+	// The speed-up popup for the commission in the slot.
+	void SpeedUp(byte slot)
+	{
+		Main.gUIManager.panelCommissionSpeedUp.SetData(gMission[slot].missionID);
+		Main.gUIManager.panelCommissionSpeedUpGO.SetActive(true);
+		Main.gUIManager.panelCommissionSpeedUp.ShowPanel(true);
+	}
+
+	// The card list of the player's partners, up to six of them, for the commission; the standby
+	// shows again on the way back.
+	void ChooseCards()
+	{
+		PanelMenuCardList list = Main.gUIManager.cardListPanel;
+		list.preUIPanel = this;
+		isLongClickCloseExcute = true;
+		Main.gUIManager.SwitchPanel(Main.gUIManager.cardListRoot);
+		list.SetupCardList(true, 0, 0, 6, CardListMode.COMMISSION, CardShowType.SHOW_TYPE_CHAR_ALL, CardFilterType.ITEM_NONE, SpecialTeam.NONE, 0);
+		list.sortOption = SortCardOption;
+		list.sortType = SortType;
+		list.RefreshMenu((int)CardShowType.SHOW_TYPE_CHAR_ALL);
+	}
+
+	// A chapter's commission, from its row: the standby with its preview and the chosen cards.
+	public void OpenCommission(uint missionID)
+	{
+		curMissionID = missionID;
+		isLongClickCloseExcute = true;
+		OnEnable();
+		publicGUI_StandbyDetail_LoadItemDetialSucceed(null);
+	}
+
+	public void OpenChapter(uint chapterID) { OnButtonWorkOpen(chapterID); }
+	public void ui_Mission_Open(uint missionID) { OpenCommission(missionID); }
+	public void ui_Mission_ShowTeamAdd(bool show) { Button_Standby_ReTeam.gameObject.SetActive(show); }
+	void ʋʋʌʊʍʋʍʊʍʍʍʌʌʊʌʋʋʍʋʋʊʍʊ(uint chapterID) { OpenChapter(chapterID); }
+	void ʋʍʌʌʍʍʋʌʋʌʌʍʊʍʍʌʋʍʊʌʊʍʍ(int type) { CheckComplete(type); }
+
+	// UIManager's start checks for finished commissions under the other form.
+	public void CheckComplete(bool check)
+	{
+		if (check)
+		{
+			CheckComplete(2);
+		}
+	}
+
+	public void RefreshCanDoButton() { CheckMissionTitles(); }
+	public void RefreshCountDown() { StateCheck(); }
+	public void cardImgChange() { LoadRandomCardImage(); }
+
+	// The slot view again, or the chapter list of the slot chosen.
+	void ShowSlotList(int page)
+	{
+		isLongClickCloseExcute = false;
+		OnEnable();
+		StateCheck();
+	}
+
+	void ShowListPage(int slot) { _onclick_commission((byte)slot); }
+	void ShowCommissionSlot(uint slot) { ShowSlotList((int)slot); }
+	void OnClickListSkipBack(int page) { ShowSlotList(page); }
+	void DropCarDragment_TableRenown(int page) { ShowSlotList(page); }
+
+	// The list scrolled back to its top, or down by pages of the grid's cells.
+	void ResetListPage(int page) { MoveListPage(0); }
+
+	void MoveListPage(int pages)
+	{
+		UIPanel panel = DragList.GetComponent<UIPanel>();
+		float y = pages * GridList.cellHeight;
+		DragList.transform.localPosition = new Vector3(DragList.transform.localPosition.x, y, DragList.transform.localPosition.z);
+		panel.clipRange = new Vector4(panel.clipRange.x, -y, panel.clipRange.z, panel.clipRange.w);
+	}
+
+	// The card list's sort for the commission: its option and its order, by their numbers.
+	void SelectListSort(int option)
+	{
+		SortCardOption = (CardSortOption)option;
+	}
+
+	void SelectListFilter(int order)
+	{
+		SortType = (CardSortType)order;
+	}
+
+	void SelectListIcon(int option) { SelectListSort(option); }
+
 
 
 	private void OnClickListNatureCard(uint reward)
@@ -252,16 +380,16 @@ public partial class PanelCommission : MonoBehaviour
 		{
 			SelectCardUIDs.Clear();
 
-			for (int g = 1; g < plateList.Count; g++)
+			for (int g = 0; g < plateList.Count; g++)
 			{
 				SelectCardUIDs.Add(plateList[g].licensePlateInfo.licensePlateID);
 				Main.gImgManager.LoadImage(ImageManager.imagePath, plateList[g].licensePlateInfo.ICON_Form.imagePath + "Prefab/UI/PageDot", GeneralTexture[g]);
-				GeneralTexture[g].gameObject.SetActive(false);
+				GeneralTexture[g].gameObject.SetActive(true);
 			}
 
 			for (int t = plateList.Count; t < GeneralTexture.Count; t++)
 			{
-				GeneralTexture[t].gameObject.SetActive(true);
+				GeneralTexture[t].gameObject.SetActive(false);
 			}
 
 		}

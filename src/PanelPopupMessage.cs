@@ -1,3 +1,4 @@
+global using PanelPopupMessage2Button = PanelPopupMessage;
 using UnityEngine;
 
 // The message box: a text and an OK button, with a Cancel button too when its type is 1. OK calls
@@ -5,6 +6,16 @@ using UnityEngine;
 public class PanelPopupMessage : MonoBehaviour
 {
 	public delegate void OnClickCallback();
+	// The OK of a two-button question, as the commission panel builds it: it stands for its
+	// callback.
+	public class ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ
+	{
+		OnClickCallback callback;
+
+		public ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(OnClickCallback callback) { this.callback = callback; }
+
+		public static implicit operator OnClickCallback(ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ ok) { return ok.callback; }
+	}
 
 	public UILabel messageLabel;
 	public GameObject cancelButton;

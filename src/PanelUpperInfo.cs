@@ -5,6 +5,11 @@ public class PanelUpperInfo : MonoBehaviour
 {
 	public UILabel nameLabel, levelLabel, goldLabel;
 
+	// The bar drawn again at once, as the screens that change what it shows ask.
+	public void RefreshMenu() { Update(); }
+	public void RefreshBoughtTimes() { Update(); }
+	public void RefreshCurFP() { Update(); }
+
 	void Update()
 	{
 		nameLabel.text = Main.gPlayer.name;

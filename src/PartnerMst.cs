@@ -1,4 +1,5 @@
 global using CardInfo = PartnerMst;
+global using Honor = PartnerMst;
 using System.Collections.Generic;
 
 // A partner of the master data (Tables/PartnerMst): its table record and what the card list
@@ -26,4 +27,5 @@ public class PartnerMst : PartnerCSVInfo
 	public int type { get { return armyType; } }
 	public int no { get { return partnerClass; } }
 	public int position { get { return partnerClass; } }
+	public string imagePath { get { return imageName; } }
 }

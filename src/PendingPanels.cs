@@ -17,20 +17,13 @@ public partial class PanelChangeName : MonoBehaviour
 	public void Show() { gameObject.SetActive(true); }
 }
 
-public partial class PanelCommission : MonoBehaviour
-{
-	public void StateCheck() { }
-	public void CheckComplete(bool showPopup) { }
-	// The partner chosen for a commission, which its card list leaves out.
-	public uint currentSelectedPartnerUid;
-}
-
-public partial class PanelCommissionSpeedUp : MonoBehaviour
-{
-}
-
 public partial class PanelCopperPopUp : MonoBehaviour
 {
+	// The charge-shop row that the popup offers to buy.
+	public ChargeShopData chargeShop;
+
+	public void InitPopupData() { }
+	public void ShowPanel() { gameObject.SetActive(true); }
 }
 
 public partial class PanelCopperShop : MonoBehaviour
@@ -49,6 +42,20 @@ public partial class PanelFriendDetail : MonoBehaviour
 
 public partial class PanelGuildWar : MonoBehaviour
 {
+	// Whether the country war is being fought now.
+	public bool IsCountryWarPeriod;
+}
+
+public partial class PageGuildMission : MonoBehaviour
+{
+	// The guild mission chosen, and the time until the next one.
+	public uint curMissionID;
+	public System.TimeSpan diff;
+
+	public void SetCDTime(uint seconds) { diff = System.TimeSpan.FromSeconds(seconds); }
+	public void SetCDTimeAll(uint seconds) { SetCDTime(seconds); }
+	public void UnlockGuildMission(uint missionID) { }
+	public void TryUnlockGuildMission(uint missionID) { UnlockGuildMission(missionID); }
 }
 
 public partial class PanelGuildWarMainPopup : MonoBehaviour
@@ -116,6 +123,9 @@ public partial class PanelTutorial : MonoBehaviour
 	public int step;
 
 	public void TutorialBeginning() { }
+	public void ContinueTutorialQuest() { NextTutorial(); }
+	public void DoTutorialQuest() { NextTutorial(); }
+	public void Instruction(int page) { }
 	public void NextTutorial() { step++; }
 	public void AdvanceAfterMaterialSelected() { NextTutorial(); }
 	public void AdvanceAfterBaseCardSelected() { NextTutorial(); }

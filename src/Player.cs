@@ -20,4 +20,12 @@ public class Player
 	public uint guildId, repgid;
 	public List<TutorialCondition> tutorialAchievements = new List<TutorialCondition>();
 	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ = new Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ>();
+	// The player's line-ups by number, each its partners' uids.
+	public Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ> ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ = new Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ>();
+
+	// Starts a commission with the cards in the slot.
+	public void ʌʌʊʊʋʌʌʍʊʌʊʊʌʊʌʌʊʋʌʊʋʍʌ(uint missionID, List<uint> cards, byte slot)
+	{
+		Main.gPlayerData.request_mission_operation_beginning(missionID, cards, slot);
+	}
 }

@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 // The player's cards by uid (Main.mPlayerData), as the enhance screen looks its materials up:
-// the partners and the items of Main.gUserData.
+// the partners and the items of Main.gUserData. Also the player's commissions (as gPlayerData,
+// gLocalPlayer, mGPropertyValue, gGuild_Control, dataCenter and commissionData): those running,
+// by slot, the record of each by id, the bag's items, and the commission requests.
 public class PlayerData
 {
 	public Dictionary<uint, ArmyCardInfo2> gTempCardInfodLst
@@ -14,4 +16,79 @@ public class PlayerData
 	{
 		get { return Main.gUserData.itemDict.ToDictionary(i => i.Key, i => new MaterialInfo { ThisMaterial = i.Value }); }
 	}
+
+	public Dictionary<uint, RTPBaseSlot> missionTimelimit = new Dictionary<uint, RTPBaseSlot>();
+	public Dictionary<uint, PlayerMissionData> m_breakawayNumber = new Dictionary<uint, PlayerMissionData>();
+	public List<uint> m_CommissionId = new List<uint>(), gPreferenceList = new List<uint>();
+	public Dictionary<uint, PlayerMissionData> gPreferenceInfo = new Dictionary<uint, PlayerMissionData>();
+	public Dictionary<uint, PlayerItem> itemTable = new Dictionary<uint, PlayerItem>();
+	public Dictionary<uint, ChargeShopData> chargeShopTable = new Dictionary<uint, ChargeShopData>();
+
+	public int level { get { return Main.gPlayer.level; } }
+	public bool Flag_IsNewPlayerTutorialComplete { get { return Main.gUserData.isTutorialFinished; } }
+	public bool tutorialFinished { get { return Main.gUserData.isTutorialFinished; } }
+
+	// The record of a commission; a running one tells its time left.
+	public PlayerMissionData GetRecord(uint missionID)
+	{
+		PlayerMissionData record = m_breakawayNumber.GetValueOrDefault(missionID);
+		RTPBaseSlot running = missionTimelimit.Values.FirstOrDefault(s => s.missionID == missionID);
+		if (record != null)
+		{
+			record.timeToMissionComplete = running == null ? 0 : running.leftTime;
+		}
+		return record;
+	}
+
+	public MissionUpdateInfo GetMissionUpdateTime(uint missionID)
+	{
+		return missionTimelimit.Values.FirstOrDefault(s => s.missionID == missionID);
+	}
+
+	public void request_mission_operation_beginning(uint missionID, List<uint> cards, byte slot)
+	{
+		Main.netManager.StartCommission(missionID, cards, slot);
+	}
+
+	public void request_mission_operation_operation(uint missionID)
+	{
+		Main.netManager.ClaimCommission(missionID);
+	}
+
+	public void Send_GuildCommision_Stop(uint missionID)
+	{
+		Main.netManager.StopCommission(missionID);
+	}
+
+	public void SpeedUpCommission(uint missionID)
+	{
+		Main.netManager.SpeedUpCommission(missionID);
+	}
+
+	// The commission page's data again from the server.
+	public void ClearData()
+	{
+		missionTimelimit.Clear();
+		Main.netManager.ReqGet();
+	}
+
+	// A commission row's own start request: the commission's standby.
+	public void RequestDoMissionWithId(uint missionID)
+	{
+		Main.gUIManager.panelCommission.OpenCommission(missionID);
+	}
+
+	public void onSendRequestCurrentMissionInfo(uint missionID) { RequestDoMissionWithId(missionID); }
+	public void onSendRequestGuildMissionInfo(uint missionID) { RequestDoMissionWithId(missionID); }
+	public void DoGuildTeamMission(uint missionID) { RequestDoMissionWithId(missionID); }
+
+	// The country war's end (Unix seconds) and its boss, none while no war is fought; the events,
+	// none; the server's clock.
+	public uint endTime;
+	public Player countryWarBoss;
+	public PlayerData countryWarInfo { get { return this; } }
+	public Dictionary<uint, EventDataInfo> events = new Dictionary<uint, EventDataInfo>();
+	public EventDataInfo GetEventData(uint eventID) { return events.GetValueOrDefault(eventID); }
+	public PlayerData timeInfo { get { return this; } }
+	public uint serverTime { get { return Main.GetServerTime(); } }
 }

@@ -1,3 +1,4 @@
+global using LicensePlate = SingleCard;
 using System;
 using UnityEngine;
 
@@ -133,6 +134,8 @@ public partial class SingleCard : MonoBehaviour
 
     // The enhance screens' names for the tile's views: the outlook (picture and level) or the
     // details, drawn again from the partner or item; the back, the selection, the markers.
+    // The card as the commission's standby reads it.
+    public PartnerInfo licensePlateInfo { get { return partnerInfo; } }
     public void showOutlook() { ʌʍʋʌʌʊʌʌʌʌʌʍʋʊʋʊʍʊʍʍʋʍʋ(); }
     public void showDetail() { ʍʍʋʌʋʋʌʍʍʌʌʍʍʍʋʌʊʍʋʍʍʍʌ(); }
     public void Refresh() { needUpdate = true; }

@@ -75,6 +75,11 @@ public class TextTable
 	public string GetConditionText(string key) { return GetText(key); }
 	public string GetPositionText(string key) { return GetText(key); }
 	public string GetLocalizedText(string key) { return GetText(key); }
+	public string GetContent(string key) { return GetText(key); }
+	public string GetLanguageString(string key) { return GetText(key); }
+	public string GetMsg(string key) { return GetText(key); }
+	public string ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ(string key) { return GetText(key); }
+	public string ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ(string key) { return GetText(key); }
 	public string Translate(string key) { return GetText(key); }
 	public string LookupText(string key) { return GetText(key); }
 	public string FindText(string key) { return GetText(key); }

@@ -191,6 +191,33 @@ public partial class UIManager
     // The battle's player bar and the PvP battle panel.
     public GameObject battleTopEmpty, pvpBattlePanel;
 
+    // The commission page under the names that the commission scripts use, its finish banner
+    // (the popup and its script) and where the banner goes; the guild's mission page; the state
+    // of the screen's other parts while a reward wheel turns.
+    public PanelCommission commissionPanelScript { get { return panelCommission; } }
+    public PanelCommission commissionPageScript { get { return panelCommission; } }
+    public PanelCommission commissionMenu { get { return panelCommission; } }
+    public PanelCommission commissionInfoMenu { get { return panelCommission; } }
+    public PanelCommission curPageGalactic { get { return panelCommission; } }
+    public PanelCommission mHomeUI { get { return panelCommission; } }
+    public PanelCommission wPanel_MissionDetial { get { return panelCommission; } }
+    public PanelCommission ʊʍʊʍʋʌʍʊʊʊʍʌʍʊʌʌʌʋʋʍʌʍʌ;
+    public GameObject commissionPanel { get { return panelCommissionGO; } }
+    public GameObject onlinePanel_Commission { get { return panelCommissionGO; } }
+    public GameObject ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ;
+    public PanelPopupCommissionAnim ʊʊʍʊʋʊʌʊʍʋʌʊʌʍʊʍʋʊʍʍʍʊʍ;
+    public GameObject ʋʋʌʌʋʋʋʍʌʊʊʌʍʌʋʌʊʊʌʋʋʌʌ { get { return panelCommissionGO.transform.parent.gameObject; } }
+    public UIManager curPage { get { return this; } }
+    public UIManager missionMenu { get { return this; } }
+    public PageGuildMission pageMission { get { return panelGuildGO.GetComponentsInChildren<PageGuildMission>(true)[0]; } }
+    public PanelUpperInfo topMenu { get { return panelUpperInfo; } }
+    public PanelUpperInfo boughtDailyCountLabel { get { return panelUpperInfo; } }
+    public PanelGuildWar countryWarMenu { get { return panelGuildWar; } }
+    public PanelCopperPopUp dataScript { get { return panelCopperPopUp; } }
+    public GameObject title { get { return panelCopperPopUpGO; } }
+    public GameObject resetCDPrompt, FacebookFriendList, FacebookFriendListPanel;
+    public bool isTutorialing, needShowReward, otherInfoShowed, buttonPanelShowed;
+
     public void SwitchPanel(GameObject panel)
     {
         if (currentUIPanel != null && currentUIPanel.gameObject != panel)

@@ -27,6 +27,8 @@ public class ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
 	public PartnerMst cardTransform { get { return config; } }
 	public uint cardID { get { return cardId; } }
 	public uint cardUID { get { return uid; } }
+	public uint licensePlateID { get { return uid; } }
+	public PartnerMst ICON_Form { get { return config; } }
 	public int currentStar { get { return level; } }
 	public int maxAwaking { get { return levelCap; } }
 	public int maxLevel { get { return levelCap; } }

@@ -2,6 +2,8 @@
 public class ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ
 {
 	public int ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ;
+	// The item's picture.
+	public string ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ = "";
 
 	// The rows by item id, from the item master data.
 	public class Table
@@ -9,9 +11,11 @@ public class ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ
 		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(uint id)
 		{
 			CollectItemMst item = Main.gGlobal.masterData.collectItemMst.findCollectParam(id);
-			return item == null ? null : new ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ { ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ = item.collectType };
+			return item == null ? null : new ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ { ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ = item.collectType, ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ = item.imageName };
 		}
 
 		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʍʊʍʊʊʍʋʌʌʊʋʌʊʊʋʌʍʋʊʋʊʋʋ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
+		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʌʌʍʊʌʍʍʋʌʊʍʊʊʊʌʍʍʊʌʋʊʍʍ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
+		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʌʊʌʊʊʋʌʊʌʋʍʍʊʋʍʊʊʍʊʋʍʊʊ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
 	}
 }

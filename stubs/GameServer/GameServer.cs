@@ -28,7 +28,22 @@ public class GameServer
 		public string picture = "";
 		public List<Card> partners = new List<Card>(), items = new List<Card>();
 		public List<string> surveyAnswers = new List<string>();
+		// The commissions running, how often each was finished, and the bag's items by id.
+		public List<Running> commissions = new List<Running>();
+		public Dictionary<uint, uint> commissionCounts = new Dictionary<uint, uint>(), bag = new Dictionary<uint, uint>();
 	}
+
+	// A commission that an account runs in one of its slots: its cards, its end and its reward.
+	public class Running
+	{
+		public uint missionId, endTime, reward;
+		public byte slot;
+		public List<uint> cards;
+	}
+
+	// The item that ends a commission at once, and the charge shop's rows (id, item, price).
+	public const uint SPEEDUP_ITEM = 2301900;
+	public List<uint[]> chargeShop = new List<uint[]>();
 
 	// A partner or item that an account owns; state is locked (partners) or the partner that an
 	// item is equipped on.
@@ -75,6 +90,14 @@ public class GameServer
 				a.guildId = uint.Parse(f[3]);
 				a.picture = f[4];
 			}
+			else if (f[0] == "bag")
+			{
+				Find(f[1]).bag[uint.Parse(f[2])] = uint.Parse(f[3]);
+			}
+			else if (f[0] == "shop")
+			{
+				chargeShop.Add(new[] { uint.Parse(f[1]), uint.Parse(f[2]), uint.Parse(f[3]) });
+			}
 			else if (f[0] == "partner" || f[0] == "item")
 			{
 				Card c = new Card { uid = uint.Parse(f[2]), tableUid = uint.Parse(f[3]), level = int.Parse(f[4]), state = uint.Parse(f[5]), favorite = int.Parse(f[6]) };
@@ -87,9 +110,13 @@ public class GameServer
 		}
 	}
 
+	// The server's clock: the time it started, moved on as the player loop's time passes.
+	readonly uint startedAt = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+	readonly float startedAtLoop = UnityEngine.Time.realtimeSinceStartup;
+
 	public uint ServerTime
 	{
-		get { return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+		get { return startedAt + (uint)(UnityEngine.Time.realtimeSinceStartup - startedAtLoop); }
 	}
 
 	public Account Find(string loginName)
@@ -230,6 +257,92 @@ public class GameServer
 		card.level = 1;
 		card.exp = 0;
 		return card;
+	}
+
+	// Starts a commission in a free slot with the account's partners, none of them on another
+	// commission, to end after the given seconds. Refused (null) for no card, a card not owned or
+	// busy, a slot taken or the commission already running.
+	public byte[] StartCommission(uint accountId, uint missionId, byte slot, List<uint> cards, uint seconds, uint reward)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		if (cards.Count == 0 || !cards.TrueForAll(c => a.partners.Exists(p => p.uid == c))
+			|| a.commissions.Exists(r => r.slot == slot || r.missionId == missionId || r.cards.Exists(cards.Contains)))
+		{
+			return null;
+		}
+		Running run = new Running { missionId = missionId, slot = slot, cards = new List<uint>(cards), endTime = ServerTime + seconds, reward = reward };
+		a.commissions.Add(run);
+		return CommissionUpdate(a, run, run.endTime);
+	}
+
+	// A speed-up item ends a running commission at once.
+	public byte[] SpeedUpCommission(uint accountId, uint missionId)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		Running run = a.commissions.Find(r => r.missionId == missionId);
+		if (run == null || a.bag.GetValueOrDefault(SPEEDUP_ITEM) == 0)
+		{
+			return null;
+		}
+		a.bag[SPEEDUP_ITEM]--;
+		run.endTime = ServerTime;
+		return CommissionUpdate(a, run, run.endTime);
+	}
+
+	// An ended commission's reward, in copper: it counts as finished once more and its slot is free.
+	public byte[] ClaimCommission(uint accountId, uint missionId)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		Running run = a.commissions.Find(r => r.missionId == missionId && r.endTime <= ServerTime);
+		if (run == null)
+		{
+			return null;
+		}
+		a.copper += run.reward;
+		a.commissionCounts[missionId] = a.commissionCounts.GetValueOrDefault(missionId) + 1;
+		a.commissions.Remove(run);
+		return CommissionUpdate(a, run, 0);
+	}
+
+	// A running commission stopped: its slot is free, with no reward.
+	public byte[] StopCommission(uint accountId, uint missionId)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		Running run = a.commissions.Find(r => r.missionId == missionId);
+		if (run == null)
+		{
+			return null;
+		}
+		a.commissions.Remove(run);
+		return CommissionUpdate(a, run, 0);
+	}
+
+	// An update for each running commission of the account.
+	public List<byte[]> CommissionState(uint accountId)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		return a.commissions.ConvertAll(r => CommissionUpdate(a, r, r.endTime));
+	}
+
+	// A commission update as the client decodes it: the bits of the fields that follow (1 to 9),
+	// then the commission and its finishes, its end (0 for a free slot), six card uids and the
+	// slot, each value in groups of seven bits, the lowest first, a group's high bit telling that
+	// another follows.
+	static byte[] CommissionUpdate(Account a, Running run, uint end)
+	{
+		uint[] cards = new uint[6];
+		run.cards.CopyTo(0, cards, 0, Math.Min(6, run.cards.Count));
+		List<byte> bytes = new List<byte>();
+		foreach (uint value in new[] { 0x3FEu, run.missionId, a.commissionCounts.GetValueOrDefault(run.missionId), end, cards[0], cards[1], cards[2], cards[3], cards[4], cards[5], run.slot })
+		{
+			uint rest = value;
+			for (; rest > 0x7F; rest >>= 7)
+			{
+				bytes.Add((byte)(rest & 0x7F | 0x80));
+			}
+			bytes.Add((byte)rest);
+		}
+		return bytes.ToArray();
 	}
 
 	// A ranking of the accounts by one of their values, highest first (the friends' ranking, types

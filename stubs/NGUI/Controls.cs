@@ -174,3 +174,9 @@ public static class NGUITools
 		}
 	}
 }
+
+// A button, and whether it is turned on.
+public class UIButton : MonoBehaviour
+{
+	public bool isEnabled = true;
+}

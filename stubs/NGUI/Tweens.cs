@@ -116,3 +116,15 @@ public class UIDragObject : MonoBehaviour
 		}
 	}
 }
+
+// Springs a panel toward its target position once enabled (NGUI adds it while a list is dragged).
+public class SpringPanel : MonoBehaviour
+{
+	public Vector3 target;
+
+	void Update()
+	{
+		transform.localPosition = target;
+		enabled = false;
+	}
+}

@@ -92,6 +92,7 @@ namespace UnityEngine
 	public class BoxCollider : Component
 	{
 		public Vector3 center, size = Vector3.one;
+		public bool enabled = true;
 
 		public Bounds bounds
 		{

@@ -75,6 +75,15 @@ namespace UnityEngine
 			return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
 		}
 
+		public void SetSiblingIndex(int index)
+		{
+			if (parentTransform != null)
+			{
+				parentTransform.children.Remove(this);
+				parentTransform.children.Insert(System.Math.Min(index, parentTransform.children.Count), this);
+			}
+		}
+
 		public void SetAsLastSibling()
 		{
 			if (parentTransform != null)
