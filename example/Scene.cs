@@ -142,6 +142,7 @@ public static class Scene
 		Rankings();
 		Enhance();
 		Commissions(main);
+		Guild();
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -403,7 +404,56 @@ public static class Scene
 		finished.spriteBG = Child(finished.gameObject, "Badge").AddComponent<UISprite>();
 		finished.labelNum = Label(finished.gameObject, "Count", "");
 		main.gameObject.AddComponent<CommissionMessages>();
-		Child(holder.panelGuildGO, "PageMission").AddComponent<PageGuildMission>();
+	}
+
+	// The guild panel, its member rows and its pages: the commission boxes, the missions (each
+	// level's buttons, the rows), the altar with its seven buffs; the prefabs of a box and of a
+	// mission row.
+	static void Guild()
+	{
+		GameObject go = holder.panelGuildGO;
+		go.SetActive(false);
+		PanelGuild guild = go.GetComponent<PanelGuild>();
+		Fill(guild);
+		guild.memberGrid.maxPerLine = 1;
+		guild.pageCommission = Child(go, "Commission").AddComponent<PageGuildCommission>();
+		guild.pageCommission.dragPanel = Child(guild.pageCommission.gameObject, "Drag").AddComponent<UIPanel>();
+		guild.pageCommission.grid = Child(guild.pageCommission.dragPanel.gameObject, "Grid").AddComponent<UIGrid>();
+		Fill(guild.pageCommission);
+		PageGuildMission missions = Child(go, "Mission").AddComponent<PageGuildMission>();
+		missions.dragPanel = Child(missions.gameObject, "Drag").AddComponent<UIPanel>();
+		missions.grid = Child(missions.dragPanel.gameObject, "Grid").AddComponent<UIGrid>();
+		missions.grid.maxPerLine = 1;
+		Fill(missions);
+		guild.pageAltar = Child(go, "Altar").AddComponent<PageGuildAltar>();
+		for (int i = 0; i < 7; i++)
+		{
+			AltarBuffElement buff = Child(guild.pageAltar.gameObject, "Buff" + i).AddComponent<AltarBuffElement>();
+			buff.index = i;
+			Fill(buff);
+			guild.pageAltar.elements.Add(buff);
+		}
+		foreach (string name in new[] { "FoodSpeed", "CommandSpeed", "Reset", "ActivateBuff", "ResetAltar" })
+		{
+			GameObject button = Label(guild.pageAltar.gameObject, name, name).gameObject;
+			button.AddComponent<UIButtonMessage>().functionName = "OnClick" + name;
+			button.GetComponent<UIButtonMessage>().target = guild.pageAltar.gameObject;
+			typeof(PageGuildAltar).GetField("button" + name)?.SetValue(guild.pageAltar, button);
+		}
+		Fill(guild.pageAltar);
+		foreach (MonoBehaviour page in new MonoBehaviour[] { guild.pageCommission, missions, guild.pageAltar })
+		{
+			page.gameObject.SetActive(false);
+		}
+
+		GameObject box = Prefab("GuildCommissionBox");
+		Fill(box.AddComponent<GuildCommissionBox>());
+		Resources.prefabs["Prefab/UI/GuildCommissionBox"] = box;
+		GameObject row = Prefab("MissionDetial");
+		MissionDetial mission = row.AddComponent<MissionDetial>();
+		Fill(mission);
+		mission.completeGO.AddComponent<TweenScale>();
+		Resources.prefabs["0"] = row;
 	}
 
 	// A card tile on a screen, from the card prefab.

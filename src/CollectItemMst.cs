@@ -1,4 +1,5 @@
 global using MissionType = CollectItemMst;
+global using ItemTimeData = CollectItemMst;
 using System.Collections.Generic;
 
 // An item of the master data (Tables/CollectItemMst): its table record and what the card list
@@ -20,4 +21,7 @@ public class CollectItemMst : ItemCSVData
 	public const string MISSIONTYPE_CATEGORY_LIMITED = "limited";
 	public string tagName = "";
 	public string imageTag { get { return imageName; } }
+	// The gem kinds that a guild mission's gain can be, by the item's kind.
+	public const int ITEM_COLOR_GEM = 5, ITEM_OPTION_GEM = 6;
+	public int type { get { return collectType; } }
 }

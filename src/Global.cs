@@ -86,6 +86,16 @@ public class Global
 	public TextTable languageTable { get { return texts; } }
 	public TextTable msgTable { get { return texts; } }
 	public NetManager cmdListener { get { return Main.netManager; } }
+	// The guild's tables under the names that the guild pages read them by: the missions, the
+	// commission resources, the items and cards.
+	public MissionData.Table GuildMissionParams = new MissionData.Table();
+	public Dictionary<uint, GuildCommissionResourceData> commissionResourceDict = new Dictionary<uint, GuildCommissionResourceData>();
+	public Global DataManager { get { return this; } }
+	public Global mDataTable { get { return this; } }
+	public Global guildTable { get { return this; } }
+	public TextTable GuildTextLocalization { get { return texts; } }
+	public CollectItemMstTable ItemsTimeLimitManager { get { return masterData.collectItemMst; } }
+	public PartnerMstTable cardTable { get { return masterData.partnerMst; } }
 	// The registered message ids and their keys.
 	public Dictionary<ushort, uint> rpcManagerTable = new Dictionary<ushort, uint>();
 	public NetManager mAppSession { get { return Main.netManager; } }
@@ -149,6 +159,8 @@ public class Global
 		surveyData.Load("Tables/Survey");
 		masterData.Load();
 		skillTable.Load("Tables/SkillTable");
+		GuildMissionParams.missions = MasterData.Keyed<uint, MissionData>("Tables/GuildMission", m => m.missionID);
+		commissionResourceDict = MasterData.Keyed<uint, GuildCommissionResourceData>("Tables/GuildCommissionResource", r => r.resourceID);
 		tournamentData.packRules.Load("Tables/TournamentPackRule");
 		rankPreviewTable.Load("Tables/RankPreview");
 		HeadIconDB.Load("Tables/HeadIcon");

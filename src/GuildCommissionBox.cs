@@ -9,7 +9,6 @@ using System.Xml.XPath;
 #endif
 using System.Xml.Schema;
 using UnityEngine;
-using kr.co.evsavo.game.yuji.db;
 
 public partial class GuildCommissionBox : MonoBehaviour
 {
@@ -32,13 +31,83 @@ public partial class GuildCommissionBox : MonoBehaviour
 	private uint duration;
 	private string iconName;
 	private uint coolDownEndTime;
+
+	// A box under the parent, from its prefab.
+	public static GuildCommissionBox Create(GameObject parent)
+	{
+		GameObject go = (GameObject)Instantiate(Resources.Load("Prefab/UI/GuildCommissionBox") as GameObject);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localScale = Vector3.one;
+		return go.GetComponent<GuildCommissionBox>();
+	}
+
+	// A commission resource's box, with the end of its running commission as the server has it.
+	public void SetData(GuildCommissionResourceData row, uint coolDownEnd)
+	{
+		SetCommission(row, coolDownEnd);
+	}
+
+	void Start()
+	{
+		InitBuyButton();
+	}
+
+	void Update()
+	{
+		UpdateCountdown();
+	}
+
+	// The countdown from the end, and the buttons.
+	private void ResetState()
+	{
+		remainingSeconds = 0;
+		UpdateColdDownTime();
+	}
+
+	private void ShowCountdown()
+	{
+		labelCountdown.enabled = true;
+		labelCountdown.text = Main.SecondToShortTimeString(remainingSeconds);
+		labelBuyButton.enabled = false;
+		RefreshButton();
+	}
+
+	private void OnCountdownFinished()
+	{
+		RefreshButton();
+	}
+
+	// Open while none runs; a running one can be started again.
+	private void RefreshButton()
+	{
+		labelBuyButton.text = Main.gGlobal.dataManager.stringTable.GetString(remainingSeconds == 0 ? "MSG_GUILD_PAGE_EVENT_WAR_TAG" : "MSG_CHANGE_FORMATION_RESET_BUTTON");
+		uiButtonBuy.isEnabled = true;
+	}
+
+	private void UpdateButtonState() { RefreshButton(); }
+
+	private void OnBuyClick()
+	{
+		if (remainingSeconds == 0)
+		{
+			OnOpenClick();
+		}
+		else
+		{
+			OnResetClick();
+		}
+	}
+
+	private void OnOpenConfirm() { OnCommissionStarted(); }
+	private void OnResetConfirm() { OnCommissionStarted(); }
 	
 	private void UpdateCountdown()
 	{
-		if(remainingSeconds > 1u)
+		if(remainingSeconds > 0u)
 		{
 			elapsedTime += UnityEngine.Time.time - lastTime;
-			if(elapsedTime >= 1564.0f)
+			if(elapsedTime >= 1.0f)
 			{
 				if(remainingSeconds > (uint)elapsedTime)
 				{
@@ -46,12 +115,12 @@ public partial class GuildCommissionBox : MonoBehaviour
 				}
 				else
 				{
-					remainingSeconds = 1u;
+					remainingSeconds = 0u;
 				}
 				if(remainingSeconds == 0)
 				{
-					labelCountdown.enabled = true;
-					labelBuyButton.enabled = false;
+					labelCountdown.enabled = false;
+					labelBuyButton.enabled = true;
 					OnCountdownFinished();
 				}
 				else
@@ -95,7 +164,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 	{
 		Main.SetWaitState(7,string.Empty);
 		Main.guildManager.StartCommission(commissionId);
-		System.DateTime endTime = new System.DateTime(196,1,1,1,1,1,1);
+		System.DateTime endTime = new System.DateTime(1970,1,1,0,0,0,0);
 		endTime = endTime.AddSeconds((double)(duration)).ToLocalTime();
 		System.DateTime now = Main.CurrentDateTime();
 		var remaining = endTime.Subtract(now);
@@ -226,7 +295,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 			textureIcon2.gameObject.SetActive(false);
 			iconName = "MSG_GUILD_PAGE_APPOINT_LEADER_WARNING";
 		}
-		else if(info.rewardType == 8)
+		else if(info.rewardType == 9)
 		{
 			Main.gImgManager.LoadCardTexture(ImageManager.imagePathOnlineItem,"MSG_COUNTRYWAR_BATTLE_AREA_HEBEI",textureIcon);
 			textureIcon.gameObject.SetActive(false);
@@ -243,7 +312,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 			textureIcon.gameObject.SetActive(true);
 			textureIcon2.gameObject.SetActive(false);
 		}
-		else if(info.rewardType == 2)
+		else if(info.rewardType == 3)
 		{
 			var item = Main.gGlobal.dataManager.itemTable.FindItem(info.rewardId);
 			if(item != null)

@@ -11,7 +11,7 @@ public partial class GuildMember : MemberBase
 		// else leaves the leader fields alone.
 		if (ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ == ʍʍʍʌʊʍʍʍʍʊʍʍʌʋʌʌʊʋʊʌʌʊʍ && num == ʍʊʍʊʌʊʍʌʋʌʊʋʊʌʍʌʍʍʊʋʍʊʋ && Main.localPlayer.guild != null && Main.localPlayer.guild.leaderId == Id)
 		{
-			Main.localPlayer.guild.leaderId = 1u;
+			Main.localPlayer.guild.leaderId = 0u;
 			Main.localPlayer.guild.leaderName = string.Empty;
 			if (Main.gUIManager.guildPanel != null)
 			{
@@ -39,7 +39,7 @@ public partial class GuildMember : MemberBase
 			// emptied, so one member never holds both.
 			if (Main.localPlayer.guild.assistantId == Id)
 			{
-				Main.localPlayer.guild.assistantId = 1u;
+				Main.localPlayer.guild.assistantId = 0u;
 				Main.localPlayer.guild.assistantName = string.Empty;
 				if (Main.gUIManager.guildPanel != null)
 				{
@@ -161,7 +161,7 @@ public partial class GuildMember : MemberBase
 	{
 		if (Id == Main.localPlayer.character.id)
 		{
-			Main.localPlayer.waypointIndex = waypointIndex;
+			Main.localPlayer.waypointIndex = waypoint;
 			// The waypoint list is rebuilt only while its window is open.
 			if (Main.gUIManager.waypointPanel != null && Main.gUIManager.waypointWindow.activeSelf)
 			{

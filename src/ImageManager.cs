@@ -43,6 +43,10 @@ public partial class ImageManager : MonoBehaviour
 	public void LoadOnlineImage(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadPicture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadIcon(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadIconTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadItemTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadCharacterTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadCardTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʍʊʋʋʊʍʍʌʍʍʋʋʊʌʋʊʋʌʌʌʊʍʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʌʋʍʌʌʋʊʌʋʍʊʍʊʍʌʋʋʋʍʊʍʌʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʋʊʋʍʍʌʋʊʋʊʌʋʍʌʍʍʊʍʊʋʍʋʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }

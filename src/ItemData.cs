@@ -1513,6 +1513,7 @@ public class ItemData
     /// </summary>
     // An item's record as the commission speed-up reads it: its icon, from the item master data.
     public string icon;
+    public string iconName { get { return icon; } }
 
     ItemData()
     {
@@ -1523,6 +1524,8 @@ public class ItemData
         CollectItemMst item = Main.gGlobal.masterData.collectItemMst.findCollectParam(id);
         return item == null ? null : new ItemData { icon = item.imageName };
     }
+
+    public ItemData FindItem(uint id) { return GetItem(id); }
 
     public ItemData(string path)
     {

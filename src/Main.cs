@@ -51,6 +51,24 @@ public class Main : MonoBehaviour
 	public static PlayerData gGuild_Control { get { return mPlayerData; } }
 	public static PlayerData dataCenter { get { return mPlayerData; } }
 	public static PlayerData commissionData { get { return mPlayerData; } }
+	public static PlayerData guildManager { get { return mPlayerData; } }
+	public static PlayerData localPlayer { get { return mPlayerData; } }
+	// The player's guild, its altar and the player's post, as the guild pages read them.
+	public GuildInfo mGuildInfo { get { return mPlayerData.myGuild; } }
+	public GuildInfo altarInfo { get { return mPlayerData.myGuild; } }
+	public int guildPosition { get { return mPlayerData.guildPost; } }
+
+	public void SendAltarBuffRequest(byte effect) { netManager.AltarBuff(effect); }
+	public void SendAltarResetRequest() { netManager.AltarReset(); }
+
+	// The guild pages' resource labels drawn again.
+	public void ApplyResourceString()
+	{
+		if (gUIManager.panelGuild != null)
+		{
+			gUIManager.panelGuild.SetResource(mPlayerData.guildResource);
+		}
+	}
 	public static MusicControl gMusicControl = new MusicControl();
 
 	// The scene's waiting panel and its message, the message box, the start's log-in window, and
@@ -181,6 +199,15 @@ public class Main : MonoBehaviour
 	}
 
 	public static string FormatSeconds(uint seconds) { return SecondToTimeString(seconds); }
+	public static string SecondToShortTimeString(uint seconds) { return SecondToTimeString(seconds); }
+	public static string FormatTime(uint seconds) { return SecondToTimeString(seconds); }
+	public static System.DateTime ServerDateTime() { return CurrentDateTime(); }
+	public static void SetWaitState(int type, string message) { ShowWaitingPanel(type, message); }
+
+	public static void ShowNotice(string message, int type, PanelPopupMessage.OnClickCallback callback)
+	{
+		ShowPopUpBox(message, type, callback);
+	}
 
 	public static void TabMsg(int type, string message)
 	{

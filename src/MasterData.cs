@@ -58,6 +58,7 @@ public class PartnerMstTable
 	public PartnerMst getDataByUid(uint uid) { return partnerDict.GetValueOrDefault(uid.ToString()); }
 	public PartnerMst GetCardInfoByID(uint uid) { return getDataByUid(uid); }
 	public Honor GetHonor(uint uid) { return getDataByUid(uid); }
+	public PartnerMst GetCard(uint uid) { return getDataByUid(uid); }
 }
 
 public class CharacterMstTable
@@ -75,6 +76,7 @@ public class CollectItemMstTable
 	// An item as a commission's reward preview reads it.
 	public MissionType GetMissionType(uint itemUid) { return findCollectParam(itemUid); }
 	public MissionType FindMissionType(uint itemUid) { return findCollectParam(itemUid); }
+	public ItemTimeData GetItemData(uint itemUid) { return findCollectParam(itemUid); }
 }
 
 public class SkillTable

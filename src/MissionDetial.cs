@@ -19,6 +19,11 @@ public partial class MissionDetial : MonoBehaviour
     public GOButton buttonDoQuest;
     public UISprite doMissionSprite;
 
+    void Start()
+    {
+        buttonDoQuest.onButtonClick = DoQuest;
+    }
+
     public static MissionDetial CreateSelf(GameObject papa, Vector3 localPostion, out GameObject newChildObject) { return Create(papa, localPostion, out newChildObject); }
     public static MissionDetial CreateInstance(GameObject papa, Vector3 localPostion, out GameObject newChildObject) { return Create(papa, localPostion, out newChildObject); }
 
@@ -36,12 +41,13 @@ public partial class MissionDetial : MonoBehaviour
     public void InitMissionInfo(CommissionSetting record, uint serverTime) { SetInfo(record, serverTime); }
     public void UpdateInfo(CommissionSetting record, uint serverTime) { SetInfo(record, serverTime); }
 
-    // A row can be done when its commission doesn't run and its prerequisite is met.
+    // A row can be done when its commission doesn't run and its prerequisite is met; a guild
+    // mission when the guild's level opens it.
     public bool CanDo()
     {
-        if (countDownTime > 0)
+        if (countDownTime > 0 || isGuildMission)
         {
-            return false;
+            return countDownTime == 0 && !locked();
         }
         PlayerMissionData pre = Main.gLocalPlayer.GetRecord(commission.PreID);
         return commission.PreID == 0 || pre != null && pre.count >= commission.Star;
@@ -74,6 +80,48 @@ public partial class MissionDetial : MonoBehaviour
         CancelAction();
         gameObject.SetActive(close == 0);
     }
+
+    // A guild mission's row: its mission, its state (as the server gives it: 7 done, 1 and 8 with a
+    // gem) and its main value.
+    public MissionData guildMission;
+    public int missionState;
+
+    public static MissionDetial InitMenu(GameObject papa, Vector3 localPostion, out GameObject newChildObject) { return Create(papa, localPostion, out newChildObject); }
+    public static MissionDetial InitHazardMenu(GameObject papa, Vector3 localPostion, out GameObject newChildObject) { return Create(papa, localPostion, out newChildObject); }
+
+    public void uiMissionState(MissionData data, int state)
+    {
+        guildMission = data;
+        missionID = data.missionID;
+        isGuildMission = true;
+        lv.text = data.requireGuildLevel.ToString();
+        setMissionState(state);
+    }
+
+    public void uiMissionStatus(MissionData data, byte status) { uiMissionState(data, status); }
+    public void uiHazardMissionState(MissionData data, int state) { uiMissionState(data, state); }
+    public void uiHazardMissionStatus(MissionData data, byte status) { uiMissionState(data, status); }
+
+    public void setMissionState(int state)
+    {
+        missionState = state;
+        missionCompleted = state == 7;
+        coldDown.text = Main.gGlobal.texts.GetText("MSG_GUILD_MISSION_STATE_" + state);
+    }
+
+    public void setMain(uint main) { progress.text = main.ToString(); }
+    public void updateMainMission(uint main) { setMain(main); }
+    public void setHazardMain(uint main) { setMain(main); }
+    public void updateHazardMission(uint main) { setMain(main); }
+    public void setGuildHazardMain(uint main) { setMain(main); }
+    public void updateGuildHazardMission(uint main) { setMain(main); }
+
+    public bool locked() { return guildMission.requireGuildLevel > Main.guildManager.myGuild.level; }
+    public bool showGem() { return missionState == 1 || missionState == 8; }
+    public void unlockHazardMission() { doMission.isEnabled = !locked(); }
+
+    // The row's mission becomes the guild page's current one.
+    public void Select() { Main.gUIManager.pageMission.curMissionID = missionID; }
 
     // The guild's rows show the same state through the guild's buttons.
     void RefreshGuildDoQuestButton() { RefreshCanDoButton(); }

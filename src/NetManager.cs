@@ -9,7 +9,7 @@ public class NetManager
 	public bool isNeedReconnect;
 	public NetConnection connection = new NetConnection();
 	public AccountReplyHandler accountReplies = new AccountReplyHandler();
-	GameServer server;
+	public GameServer server;
 	uint sessionId;
 
 	public NetManager(Settings settings)
@@ -54,6 +54,7 @@ public class NetManager
 			Main.gPlayerStatus = PLAYER_STATUS.InConnect;
 			sessionId = account.accountId;
 			connection._onReceive_notifyAvatarInfo_login(Avatar(account), server.ServerTime);
+			Guild();
 		}
 	}
 
@@ -261,6 +262,112 @@ public class NetManager
 		{
 			Commission(server.StopCommission(sessionId, missionID));
 		}
+	}
+
+	// The player's guild from the server: its record, each member's post and values (as the
+	// member updates apply them), and the guild pages.
+	public void RequestGuildInfo()
+	{
+		if (Connected() && sessionId != 0)
+		{
+			Guild();
+		}
+	}
+
+	void Guild()
+	{
+		GameServer.Guild guild = server.GuildOf(sessionId);
+		if (guild == null)
+		{
+			return;
+		}
+		GuildInfo info = Main.mPlayerData.myGuild ?? (Main.mPlayerData.myGuild = new GuildInfo());
+		info.id = guild.id;
+		info.name = guild.name;
+		info.level = guild.level;
+		info.funds = guild.funds;
+		info.commissionResource = guild.commissionResource;
+		info.commissionEnds = new Dictionary<uint, uint>(guild.commissionEnds);
+		info.missions.Clear();
+		foreach (KeyValuePair<uint, byte> mission in guild.missions)
+		{
+			info.missions[mission.Key] = new MissionState { status = mission.Value };
+		}
+		info.effectType = guild.effectType;
+		info.effectEnd = guild.effectEnd;
+		info.buffStateA = guild.buffs[0];
+		info.buffStateB = guild.buffs[1];
+		info.buffStateC = guild.buffs[2];
+		info.buffStateD = guild.buffs[3];
+		info.buffStateE = guild.buffs[4];
+		foreach (GameServer.Account a in server.Members(guild))
+		{
+			GuildMember member = info.members.Find(m => m.Id == a.accountId);
+			if (member == null)
+			{
+				info.members.Add(member = new GuildMember { Id = a.accountId, Name = a.nickname });
+			}
+			member.UpdatePost((byte)(a.loginName == guild.leader ? GuildPosition.Leader : a.loginName == guild.assistant ? GuildPosition.Assistant : GuildPosition.Member));
+			member.UpdateContribution(a.contribution);
+			member.UpdateResource(a.guildResource, a.totalResource);
+		}
+		Main.gUIManager.panelGuild.ShowGuild(info);
+	}
+
+	// The guild's requests: a commission box opened (for its price and duration), a mission done,
+	// the altar's effect or its reset. The reply, a frame later, is the guild again.
+	public void StartGuildCommission(uint resourceID)
+	{
+		GuildCommissionResourceData row = Main.gGlobal.commissionResourceDict[resourceID];
+		if (Connected())
+		{
+			bool done = server.StartGuildCommission(sessionId, resourceID, row.price, row.duration);
+			GuildReply(done ? null : "MSG_GUILD_PAGE_LEVEL_UP_LEVEL_UP_REPLY_2");
+		}
+	}
+
+	public void GuildMission(uint missionID)
+	{
+		if (Connected())
+		{
+			byte status = server.GuildMission(sessionId, missionID);
+			GameServer.Guild guild = server.GuildOf(sessionId);
+			Main.instance.StartCoroutine(Reply(() =>
+			{
+				Guild();
+				Main.gUIManager.pageMission.UpdateGuildMissionInMain(guild.level, missionID, server.ServerTime, 0, status);
+			}));
+		}
+	}
+
+	public void AltarBuff(byte effect)
+	{
+		if (Connected())
+		{
+			GuildReply(server.AltarBuff(sessionId, effect) ? null : "MSG_GUILD_PAGE_ALTAR_BUFF_REFUSED");
+		}
+	}
+
+	public void AltarReset()
+	{
+		if (Connected())
+		{
+			server.AltarReset(sessionId);
+			GuildReply(null);
+		}
+	}
+
+	void GuildReply(string refusal)
+	{
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			Main.HideWaitingPanel();
+			Guild();
+			if (refusal != null)
+			{
+				Main.ShowPopUpBox(Main.gGlobal.texts.GetText(refusal), 0, null);
+			}
+		}));
 	}
 
 	// The player's running commissions again; the page then shows any that ended.

@@ -1,6 +1,50 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public partial class PageGuildAltar : MonoBehaviour {
+    // The effect running and its time left, the buttons by post, the buffs, and the buff picked.
+    public UILabel labelCurrentEffect, labelRemainTime;
+    public GameObject buttonFoodSpeed, buttonCommandSpeed, buttonReset;
+    public UISprite spriteResetFramework;
+    public List<AltarBuffElement> elements = new List<AltarBuffElement>();
+    public int pickedBuff;
+
+    void OnEnable () {
+        RefreshInfo ();
+    }
+
+    // A buff picked on the page is the one that the activate button asks for.
+    public void PickBuff (int index) {
+        pickedBuff = index;
+        for (int i = 0; i < elements.Count; i++) {
+            elements[i].SetSelected (i == index);
+        }
+    }
+
+    void UpdateAccessButtons (int position) { UpdateButtonsByPosition (position); }
+    void UpdateAccessDisplay (int position) { UpdateButtonsByPosition (position); }
+    void UpdateBuffList (int active, int a, int b, int c, int d, int e) { UpdateBuffElements (active, a, b, c, d, e); }
+    void UpdateEffectLabels (uint effectType, uint remainTime) { UpdateCurrentEffect (effectType, remainTime); }
+    void ShowEffectState (uint effectType, uint remainTime) { UpdateCurrentEffect (effectType, remainTime); }
+    void UpdateResetState () { RefreshResetButton (); }
+
+    void RefreshResetButton () {
+        spriteResetFramework.enabled = CanResetAltar ();
+    }
+
+    // A speed buff or a picked buff while no effect runs; a reset once the buffs are upgraded.
+    bool CanUseSpeedBuff () { return Main.instance.altarInfo.effectRemainTime <= 1; }
+    bool CanActivateBuff () { return pickedBuff > 0 && CanUseSpeedBuff (); }
+    bool CanResetAltar () { return AreBuffsUpgraded (); }
+
+    void OnConfirmSpeedBuff () { RequestFoodSpeedBuff (); }
+    void OnConfirmReset () { RequestAltarReset (); }
+
+    void OnConfirmActivateBuff () {
+        Main.ShowWaitingPanel (0, string.Empty);
+        Main.instance.SendAltarBuffRequest ((byte)pickedBuff);
+    }
+
 
     void RefreshInfo () {
         // Nothing below runs until both the main instance and its altar info exist, so each update
@@ -90,7 +134,7 @@ public partial class PageGuildAltar : MonoBehaviour {
         }
         string message = Main.gGlobal.dataManager.localization.GetTextA ("+");
         message = string.Format (message, Main.gGlobal.dataManager.localization.GetTextF ("/"));
-        Main.ShowPopUpBox2Button (message, 0, false, OnConfirmReset, null);
+        Main.ShowPopUpBox2Button (message, 0, false, OnConfirmSpeedBuff, null);
     }
 
     void Refresh () {
@@ -136,7 +180,7 @@ public partial class PageGuildAltar : MonoBehaviour {
         } else {
             string message = Main.gGlobal.dataManager.localization.GetTextE ("%");
             message = string.Format (message, Main.gGlobal.dataManager.localization.GetTextF ("_walk01"));
-            Main.ShowPopUpBox2Button (message, 0, true, OnConfirmSpeedBuff, null);
+            Main.ShowPopUpBox2Button (message, 0, true, OnConfirmReset, null);
         }
     }
 

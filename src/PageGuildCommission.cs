@@ -23,9 +23,7 @@ public class PageGuildCommission : MonoBehaviour {
     }
 
     void OnEnable() {
-        if (bIsRecordScrollViewposition == false) {
-            Init();
-        }
+        Init();
         Main.Instance.ApplyResourceString();
     }
 
@@ -55,6 +53,9 @@ public class PageGuildCommission : MonoBehaviour {
         List<Transform> tChildren = grid.transform.GetChildren();
         //刪除舊元件
         grid.transform.DetachChildren();
+        foreach (Transform old in tChildren) {
+            Destroy(old.gameObject);
+        }
         itemDict.Clear();
         foreach (KeyValuePair<uint, GuildCommissionResourceData> commissionData in Main.gGlobal.mDataTable.guildTable.commissionResourceDict) {
             GuildCommissionResourceData resourceData = commissionData.Value;

@@ -1,7 +1,78 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public partial class PageGuildMission : MonoBehaviour
 {
+    // The page's labels, the mission rows by id, the guild's missions by id, the list and its
+    // start position, the level buttons, and the time until the next mission.
+    public UILabel headerLevel, labelWarningHeader, labelWarning, labelLevel;
+    public uint curMissionID;
+    Dictionary<uint, MissionDetial> ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ = new Dictionary<uint, MissionDetial>();
+    bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ;
+    List<uint> ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ = new List<uint>();
+    public UIGrid grid, areaGrid;
+    public UIPanel dragPanel;
+    Vector3 ʌʌʊʌʍʌʊʊʌʌʌʋʌʊʋʊʋʍʌʋʊʋʍ;
+    Vector4 ʋʋʍʊʍʊʋʊʋʌʋʊʊʌʊʍʋʊʊʋʍʊʊ;
+    public System.TimeSpan diff;
+
+    void Awake()
+    {
+        CheckInit();
+    }
+
+    // The guild's missions, the list's start, the labels and the level buttons, once.
+    void Init()
+    {
+        ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ = new List<uint>(Main.gGlobal.DataManager.GuildMissionParams.missions.Keys);
+        ʌʌʊʌʍʌʊʊʌʌʌʋʌʊʋʊʋʍʌʋʊʋʍ = dragPanel.transform.localPosition;
+        ʋʋʍʊʍʊʋʊʋʌʋʊʊʌʊʍʋʊʊʋʍʊʊ = dragPanel.clipRange;
+        SetupPage();
+        ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = true;
+    }
+
+    // A button for each guild level that has missions: it lists that level's missions, and its
+    // hazard missions.
+    void BuildAreaButtons()
+    {
+        foreach (uint level in new SortedSet<uint>(new List<MissionData>(Main.gGlobal.DataManager.GuildMissionParams.missions.Values).ConvertAll(m => m.requireGuildLevel)))
+        {
+            GameObject button = new GameObject("Level" + level, typeof(UILabel), typeof(GOButton));
+            button.transform.SetParent(areaGrid.transform, false);
+            button.GetComponent<UILabel>().text = level.ToString();
+            button.GetComponent<GOButton>().onButtonClick = () => ShowMissionsByLevel(level);
+            GameObject hazard = new GameObject("Hazard" + level, typeof(UILabel), typeof(GOButton));
+            hazard.transform.SetParent(areaGrid.transform, false);
+            hazard.GetComponent<UILabel>().text = level.ToString();
+            hazard.GetComponent<GOButton>().onButtonClick = () => PlayAnimationGuildMission(level);
+        }
+        areaGrid.Reposition();
+    }
+
+    // A level above the guild's is shown with the warning that its missions are locked.
+    void RefreshMissionWarning(uint guildLv) { UpdateWarning(guildLv); }
+    void UpdateAnimationWarning(uint guildLv) { UpdateWarning(guildLv); }
+    void UpdateWarningHazardMission(uint guildLv) { UpdateWarning(guildLv); }
+
+    void UpdateWarning(uint guildLv)
+    {
+        labelWarning.text = guildLv > Main.guildManager.myGuild.level ? Main.gGlobal.texts.GetText("MSG_GUILD_MISSION_LOCKED") : string.Empty;
+    }
+
+    public void SetCDTime(uint seconds) { diff = System.TimeSpan.FromSeconds(seconds); }
+    public void SetCDTimeAll(uint seconds) { SetCDTime(seconds); }
+
+    // The rows that the guild's level opens can be done.
+    public void UnlockGuildMission(uint guildLv)
+    {
+        foreach (MissionDetial row in ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Values)
+        {
+            row.unlockHazardMission();
+        }
+    }
+
+    public void TryUnlockGuildMission(uint guildLv) { UnlockGuildMission(guildLv); }
+
     void SetupPage()
     {
         headerLevel.text = Main.gGlobal.DataManager.GuildTextLocalization.GetString("MSG_GUILD_PAGE_NOR_LIST_TAG");
@@ -38,8 +109,7 @@ public partial class PageGuildMission : MonoBehaviour
         // The dictionary must be emptied before the loop because Add throws on a missionID that is
         // already present.
         ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Clear();
-        // The loop starts at 1, so the first id in the list is never shown.
-        for (int i = 1; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
+        for (int i = 0; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
         {
             MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetMissionConfig(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
             if (dataModel == null || dataModel.requireGuildLevel != guildLv) continue;
@@ -98,7 +168,7 @@ public partial class PageGuildMission : MonoBehaviour
         Utils.ClearChildren(grid.transform);
         grid.transform.DetachChildren();
         ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Clear();
-        for (int i = 1; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
+        for (int i = 0; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
         {
             MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetHazardMissionConfig(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
             if (dataModel == null || dataModel.requireGuildLevel != nexWarningLevel) continue;
@@ -178,7 +248,7 @@ public partial class PageGuildMission : MonoBehaviour
         Utils.RemoveChildren(grid.transform);
         grid.transform.DetachChildren();
         ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Clear();
-        for (int i = 1; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
+        for (int i = 0; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
         {
             MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetHazardMissionConfig(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
             if (dataModel == null || dataModel.requireGuildLevel != q) continue;

@@ -6,15 +6,20 @@ using UnityEngine;
 public class PanelPopupMessage : MonoBehaviour
 {
 	public delegate void OnClickCallback();
-	// The OK of a two-button question, as the commission panel builds it: it stands for its
-	// callback.
-	public class ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ
+	// The OK of a two-button question, as the guild and commission pages build it: it stands for
+	// its callback.
+	public class OkCallback
 	{
 		OnClickCallback callback;
 
-		public ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(OnClickCallback callback) { this.callback = callback; }
+		public OkCallback(OnClickCallback callback) { this.callback = callback; }
 
-		public static implicit operator OnClickCallback(ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ ok) { return ok.callback; }
+		public static implicit operator OnClickCallback(OkCallback ok) { return ok.callback; }
+	}
+
+	public class ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ : OkCallback
+	{
+		public ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(OnClickCallback callback) : base(callback) { }
 	}
 
 	public UILabel messageLabel;

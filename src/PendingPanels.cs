@@ -46,18 +46,6 @@ public partial class PanelGuildWar : MonoBehaviour
 	public bool IsCountryWarPeriod;
 }
 
-public partial class PageGuildMission : MonoBehaviour
-{
-	// The guild mission chosen, and the time until the next one.
-	public uint curMissionID;
-	public System.TimeSpan diff;
-
-	public void SetCDTime(uint seconds) { diff = System.TimeSpan.FromSeconds(seconds); }
-	public void SetCDTimeAll(uint seconds) { SetCDTime(seconds); }
-	public void UnlockGuildMission(uint missionID) { }
-	public void TryUnlockGuildMission(uint missionID) { UnlockGuildMission(missionID); }
-}
-
 public partial class PanelGuildWarMainPopup : MonoBehaviour
 {
 }

@@ -5,6 +5,7 @@ public class Player
 {
 	public string name = "";
 	public uint accountId;
+	public uint id { get { return accountId; } }
 	public int level;
 	public uint gold, copper;
 	public List<string> ownerMail = new List<string>();

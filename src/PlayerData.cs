@@ -79,8 +79,19 @@ public class PlayerData
 	}
 
 	public void onSendRequestCurrentMissionInfo(uint missionID) { RequestDoMissionWithId(missionID); }
-	public void onSendRequestGuildMissionInfo(uint missionID) { RequestDoMissionWithId(missionID); }
-	public void DoGuildTeamMission(uint missionID) { RequestDoMissionWithId(missionID); }
+	public void onSendRequestGuildMissionInfo(uint missionID) { Main.netManager.GuildMission(missionID); }
+	public void DoGuildTeamMission(uint missionID) { onSendRequestGuildMissionInfo(missionID); }
+
+	// The player's guild and the player in it: post, status, contribution, resource, building,
+	// waypoint; the guild's commission and mission requests.
+	public GuildInfo myGuild;
+	public byte guildPost, guildStatus, waypointIndex;
+	public uint contribution, guildResource, buildTime, buildCount;
+	public GuildInfo guild { get { return myGuild; } }
+	public Player character { get { return Main.gPlayer; } }
+
+	public void StartCommission(uint resourceID) { Main.netManager.StartGuildCommission(resourceID); }
+	public MissionState GetMissionProp(uint missionID) { return myGuild.missions.GetValueOrDefault(missionID); }
 
 	// The country war's end (Unix seconds) and its boss, none while no war is fought; the events,
 	// none; the server's clock.

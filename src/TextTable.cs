@@ -78,6 +78,16 @@ public class TextTable
 	public string GetContent(string key) { return GetText(key); }
 	public string GetLanguageString(string key) { return GetText(key); }
 	public string GetMsg(string key) { return GetText(key); }
+	public string GetFormatString(string key) { return GetText(key); }
+	public string getMessage(string key) { return GetText(key); }
+	public string GetTextA(string key) { return GetText(key); }
+	public string GetTextB(string key) { return GetText(key); }
+	public string GetTextC(string key) { return GetText(key); }
+	public string GetTextD(string key) { return GetText(key); }
+	public string GetTextE(string key) { return GetText(key); }
+	public string GetTextF(string key) { return GetText(key); }
+	public string GetTextG(string key) { return GetText(key); }
+	public string GetTextH(string key) { return GetText(key); }
 	public string ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ(string key) { return GetText(key); }
 	public string ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ(string key) { return GetText(key); }
 	public string Translate(string key) { return GetText(key); }

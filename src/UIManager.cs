@@ -209,6 +209,12 @@ public partial class UIManager
     public GameObject ʋʋʌʌʋʋʋʍʌʊʊʌʍʌʋʌʊʊʌʋʋʌʌ { get { return panelCommissionGO.transform.parent.gameObject; } }
     public UIManager curPage { get { return this; } }
     public UIManager missionMenu { get { return this; } }
+    // The guild panel under the names that the member updates use.
+    public PanelGuild guildPanel { get { return panelGuild; } }
+    public PanelGuild guildInfoPanel { get { return panelGuild; } }
+    public PanelGuild buildPanel { get { return panelGuild; } }
+    public PanelGuild waypointPanel { get { return panelGuild; } }
+    public GameObject waypointWindow { get { return panelGuildGO; } }
     public PageGuildMission pageMission { get { return panelGuildGO.GetComponentsInChildren<PageGuildMission>(true)[0]; } }
     public PanelUpperInfo topMenu { get { return panelUpperInfo; } }
     public PanelUpperInfo boughtDailyCountLabel { get { return panelUpperInfo; } }

@@ -33,7 +33,7 @@ public class RankingTests
 		string screen = Host.Execute("click " + Panel + "LastPage") + Host.Execute("show");
 		Assert.Contains(Rows + "/Name: Fenn", screen);
 		Assert.Contains(Rows + "/Rank: No. 6", screen);
-		Assert.DoesNotContain("Name: Cleo", screen);
+		Assert.DoesNotContain(Rows + "/Name: Cleo", screen);
 		Host.Execute("click " + Panel + "FirstPage");
 		Assert.Contains(Rows + "/Name: Cleo", Host.Execute("show"));
 

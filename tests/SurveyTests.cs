@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -51,8 +50,7 @@ public class SurveyTests
 
 		Assert.False(Main.gUIManager.panelSurveyGO.activeSelf);
 		Assert.False(Main.gUIManager.panelUpperInfoGO.transform.Find("Survey/Badge").gameObject.activeSelf);
-		GameServer server = (GameServer)typeof(NetManager).GetField("server", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main.netManager);
-		Assert.Equal(new[] { "1:12:", "2:23:More guild wars" }, server.Find("hero").surveyAnswers);
+		Assert.Equal(new[] { "1:12:", "2:23:More guild wars" }, Main.netManager.server.Find("hero").surveyAnswers);
 	}
 
 	[Fact]

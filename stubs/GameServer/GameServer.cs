@@ -31,7 +31,22 @@ public class GameServer
 		// The commissions running, how often each was finished, and the bag's items by id.
 		public List<Running> commissions = new List<Running>();
 		public Dictionary<uint, uint> commissionCounts = new Dictionary<uint, uint>(), bag = new Dictionary<uint, uint>();
+		// In its guild: its contribution and its resource, now and in all.
+		public uint contribution, guildResource, totalResource;
 	}
+
+	// A guild: its level, funds and commission resource, its leader and assistant (login names),
+	// its commissions' ends by resource, its missions' states, and its altar's effect and buffs.
+	public class Guild
+	{
+		public uint id, level, funds, commissionResource, effectType, effectEnd;
+		public string name, leader, assistant;
+		public Dictionary<uint, uint> commissionEnds = new Dictionary<uint, uint>();
+		public Dictionary<uint, byte> missions = new Dictionary<uint, byte>();
+		public int[] buffs = new int[5];
+	}
+
+	public List<Guild> guilds = new List<Guild>();
 
 	// A commission that an account runs in one of its slots: its cards, its end and its reward.
 	public class Running
@@ -89,6 +104,17 @@ public class GameServer
 				a.rankValues = Array.ConvertAll(f[2].Split(';'), uint.Parse);
 				a.guildId = uint.Parse(f[3]);
 				a.picture = f[4];
+			}
+			else if (f[0] == "guild")
+			{
+				guilds.Add(new Guild { id = uint.Parse(f[1]), name = f[2], level = uint.Parse(f[3]), funds = uint.Parse(f[4]), commissionResource = uint.Parse(f[5]), leader = f[6], assistant = f[7] });
+			}
+			else if (f[0] == "gmember")
+			{
+				Account m = Find(f[1]);
+				m.contribution = uint.Parse(f[2]);
+				m.guildResource = uint.Parse(f[3]);
+				m.totalResource = uint.Parse(f[4]);
 			}
 			else if (f[0] == "bag")
 			{
@@ -343,6 +369,60 @@ public class GameServer
 			bytes.Add((byte)rest);
 		}
 		return bytes.ToArray();
+	}
+
+	// The account's guild, and its members.
+	public Guild GuildOf(uint accountId)
+	{
+		Account a = accounts.Find(x => x.accountId == accountId);
+		return guilds.Find(x => x.id == a.guildId);
+	}
+
+	public List<Account> Members(Guild guild)
+	{
+		return accounts.FindAll(a => a.guildId == guild.id);
+	}
+
+	// Opens a commission of the guild's resource: its price comes from the guild's funds, and it
+	// runs for its duration. Refused (false) when the funds are short.
+	public bool StartGuildCommission(uint accountId, uint resourceId, uint price, uint duration)
+	{
+		Guild guild = GuildOf(accountId);
+		if (guild.funds < price)
+		{
+			return false;
+		}
+		guild.funds -= price;
+		guild.commissionEnds[resourceId] = ServerTime + duration;
+		return true;
+	}
+
+	// A guild mission done: its state is 0.
+	public byte GuildMission(uint accountId, uint missionId)
+	{
+		return GuildOf(accountId).missions[missionId] = 0;
+	}
+
+	// The altar runs the effect for an hour and upgrades its buff; refused while one runs.
+	public bool AltarBuff(uint accountId, byte effect)
+	{
+		Guild guild = GuildOf(accountId);
+		if (guild.effectEnd > ServerTime || effect == 0)
+		{
+			return false;
+		}
+		guild.effectType = effect;
+		guild.effectEnd = ServerTime + 3600;
+		guild.buffs[(effect - 1) % 5]++;
+		return true;
+	}
+
+	// The altar's effect stopped and its buffs back to none.
+	public void AltarReset(uint accountId)
+	{
+		Guild guild = GuildOf(accountId);
+		guild.effectType = guild.effectEnd = 0;
+		guild.buffs = new int[5];
 	}
 
 	// A ranking of the accounts by one of their values, highest first (the friends' ranking, types

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+// The guild pages' names for emptying a list's grid.
+public static class Utils
+{
+	public static void DestroyChildren(Transform parent) { UIHelper.DestroyAllChild(parent); }
+	public static void ClearChildren(Transform parent) { UIHelper.DestroyAllChild(parent); }
+	public static void RemoveChildren(Transform parent) { UIHelper.DestroyAllChild(parent); }
+}
