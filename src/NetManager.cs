@@ -123,7 +123,7 @@ public class NetManager
 		int total;
 		List<GameServer.Account> page = server.Ranking(rankType, rank, Main.gPlayer.accountId, 5, out offset, out selfRank, out total);
 		RankingListData data = new RankingListData { recordNum = (uint)total };
-		page.Insert(0, server.accounts.Find(a => a.accountId == Main.gPlayer.accountId));
+		page.Insert(0, server.Of(Main.gPlayer.accountId));
 		foreach (GameServer.Account a in page)
 		{
 			RankingUserInfo row = rankType == 5 || rankType == 7 ? (RankingUserInfo)new FriendRankingItem() : new RankingItem();
@@ -197,7 +197,7 @@ public class NetManager
 			Main.ErrorMsg(Main.gGlobal.texts.GetText("MSG_INTENSIFY_REFUSED"), 0, null);
 			return;
 		}
-		Main.gPlayer.copper = server.accounts.Find(a => a.accountId == sessionId).copper;
+		Main.gPlayer.copper = server.Of(sessionId).copper;
 		if (kind == 0)
 		{
 			UserPartnerData old = Main.gUserData.partnerDict[card.uid];
@@ -391,7 +391,7 @@ public class NetManager
 		Main.instance.StartCoroutine(Reply(() =>
 		{
 			Main.HideWaitingPanel();
-			GameServer.Account account = server.accounts.Find(a => a.accountId == sessionId);
+			GameServer.Account account = server.Of(sessionId);
 			Main.gPlayer.copper = account.copper;
 			Bag(account);
 			if (update == null)

@@ -32,7 +32,7 @@ public class PlayerData
 	public PlayerMissionData GetRecord(uint missionID)
 	{
 		PlayerMissionData record = m_breakawayNumber.GetValueOrDefault(missionID);
-		RTPBaseSlot running = missionTimelimit.Values.FirstOrDefault(s => s.missionID == missionID);
+		RTPBaseSlot running = GetMissionUpdateTime(missionID);
 		if (record != null)
 		{
 			record.timeToMissionComplete = running == null ? 0 : running.leftTime;

@@ -150,6 +150,12 @@ public class GameServer
 		return accounts.Find(a => a.loginName == loginName);
 	}
 
+	// The account with the id.
+	public Account Of(uint accountId)
+	{
+		return accounts.Find(a => a.accountId == accountId);
+	}
+
 	public ushort Login(string loginName, string password, out Account player)
 	{
 		player = Find(loginName);
@@ -189,7 +195,7 @@ public class GameServer
 	// Registers a guest account under its own login.
 	public byte RegisterGuest(uint accountId)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		if (a == null)
 		{
 			return 0;
@@ -212,7 +218,7 @@ public class GameServer
 	// Sells an item for gold.
 	public byte BuyItem(uint accountId, uint price)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		if (a == null)
 		{
 			return 0;
@@ -228,7 +234,7 @@ public class GameServer
 	// Keeps the survey's answers, one "page:answer id:text" each, and marks the player answered.
 	public int PostSurvey(uint accountId, List<uint> answerIds, List<ushort> pages, List<string> texts)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		if (a == null)
 		{
 			return 0;
@@ -248,7 +254,7 @@ public class GameServer
 	public Card Enhance(uint accountId, uint uid, int kind, List<uint> materials, out int gained)
 	{
 		gained = 0;
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		List<Card> cards = kind == 0 ? a.partners : a.items;
 		Card card = cards.Find(c => c.uid == uid);
 		List<Card> used = cards.FindAll(c => materials.Contains(c.uid) && c != card && c.state == 0);
@@ -272,7 +278,7 @@ public class GameServer
 	// Rebirth or awakening: the partner becomes the given card at level 1, for its price.
 	public Card Rebirth(uint accountId, uint uid, uint tableUid, uint price)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		Card card = a.partners.Find(c => c.uid == uid);
 		if (card == null || tableUid == 0 || a.copper < price)
 		{
@@ -290,7 +296,7 @@ public class GameServer
 	// busy, a slot taken or the commission already running.
 	public byte[] StartCommission(uint accountId, uint missionId, byte slot, List<uint> cards, uint seconds, uint reward)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		if (cards.Count == 0 || !cards.TrueForAll(c => a.partners.Exists(p => p.uid == c))
 			|| a.commissions.Exists(r => r.slot == slot || r.missionId == missionId || r.cards.Exists(cards.Contains)))
 		{
@@ -304,7 +310,7 @@ public class GameServer
 	// A speed-up item ends a running commission at once.
 	public byte[] SpeedUpCommission(uint accountId, uint missionId)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		Running run = a.commissions.Find(r => r.missionId == missionId);
 		if (run == null || a.bag.GetValueOrDefault(SPEEDUP_ITEM) == 0)
 		{
@@ -318,7 +324,7 @@ public class GameServer
 	// An ended commission's reward, in copper: it counts as finished once more and its slot is free.
 	public byte[] ClaimCommission(uint accountId, uint missionId)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		Running run = a.commissions.Find(r => r.missionId == missionId && r.endTime <= ServerTime);
 		if (run == null)
 		{
@@ -333,7 +339,7 @@ public class GameServer
 	// A running commission stopped: its slot is free, with no reward.
 	public byte[] StopCommission(uint accountId, uint missionId)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		Running run = a.commissions.Find(r => r.missionId == missionId);
 		if (run == null)
 		{
@@ -346,7 +352,7 @@ public class GameServer
 	// An update for each running commission of the account.
 	public List<byte[]> CommissionState(uint accountId)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		return a.commissions.ConvertAll(r => CommissionUpdate(a, r, r.endTime));
 	}
 
@@ -374,7 +380,7 @@ public class GameServer
 	// The account's guild, and its members.
 	public Guild GuildOf(uint accountId)
 	{
-		Account a = accounts.Find(x => x.accountId == accountId);
+		Account a = Of(accountId);
 		return guilds.Find(x => x.id == a.guildId);
 	}
 
@@ -430,7 +436,7 @@ public class GameServer
 	// (1 for 0), its first rank less one, and the player's own rank (0 when not ranked).
 	public List<Account> Ranking(byte rankType, uint rank, uint accountId, int pageSize, out uint offset, out uint selfRank, out int total)
 	{
-		Account self = accounts.Find(x => x.accountId == accountId);
+		Account self = Of(accountId);
 		List<Account> ranked = rankType == 5 || rankType == 7
 			? accounts.FindAll(a => a == self || self.friends.Contains(a.nickname))
 			: new List<Account>(accounts);
