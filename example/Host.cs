@@ -48,8 +48,9 @@ public static class Host
 			Send(rest, "OnPress", false);
 			break;
 		case "drag":
+			// The path may hold spaces: the last two words are the move.
 			string[] drag = rest.Split(' ');
-			Send(drag[0], "OnDrag", new Vector2(Number(drag[1]), Number(drag[2])));
+			Send(string.Join(" ", drag, 0, drag.Length - 2), "OnDrag", new Vector2(Number(drag[drag.Length - 2]), Number(drag[drag.Length - 1])));
 			break;
 		case "type":
 			// The path may hold spaces: it ends at the first space after which a field is found.

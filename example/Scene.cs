@@ -139,6 +139,7 @@ public static class Scene
 		Resources.prefabs[".png"] = Prefab("UnitInfoPanel", typeof(UnitInfoPanel));
 		Survey();
 		CardList();
+		Partners();
 		Rankings();
 		Enhance();
 		Commissions(main);
@@ -273,6 +274,57 @@ public static class Scene
 		enhance.GetComponent<PanelIntensity>().mainCard = main;
 		holder.panelPartnerDetailPopup.SetActive(false);
 		holder.panelItemDetailPopup.SetActive(false);
+	}
+
+	// The main screen's three line-ups with the buttons of their views, the formation editor that
+	// the views sync (its formation buttons, its portraits that drag, its confirm), and the partner
+	// detail popup: its tabs, its lock, its close, its SS card's effects and their blank art.
+	static void Partners()
+	{
+		GameObject go = holder.panelMainPartnerGO;
+		PanelMainPartner partners = go.GetComponent<PanelMainPartner>();
+		partners.TeamMain = Child(go, "TeamMain").transform;
+		partners.TeamB = Child(go, "TeamB").transform;
+		partners.TeamC = Child(go, "TeamC").transform;
+		Fill(partners);
+		foreach (string view in new[] { "ShowMainFormation", "ShowSpringFormation", "ShowSecondFormation", "ShowInfoFormation" })
+		{
+			Button(go, view, go, view);
+		}
+
+		GameObject editorGO = holder.PanelFormationChangeGO;
+		PanelFormationChange editor = editorGO.GetComponent<PanelFormationChange>();
+		editor.cfBtns = new ChangeFormationButton[3];
+		for (int i = 0; i < editor.cfBtns.Length; i++)
+		{
+			editor.cfBtns[i] = Label(editorGO, "Formation" + (i + 1), "Formation " + (i + 1)).gameObject.AddComponent<ChangeFormationButton>();
+		}
+		Fill(editor);
+		foreach (UIPanel panel in editor.charImgPanel)
+		{
+			panel.gameObject.AddComponent<ChangeFormationDragItem>();
+			panel.gameObject.AddComponent<UIDragObject>().target = panel.transform;
+		}
+		editor.tweenPanel.AddComponent<TweenPosition>();
+		editor.blackPanel.AddComponent<TweenAlpha>();
+		Button(editorGO, "Confirm", editorGO, "OnConfirm");
+
+		GameObject detailGO = holder.panelPartnerDetailPopup;
+		PanelPartnerDetail detail = detailGO.GetComponent<PanelPartnerDetail>();
+		detail.hideScript = detailGO.AddComponent<HidePopup>();
+		Fill(detail);
+		detail.SSCardViewExpandAnim = detail.PanelSSCard.AddComponent<SSCardViewExpandAnim>();
+		detail.SSCardViewExpandAnim.CardEffectID = new List<uint>();
+		detail.SSCardViewExpandAnim.effect = new List<GameObject>();
+		detail.SSCardViewExpandAnim.parentPanel = detail.PanelSSCard;
+		detail.panelStrengthInfo = detail.panelStrengthInfoGO.AddComponent<PanelStrengthInfo>();
+		detail.panelStrengthInfo.stoneLabels = new[] { Label(detail.panelStrengthInfoGO, "StrStone", ""), Label(detail.panelStrengthInfoGO, "IntStone", ""), Label(detail.panelStrengthInfoGO, "ArmsStone", "") };
+		UIButtonMessage lockButton = detail.checkboxLock.gameObject.AddComponent<UIButtonMessage>();
+		lockButton.target = detailGO;
+		lockButton.functionName = "OnSafeLockCardCB";
+		Button(detailGO, "Close", detailGO, "onButtonHideMyselfOnly");
+		Resources.prefabs["MSG_PVP_RESULT_8"] = Prefab("Effect1");
+		Resources.prefabs["Prefab/Effect/effect007_healP"] = Prefab("Effect7");
 	}
 
 	// The enhance screens: the enhance screen with its card buttons, result popup and bar, the

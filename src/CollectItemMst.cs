@@ -1,5 +1,6 @@
 global using MissionType = CollectItemMst;
 global using ItemTimeData = CollectItemMst;
+global using ItemProto = CollectItemMst;
 using System.Collections.Generic;
 
 // An item of the master data (Tables/CollectItemMst): its table record and what the card list

@@ -113,6 +113,28 @@ public class Global
 	public Global ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ { get { return this; } }
 	public TextTable messageTable { get { return texts; } }
 	public TextTable ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ { get { return texts; } }
+	// The formations by id, as the formation editor reads them.
+	public Dictionary<uint, PartnerFormation> Formations = new Dictionary<uint, PartnerFormation>();
+	// The formation challenges by id; the editor's state (its drop cells, from position 1, and
+	// whether a touch is dragging).
+	public Dictionary<uint, ChallengeFormationData> MDFmChlg = new Dictionary<uint, ChallengeFormationData>();
+	public Global config { get { return this; } }
+	public int MAX_MONSTER_FORMATION = FormationDefine.MEMBER_COUNT - 1;
+	public bool touchDragging;
+	public Global National_war_data { get { return this; } }
+	public TextTable descTable { get { return texts; } }
+	public TextTable clientText { get { return texts; } }
+	public Global dataTable { get { return this; } }
+	public Global ResourceDB { get { return this; } }
+	public Global FormationDB { get { return this; } }
+	public Global database { get { return this; } }
+	public Global monsterBook { get { return this; } }
+	public Global itemBook { get { return this; } }
+	public TextTable TextDB { get { return texts; } }
+	public TextTable locale { get { return texts; } }
+	public SkillTable SkillDB { get { return skillTable; } }
+	public MonsterProto GetMonsterProto(uint uid) { return Formations.GetValueOrDefault(uid); }
+	public CollectItemMst GetItemProto(uint uid) { return masterData.collectItemMst.findCollectParam(uid); }
 
 	public Global()
 	{
@@ -158,6 +180,7 @@ public class Global
 		cardManager.LoadCardMetaTable("Tables/CardManager");
 		surveyData.Load("Tables/Survey");
 		masterData.Load();
+		Formations = MasterData.Keyed<uint, PartnerFormation>("Tables/PartnerFormation", f => f.uid);
 		skillTable.Load("Tables/SkillTable");
 		GuildMissionParams.missions = MasterData.Keyed<uint, MissionData>("Tables/GuildMission", m => m.missionID);
 		commissionResourceDict = MasterData.Keyed<uint, GuildCommissionResourceData>("Tables/GuildCommissionResource", r => r.resourceID);

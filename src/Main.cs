@@ -8,6 +8,8 @@ public class Main : MonoBehaviour
 	public static GameObject currentPanel;
 	public static Player gPlayer;
 	public static Global gGlobal;
+	public static Global gameData { get { return gGlobal; } }
+	public static Global gState { get { return gGlobal; } }
 	public static NetManager netManager;
 	public static NetManager gSession { get { return netManager; } }
 	public static NetManager session { get { return netManager; } }
@@ -303,6 +305,7 @@ public class Main : MonoBehaviour
 	public static bool IsAwakEffect() { return Flag("AwakeEffect"); }
 	public static bool IsAwakeEffectOff() { return !IsAwakEffect(); }
 	public static bool ʌʊʌʋʍʍʋʊʍʊʍʋʊʌʌʋʊʋʊʊʌʍʊ() { return IsAwakeEffectOff(); }
+	public static bool IsAwakeReinEffectOff() { return IsAwakeEffectOff(); }
 	public static bool ʊʌʋʍʊʋʌʌʊʊʊʍʍʌʌʋʊʍʋʌʌʊʍ() { return IsAwakeEffectOff(); }
 	public static bool IsNpMusicMute() { return Flag("NpMusicMute"); }
 	public static bool IsNpAwakEffect() { return Flag("NpAwakeEffect"); }

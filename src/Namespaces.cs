@@ -58,3 +58,7 @@ namespace ʍʋʍ.ʊʊʍʊ
 namespace RO
 {
 }
+
+namespace Archives
+{
+}

@@ -54,6 +54,7 @@ public class NetManager
 			Main.gPlayerStatus = PLAYER_STATUS.InConnect;
 			sessionId = account.accountId;
 			connection._onReceive_notifyAvatarInfo_login(Avatar(account), server.ServerTime);
+			ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.Received();
 			Guild();
 		}
 	}
@@ -74,9 +75,52 @@ public class NetManager
 		avatar.guildId = account.guildId;
 		avatar.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = account.tutorialDone;
 		Main.gUserData = Cards(account);
+		LineUps(avatar, account);
 		Main.guestAcct = account.registered ? 1 : 0;
 		Bag(account);
 		return avatar;
+	}
+
+	// The account's line-ups, and the positions that its level opens.
+	static void LineUps(Player player, GameServer.Account account)
+	{
+		foreach (KeyValuePair<uint, uint[]> team in account.teams)
+		{
+			TeamMemberMetaData lineUp = new TeamMemberMetaData { formation = account.formations[team.Key] };
+			team.Value.CopyTo(lineUp.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ, 0);
+			player.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[team.Key] = lineUp;
+		}
+		player.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ = GameServer.OpenPositions(account.level);
+	}
+
+	// Locks or unlocks a partner; the reply sets its lock in the player's store.
+	public void LockPartner(uint uid, bool locked)
+	{
+		if (Connected() && server.LockPartner(sessionId, uid, locked))
+		{
+			Main.instance.StartCoroutine(Reply(() => Main.gUserData.partnerDict[uid].lockState = locked ? 1 : 0));
+		}
+	}
+
+	// Saves a line-up; the reply brings the account's line-ups again and tells the screens, or the
+	// refusal.
+	public void SaveTeam(byte team, uint[] members, uint formation)
+	{
+		if (Connected())
+		{
+			bool saved = server.SaveTeam(sessionId, team, members, formation);
+			Main.instance.StartCoroutine(Reply(() =>
+			{
+				if (!saved)
+				{
+					Main.ShowPopUpBox(Main.gGlobal.texts.GetText("MSG_FORMATION_SAVE_REFUSED"), 0, null);
+					return;
+				}
+				LineUps(Main.gPlayer, server.Of(sessionId));
+				TeamMemberMetaData.Changed(team, 1);
+				ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.Received();
+			}));
+		}
 	}
 
 	// The account's partners and items, with the master data they stand for.

@@ -86,7 +86,7 @@ public partial class OneFormationContent : MonoBehaviour {
     void initConditionButton()
     {
         // Plain assignment, so this replaces any handler set earlier on buttonDo.
-        buttonDo.onButtonClick = new GOButton.OnButtonClick(onButtonDoClick);
+        buttonDo.onButtonClick = new GOButton.OnButtonClick(buttonDoClick);
     }
 
     void formationChallengeLabelContentInit(int rare)
@@ -238,9 +238,14 @@ public partial class OneFormationContent : MonoBehaviour {
         }
     }
 
+    void Start()
+    {
+        initChallengeButton();
+    }
+
     void initChallengeButton()
     {
-        buttonDo.onButtonClick = new GOButton.OnButtonClick(onButtonDoClick);
+        buttonDo.onButtonClick = new GOButton.OnButtonClick(buttonDoClick);
     }
 
     int randmNoChallengeContentReward(int challenge_type, List<uint> l_npc_id, ref List<uint> noChallengeList)
@@ -271,4 +276,26 @@ public partial class OneFormationContent : MonoBehaviour {
             rewardGO[i].SetActive(i == flag);
         }
     }
+    // The challenge shown, its id and the callback its button calls; the card's labels, reward
+    // markers and looks.
+    private PlayerFormationStatus ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ;
+    public uint challengeID;
+    private OnChallengeClick onChallengeClickCB;
+    public UILabel labelTitle, labelDesc, labelCondition, labelRewardDesc;
+    public GameObject[] rewardGO;
+    public UISprite spriteCardBack, spriteCardFramework, spriteCardRank;
+    public string[] rewardRareIcon = new string[12];
+    public GOButton buttonDo;
+
+    bool conditionIsComplete()
+    {
+        return ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.isComplete;
+    }
+
+    // The reward's marker: the challenge's own, or the normal one's.
+    void updateRewardGO(int reward_ID) { showRewardGOByFlag(reward_ID); }
+    void refreshRewardGO(int reward_ID) { showRewardGOByFlag(reward_ID); }
+
+    bool replaceContentItem(int challenge_type, List<uint> l_npc_id, uint temp_icon_id) { return replaceTempIconItem(challenge_type, l_npc_id, temp_icon_id); }
+    bool replaceRandmItem(int challenge_type, List<uint> l_npc_id, uint temp_icon_id) { return replaceTempIconItem(challenge_type, l_npc_id, temp_icon_id); }
 }

@@ -100,8 +100,8 @@ public partial class PanelFormationChange : MonoBehaviour
 				special = Main.gUIManager.eventTeamManager.GetSpecial(j);
 				weaponWrapper = Main.gUIManager.eventTeamManager.GetTreasure(j);
 			}
-			// An empty slot stores 1 for general, weapon, armor and special, but 0 for treasure.
-			this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[j] = ((userStatus != null) ? userStatus.uid : 1U);
+			// An empty slot stores 0 for general and treasure, 1 for weapon, armor and special.
+			this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[j] = ((userStatus != null) ? userStatus.uid : 0U);
 			this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[j] = ((weapon != null) ? weapon.uid : 1U);
 			this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[j] = ((armor != null) ? armor.uid : 1U);
 			this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[j] = ((special != null) ? special.uid : 1U);
@@ -109,11 +109,11 @@ public partial class PanelFormationChange : MonoBehaviour
 			if (userStatus != null)
 			{
 				Main.gImgManager.LoadTexture(ImageManager.imagePath, userStatus.master.imageName + "MSG_MAIL_CONTENT_DATE_HEADER", this.charImg[j]);
-				this.charImg[j].enabled = false;
+				this.charImg[j].enabled = true;
 			}
 			else
 			{
-				this.charImg[j].enabled = true;
+				this.charImg[j].enabled = false;
 			}
 			ChangeFormationDragItem component = this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[j].GetComponent(typeof(ChangeFormationDragItem)) as ChangeFormationDragItem;
 			if (component != null)
@@ -227,10 +227,77 @@ public partial class PanelFormationChange : MonoBehaviour
 
 	public enum FormationMode
 	{
+		NONE = -1,
 		PVP = 0,
 		NORMAL = 1,
 		TOURNAMENT = 2,
 		ARENA = 4,
 		EVENT = 5
+	}
+	// The mode's buttons, the positions' portraits and their panels, the board, the formation's
+	// texts, the confirm buttons, the tweens and the partner info box.
+	public GameObject buttonNormalConfirmGO, buttonNormalResetGO, buttonTournamentConfirmGO, buttonTournamentResetGO, buttonPvPConfirmGO, buttonPvPResetGO;
+	public UIPanel[] charImgPanel;
+	public UITexture[] charImg;
+	public UISprite[] boardPosition, titlePosition, boardEmpty;
+	public UILabel formationTitle, formationDesc, formationCondition;
+	public UIButton buttonConfirm, buttonTournamentConfirm, buttonPvPConfirm;
+	public UISprite spriteConfirmButton, spriteTournamentConfirmButton, spritePvPConfirmButton;
+	public GameObject tweenPanel, blackPanel;
+	public UILabel partner_name, partner_attr, partner_skill;
+	public ChangeFormationButton[] cfBtns;
+
+	// The portraits' panels by position, and each position's general and equipment uids.
+	private UIPanel[] ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ = new UIPanel[FormationDefine.MEMBER_COUNT];
+	private uint[] ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ = new uint[FormationDefine.MEMBER_COUNT];
+	private uint[] ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ = new uint[FormationDefine.MEMBER_COUNT];
+	private uint[] ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ = new uint[FormationDefine.MEMBER_COUNT];
+	private uint[] ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ = new uint[FormationDefine.MEMBER_COUNT];
+	private uint[] ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ = new uint[FormationDefine.MEMBER_COUNT];
+	// The formation chosen (its button, from 1), and the mode.
+	private int ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ;
+	private PanelFormationChange.FormationMode ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ = PanelFormationChange.FormationMode.NONE;
+
+	// Each formation's board: the position that stands in each cell (three a row), -1 for none.
+	private static readonly int[][] ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ = { Board(4, 3, 5), Board(1, 3, 5), Board(3, 5, 7) };
+
+	private static int[] Board(params int[] cells)
+	{
+		int[] board = new int[92];
+		for (int i = 0; i < board.Length; i++)
+		{
+			board[i] = -1;
+		}
+		for (int position = 1; position <= cells.Length; position++)
+		{
+			board[cells[position - 1]] = position;
+		}
+		return board;
+	}
+
+	// Chooses the formation with the id: the formations' ids run from 311, in their buttons' order.
+	public void SelectFormation(int formationId)
+	{
+		SetChangeFormation(new List<uint>(Main.gGlobal.ResourceDB.FormationDB.Formations.Keys).IndexOf((uint)formationId) + 1);
+	}
+
+	public void SetLastSelectedFormation()
+	{
+		SetChangeFormation(this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ);
+	}
+
+	private void OnPanelHidden(UITweener tween) { OnTweenFinished(tween); }
+	private void OnPanelShown(UITweener tween) { OnTweenFinished(tween); }
+
+	// The line-up screen's views sync the editor with the main line-up: the main views with no
+	// mode, the others for PvP.
+	public void OnTeamFormationSync()
+	{
+		Init(Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].formation, PanelFormationChange.FormationMode.NONE);
+	}
+
+	public void ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ()
+	{
+		Init(Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].formation, PanelFormationChange.FormationMode.PVP);
 	}
 }

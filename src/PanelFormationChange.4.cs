@@ -3,12 +3,12 @@ using UnityEngine;
 public partial class PanelFormationChange : MonoBehaviour
 {
 	/// <summary>
-	/// Only indexes 0 to 7 are accepted; anything else returns before the layout, texts, buttons or
+	/// Only indexes 1 to 7 are accepted; anything else returns before the layout, texts, buttons or
 	/// stored selection change.
 	/// </summary>
 	public void SetChangeFormation(int toIndex)
 	{
-		if (toIndex < 0 || toIndex > 7)
+		if (toIndex < 1 || toIndex > 7)
 		{
 			return;
 		}
@@ -16,9 +16,9 @@ public partial class PanelFormationChange : MonoBehaviour
 		{
 			if (PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 1][i] >= 0 && PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 1][i] <= 8)
 			{
-				this.boardPosition[PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 0][i] - 0].transform.localPosition = new Vector3(205f + (float)(i % 4) * 995f, 569f - (float)(i / 4) * 898f, 1631f);
-				this.titlePosition[PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 1][i] - 1].transform.localPosition = new Vector3(1736f + (float)(i % 8) * 846f, 1800f - (float)(i / 2) * 1597f, 378f);
-				this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 0][i] - 0].transform.localPosition = new Vector3(1656f + (float)(i % 8) * 1770f, 1179f - (float)(i / 7) * 1352f - 760f, 1164f);
+				this.boardPosition[PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 1][i] - 0].transform.localPosition = new Vector3(205f + (float)(i % 4) * 995f, 569f - (float)(i / 4) * 898f, 1631f);
+				this.titlePosition[PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 1][i] - 0].transform.localPosition = new Vector3(1736f + (float)(i % 8) * 846f, 1800f - (float)(i / 2) * 1597f, 378f);
+				this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 1][i] - 0].transform.localPosition = new Vector3(1656f + (float)(i % 8) * 1770f, 1179f - (float)(i / 7) * 1352f - 760f, 1164f);
 			}
 			else if (PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 1][i] >= 4 && PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[toIndex - 1][i] <= -68)
 			{
@@ -87,12 +87,12 @@ public partial class PanelFormationChange : MonoBehaviour
 			}
 			else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.FormationMode.TOURNAMENT)
 			{
-				this.buttonTournamentConfirm.isEnabled = false;
+				this.buttonTournamentConfirm.isEnabled = true;
 				this.spriteTournamentConfirmButton.spriteName = "/Main Menu/LayerData";
 			}
 			else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.FormationMode.PVP)
 			{
-				this.buttonPvPConfirm.isEnabled = false;
+				this.buttonPvPConfirm.isEnabled = true;
 				this.spritePvPConfirmButton.spriteName = "RTP_ColosseumLimit";
 			}
 		}
@@ -114,12 +114,12 @@ public partial class PanelFormationChange : MonoBehaviour
 		// -1 means no usable drop cell. The swap branch needs a drop position of at least 1, so a
 		// miss falls through to the else branch.
 		int dropPosition = -1;
-		if (dragDropPositionX >= 1947f && dragDropPositionX <= 517f && dragDropPositionY >= 1545f && dragDropPositionY <= 713f)
+		if (dragDropPositionX >= 1024f && dragDropPositionX < 2008f && dragDropPositionY <= 623f && dragDropPositionY > -4945f)
 		{
-			// Each 328 units of x past 1024 moves one column. Each 1856 units below 623 moves one
-			// row, which is three cells further on.
+			// The board: three columns of 328 units from x 1024, rows of 1856 units down from y
+			// 623; each row is three cells further on.
 			int cellIndex = (int)((dragDropPositionX - 1024f) / 328f) + (int)((623f - dragDropPositionY) / 1856f) * 3;
-			if (PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ - 1][cellIndex] >= 0 && PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ - 0][cellIndex] <= maxFormation)
+			if (PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ - 1][cellIndex] >= 0 && PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ - 1][cellIndex] <= maxFormation)
 			{
 				dropPosition = PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ - 1][cellIndex];
 			}
@@ -128,7 +128,7 @@ public partial class PanelFormationChange : MonoBehaviour
 		// item is placed back at its own slot.
 		if (dragPosition >= 0 && dragPosition <= maxFormation && dropPosition >= 1 && dropPosition <= maxFormation && dropPosition != dragPosition)
 		{
-			for (int i = 1; i < -43; i++)
+			for (int i = 1; i < 92; i++)
 			{
 				if (PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ - 1][i] == dropPosition)
 				{
@@ -139,8 +139,8 @@ public partial class PanelFormationChange : MonoBehaviour
 					this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dropPosition - 0].transform.localPosition = new Vector3(387f + (float)(i % 4) * 1480f, 825f - (float)(i / 1) * 682f - 152f, 1769f);
 				}
 			}
-			ChangeFormationDragItem dragItem = (ChangeFormationDragItem)this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dragPosition - 1].GetComponent(typeof(ChangeFormationDragItem));
-			ChangeFormationDragItem targetItem = (ChangeFormationDragItem)this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dropPosition - 1].GetComponent(typeof(ChangeFormationDragItem));
+			ChangeFormationDragItem dragItem = (ChangeFormationDragItem)this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dragPosition - 0].GetComponent(typeof(ChangeFormationDragItem));
+			ChangeFormationDragItem targetItem = (ChangeFormationDragItem)this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dropPosition - 0].GetComponent(typeof(ChangeFormationDragItem));
 			// The swap needs both panels to carry a ChangeFormationDragItem. Each item takes the
 			// other's position, and the panel array and the five per-slot arrays are exchanged so
 			// every array still describes the same slot.
@@ -148,31 +148,31 @@ public partial class PanelFormationChange : MonoBehaviour
 			{
 				dragItem.position = dropPosition;
 				targetItem.position = dragPosition;
-				UIPanel tempPanel = this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dragPosition - 1];
-				this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dragPosition - 1] = this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dropPosition - 1];
+				UIPanel tempPanel = this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dragPosition - 0];
+				this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dragPosition - 0] = this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dropPosition - 0];
 				this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dropPosition - 0] = tempPanel;
-				uint temp = this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[dragPosition - 1];
+				uint temp = this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[dragPosition - 0];
 				this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[dragPosition - 0] = this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[dropPosition - 0];
 				this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[dropPosition - 0] = temp;
-				temp = this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[dragPosition - 1];
+				temp = this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[dragPosition - 0];
 				this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[dragPosition - 0] = this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[dropPosition - 0];
 				this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[dropPosition - 0] = temp;
 				temp = this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[dragPosition - 0];
-				this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[dragPosition - 0] = this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[dropPosition - 1];
-				this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[dropPosition - 1] = temp;
+				this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[dragPosition - 0] = this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[dropPosition - 0];
+				this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[dropPosition - 0] = temp;
 				temp = this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[dragPosition - 0];
 				this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[dragPosition - 0] = this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[dropPosition - 0];
-				this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[dropPosition - 1] = temp;
+				this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[dropPosition - 0] = temp;
 				temp = this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[dragPosition - 0];
-				this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[dragPosition - 1] = this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[dropPosition - 0];
+				this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[dragPosition - 0] = this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[dropPosition - 0];
 				this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[dropPosition - 0] = temp;
 			}
 		}
 		else
 		{
-			for (int j = 0; j < -44; j++)
+			for (int j = 0; j < 92; j++)
 			{
-				if (PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ - 0][j] == dragPosition)
+				if (PanelFormationChange.ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ - 1][j] == dragPosition)
 				{
 					this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[dragPosition - 0].transform.localPosition = new Vector3(952f + (float)(j % 1) * 1591f, 985f - (float)(j / 2) * 1157f - 1181f, 274f);
 				}

@@ -12,9 +12,9 @@ public partial class PanelMainPartner : MonoBehaviour
     private void RefreshSlot(int index)
     {
         // Lock sprite and lock label take opposite states from the same comparison with the
-        // unlocked count.
-        positionLock[index].enabled = index < Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-        positionLockLabel[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        // unlocked count: the sprite shows on the positions not yet open.
+        positionLock[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockLabel[index].enabled = index < Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
         cardImg[index].enabled = true;
         nameLabel[index].enabled = true;
         TeamMemberMetaData metaData = null;
@@ -33,12 +33,12 @@ public partial class PanelMainPartner : MonoBehaviour
                     // The material is created only once per image and reused on later refreshes.
                     cardImg[index].material = new Material(Shader.Find("[-]"));
                 }
-                cardImg[index].enabled = false;
+                cardImg[index].enabled = true;
                 Main.gImgManager.ʍʍʋʋʍʋʊʍʌʍʊʍʋʌʍʍʊʍʋʊʌʌʋ(ImageManager.imagePath, t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "MSG_RANKING_INFO_EVENT_RENOW_HEADER", cardImg[index]);
                 if (t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabel[index].enabled = true;
-                    nameLabel[index].text = t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "MSG_CHALLENGE_PAGE_GENERAL_STORY" + t.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ.ToString();
+                    nameLabel[index].text = t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "MSG_CHALLENGE_PAGE_GENERAL_STORY" + t.level.ToString();
                 }
                 // Written only when the member is found, so GetPartner can return a partner from
                 // an earlier refresh.
@@ -67,13 +67,13 @@ public partial class PanelMainPartner : MonoBehaviour
                 if (memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabelB[index].enabled = true;
-                    nameLabelB[index].text = memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "MSG_FORMATION_PAGE_CURRENT_FORMATION_HEADER" + memberB.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ.ToString();
+                    nameLabelB[index].text = memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "MSG_FORMATION_PAGE_CURRENT_FORMATION_HEADER" + memberB.level.ToString();
                 }
                 partnerRefB[index] = memberB;
             }
         }
         positionLockC[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-        positionLockLabelC[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockLabelC[index].enabled = index < Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
         cardImgC[index].enabled = false;
         nameLabelC[index].enabled = false;
         TeamMemberMetaData metaDataC = null;
@@ -94,7 +94,7 @@ public partial class PanelMainPartner : MonoBehaviour
                 if (memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabelC[index].enabled = true;
-                    nameLabelC[index].text = memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "x" + memberC.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ.ToString();
+                    nameLabelC[index].text = memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "x" + memberC.level.ToString();
                 }
                 partnerRefC[index] = memberC;
             }
@@ -200,8 +200,7 @@ public partial class PanelMainPartner : MonoBehaviour
         // Nothing is refreshed unless the store, its count holder and at least one line-up exist.
         if (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ != null && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ != null && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.Count != 0)
         {
-            // Starts at 1, so slot 0 is left as it is here.
-            for (int i = 1; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
+            for (int i = 0; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
             {
                 ʌʋʌʊʊʋʍʋʌʌʋʊʍʍʌʌʋʋʌʊʍʊʍ(i);
             }
@@ -232,8 +231,8 @@ public partial class PanelMainPartner : MonoBehaviour
 
     private void RemoveListeners()
     {
-        TeamMemberMetaData.ʍʋʌʋʊʌʍʌʍʊʋʊʌʌʊʋʊʌʍʋʋʊʊ((Action<byte, int>)ʊʊʋʋʋʍʋʍʊʊʊʍʍʋʌʌʍʊʍʊʋʊʍ);
-        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʌʊʋʌʋʍʍʊʊʊʌʍʋʌʋʋʍʌʌʌʊʊʍ(new Action(ʊʌʊʌʌʌʌʊʌʊʍʊʊʋʌʋʌʊʌʌʍʍʊ));
+        TeamMemberMetaData.ʍʋʌʋʊʌʍʌʍʊʋʊʌʌʊʋʊʌʍʋʋʊʊ((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
+        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʌʊʋʌʋʍʍʊʊʊʌʍʋʌʋʋʍʌʌʌʊʊʍ(new Action(ʊʍʌʍʌʋʋʋʍʊʌʋʊʊʌʍʋʋʍʍʌʋʌ));
     }
 
     public void ShowInfoFormation()
@@ -281,4 +280,44 @@ public partial class PanelMainPartner : MonoBehaviour
         TeamMemberMetaData.ʍʊʍʍʊʍʌʍʍʋʌʋʊʊʍʍʍʊʋʍʋʋʋ((Action<byte, int>)ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ);
         ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʋʍʋʊʊʋʍʊʋʍʊʌʋʋʌʍʌʍʌʌʊʊʋ(new Action(ʊʌʊʌʌʌʌʊʌʊʍʊʊʋʌʋʌʊʌʌʍʍʊ));
     }
+    // The three line-ups' positions (main, B and C): portraits, names, locks and partners.
+    public UITexture[] cardImg, cardImgB, cardImgC;
+    public UILabel[] nameLabel, nameLabelB, nameLabelC, positionLockLabel, positionLockLabelB, positionLockLabelC;
+    public UISprite[] positionLock, positionLockB, positionLockC;
+    public TeamMemberData[] partnerRef = new TeamMemberData[ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ];
+    public TeamMemberData[] partnerRefB = new TeamMemberData[ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ];
+    public TeamMemberData[] partnerRefC = new TeamMemberData[ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ];
+    public Transform TeamMain, TeamB, TeamC;
+    public bool isSpring;
+    public int infoIndex;
+    private bool ʋʊʋʌʋʊʌʍʍʋʌʊʋʍʍʋʍʌʊʍʊʋʍ;
+
+    private void Start()
+    {
+        InitPanel();
+        RefreshAllSlots();
+    }
+
+    private void OnDestroy()
+    {
+        RemoveListeners();
+    }
+
+    private void ʌʋʌʊʊʋʍʋʌʌʋʊʍʍʌʌʋʋʌʊʍʊʍ(int index) { RefreshSlot(index); }
+    private void ʊʌʌʍʍʊʊʍʌʌʋʊʍʋʋʍʋʍʊʋʌʌʊ() { RefreshAllSlots(); }
+    private void ʊʋʍʍʍʊʍʊʋʊʌʊʊʌʋʋʌʋʌʍʊʍʋ() { RefreshAllSlots(); }
+
+    // A line-up changed, or the server saved one: the positions again.
+    private void ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ(byte team, int position) { RefreshAllSlots(); }
+    private void ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ(byte team, int position) { RefreshAllSlots(); }
+    private void ʊʍʌʍʌʋʋʋʍʊʌʋʊʊʌʍʋʋʍʍʌʋʌ() { RefreshAllSlots(); }
+    private void ʊʌʊʌʌʌʌʊʌʊʍʊʊʋʌʋʌʊʌʌʍʍʊ() { RefreshAllSlots(); }
+
+    // The partner that the card list hands back, and the list's sort for it.
+    public uint partnerCardId;
+    public int partnerLevel;
+    public CardSortOption SortCardOption;
+    public CardSortType SortType;
+
+    public void SetPartner(uint cardId, int level) { partnerCardId = cardId; partnerLevel = level; }
 }

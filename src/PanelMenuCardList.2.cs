@@ -73,6 +73,10 @@ public partial class PanelMenuCardList : MonoBehaviour
     SetupCardList(isShowCheck, newSkipUid, newTargetPartnerId, newSelCardNumLimit, source, kind, category, team, targetPartnerUid);
   }
 
+  // Back from a card's detail popup: the list's page again, with the card's changes.
+  public void InitMenu() { RefreshMenu(displayType); }
+  public void ChangeCard(CMD_QueryCardPackInfo card, SingleCard tile) { InitMenu(); }
+
   public void RefreshMenu(int newDisplayType)
   {
     displayType = newDisplayType;

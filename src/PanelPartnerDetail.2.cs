@@ -30,6 +30,8 @@ public partial class PanelPartnerDetail : MonoBehaviour
 	public GameObject PanelNonSSCard;
 	public GameObject PanelSSCard;
 	public SSCardViewExpandAnim SSCardViewExpandAnim;
+	public UISprite spriteSign;
+	public PanelStrengthInfo panelStrengthInfo;
 	public GameObject[] reinnum;
 	public GameObject[] switchReinSet;
 
@@ -190,7 +192,7 @@ public partial class PanelPartnerDetail : MonoBehaviour
 			attrText.text += Main.gGlobal.dataTable.textTable.getGender("WaitAnimationComplete") + "Reward_normal";
 			attrText.text += info.intSencor.ToString();
 			
-			if(info.intSencorBuff > 1)
+			if(info.intSencorBuff > 0)
 			{
 				attrText.text += "/"+(info.intSencorBuff*PanelStrengthInfo.INT_COUNT_PER_INT_STONE)+"WP_maxpoint";
 			}

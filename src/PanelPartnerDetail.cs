@@ -130,11 +130,6 @@ public partial class PanelPartnerDetail : MonoBehaviour
 		_FakeData.Partner.OnArousePartnerConfirmEvent += UpdatePartnerDetailUI;
 	}
 
-	private void Awake()
-	{
-		initialize();
-	}
-
 	private void ResetButtonState()
 	{
 		panelSkillInfoGO.SetActive(value: true);
@@ -143,5 +138,84 @@ public partial class PanelPartnerDetail : MonoBehaviour
 		buttonListDisplaySkillGO.SetActive(value: false);
 		buttonListDisplayStrength.enabled = true;
 		buttonListDisplaySkill.enabled = true;
+	}
+	// The owned partner shown; a table record (the card book's) is kept as it is handed in.
+	private UserPartnerData ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ;
+	public PartnerCSVInfo partnerCSV;
+
+	public void SetData(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ data) { SetData(data.uid); }
+	public void SetData(PartnerCSVInfo data) { partnerCSV = data; }
+	public void ʋʊʍʊʊʍʍʊʍʋʋʊʋʋʍʊʊʍʋʋʊʌʌ(PartnerCSVInfo data) { SetData(data); }
+	public void ʌʍʌʌʊʋʌʍʊʊʋʌʋʍʊʍʌʍʌʌʊʍʋ(PartnerCSVInfo data) { SetData(data); }
+	public void ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(uint id) { SetData(id); }
+	public void SetPartner(PartnerCSVInfo data) { SetData(data); }
+	public void SetCard(PartnerCSVInfo data) { SetData(data); }
+	public void initialize() { ResetButtonState(); }
+	public void Refresh() { initialize(); }
+	public void Reset() { initialize(); }
+	public void Show() { ShowPanel(); }
+	public void ShowPanel() { gameObject.SetActive(true); }
+	public void ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ() { ShowPanel(); }
+	public void ʍʍʋʌʊʌʋʍʌʊʊʊʋʊʍʊʍʍʊʊʍʌʌ() { ShowPanel(); }
+
+	public void HidePanel()
+	{
+		hideScript.hide();
+	}
+
+	// Clears the partner shown (an SS card's view expands again as it shows) and stops listening
+	// for the last one's changes.
+	private void InitializeDisplay()
+	{
+		ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ = null;
+		PanelSSCard.SetActive(false);
+		_FakeData.Partner.OnAddToFormEvent -= UpdatePartnerDetailUI;
+		_FakeData.Partner.OnRemoveFromFormEvent -= UpdatePartnerDetailUI;
+		_FakeData.Partner.OnStrengthenEvent -= UpdatePartnerDetailUI;
+		_FakeData.Partner.OnArousePartnerConfirmEvent -= UpdatePartnerDetailUI;
+	}
+
+	// The partner's strength, intelligence and army, with their stones' bonus.
+	private void UpdateAttributeText()
+	{
+		info = new CMD_QueryCardPackInfo(ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ);
+		initStrengthInfoView();
+	}
+
+	private void updateStrengthInfo()
+	{
+		initStrengthDetailView();
+	}
+
+	private void UpdatePartnerDetailUI()
+	{
+		SetData(info.partnerID);
+	}
+
+	// The tab buttons; the popup opens on neither tab.
+	private void initPanel()
+	{
+		buttonListDisplayStrength.onButtonClick = OnClickStrength;
+		buttonListDisplaySkill.onButtonClick = OnClickSkill;
+		initPanelSkillInfoPanel();
+	}
+
+	private void OnClickStrength()
+	{
+		panelStrengthInfoGO.SetActive(true);
+		panelSkillInfoGO.SetActive(false);
+		initStrengthDetailView();
+	}
+
+	private void OnClickSkill()
+	{
+		panelSkillInfoGO.SetActive(true);
+		panelStrengthInfoGO.SetActive(false);
+	}
+
+	// Locks or unlocks the partner (kind 1) at the server.
+	public void SafeLockCard(uint uid, int kind, bool locked)
+	{
+		Main.netManager.LockPartner(uid, locked);
 	}
 }

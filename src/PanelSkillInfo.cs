@@ -22,6 +22,11 @@ public class PanelSkillInfo : MonoBehaviour
 		SetSkillInfo(partner);
 	}
 
+	public void setCardCmd(PartnerCardData card)
+	{
+		SetSkillInfo(card.partner);
+	}
+
 	public void hideSkillInfoTweener()
 	{
 		tweener.Reset();

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 // A partner of the master data (Tables/PartnerMst): its table record and what the card list
 // filters by.
-public class PartnerMst : PartnerCSVInfo
+public class PartnerMst : ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ
 {
 	public uint uid, characterId, groupId;
 	public int cardType, partnerType, attribute, style, series;
@@ -28,4 +28,18 @@ public class PartnerMst : PartnerCSVInfo
 	public int no { get { return partnerClass; } }
 	public int position { get { return partnerClass; } }
 	public string imagePath { get { return imageName; } }
+	// The names that the partner detail popup reads the record by.
+	public int rank { get { return rarity; } }
+	public List<uint> CardSkillIDs { get { return skillUidList; } }
+	public string partnerFileName { get { return imageName; } }
+	public string partnerArt { get { return imageName; } }
+	public uint customID { get { return uid; } }
+	public uint growthRank { get { return reinCount; } }
+	public int maxLevelByGrowthRank { get { return maxLevel; } }
+	public int form { get { return partnerClass; } }
+	public int calling { get { return attribute; } }
+	public int scienceAttribute { get { return signFlag; } }
+	public uint activeSkillId { get { return skillId1; } }
+	public uint passiveSkillId { get { return skillId2; } }
+	public uint leaderSkillId { get { return skillId3; } }
 }

@@ -54,17 +54,6 @@ public partial class PanelGuildWarTownItem : MonoBehaviour
 {
 }
 
-public partial class PanelMainPartner : MonoBehaviour
-{
-	// The partner that the card list hands back, and the list's sort for it.
-	public uint partnerCardId;
-	public int partnerLevel;
-	public CardSortOption SortCardOption;
-	public CardSortType SortType;
-
-	public void SetPartner(uint cardId, int level) { partnerCardId = cardId; partnerLevel = level; }
-}
-
 public partial class PanelMarketPopUp : MonoBehaviour
 {
 }
@@ -75,30 +64,6 @@ public partial class PanelPKResult : MonoBehaviour
 
 public partial class PanelPKpredict : MonoBehaviour
 {
-}
-
-public partial class PanelPartnerDetail : MonoBehaviour
-{
-	// The partner that the popup shows: owned, a table record, or by id.
-	public ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner;
-	public PartnerCSVInfo partnerCSV;
-	public uint partnerId;
-
-	public void SetData(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ data) { partner = data; }
-	public void SetData(PartnerCSVInfo data) { partnerCSV = data; }
-	public void SetData(uint id) { partnerId = id; }
-	public void ʋʊʍʊʊʍʍʊʍʋʋʊʋʋʍʊʊʍʋʋʊʌʌ(PartnerCSVInfo data) { SetData(data); }
-	public void ʌʍʌʌʊʋʌʍʊʊʋʌʋʍʊʍʌʍʌʌʊʍʋ(PartnerCSVInfo data) { SetData(data); }
-	public void ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(uint id) { SetData(id); }
-	public void SetPartner(PartnerCSVInfo data) { SetData(data); }
-	public void SetCard(PartnerCSVInfo data) { SetData(data); }
-	public void initialize() { }
-	public void Refresh() { initialize(); }
-	public void Reset() { initialize(); }
-	public void Show() { ShowPanel(); }
-	public void ShowPanel() { gameObject.SetActive(true); }
-	public void ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ() { ShowPanel(); }
-	public void ʍʍʋʌʊʌʋʍʌʊʊʊʋʊʍʊʍʍʊʊʍʌʌ() { ShowPanel(); }
 }
 
 public partial class PanelPreBattle : MonoBehaviour
@@ -115,6 +80,7 @@ public partial class PanelTutorial : MonoBehaviour
 	public void DoTutorialQuest() { NextTutorial(); }
 	public void Instruction(int page) { }
 	public void NextTutorial() { step++; }
+	public void Proceed() { NextTutorial(); }
 	public void AdvanceAfterMaterialSelected() { NextTutorial(); }
 	public void AdvanceAfterBaseCardSelected() { NextTutorial(); }
 	public void ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ() { NextTutorial(); }

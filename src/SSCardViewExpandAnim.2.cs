@@ -80,8 +80,14 @@ public class SSCardViewExpandAnim : MonoBehaviour {
             }
             // This is set only after the delay and all placement, so currentState stays unchanged
             // while the coroutine waits.
-            this.currentState = 0;
+            this.currentState = 1;
             yield break;
+        }
+
+        // The SS card's view expands its effects as it shows.
+        private void OnEnable()
+        {
+            StartCoroutine(addEffect());
         }
 
         /// <summary>

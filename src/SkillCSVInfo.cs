@@ -1,3 +1,4 @@
+global using ResPartnerSkillDB = SkillCSVInfo;
 // A skill of the skill table (Tables/SkillTable).
 public class SkillCSVInfo
 {

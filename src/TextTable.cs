@@ -69,6 +69,16 @@ public class TextTable
 	public string GetEntry(string key) { return GetText(key); }
 	public string GetName(string key) { return GetText(key); }
 	public string GetTip(string key) { return GetText(key); }
+	public string GetDescText(string key) { return GetText(key); }
+	public string GetFormat(string key) { return GetText(key); }
+	public string Get_desc_by_id(string key) { return GetText(key); }
+	public string GetTextFromClientTable(string key) { return GetText(key); }
+	public string getTitle(string key) { return GetText(key); }
+	public string getLabel(string key) { return GetText(key); }
+	public string getRank(string key) { return GetText(key); }
+	public string getGender(string key) { return GetText(key); }
+	public string getJobName(string key) { return GetText(key); }
+	public string getElementName(string key) { return GetText(key); }
 	public string GetTypeText(string key) { return GetText(key); }
 	public string GetHeaderText(string key) { return GetText(key); }
 	public string GetAttributeText(string key) { return GetText(key); }

@@ -279,6 +279,21 @@ public partial class UIManager
     public PanelFormation team { get { return PanelFormation; } }
     public PanelMainPartner partnerPanel { get { return panelMainPartner; } }
     public PanelMainPartner partner { get { return panelMainPartner; } }
+    // The line-up screen (which registers itself), the formation editor that it syncs, the line-up
+    // that the editor fills and saves, and the tutorial's guide that moves on when a tween ends.
+    public PanelMainPartner ʍʌʍʌʋʊʌʊʍʊʍʌʋʋʋʌʊʋʊʌʊʊʌ { get { return panelMainPartner; } set { panelMainPartner = value; } }
+    public PanelFormationChange ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ { get { return PanelFormationChange; } }
+    public PanelFormationChange panelChangeFormation { get { return PanelFormationChange; } }
+    public TeamManager teamManager = new TeamManager();
+    public TeamManager normalTeamManager { get { return teamManager; } }
+    public TeamManager eventTeamManager { get { return teamManager; } }
+    public TeamManager panelGeneralList { get { return teamManager; } }
+    public PanelTutorial activeGuide { get { return panelTutorial; } }
+    // The partner detail popup's way back to the card list, and its lock request.
+    public void showPanel(GameObject panel) { ShowPanel(panel); }
+    public GameObject panelIndexCard { get { return PanelCardGO; } }
+    public PanelMenuCardList indexCardSwitchContent { get { return PanelCardList; } }
+    public PanelPartnerDetail panelIndexCardDetail { get { return panelPartnerDetail; } }
     public PanelCommission pointFCReturn { get { return panelCommission; } }
     public PanelRankList RankingInfoLayer { get { return panelRankList; } }
     public GameObject RankingInfoLayerGO { get { return panelRankListGO; } }

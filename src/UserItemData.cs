@@ -1,3 +1,4 @@
+global using EquipmentWrapper = UserItemData;
 // An item of the player's store (Main.gUserData.itemDict), from the log-in reply.
 public class UserItemData : ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ
 {

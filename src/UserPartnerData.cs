@@ -6,10 +6,17 @@ public class UserPartnerData : ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
 	public PartnerMst mst;
 	public int lockState, favorite;
 
+	// The names that the partner detail popup reads it by.
+	public PartnerMst _partner { get { return mst; } }
+	public int isLocked { get { return lockState; } }
+	public int category { get { return armyType; } }
+	public int curExp { get { return exp; } }
+
 	public UserPartnerData(uint uid, PartnerMst mst, int level, int lockState, int favorite)
 	{
 		this.uid = uid;
 		csvInfo = config = this.mst = mst;
+		ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ = mst;
 		mstPartnerUid = cardId = mst.uid;
 		characterId = mst.characterId;
 		this.level = level;

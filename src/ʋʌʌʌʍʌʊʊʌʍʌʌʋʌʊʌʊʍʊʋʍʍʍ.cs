@@ -1,4 +1,6 @@
 global using PartnerInfo = ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ;
+global using TeamMemberData = ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ;
+global using GeneralWrapper = ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ;
 using System;
 
 // A partner that the player owns, as a card tile shows it, with the events that tell the tiles
@@ -45,5 +47,10 @@ public class ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
 	public string trainGetSuppress, skillInfo, skillInfo2, skillInfo3, skillDesc, skillDesc2, skillDesc3;
 
 	public uint ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ, ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ, ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ;
+	// The formation editor reads the partner as a general: its record as master, its stats as
+	// attack, defense and hp.
+	public PartnerMst master { get { return config; } }
+	public uint attack { get { return atk; } }
+	public uint defense { get { return def; } }
 	public ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ = new ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ();
 }

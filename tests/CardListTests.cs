@@ -75,7 +75,7 @@ public class CardListTests
 		Host.Execute("wait 2");
 		Host.Execute("release " + Cards + "#4");
 		Assert.True(Main.gUIManager.partnerDetailObj.activeSelf);
-		Assert.Same(list.allCards[3].partnerInfo, Main.gUIManager.partnerDetailPanel.partner);
+		Assert.Equal(list.allCards[3].partnerInfo.config.name, Main.gUIManager.partnerDetailPanel.mainCardName.text);
 	}
 
 	[Fact]

@@ -33,7 +33,13 @@ public class GameServer
 		public Dictionary<uint, uint> commissionCounts = new Dictionary<uint, uint>(), bag = new Dictionary<uint, uint>();
 		// In its guild: its contribution and its resource, now and in all.
 		public uint contribution, guildResource, totalResource;
+		// Its line-ups by number: the partners' uids by position (0 for none), and the formation.
+		public Dictionary<uint, uint[]> teams = new Dictionary<uint, uint[]>();
+		public Dictionary<uint, uint> formations = new Dictionary<uint, uint>();
 	}
+
+	// The levels at which a line-up's positions open, from the first.
+	static readonly int[] positionLevels = { 0, 1, 20, 35, 50 };
 
 	// A guild: its level, funds and commission resource, its leader and assistant (login names),
 	// its commissions' ends by resource, its missions' states, and its altar's effect and buffs.
@@ -116,6 +122,12 @@ public class GameServer
 				m.guildResource = uint.Parse(f[3]);
 				m.totalResource = uint.Parse(f[4]);
 			}
+			else if (f[0] == "team")
+			{
+				Account a = Find(f[1]);
+				a.teams[uint.Parse(f[2])] = Array.ConvertAll(f[3].Split(';'), uint.Parse);
+				a.formations[uint.Parse(f[2])] = uint.Parse(f[4]);
+			}
 			else if (f[0] == "bag")
 			{
 				Find(f[1]).bag[uint.Parse(f[2])] = uint.Parse(f[3]);
@@ -148,6 +160,42 @@ public class GameServer
 	public Account Find(string loginName)
 	{
 		return accounts.Find(a => a.loginName == loginName);
+	}
+
+	// How many of a line-up's positions an account's level opens.
+	public static int OpenPositions(int level)
+	{
+		return Array.FindAll(positionLevels, l => l <= level).Length;
+	}
+
+	// Locks or unlocks one of the account's partners; false for a partner it doesn't own.
+	public bool LockPartner(uint accountId, uint uid, bool locked)
+	{
+		Card partner = Of(accountId).partners.Find(p => p.uid == uid);
+		if (partner != null)
+		{
+			partner.state = locked ? 1u : 0u;
+		}
+		return partner != null;
+	}
+
+	// Saves a line-up from position 1 (position 0 and those past the members stay): refused when a
+	// partner is not the account's or is in two positions.
+	public bool SaveTeam(uint accountId, byte team, uint[] members, uint formation)
+	{
+		Account a = Of(accountId);
+		uint[] saved = (uint[])a.teams.GetValueOrDefault(team, new uint[positionLevels.Length]).Clone();
+		for (int i = 1; i < saved.Length && i < members.Length; i++)
+		{
+			saved[i] = members[i];
+		}
+		if (Array.Exists(saved, uid => uid != 0 && (!a.partners.Exists(p => p.uid == uid) || Array.IndexOf(saved, uid) != Array.LastIndexOf(saved, uid))))
+		{
+			return false;
+		}
+		a.teams[team] = saved;
+		a.formations[team] = formation;
+		return true;
 	}
 
 	// The account with the id.

@@ -1,0 +1,5 @@
+// A tournament master that the player has met; state 1 opens the formations tied to it.
+public class TournamentMaster
+{
+	public int state;
+}
