@@ -140,6 +140,7 @@ public static class Scene
 		Survey();
 		CardList();
 		Partners();
+		Details();
 		Rankings();
 		Enhance();
 		Commissions(main);
@@ -325,6 +326,28 @@ public static class Scene
 		Button(detailGO, "Close", detailGO, "onButtonHideMyselfOnly");
 		Resources.prefabs["MSG_PVP_RESULT_8"] = Prefab("Effect1");
 		Resources.prefabs["Prefab/Effect/effect007_healP"] = Prefab("Effect7");
+	}
+
+	// The player detail, closed until the upper bar's name opens it, and the friend detail with
+	// its buttons, its open tweens and its close.
+	static void Details()
+	{
+		GameObject go = Child(uiRoot, "PanelPlayerDetail");
+		Fill(go.AddComponent<PanelPlayerDetail>());
+		go.SetActive(false);
+		Label(holder.panelUpperInfoGO, "Detail", "Detail").gameObject.AddComponent<UIButtonActivate>().target = go;
+
+		GameObject friendGO = holder.panelFriendDetailGO;
+		PanelFriendDetail friend = friendGO.GetComponent<PanelFriendDetail>();
+		friend.deleteFriendButton = Label(friendGO, "Delete", "Delete").gameObject.AddComponent<ButtonDeleteFriend>();
+		friend.sendFriendMailButton = Label(friendGO, "Mail", "Mail").gameObject.AddComponent<ButtonSendFriendMail>();
+		friend.fightWithFriendButton = Label(friendGO, "Fight", "Fight").gameObject.AddComponent<ButtonFightWithFriend>();
+		friend.PvPWithFriendButton = Label(friendGO, "PvP", "PvP").gameObject.AddComponent<ButtonPvPWithFriend>();
+		friend.hideScript = friendGO.AddComponent<HidePopup>();
+		Fill(friend);
+		friend.tweenPanel.AddComponent<TweenPosition>();
+		friend.blackPanel.AddComponent<TweenAlpha>();
+		Button(friendGO, "Close", friendGO, "closeSelf");
 	}
 
 	// The enhance screens: the enhance screen with its card buttons, result popup and bar, the

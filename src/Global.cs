@@ -125,6 +125,19 @@ public class Global
 	public TextTable descTable { get { return texts; } }
 	public TextTable clientText { get { return texts; } }
 	public Global dataTable { get { return this; } }
+	// Other players' avatars by id (from their profiles), the texts and tables under the player
+	// and friend details' names, and the player's guild.
+	public Dictionary<uint, AvatarInfo> avatars = new Dictionary<uint, AvatarInfo>();
+	public Global mAvatarInfo { get { return this; } }
+	public AvatarInfo GetAvatarById(uint id) { return avatars.GetValueOrDefault(id); }
+	public TextTable mLang { get { return texts; } }
+	public TextTable mMsgDesc { get { return texts; } }
+	public Global Tables { get { return this; } }
+	public TextTable Language { get { return texts; } }
+	public Dictionary<uint, CashItemData> cashItems = new Dictionary<uint, CashItemData>();
+	public Global CashItems { get { return this; } }
+	public CashItemData GetItem(uint uid) { return cashItems.GetValueOrDefault(uid); }
+	public GuildInfo mGuildInfo { get { return Main.mPlayerData.myGuild; } }
 	public Global ResourceDB { get { return this; } }
 	public Global FormationDB { get { return this; } }
 	public Global database { get { return this; } }
@@ -181,6 +194,7 @@ public class Global
 		surveyData.Load("Tables/Survey");
 		masterData.Load();
 		Formations = MasterData.Keyed<uint, PartnerFormation>("Tables/PartnerFormation", f => f.uid);
+		cashItems = MasterData.Keyed<uint, CashItemData>("Tables/CashItems", i => i.uid);
 		skillTable.Load("Tables/SkillTable");
 		GuildMissionParams.missions = MasterData.Keyed<uint, MissionData>("Tables/GuildMission", m => m.missionID);
 		commissionResourceDict = MasterData.Keyed<uint, GuildCommissionResourceData>("Tables/GuildCommissionResource", r => r.resourceID);

@@ -15,4 +15,8 @@ public class GuildInfo
 	public uint effectType, effectEnd;
 
 	public uint effectRemainTime { get { return effectEnd > Main.GetServerTime() ? effectEnd - Main.GetServerTime() : 0; } }
+
+	// The guild's name as the friend detail reads it.
+	public GuildInfo commonInfo { get { return this; } }
+	public string guildName { get { return name; } }
 }

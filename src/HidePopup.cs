@@ -11,4 +11,6 @@ public class HidePopup : MonoBehaviour
 	public void hide() { hideMyObject(); }
 	// Closes the popup only, back to the panel under it.
 	public void ShowMyPanel() { hideMyObject(); }
+	public void StartHide() { hideMyObject(); }
+	public void helpHideEvent() { hideMyObject(); }
 }

@@ -36,6 +36,8 @@ public partial class ImageManager : MonoBehaviour
 	// The other names that the card tiles load a picture by.
 	public void LoadPic(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void attachTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadImageFromAtlas(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadFromResources(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʍʍʋʋʍʋʊʍʌʍʊʍʋʌʍʍʊʍʋʊʌʌʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʋʍʍʋʋʍʍʍʌʊʌʋʍʊʌʌʌʌʌʍʍʊʍ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void SetTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }

@@ -9,6 +9,10 @@ public class Main : MonoBehaviour
 	public static Player gPlayer;
 	public static Global gGlobal;
 	public static Global gameData { get { return gGlobal; } }
+	// The player under the player detail's names, and the server's.
+	public static Player gPlayerInfo { get { return gPlayer; } }
+	public static Player UserPlayer { get { return gPlayer; } }
+	public static string ServerName { get { return netManager.settings.Host; } }
 	public static Global gState { get { return gGlobal; } }
 	public static NetManager netManager;
 	public static NetManager gSession { get { return netManager; } }
@@ -201,6 +205,21 @@ public class Main : MonoBehaviour
 	}
 
 	public static string FormatSeconds(uint seconds) { return SecondToTimeString(seconds); }
+	public static string ProtectTimeToString(uint seconds) { return SecondToTimeString(seconds); }
+	public static string SecondToClockString(uint seconds) { return SecondToTimeString(seconds); }
+
+	// A time by the server's clock, as the time left until it (00:00:00 once past) or as a date.
+	public static string stampToTimeString(uint stamp)
+	{
+		return SecondToTimeString(stamp > GetServerTime() ? stamp - GetServerTime() : 0);
+	}
+
+	public static string gloTime2TimeString(uint stamp) { return stampToTimeString(stamp); }
+
+	public static string stampToDateTime(uint stamp)
+	{
+		return new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds(stamp).ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss");
+	}
 	public static string SecondToShortTimeString(uint seconds) { return SecondToTimeString(seconds); }
 	public static string FormatTime(uint seconds) { return SecondToTimeString(seconds); }
 	public static System.DateTime ServerDateTime() { return CurrentDateTime(); }

@@ -73,6 +73,25 @@ public class NetManager
 		avatar.ownerMail.AddRange(account.mail);
 		avatar.surveyMenuAnswer = account.surveyAnswered;
 		avatar.guildId = account.guildId;
+		avatar.account = account.loginName;
+		avatar.hornor = account.honor;
+		avatar.barrack = account.exp;
+		avatar.treasure = account.nextExp;
+		avatar.rmb = account.gem;
+		avatar.bindGold = account.bindGold;
+		avatar.commandTex = account.command;
+		avatar.commandAdd = account.maxCommand;
+		avatar.foodTex = account.food;
+		avatar.foodAdd = account.maxFood;
+		avatar.bindMoney = account.warMoney;
+		avatar.friendInvNum = account.invites;
+		avatar.stopWarTime = account.truceEnd;
+		avatar.foodplace = account.foodNext;
+		avatar.maxfood = account.foodFull;
+		avatar.commandplace = account.commandNext;
+		avatar.maxcommand = account.commandFull;
+		avatar.foodRecover = account.food < account.maxFood ? 1u : 0u;
+		avatar.commandRecover = account.command < account.maxCommand ? 1u : 0u;
 		avatar.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = account.tutorialDone;
 		Main.gUserData = Cards(account);
 		LineUps(avatar, account);
@@ -91,6 +110,21 @@ public class NetManager
 			player.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[team.Key] = lineUp;
 		}
 		player.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ = GameServer.OpenPositions(account.level);
+	}
+
+	// Another player's profile for the friend detail, with its picture as its avatar; its contest
+	// button is open for the player's friends.
+	public void FriendInfo(uint accountId)
+	{
+		GameServer.Account target = Connected() ? server.Of(accountId) : null;
+		if (target != null)
+		{
+			GameServer.Guild guild = server.guilds.Find(g => g.id == target.guildId);
+			PlayerFriendInfo info = new PlayerFriendInfo { playerID = accountId, mAvatar = accountId, avatar = accountId, friendName = target.nickname, contestPoint = target.honor, partnerName = guild == null ? "" : guild.name, friendLvStr = target.level, dateTime = target.lastLogin };
+			info.CanPKThisRonew = server.Of(sessionId).friends.Contains(target.nickname);
+			Main.gGlobal.avatars[accountId] = new AvatarInfo { accountId = accountId, name = target.nickname, atlasFilename = target.picture };
+			Main.instance.StartCoroutine(Reply(() => Main.gUIManager.panelFriendDetail.setFriendDetail(info)));
+		}
 	}
 
 	// Locks or unlocks a partner; the reply sets its lock in the player's store.

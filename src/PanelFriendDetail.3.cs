@@ -184,7 +184,7 @@ public class PanelFriendDetail : MonoBehaviour {
 		{
 			sRet = ts.Days.ToString() + Main.gGlobal.mLang.GetOneString("BattleScene/avatar/AvatarAtlas");
 		}
-		else if(ts.Hours > 1)
+		else if(ts.Hours > 0)
 		{
 			sRet = ts.Hours.ToString() + Main.gGlobal.mLang.GetOneString("_atk03");
 		}

@@ -65,15 +65,15 @@ public partial class PanelPlayerDetail : MonoBehaviour
     public GOButton toPage3Btn;
     public GOButton backPage2Btn;
 
-    private uint fullCornItemId;
-    private uint halfCornItemId;
-    private uint wineItemId;
-    private uint fullCommandItemId;
-    private uint stopWarItemId;
-    private uint noOneItemId;
-    private uint rollItemId;
-    private uint flagItemId;
-    private uint exchangeItemId;
+    private uint fullCornItemId = 2301902u;
+    private uint halfCornItemId = 2301901u;
+    private uint wineItemId = 2301904u;
+    private uint fullCommandItemId = 2301903u;
+    private uint stopWarItemId = 2301905u;
+    private uint noOneItemId = 2301906u;
+    private uint rollItemId = 2301907u;
+    private uint flagItemId = 2301908u;
+    private uint exchangeItemId = 2301909u;
 
     /// <summary>
     /// Fills the static captions from the language table, loads the exchange item's icon and name,
@@ -236,5 +236,44 @@ public partial class PanelPlayerDetail : MonoBehaviour
         Main.UserPlayer.CashItems.TryGetValue(exchangeItemId, out item);
         amount = (item != null ? item.Amount : 0);
         exchange.text = amount.ToString();
+    }
+    // The same item ids under the names of the fill in Start, and the refresh's time step.
+    private uint ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ { get { return halfCornItemId; } }
+    private uint ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ { get { return fullCornItemId; } }
+    private uint ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ { get { return fullCommandItemId; } }
+    private uint ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ { get { return wineItemId; } }
+    private uint ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ { get { return stopWarItemId; } }
+    private uint ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ { get { return noOneItemId; } }
+    private uint ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ { get { return rollItemId; } }
+    private uint ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ { get { return flagItemId; } }
+    private uint ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ { get { return exchangeItemId; } }
+    private float delTime;
+
+    private void Awake()
+    {
+        InitLanguage();
+    }
+
+    // The page buttons: back to the first page, on to the second and third, back to the second.
+    private void OnBackPage1Click()
+    {
+        ShowPage1();
+    }
+
+    private void OnToPage2Click()
+    {
+        info2Page1GO.SetActive(false);
+        info2Page2GO.SetActive(true);
+        info2Page3GO.SetActive(false);
+    }
+
+    private void OnToPage3Click()
+    {
+        ShowPage3();
+    }
+
+    private void OnBackPage2Click()
+    {
+        OnToPage2Click();
     }
 }

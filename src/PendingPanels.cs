@@ -34,12 +34,6 @@ public partial class PanelFormationChange : MonoBehaviour
 {
 }
 
-public partial class PanelFriendDetail : MonoBehaviour
-{
-	// The player whose info the panel shows.
-	public uint uid;
-}
-
 public partial class PanelGuildWar : MonoBehaviour
 {
 	// Whether the country war is being fought now.

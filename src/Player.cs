@@ -31,6 +31,40 @@ public class Player
 	public Dictionary<uint, TournamentMaster> TournamentMasters = new Dictionary<uint, TournamentMaster>();
 	public bool IsBusy;
 
+	// The player's status as the player detail shows it: login name, honour, experience (and the
+	// next level's), gem and bound gold, command and food (now and at most), the end of its
+	// truce, the times that food and command recover by one and in full, friend invites, war
+	// money, whether food and command are recovering, and the bag.
+	public string account = "";
+	public uint hornor, barrack, treasure, rmb, bindGold, commandTex, commandAdd, foodTex, foodAdd;
+	public uint stopWarTime, foodplace, maxfood, commandplace, maxcommand, friendInvNum, bindMoney, foodRecover, commandRecover;
+	public string userName { get { return name; } }
+	public uint halfCoin { get { return copper; } }
+	public Dictionary<uint, PlayerItem> mItemList { get { return Main.mPlayerData.itemTable; } }
+	// The same status under the names of the player detail's other fill.
+	public string Account { get { return account; } }
+	public string Name { get { return name; } }
+	public int LV { get { return level; } }
+	public uint Honor { get { return hornor; } }
+	public uint Exp { get { return barrack; } }
+	public uint NextExp { get { return treasure; } }
+	public uint Money { get { return gold; } }
+	public uint Gem { get { return rmb; } }
+	public uint gMoney { get { return bindGold; } }
+	public uint Command { get { return commandTex; } }
+	public uint MaxCommand { get { return commandAdd; } }
+	public uint Strength { get { return foodTex; } }
+	public uint MaxStrength { get { return foodAdd; } }
+	public uint ProtectedTime { get { return stopWarTime; } }
+	public uint StrengthCD { get { return foodplace; } }
+	public uint MaxStrengthCD { get { return maxfood; } }
+	public uint CommandCD { get { return commandplace; } }
+	public uint MaxCommandCD { get { return maxcommand; } }
+	public uint FriendInviteCount { get { return friendInvNum; } }
+	public uint Copper { get { return copper; } }
+	public uint WMoney { get { return bindMoney; } }
+	public Dictionary<uint, PlayerItem> CashItems { get { return mItemList; } }
+
 	// The player's partners (Main.gUserData's), by uid, under the names the line-ups read.
 	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ
 	{

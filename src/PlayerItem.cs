@@ -1,5 +1,14 @@
-// An item of the player's bag that is used up, such as the commission speed-up: its count.
-public class PlayerItem
+global using PlayerItem = MyItemSL.iteminfo;
+global using PlayerCashItem = MyItemSL.iteminfo;
+
+// The player's bag of used-up items (Main.mPlayerData.itemTable, the player detail's mItemList).
+public class MyItemSL
 {
-	public uint id, count;
+	// An item of the bag, such as the commission speed-up: its count.
+	public class iteminfo
+	{
+		public uint id, count;
+
+		public uint Amount { get { return count; } }
+	}
 }

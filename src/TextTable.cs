@@ -72,6 +72,9 @@ public class TextTable
 	public string GetDescText(string key) { return GetText(key); }
 	public string GetFormat(string key) { return GetText(key); }
 	public string Get_desc_by_id(string key) { return GetText(key); }
+	public string GetOneString(string key) { return GetText(key); }
+	public string Translate(string key) { return GetText(key); }
+	public string this[string key] { get { return GetText(key); } }
 	public string GetTextFromClientTable(string key) { return GetText(key); }
 	public string getTitle(string key) { return GetText(key); }
 	public string getLabel(string key) { return GetText(key); }
@@ -100,7 +103,6 @@ public class TextTable
 	public string GetTextH(string key) { return GetText(key); }
 	public string ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ(string key) { return GetText(key); }
 	public string ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ(string key) { return GetText(key); }
-	public string Translate(string key) { return GetText(key); }
 	public string LookupText(string key) { return GetText(key); }
 	public string FindText(string key) { return GetText(key); }
 	public string GetTextById(string key) { return GetText(key); }

@@ -10,6 +10,7 @@ public class User
 	{
 		Main.gUIManager.panelFriendDetail.uid = targetId;
 		Main.gUIManager.panelFriendDetailGO.SetActive(true);
+		Main.netManager.FriendInfo(targetId);
 	}
 }
 

@@ -36,6 +36,11 @@ public class GameServer
 		// Its line-ups by number: the partners' uids by position (0 for none), and the formation.
 		public Dictionary<uint, uint[]> teams = new Dictionary<uint, uint[]>();
 		public Dictionary<uint, uint> formations = new Dictionary<uint, uint>();
+		// Its status: honour, experience and the next level's, gem, bound gold, command and food
+		// (now and at most), war money, friend invites; the times that its truce ends, food
+		// recovers by one and in full, command by one and in full; its last log-in.
+		public uint honor, exp, nextExp, gem, bindGold, command, maxCommand, food, maxFood, warMoney, invites;
+		public uint truceEnd, foodNext, foodFull, commandNext, commandFull, lastLogin;
 	}
 
 	// The levels at which a line-up's positions open, from the first.
@@ -121,6 +126,19 @@ public class GameServer
 				m.contribution = uint.Parse(f[2]);
 				m.guildResource = uint.Parse(f[3]);
 				m.totalResource = uint.Parse(f[4]);
+			}
+			else if (f[0] == "status")
+			{
+				Account a = Find(f[1]);
+				uint[] v = Array.ConvertAll(f[2].Split(';'), uint.Parse);
+				a.honor = v[0]; a.exp = v[1]; a.nextExp = v[2]; a.gem = v[3]; a.bindGold = v[4]; a.command = v[5]; a.maxCommand = v[6];
+				a.food = v[7]; a.maxFood = v[8]; a.warMoney = v[9]; a.invites = v[10];
+				uint[] t = Array.ConvertAll(f[3].Split(';'), s => ServerTime + uint.Parse(s));
+				a.truceEnd = t[0]; a.foodNext = t[1]; a.foodFull = t[2]; a.commandNext = t[3]; a.commandFull = t[4];
+			}
+			else if (f[0] == "seen")
+			{
+				Find(f[1]).lastLogin = ServerTime - uint.Parse(f[2]);
 			}
 			else if (f[0] == "team")
 			{
@@ -217,6 +235,7 @@ public class GameServer
 			return LOGIN_FAILED_WRONG_PASSWORD;
 		}
 		player.loginTotalDays++;
+		player.lastLogin = ServerTime;
 		return LOGIN_SUCCESSED;
 	}
 

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+// The friend detail's button that challenges the friend in PvP: the friend it is for, whether it
+// is a guild member, its head icon and its renown.
+public class ButtonPvPWithFriend : MonoBehaviour
+{
+	public uint friendID, headIconID, renown;
+	public bool isGuild;
+}
