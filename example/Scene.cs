@@ -103,6 +103,8 @@ public static class Scene
 	};
 
 	public static GameObject uiRoot, holderGO;
+	// The account that Main logs in with (the start's arguments may name another).
+	public static string loginName = "hero", password = "secret";
 	public static AllUIPanelGO holder;
 
 	public static void Build()
@@ -128,8 +130,8 @@ public static class Scene
 		main.waitingPanel = waiting;
 		main.waitingLabel = Label(waiting, "Message", "");
 		waiting.SetActive(false);
-		main.loginName = "hero";
-		main.password = "secret";
+		main.loginName = loginName;
+		main.password = password;
 		main.popup = Popup(mainGO);
 		main.startLoginWindow = Child(mainGO, "LoginWindow");
 		RegisterPanel(main);
@@ -328,8 +330,9 @@ public static class Scene
 		Resources.prefabs["Prefab/Effect/effect007_healP"] = Prefab("Effect7");
 	}
 
-	// The player detail, closed until the upper bar's name opens it, and the friend detail with
-	// its buttons, its open tweens and its close.
+	// The player detail, closed until the upper bar's name opens it; the friend detail with its
+	// buttons, its open tweens and its close; the name panel with its inputs, its carousel that
+	// drags and its confirm.
 	static void Details()
 	{
 		GameObject go = Child(uiRoot, "PanelPlayerDetail");
@@ -348,6 +351,15 @@ public static class Scene
 		friend.tweenPanel.AddComponent<TweenPosition>();
 		friend.blackPanel.AddComponent<TweenAlpha>();
 		Button(friendGO, "Close", friendGO, "closeSelf");
+
+		GameObject nameGO = holder.PanelChangeNameGO;
+		PanelChangeName name = nameGO.GetComponent<PanelChangeName>();
+		name.nameInput = Input(nameGO, "NameInput");
+		name.inviteCodeInput = Input(nameGO, "InviteCodeInput");
+		Fill(name);
+		name.objectGrid.cellWidth = 200;
+		name.objectGrid.gameObject.AddComponent<UIDragObject>().target = name.objectGrid.transform;
+		Button(nameGO, "Confirm", nameGO, "OnConfirm");
 	}
 
 	// The enhance screens: the enhance screen with its card buttons, result popup and bar, the

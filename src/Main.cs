@@ -12,6 +12,7 @@ public class Main : MonoBehaviour
 	// The player under the player detail's names, and the server's.
 	public static Player gPlayerInfo { get { return gPlayer; } }
 	public static Player UserPlayer { get { return gPlayer; } }
+	public static SkillTable SkillTable { get { return gGlobal.skillTable; } }
 	public static string ServerName { get { return netManager.settings.Host; } }
 	public static Global gState { get { return gGlobal; } }
 	public static NetManager netManager;

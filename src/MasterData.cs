@@ -85,6 +85,7 @@ public class SkillTable
 
 	public void Load(string table) { skills = MasterData.Keyed<uint, SkillCSVInfo>(table, s => s.uid); }
 	public SkillCSVInfo GetSkill(uint uid) { return skills.GetValueOrDefault(uid); }
+	public Dictionary<uint, SkillCSVInfo> skillDic_ { get { return skills; } }
 	public SkillCSVInfo GetActiveSkill(uint uid) { return GetSkill(uid); }
 	public SkillCSVInfo GetPassiveSkill(uint uid) { return GetSkill(uid); }
 	public SkillCSVInfo GetLeaderSkill(uint uid) { return GetSkill(uid); }

@@ -55,6 +55,14 @@ public class NetManager
 			sessionId = account.accountId;
 			connection._onReceive_notifyAvatarInfo_login(Avatar(account), server.ServerTime);
 			ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.Received();
+			// A new player's roles open the name panel, as the panels' wiring does at start.
+			Main.gGlobal.roleInfo = new List<string>(account.roles);
+			if (Main.gUIManager.init && Main.gGlobal.roleInfo.Count > 1)
+			{
+				Main.gUIManager.PanelChangeName.Refresh();
+				Main.gUIManager.PanelChangeNameGO.SetActive(true);
+				Main.gUIManager.PanelChangeName.Show();
+			}
 			Guild();
 		}
 	}
@@ -110,6 +118,29 @@ public class NetManager
 			player.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[team.Key] = lineUp;
 		}
 		player.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ = GameServer.OpenPositions(account.level);
+	}
+
+	// Creates the player's character with the general chosen; the reply names the player and
+	// closes the name panel, or shows the refusal.
+	public void CreateCharacter(string nickname, uint partnerUid)
+	{
+		if (Connected())
+		{
+			bool created = server.CreateCharacter(sessionId, nickname, partnerUid);
+			Main.instance.StartCoroutine(Reply(() =>
+			{
+				if (!created)
+				{
+					Main.gUIManager.PanelChangeName.menuState = 0;
+					Main.ShowPopUpBox(Main.gGlobal.texts.GetText("MSG_CHANGE_NAME_NAME_INPUT_WARNING"), 0, null);
+					return;
+				}
+				Main.gPlayer.name = nickname;
+				Main.gGlobal.roleInfo.Clear();
+				Main.gUserData = Cards(server.Of(sessionId));
+				Main.gUIManager.PanelChangeNameGO.SetActive(false);
+			}));
+		}
 	}
 
 	// Another player's profile for the friend detail, with its picture as its avatar; its contest

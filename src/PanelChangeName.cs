@@ -26,7 +26,8 @@ public partial class PanelChangeName : MonoBehaviour
 					
 					picName[i].enabled = true;
 
-					x = 73;
+					// Past every later portrait, so only the first match is centred.
+					x = int.MaxValue;
 					curIndex = i;
 					armsNumLabel.text = partnerInfos[i].Ready.ToString();
 					strLabel.text = partnerInfos[i].Lead.ToString();
@@ -53,7 +54,7 @@ public partial class PanelChangeName : MonoBehaviour
 					}
 					choosePic[i].transform.localPosition = new Vector3 (choosePic[i].transform.localPosition.x, choosePic[i].transform.localPosition.y, 1150);
 					
-					picName[i].enabled = true;
+					picName[i].enabled = false;
 				}
 			}
 
@@ -87,7 +88,7 @@ public partial class PanelChangeName : MonoBehaviour
 					         choosePic[curIndex].transform.localPosition.z);
 			}
 			
-			for(int i=0; i<8; i++)
+			for(int i=0; i<4; i++)
 			{
 				if(i != curIndex)
 				{
@@ -308,5 +309,76 @@ public partial class PanelChangeName : MonoBehaviour
 				}
 			}
 		}
+	}
+	// The carousel (its state: 0 while choosing, 1 once chosen; its grid, portraits, names and the
+	// centred one), the chosen general's stats, the arrows, the captions, and the name, server and
+	// invite-code inputs; the generals offered (the roles the log-in brings).
+	public int menuState;
+	public UIGrid objectGrid;
+	public UITexture[] choosePic;
+	public UILabel[] picName;
+	public int curIndex;
+	public UILabel armsNumLabel, strLabel, intLabel, typeLabel, armTypeLabel, skillLabel, skillDescLabel;
+	public GameObject arrowLeftGO, arrowRightGO;
+	public UILabel labelServerHeader, labelSelectGeneralHeader, labelConfirmGeneral, labelYesButton, labelNOButton;
+	public UILabel labelArmySizeHeader, labelSTRHeader, labelINTHeader, labelAttrHeader, labelArmyTypeHeader, labelSkillHeader;
+	public UILabel labelNameInputHeader, labelNameInputWaterMark, labelNameInputWarning, labelInviteCodeInputHeader, labelInviteCodeInputWaterMark, labelConfirmButton;
+	public UILabel labelServerName;
+	public UIInput nameInput, inviteCodeInput;
+	public PartnerMst[] partnerInfos = new PartnerMst[0];
+
+	// At start: the captions and the server, then closed until a new player needs it.
+	public void LoadScene()
+	{
+		SetDefault();
+		gameObject.SetActive(false);
+	}
+
+	// The generals offered, one a portrait, with the first in the centre.
+	public void Refresh()
+	{
+		partnerInfos = Main.gGlobal.roleInfo.ConvertAll(uid => Main.gGlobal.masterData.partnerMst.getDataByUid(uint.Parse(uid))).ToArray();
+		for (int i = 0; i < partnerInfos.Length; i++)
+		{
+			picName[i].text = partnerInfos[i].name;
+			Main.gImgManager.LoadPic(ImageManager.imagePath, partnerInfos[i].imageName + ".png", choosePic[i]);
+		}
+		menuState = 0;
+		curIndex = 0;
+		nameInput.text = "";
+		labelNameInputWarning.gameObject.SetActive(false);
+	}
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
+	private void InitServerInput()
+	{
+		labelServerName.text = Main.ServerName;
+		SetInviteCodeInput(false);
+	}
+
+	private void InitServerInputTW() { InitServerInput(); }
+
+	private void SetInviteCodeInput(bool show)
+	{
+		inviteCodeInput.gameObject.SetActive(show);
+	}
+
+	private void SetInviteCodeInputTW(bool show) { SetInviteCodeInput(show); }
+
+	// Confirms the centred general with the name typed: an empty name shows the warning; else the
+	// server stand-in creates the character.
+	public void OnConfirm()
+	{
+		if (string.IsNullOrEmpty(nameInput.text.Trim()))
+		{
+			labelNameInputWarning.gameObject.SetActive(true);
+			return;
+		}
+		menuState = 1;
+		Main.netManager.CreateCharacter(nameInput.text.Trim(), partnerInfos[curIndex].uid);
 	}
 }

@@ -40,6 +40,13 @@ public class PartnerMst : ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ
 	public int calling { get { return attribute; } }
 	public int scienceAttribute { get { return signFlag; } }
 	public uint activeSkillId { get { return skillId1; } }
+	// The names that the name panel's carousel reads a general by.
+	public int Ready { get { return baseHp; } }
+	public int Lead { get { return baseAtk; } }
+	public int Intel { get { return baseDef; } }
+	public int CardRace { get { return attribute; } }
+	public int CardType { get { return armyType; } }
+	public uint SkillId { get { return skillId1; } }
 	public uint passiveSkillId { get { return skillId2; } }
 	public uint leaderSkillId { get { return skillId3; } }
 }

@@ -10,13 +10,6 @@ public partial class BattleScene : MonoBehaviour
 	public GameObject panelBattle, panelBattleStarting;
 }
 
-public partial class PanelChangeName : MonoBehaviour
-{
-	public void LoadScene() { }
-	public void Refresh() { }
-	public void Show() { gameObject.SetActive(true); }
-}
-
 public partial class PanelCopperPopUp : MonoBehaviour
 {
 	// The charge-shop row that the popup offers to buy.

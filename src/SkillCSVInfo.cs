@@ -1,7 +1,11 @@
 global using ResPartnerSkillDB = SkillCSVInfo;
-// A skill of the skill table (Tables/SkillTable).
+global using Skill = SkillCSVInfo;
+// A skill of the skill table (Tables/SkillTable): its name and what it does.
 public class SkillCSVInfo
 {
 	public uint uid;
-	public string name = "";
+	public string name = "", effect = "";
+
+	public string Name { get { return name; } }
+	public string Effect { get { return effect; } }
 }

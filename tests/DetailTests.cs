@@ -63,3 +63,45 @@ public class DetailTests
 		Assert.False(Main.gUIManager.panelFriendDetail.buttonContest.isEnabled);
 	}
 }
+
+public class ChangeNameTests
+{
+	const string Panel = "UI Root/PanelChangeNameGO/";
+
+	[Fact]
+	public void ANewPlayerPicksAGeneralAndNamesTheCharacterAndAnEmptyOrTakenNameIsRefused()
+	{
+		Scene.loginName = "guest1001";
+		Scene.password = "guestpass";
+		try
+		{
+			Host.Start();
+		}
+		finally
+		{
+			Scene.loginName = "hero";
+			Scene.password = "secret";
+		}
+		Assert.Contains(Panel + "picName0: Aria", Host.Execute("show"));
+		Host.Execute("click " + Panel + "Confirm");
+		Assert.Contains(Panel + "labelNameInputWarning: Chapter_ReqMinLevel", Host.Execute("show"));
+
+		// One cell to the left centres the second general.
+		Host.Execute("drag " + Panel + "objectGrid -200 0");
+		Assert.Contains(Panel + "skillLabel: Thunder", Host.Execute("show"));
+		Host.Execute("type " + Panel + "NameInput Dain");
+		Host.Execute("click " + Panel + "Confirm");
+		Host.Execute("frames 2");
+		Assert.Contains("Main/PanelPopupMessage/Message: That nickname is already taken.", Host.Execute("show"));
+		Host.Execute("click Main/PanelPopupMessage/OK");
+
+		Host.Execute("type " + Panel + "NameInput Rook");
+		Host.Execute("click " + Panel + "Confirm");
+		Host.Execute("frames 2");
+		Assert.Contains("UI Root/panelUpperInfoGO/Name: Rook", Host.Execute("show"));
+		Assert.False(Main.gUIManager.PanelChangeNameGO.activeSelf);
+		GameServer.Account account = Main.netManager.server.Find("guest1001");
+		Assert.Equal("Rook", account.nickname);
+		Assert.Equal(1002u, account.partners[0].tableUid);
+	}
+}

@@ -41,6 +41,8 @@ public class GameServer
 		// recovers by one and in full, command by one and in full; its last log-in.
 		public uint honor, exp, nextExp, gem, bindGold, command, maxCommand, food, maxFood, warMoney, invites;
 		public uint truceEnd, foodNext, foodFull, commandNext, commandFull, lastLogin;
+		// The generals (partner table uids) that a new player picks its character from.
+		public List<string> roles = new List<string>();
 	}
 
 	// The levels at which a line-up's positions open, from the first.
@@ -136,6 +138,10 @@ public class GameServer
 				uint[] t = Array.ConvertAll(f[3].Split(';'), s => ServerTime + uint.Parse(s));
 				a.truceEnd = t[0]; a.foodNext = t[1]; a.foodFull = t[2]; a.commandNext = t[3]; a.commandFull = t[4];
 			}
+			else if (f[0] == "roles")
+			{
+				Find(f[1]).roles.AddRange(f[2].Split(';'));
+			}
 			else if (f[0] == "seen")
 			{
 				Find(f[1]).lastLogin = ServerTime - uint.Parse(f[2]);
@@ -184,6 +190,21 @@ public class GameServer
 	public static int OpenPositions(int level)
 	{
 		return Array.FindAll(positionLevels, l => l <= level).Length;
+	}
+
+	// Creates a new player's character: its name and its first partner, one of the generals
+	// offered; false when another account has that name.
+	public bool CreateCharacter(uint accountId, string nickname, uint partnerUid)
+	{
+		Account a = Of(accountId);
+		if (accounts.Exists(o => o != a && o.nickname == nickname) || !a.roles.Contains(partnerUid.ToString()))
+		{
+			return false;
+		}
+		a.nickname = nickname;
+		a.roles.Clear();
+		a.partners.Add(new Card { uid = (uint)a.partners.Count + 1, tableUid = partnerUid, level = 1 });
+		return true;
 	}
 
 	// Locks or unlocks one of the account's partners; false for a partner it doesn't own.
