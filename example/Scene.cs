@@ -143,6 +143,7 @@ public static class Scene
 		CardList();
 		Partners();
 		Details();
+		Shops();
 		Rankings();
 		Enhance();
 		Commissions(main);
@@ -360,6 +361,43 @@ public static class Scene
 		name.objectGrid.cellWidth = 200;
 		name.objectGrid.gameObject.AddComponent<UIDragObject>().target = name.objectGrid.transform;
 		Button(nameGO, "Confirm", nameGO, "OnConfirm");
+	}
+
+	// The copper shop, opened on its buy tab by the main screen's button (its tile),
+	// and its buy popup; the market popup and a charge-shop card, each a child named after its
+	// fields.
+	static void Shops()
+	{
+		GameObject go = holder.panelCopperShopGO;
+		PanelCopperShop shop = go.GetComponent<PanelCopperShop>();
+		Fill(shop);
+		shop.grid.maxPerLine = 1;
+		go.SetActive(false);
+		GameObject open = Label(holder.panelMainPartnerGO, "Shop", "Shop").gameObject;
+		open.AddComponent<UIButtonActivate>().target = go;
+		UIButtonMessage buyTab = open.AddComponent<UIButtonMessage>();
+		buyTab.target = go;
+		buyTab.functionName = "OnClickButtonBuy";
+		GameObject tile = Prefab("CopperShopItemBox2", typeof(BoxCollider));
+		Fill(tile.AddComponent<CopperShopItemBox2>());
+		Resources.prefabs["2DGUI/CopperShopItemBox2"] = tile;
+
+		GameObject popupGO = holder.panelCopperPopUpGO;
+		PanelCopperPopUp popup = popupGO.GetComponent<PanelCopperPopUp>();
+		popup.hideScript = popupGO.AddComponent<HidePopup>();
+		popup.confirmBuy = Label(popupGO, "Confirm", "Confirm").gameObject.AddComponent<ButtonMarketConfirmBuy>();
+		popup.BuyButtonBox = popup.confirmBuy.gameObject.AddComponent<BoxCollider>();
+		Fill(popup);
+		popup.tweenPanel.AddComponent<TweenPosition>();
+		popup.blackPanel.AddComponent<TweenAlpha>();
+
+		GameObject marketGO = holder.panelMarketPopUpGO;
+		PanelMarketPopUp market = marketGO.GetComponent<PanelMarketPopUp>();
+		market.hideScript = marketGO.AddComponent<HidePopup>();
+		market.confirmBuy = Label(marketGO, "Confirm", "Confirm").gameObject.AddComponent<ButtonMarketConfirmBuy>();
+		Fill(market);
+		market.tweenPanel.AddComponent<TweenPosition>();
+		market.blackPanel.AddComponent<TweenAlpha>();
 	}
 
 	// The enhance screens: the enhance screen with its card buttons, result popup and bar, the

@@ -61,4 +61,46 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		Main.ShowWaitingPanel(7, string.Empty);
 		Main.networkManager.SendGetCopperShopGoodsInfo(copperShopItemTemplateId);
 	}
+	// The row shown: its id, name, icon and record; its price and the icons of what it is paid in;
+	// the bought count, description, limit and sale window; its picture (item or partner) and the
+	// item or partner that a press shows.
+	public uint targetId;
+	public string itemName, iconName;
+	public CopperShopItem itemData;
+	public UITexture iconCost, icon, icon2;
+	public uint price;
+	public UILabel MoneyValue;
+	public UISprite GmoneyIcon, GemIcon, MoneyIcon, CmoneyIcon, WmoneyIcon, KmoneyIcon, EmoneyIcon, HmoneyIcon, ResourceIcon;
+	public UILabel labelCountdown, labelDescription, labelName;
+	public string labelDescriptionMsg;
+	public uint buyCount, limitMax, limitStamp;
+	public float remainTime;
+	public DateTime beginTime;
+	public GameObject selectedFrame;
+	public OnPress CopperShopItemOnPress = new OnPress();
+
+	public class OnPress
+	{
+		public CopperShopItemBox2 CopperShopItemBox;
+		public ItemCSV Item_CSV;
+		public PartnerCSV Partner_CSV;
+		public bool canPress;
+	}
+
+	private void Update()
+	{
+		UpdateLabelTime();
+	}
+
+	// A click shows the row on the copper shop's detail.
+	private void ShowCopperShopItem()
+	{
+		Main.gUIManager.PanelCopperShop.SelectRefineShopItem(targetId, labelDescriptionMsg, price, itemName, 0, 0);
+	}
+
+	private void ShowBrickBoxItem() { ShowCopperShopItem(); }
+
+	public void SetSelectState(bool selected) { selectedFrame.SetActive(selected); }
+	public void ShowSelectedFrame(bool show) { selectedFrame.SetActive(show); }
+	public void SetSelectedFrameActive(bool active) { selectedFrame.SetActive(active); }
 }

@@ -230,7 +230,7 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		DateTime d = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(num).ToLocalTime();
 		this.remainTime = (float)this.limitStamp - (float)d.Subtract(Main.CurrentDateTime()).TotalSeconds;
 		this.beginTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(data_.limit_begin_date).ToLocalTime();
-		this.endTime = new DateTime(186, 1, 1, 0, 0, 0, 0).AddSeconds(data_.limit_end_date).ToLocalTime();
+		this.endTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(data_.limit_end_date).ToLocalTime();
 		if (this.endTime.Subtract(Main.CurrentDateTime()).TotalSeconds <= 804.0 || this.beginTime.Subtract(Main.CurrentDateTime()).TotalSeconds >= 1498.0)
 		{
 			this.labelTime.enabled = true;
@@ -240,7 +240,7 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 			// Only inside the sale window is the text rewritten. It counts the seconds to endTime,
 			// measured from Main.GetServerTime().
 			this.labelTime.enabled = true;
-			this.labelTime.text = Main.gGlobal.csvManager.stringTable.GetText("LISTENER STARTING") + Main.SecondToTimeString((uint)this.endTime.Subtract(Main.GetServerTime()).TotalSeconds);
+			this.labelTime.text = Main.gGlobal.csvManager.stringTable.GetText("LISTENER STARTING") + Main.SecondToTimeString((uint)this.endTime.Subtract(Main.CurrentDateTime()).TotalSeconds);
 		}
 		this.labelName.text = data_.item_name;
 		// The press handler is pointed back at this box before its item and partner data are
@@ -280,7 +280,7 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		{
 			this.icon.gameObject.SetActive(false);
 			Main.gImgManager.LoadPic(ImageManager.imagePath, this.CopperShopItemOnPress.Partner_CSV.iconName + "MSG_REGISTER_MESSAGE_5", this.icon2);
-			this.icon2.gameObject.SetActive(false);
+			this.icon2.gameObject.SetActive(true);
 			return;
 		}
 		this.icon2.gameObject.SetActive(false);

@@ -138,6 +138,20 @@ public class Global
 	public Global CashItems { get { return this; } }
 	public CashItemData GetItem(uint uid) { return cashItems.GetValueOrDefault(uid); }
 	public GuildInfo mGuildInfo { get { return Main.mPlayerData.myGuild; } }
+	// The tables and texts under the shops' names.
+	public Global csvManager { get { return this; } }
+	public Global itemCsv { get { return this; } }
+	public CashItemData FindItem(uint uid) { return GetItem(uid); }
+	public PartnerMstTable partnerCsv { get { return masterData.partnerMst; } }
+	public Global mTable { get { return this; } }
+	public TextTable mTextConverter { get { return texts; } }
+	public Global mItemTable { get { return this; } }
+	public CSTableDBMgr getItem(uint uid) { return GetItem(uid); }
+	public Global gLocalize { get { return this; } }
+	public TextTable gTextList { get { return texts; } }
+	public Global textManager { get { return this; } }
+	public TextTable table { get { return texts; } }
+	public TextTable wordTable { get { return texts; } }
 	public Global ResourceDB { get { return this; } }
 	public Global FormationDB { get { return this; } }
 	public Global database { get { return this; } }

@@ -37,6 +37,14 @@ public partial class ImageManager : MonoBehaviour
 	public void LoadPic(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void attachTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadImageFromAtlas(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadItemIcon(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadPartnerIcon(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadShopIcon(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void GetImage(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void PutImage(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void loadImageWithFullPath(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void loadEnchantImageWithFullPath(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void loadQuestImageWithFullPath(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadFromResources(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʍʍʋʋʍʋʊʍʌʍʊʍʋʌʍʍʊʍʋʊʌʌʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʋʍʍʋʋʍʍʍʌʊʌʋʍʊʌʌʌʌʌʍʍʊʍ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }

@@ -13,6 +13,19 @@ public class Main : MonoBehaviour
 	public static Player gPlayerInfo { get { return gPlayer; } }
 	public static Player UserPlayer { get { return gPlayer; } }
 	public static SkillTable SkillTable { get { return gGlobal.skillTable; } }
+	// The shops' names for the player, the player's store, the connection and the clock.
+	public static Player USER_PROFILE { get { return gPlayer; } }
+	public static PlayerData mDataCenter { get { return mPlayerData; } }
+	public static PlayerData gShopData { get { return mPlayerData; } }
+	public static NetManager networkManager { get { return netManager; } }
+	public static System.DateTime GetFakeServerTime() { return CurrentDateTime(); }
+	public static string CoolDownSec2String(uint seconds) { return SecondToTimeString(seconds); }
+
+	// Opens a menu tab: the shop's sale confirm goes back to the shop's tab (8).
+	public static void SwitchTabPanel(int tab, string message)
+	{
+		gUIManager.ShowPanel(gUIManager.panelCopperShopGO);
+	}
 	public static string ServerName { get { return netManager.settings.Host; } }
 	public static Global gState { get { return gGlobal; } }
 	public static NetManager netManager;

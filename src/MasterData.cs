@@ -59,6 +59,8 @@ public class PartnerMstTable
 	public PartnerMst GetCardInfoByID(uint uid) { return getDataByUid(uid); }
 	public Honor GetHonor(uint uid) { return getDataByUid(uid); }
 	public PartnerMst GetCard(uint uid) { return getDataByUid(uid); }
+	public PartnerCSV FindPartner(uint uid) { return getDataByUid(uid); }
+	public PartnerCSV GetPartner(uint uid) { return getDataByUid(uid); }
 }
 
 public class CharacterMstTable

@@ -143,6 +143,55 @@ public class NetManager
 		}
 	}
 
+	// The copper shop's goods with what the player has bought of each; the shop then shows them.
+	public void SendGetCopperShopGoodsInfo(uint templateId)
+	{
+		GameServer.Account account = Connected() ? server.Of(sessionId) : null;
+		if (account == null)
+		{
+			return;
+		}
+		List<CopperShopItem> goods = new List<CopperShopItem>();
+		Main.mPlayerData.mCopperShopTable.Clear();
+		foreach (GameServer.Goods g in server.copperShop)
+		{
+			CopperShopItem row = new CopperShopItem { id = g.id, itemId = g.itemId, itemNum = g.itemNum, name = g.name, icon = g.icon, description = g.description, costType = g.costType, costItemId = g.costItemId, price = g.price, limit = g.limit, saleEnd = g.saleEnd };
+			row.bought = account.copperBought.GetValueOrDefault(g.id);
+			Main.gPlayer.copperShopBuyCounts[g.id] = row.bought;
+			Main.mPlayerData.mCopperShopTable[g.id] = row;
+			goods.Add(row);
+		}
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			Main.HideWaitingPanel();
+			Main.gUIManager.PanelCopperShop.ShowGoods(goods);
+		}));
+	}
+
+	// Buys a copper shop row; the reply brings the wallet and the bag, closes the popup and shows
+	// the goods again, or the refusal.
+	public void BuyShopItem(uint id)
+	{
+		if (!Connected())
+		{
+			return;
+		}
+		byte result = server.BuyGoods(sessionId, id);
+		GameServer.Account account = server.Of(sessionId);
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			Main.gUIManager.dataScript.HidePanel();
+			if (result != GameServer.SYSTEM_SHOP_SUCCESS)
+			{
+				Main.ShowPopUpBox(Main.gGlobal.texts.GetText("MSG_GUILD_PAGE_DESC_MODIFY_BUTTON"), 0, null);
+				return;
+			}
+			Main.gPlayer.gold = account.gold;
+			Bag(account);
+			SendGetCopperShopGoodsInfo(0);
+		}));
+	}
+
 	// Another player's profile for the friend detail, with its picture as its avatar; its contest
 	// button is open for the player's friends.
 	public void FriendInfo(uint accountId)

@@ -21,9 +21,12 @@ public class PanelCopperPopUp : MonoBehaviour {
 
 	public GameObject blackPanel;
 	uint action_point_tutorial_codeName = 2301800;
+
+	// The shop row under the name that the commission speed-up hands it by.
+	public ChargeShopData chargeShop { get { return CopperShop; } set { CopperShop = value; } }
 	void Start()
 	{
-		tweenPanel.GetComponent<TweenPosition>().onFinished =OnTweenFinished;
+		tweenPanel.GetComponent<TweenPosition>().onFinished = new UITweener.OnFinished(OnTweenFinished);
 		labelHeader.text = Main.gGlobal.mTable.mTextConverter.getString("MSG_COPPER_BUY_HEADER");
 		labelRequestCoinHeader.text = Main.gGlobal.mTable.mTextConverter.getString("MSG_COPPER_BUY_REQUEST_COIN_HEADER");
 		labelChargeButton.text = Main.gGlobal.mTable.mTextConverter.getString("MSG_COPPER_BUY_CHARGE_BUTTON");

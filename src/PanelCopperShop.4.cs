@@ -83,25 +83,25 @@ public class PanelCopperShop : MonoBehaviour
         Main.mDataCenter.mCopperShopIconMap.TryGetValue(_selectedItemKey, out iconItemId);
         // CurrencyCost above 1 wins over CurrencyCostWoody. If neither applies, the sprite from
         // the previous selection stays.
-        if (cShopItem.CurrencyCost > 1)
+        if (cShopItem != null && cShopItem.CurrencyCost > 1)
         {
             m_itemCoinSprite.spriteName = "MSG_COUNTRYWAR_BATTLE_AREA_SILIANG";
         }
-        else if(cShopItem.CurrencyCostWoody > 0)
+        else if(cShopItem != null && cShopItem.CurrencyCostWoody > 0)
         {
             m_itemCoinSprite.spriteName = "MSG_INTENSIFY_MESSAGE_7";
         }
 
-        buttonBuyGO.SetActive(false);
+        buttonBuyGO.SetActive(true);
         coolDownTimeGO.SetActive(true);
-        buttonSellGO.SetActive(true);
+        buttonSellGO.SetActive(false);
 
         if (exP == 0)
         {
             string str = Main.gGlobal.Localization.GameString.getFormat("Drop-down List");
             // Follows the same CurrencyCost above 1 test as the sprite, so the currency word
             // matches the icon: 0 for that case, 3 otherwise.
-            int itemSize = (cShopItem.CurrencyCost > 1) ? 0 : 3;
+            int itemSize = (cShopItem != null && cShopItem.CurrencyCost > 1) ? 0 : 3;
 
             labelChat.text = string.Format(str, itemName, Main.gGlobal.Localization.GameString.getXmlText("/Resources/Xml/" + itemSize), cmdCost.ToString());
 
@@ -199,6 +199,7 @@ public class PanelCopperShop : MonoBehaviour
 
         buttonBuy.onButtonClick = OnBuyButtonClick;
         buttonSell.onButtonClick = OnSellButtonClick;
+        Main.networkManager.SendGetCopperShopGoodsInfo(0);
 
         LabelCopperCoinNum.text = Main.mDataCenter.m_cBasic.CopperIngot.ToString();
         LabelWCoinNum.text = Main.mDataCenter.m_cBasic.Wooly.ToString();
@@ -207,7 +208,7 @@ public class PanelCopperShop : MonoBehaviour
 
         UserItem uItem = null;
         uint nItemNum = 1;
-        Main.mDataCenter.userItemDict.TryGetValue(134, out uItem);
+        Main.mDataCenter.userItemDict.TryGetValue(139, out uItem);
         nItemNum = (uItem != null) ? uItem.Num : 0;
         LabelStampNum.text = nItemNum.ToString();
 
@@ -236,7 +237,7 @@ public class PanelCopperShop : MonoBehaviour
 
         UserItem uItem = null;
         uint nItemNum = 0;
-        Main.mDataCenter.userItemDict.TryGetValue(4294967182u, out uItem);
+        Main.mDataCenter.userItemDict.TryGetValue(139, out uItem);
         nItemNum = (uItem != null) ? uItem.Num : 0;
         LabelStampNum.text = nItemNum.ToString();
 
@@ -251,5 +252,61 @@ public class PanelCopperShop : MonoBehaviour
         Main.SwitchTabPanel(8, string.Empty);
 
         Main.mDataCenter.ClearOldItem(_selectedItemKey);
+    }
+    // The grid that holds the goods' tiles.
+    public UIGrid grid;
+
+    // The goods from the server: one tile a row (the rows paid in real money are the products that
+    // the billing query asks about), then the balances.
+    public void ShowGoods(List<CopperShopItem> goods)
+    {
+        UIHelper.DestroyAllChild(grid.transform);
+        _shopItemDict.Clear();
+        List<string> products = new List<string>();
+        foreach (CopperShopItem row in goods)
+        {
+            CopperShopItemBox2 box = CopperShopItemBox2.Create(grid.gameObject);
+            box.set_data(row);
+            _shopItemDict[row.id] = box;
+            if (row.costType == 0)
+            {
+                products.Add(row.icon);
+            }
+        }
+        rtpProductList = products.ToArray();
+        grid.Reposition();
+        PackageUpdate();
+    }
+
+    // Buys the row chosen: for real money through the store's billing, else on the copper popup.
+    void OnBuyButtonClick()
+    {
+        CopperShopTableItem row = null;
+        Main.mDataCenter.mCopperShopTable.TryGetValue(_selectedItemKey, out row);
+        if (row == null)
+        {
+            return;
+        }
+        if (row.costType == 0)
+        {
+            TryQueryPurchase();
+            return;
+        }
+        Main.gUIManager.panelCopperPopUpGO.SetActive(true);
+        Main.gUIManager.dataScript.CopperShop = row;
+        Main.gUIManager.dataScript.InitPopupData();
+        Main.gUIManager.dataScript.ShowPanel();
+    }
+
+    // Sells the row chosen back: it goes from the list.
+    void OnSellButtonClick()
+    {
+        OnClickSaleYesButton();
+    }
+
+    // The no-soldier popup's OK: to the shop's tab.
+    void PopupType2ButtonHandle()
+    {
+        Main.SwitchTabPanel(8, string.Empty);
     }
 }

@@ -26,9 +26,9 @@ public partial class PanelMarketPopUp : MonoBehaviour
 	public void OpenMarketPopup(bool IsGuild, bool IsCopperShop, uint chargeShopID, string itemName, uint requestItemGold, uint requestItemGmoney, uint requestItemMoney, uint requestItemCon, uint requestItemGem, string pathPic)
 	{
 		GmoneyIconPopUp.enabled = (requestItemGmoney!=0);
-		moneyIconPopUp.enabled = (requestItemMoney > 1);
+		moneyIconPopUp.enabled = (requestItemMoney > 0);
 		gemIconPopUp.enabled = requestItemGold !=0;
-		conIconPopUp.enabled = requestItemCon > 1;
+		conIconPopUp.enabled = requestItemCon > 0;
 		itemNamePopUp.text = itemName;
 		// Copper is checked first, so a copper price hides any other currency passed in the same
 		// call.
@@ -88,7 +88,7 @@ public partial class PanelMarketPopUp : MonoBehaviour
 	{
 		// Plain assignment replaces any earlier handler, so whichever label setup ran last decides
 		// what runs when the slide finishes.
-		tweenPanel.GetComponent<TweenPosition>().onFinished = OnTweenFinished;
+		tweenPanel.GetComponent<TweenPosition>().onFinished = new UITweener.OnFinished(onTweenFinished);
 		labelHeader.text = Main.gGlobal.gLocalize.gTextList.getMessageWithFormName("MSG_SHARE_REWARD_FAIL");
 		labelRequestCoinHeader.text = Main.gGlobal.gLocalize.gTextList.getHeaderMessage("RTP_RandomEnemy");
 		labelChargeButton.text = Main.gGlobal.gLocalize.gTextList.getButtonMessage("MSG_PVP_RESULT_BUTTON_1");
@@ -135,9 +135,9 @@ public partial class PanelMarketPopUp : MonoBehaviour
 	public void OpenMarketEnchantPopup(bool IsGuild, bool IsCopperShop, uint chargeShopID, string itemName, uint requestItemGold, uint requestItemGmoney, uint requestItemMoney, uint requestItemCon, uint requestItemGem, string pathPic)
 	{
 		GmoneyIconPopUp.enabled = (requestItemGmoney!=0);
-		moneyIconPopUp.enabled = (requestItemMoney > 1);
+		moneyIconPopUp.enabled = (requestItemMoney > 0);
 		gemIconPopUp.enabled = requestItemGold !=0;
-		conIconPopUp.enabled = requestItemCon > 1;
+		conIconPopUp.enabled = requestItemCon > 0;
 		itemNamePopUp.text = itemName;
 		if(requestItemCon > 0)
 		{
@@ -190,7 +190,7 @@ public partial class PanelMarketPopUp : MonoBehaviour
 		void SetupEnchantLabels()
 	{
 		// This swaps the finish handler wired by SetupMarketLabels.
-		tweenPanel.GetComponent<TweenPosition>().onFinished = onSkillTweenFinished;
+		tweenPanel.GetComponent<TweenPosition>().onFinished = new UITweener.OnFinished(onTweenFinished);
 		labelHeader.text = Main.gGlobal.gLocalize.gTextList.getShopMessage("item_BuyGprice");
 		labelRequestCoinHeader.text = Main.gGlobal.gLocalize.gTextList.getLabelMessage("MSG_INTENSIFY_RESULT_STR_HEADER");
 		labelChargeButton.text = Main.gGlobal.gLocalize.gTextList.getLabelMessage(".png");
@@ -263,6 +263,6 @@ public partial class PanelMarketPopUp : MonoBehaviour
 			return;
 		// Passing zero copper means the copper branch is never taken. Gem 1 is shown only when
 		// gold, gmoney and money are all zero.
-		OpenMarketChargePopup(false, true, chargeShop.chargeShopID, chargeShop.itemName, chargeShop.requestGold, chargeShop.requestGmoney, chargeShop.requestMoney, 0, 1, chargeShop.imagePath);
+		OpenMarketPopup(false, true, chargeShop.chargeShopID, chargeShop.itemName, chargeShop.requestGold, chargeShop.requestGmoney, chargeShop.requestMoney, 0, 1, chargeShop.imagePath);
 	}
 }

@@ -1,5 +1,6 @@
 global using CardInfo = PartnerMst;
 global using Honor = PartnerMst;
+global using PartnerCSV = PartnerMst;
 using System.Collections.Generic;
 
 // A partner of the master data (Tables/PartnerMst): its table record and what the card list
@@ -28,6 +29,7 @@ public class PartnerMst : ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ
 	public int no { get { return partnerClass; } }
 	public int position { get { return partnerClass; } }
 	public string imagePath { get { return imageName; } }
+	public string iconName { get { return imageName; } }
 	// The names that the partner detail popup reads the record by.
 	public int rank { get { return rarity; } }
 	public List<uint> CardSkillIDs { get { return skillUidList; } }

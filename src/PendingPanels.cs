@@ -10,19 +10,6 @@ public partial class BattleScene : MonoBehaviour
 	public GameObject panelBattle, panelBattleStarting;
 }
 
-public partial class PanelCopperPopUp : MonoBehaviour
-{
-	// The charge-shop row that the popup offers to buy.
-	public ChargeShopData chargeShop;
-
-	public void InitPopupData() { }
-	public void ShowPanel() { gameObject.SetActive(true); }
-}
-
-public partial class PanelCopperShop : MonoBehaviour
-{
-}
-
 public partial class PanelFormationChange : MonoBehaviour
 {
 }
@@ -38,10 +25,6 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 }
 
 public partial class PanelGuildWarTownItem : MonoBehaviour
-{
-}
-
-public partial class PanelMarketPopUp : MonoBehaviour
 {
 }
 

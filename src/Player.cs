@@ -65,6 +65,23 @@ public class Player
 	public uint WMoney { get { return bindMoney; } }
 	public Dictionary<uint, PlayerItem> CashItems { get { return mItemList; } }
 
+	// The wallet and bag under the shops' names (gold is ryo, silver and money; honour is the
+	// points' honour; the other points are none here), and the copper shop's rows bought and when
+	// each was last bought.
+	public uint ryo { get { return gold; } }
+	public Player points { get { return this; } }
+	public uint honor { get { return hornor; } }
+	public uint certificate, soul, kizuna, krau;
+	public Dictionary<uint, PlayerItem> items { get { return mItemList; } }
+	public Dictionary<uint, uint> copperShopBuyCounts = new Dictionary<uint, uint>(), copperShopLastLimitTimes = new Dictionary<uint, uint>();
+	public uint COPPER { get { return copper; } }
+	public Player NUYEN { get { return this; } }
+	public uint silver { get { return gold; } }
+	public uint gmoney { get { return bindGold; } }
+	public uint money { get { return gold; } }
+	public uint gem { get { return rmb; } }
+	public bool IsCanCancelFlag;
+
 	// The player's partners (Main.gUserData's), by uid, under the names the line-ups read.
 	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ
 	{

@@ -23,6 +23,34 @@ public class PlayerData
 	public Dictionary<uint, PlayerMissionData> gPreferenceInfo = new Dictionary<uint, PlayerMissionData>();
 	public Dictionary<uint, PlayerItem> itemTable = new Dictionary<uint, PlayerItem>();
 	public Dictionary<uint, ChargeShopData> chargeShopTable = new Dictionary<uint, ChargeShopData>();
+	// The copper shop's rows by id (from the server), and the item each sells, under the copper
+	// shop's names; the wallet (copper, gold, bound gold, war money) and the bag under its names.
+	public Dictionary<uint, CopperShopTableItem> mCopperShopTable = new Dictionary<uint, CopperShopTableItem>();
+	public Dictionary<uint, uint> RealItemMap { get { return ItemsOf(mCopperShopTable); } }
+	public Dictionary<uint, uint> mCopperShopIconMap { get { return ItemsOf(mCopperShopTable); } }
+	public PlayerData m_cBasic { get { return this; } }
+	public uint CopperIngot { get { return Main.gPlayer.copper; } }
+	public uint Wooly { get { return Main.gPlayer.gold; } }
+	public uint Wood { get { return Main.gPlayer.bindGold; } }
+	public uint Iron { get { return Main.gPlayer.bindMoney; } }
+	public Dictionary<uint, PlayerItem> userItemDict { get { return itemTable; } }
+	public Dictionary<uint, PlayerItem> shopItemList { get { return itemTable; } }
+
+	static Dictionary<uint, uint> ItemsOf(Dictionary<uint, CopperShopTableItem> rows)
+	{
+		Dictionary<uint, uint> items = new Dictionary<uint, uint>();
+		foreach (KeyValuePair<uint, CopperShopTableItem> row in rows)
+		{
+			items[row.Key] = row.Value.itemId;
+		}
+		return items;
+	}
+
+	// A row sold out of the shop goes from the player's view of it.
+	public void ClearOldItem(uint id)
+	{
+		mCopperShopTable.Remove(id);
+	}
 
 	public int level { get { return Main.gPlayer.level; } }
 	public bool Flag_IsNewPlayerTutorialComplete { get { return Main.gUserData.isTutorialFinished; } }

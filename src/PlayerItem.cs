@@ -1,5 +1,7 @@
 global using PlayerItem = MyItemSL.iteminfo;
 global using PlayerCashItem = MyItemSL.iteminfo;
+global using UserItem = MyItemSL.iteminfo;
+global using INGAME_SHOP = MyItemSL.iteminfo;
 
 // The player's bag of used-up items (Main.mPlayerData.itemTable, the player detail's mItemList).
 public class MyItemSL
@@ -10,5 +12,7 @@ public class MyItemSL
 		public uint id, count;
 
 		public uint Amount { get { return count; } }
+		public uint Num { get { return count; } }
+		public uint has_num { get { return count; } }
 	}
 }

@@ -73,6 +73,19 @@ public class TextTable
 	public string GetFormat(string key) { return GetText(key); }
 	public string Get_desc_by_id(string key) { return GetText(key); }
 	public string GetOneString(string key) { return GetText(key); }
+	public string getFormat(string key) { return GetText(key); }
+	public string getXmlText(string key) { return GetText(key); }
+	public string getPopupText(string key) { return GetText(key); }
+	public string getTag(string key) { return GetText(key); }
+	public string getDescription(string key) { return GetText(key); }
+	public string getMessageWithFormName(string key) { return GetText(key); }
+	public string getHeaderMessage(string key) { return GetText(key); }
+	public string getButtonMessage(string key) { return GetText(key); }
+	public string getShopMessage(string key) { return GetText(key); }
+	public string getLabelMessage(string key) { return GetText(key); }
+	public string getConfirmMessage(string key) { return GetText(key); }
+	public string GetUIText(string key) { return GetText(key); }
+	public string GetFormatText(string key) { return GetText(key); }
 	public string Translate(string key) { return GetText(key); }
 	public string this[string key] { get { return GetText(key); } }
 	public string GetTextFromClientTable(string key) { return GetText(key); }

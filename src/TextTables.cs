@@ -3,6 +3,7 @@
 public class TextTables
 {
 	public TextTable Messages, Texts, MsgTable;
+	public TextTable GameString { get { return Texts; } }
 
 	public TextTables(TextTable table)
 	{

@@ -294,6 +294,18 @@ public partial class UIManager
     public GameObject panelIndexCard { get { return PanelCardGO; } }
     public PanelMenuCardList indexCardSwitchContent { get { return PanelCardList; } }
     public PanelPartnerDetail panelIndexCardDetail { get { return panelPartnerDetail; } }
+    // The copper shop, the tutorial that the copper popup moves on, and the end of a popup, after
+    // which the current screen shows again.
+    public PanelCopperShop PanelCopperShop { get { return panelCopperShop; } }
+    public PanelTutorial tutorialManager { get { return panelTutorial; } }
+    public UIManager popupHideManager { get { return this; } }
+    public void AllPopupHided()
+    {
+        if (Main.currentPanel != null)
+        {
+            Main.currentPanel.SetActive(true);
+        }
+    }
     public PanelCommission pointFCReturn { get { return panelCommission; } }
     public PanelRankList RankingInfoLayer { get { return panelRankList; } }
     public GameObject RankingInfoLayerGO { get { return panelRankListGO; } }

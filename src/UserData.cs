@@ -8,5 +8,7 @@ public class UserData
 	public Dictionary<uint, UserItemData> itemDict = new Dictionary<uint, UserItemData>();
 	public List<uint> collectedGroupIdList = new List<uint>(), collectedItemUidList = new List<uint>();
 	public List<uint> remainingPartnerUIDList = new List<uint>();
-	public bool isTutorialFinished;
+	public bool isTutorialFinished, skipTutorial;
+	// The player, as the copper popup reads its gold.
+	public Player userInfo { get { return Main.gPlayer; } }
 }

@@ -72,6 +72,7 @@ public partial class itemBox : MonoBehaviour
 			|| chargeShop.itemKind == ʌʋʌʍʋʋʋʍʌʍʍʋʋʍʍʍʊʌʊʌʋʍʋ
 			)
 			{
+				showOwnNum = true;
 				ownNumber.enabled = true;
 			}
 			else
@@ -135,13 +136,13 @@ public partial class itemBox : MonoBehaviour
 		}
 		else
 		{
-			PresentlabelGO.SetActive(true);
+			PresentlabelGO.SetActive(false);
 		}
 		
 		if(chargeShop.ItemInfomationURL != "DARKNESS" && chargeShop.ItemInfomationURL != string.Empty)
 		{
 			Linkbutton.URL 			= chargeShop.ItemInfomationURL;
-			Linkbutton.gameObject.SetActive(false);
+			Linkbutton.gameObject.SetActive(true);
 		}
 		else
 		{
@@ -158,4 +159,38 @@ public partial class itemBox : MonoBehaviour
 		Main.gImgManager.PutImage(ImageManager.imagePathOnlineItem, chargeShop.imagePath + "MSG_GUILDWAR_MAINPOPUP_TOWN_FIGHT_UNBIASED", icon);
 	}
 	
+	// The charge-shop row shown, and the card's parts: name, description, price and its currency
+	// icons, the owned count, the use and buy buttons, the present text, the icon and the info link.
+	public ChargeShopItem chargeShop;
+	public UILabel itemName, itemDesc, gMoneyValue, ownNumber, labelPresent;
+	public UISprite GmoneyIcon, moneyIcon, gemIcon;
+	public GOButton buttonUse, buttonBuy;
+	public GameObject buttonUseGO, buttonBuyGO, PresentlabelGO;
+	public UITexture icon;
+	public LinkButton Linkbutton;
+
+	// The kinds of item whose owned count the card shows (the bag's items by id).
+	const uint ʌʋʋʊʊʌʌʋʌʍʍʍʌʋʍʋʊʋʍʋʍʌʌ = 2301901;
+	const uint ʍʌʌʊʋʌʌʊʌʊʌʊʌʌʌʌʌʋʋʋʍʌʋ = 2301902;
+	const uint ʌʊʍʋʍʍʋʊʍʌʍʍʊʍʌʍʍʋʍʌʋʍʊ = 2301903;
+	const uint ʍʌʍʋʌʋʊʊʌʊʋʌʌʋʊʋʌʍʍʍʌʊʊ = 2301904;
+	const uint ʍʋʋʊʍʋʊʌʊʌʍʍʋʌʋʊʌʌʋʍʌʍʋ = 2301905;
+	const uint ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ = 2301906;
+	const uint ʍʍʍʊʍʊʍʍʊʊʍʍʍʌʍʋʊʋʊʍʋʋʊ = 2301907;
+	const uint ʌʊʋʌʊʋʋʋʍʋʋʌʊʌʌʌʋʍʍʍʍʍʌ = 2301908;
+	const uint ʊʊʋʍʋʊʌʌʋʊʌʍʌʌʍʌʋʋʌʌʍʌʊ = 2301909;
+	const uint ʌʋʌʊʌʋʊʌʋʋʊʍʌʍʋʌʋʋʌʍʊʊʋ = 2301910;
+	const uint ʊʊʋʋʍʍʋʊʊʋʌʊʌʌʍʋʌʍʊʊʋʌʊ = 2301911;
+	const uint ʍʌʍʊʋʌʋʋʋʍʍʌʌʊʋʋʋʍʍʌʋʌʍ = 2301912;
+	const uint ʌʍʊʋʍʌʊʍʍʌʍʋʌʌʊʍʍʋʊʊʋʊʊ = 2301913;
+	const uint ʍʋʊʊʊʌʌʍʋʍʋʊʊʋʍʌʌʊʊʋʊʍʋ = 2301914;
+	const uint ʊʊʋʌʍʊʌʋʍʍʊʋʌʍʋʍʊʋʋʊʊʋʌ = 2301915;
+	const uint ʋʌʋʍʋʊʋʌʌʊʍʋʊʌʍʌʍʌʊʌʊʋʊ = 2301916;
+	const uint ʊʍʍʌʊʌʊʍʍʌʊʍʌʌʌʍʋʊʋʋʌʋʊ = 2301917;
+	const uint ʌʋʌʍʋʋʋʍʌʍʍʋʋʍʍʍʊʌʊʌʋʍʋ = 2301918;
+
+	void Start()
+	{
+		UpdateData();
+	}
 }

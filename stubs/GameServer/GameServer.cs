@@ -43,6 +43,8 @@ public class GameServer
 		public uint truceEnd, foodNext, foodFull, commandNext, commandFull, lastLogin;
 		// The generals (partner table uids) that a new player picks its character from.
 		public List<string> roles = new List<string>();
+		// How many of each copper shop row it has bought.
+		public Dictionary<uint, uint> copperBought = new Dictionary<uint, uint>();
 	}
 
 	// The levels at which a line-up's positions open, from the first.
@@ -83,6 +85,19 @@ public class GameServer
 	}
 
 	public List<Account> accounts = new List<Account>();
+
+	// The copper shop's goods: the item (and how many), name, icon and description, the price and
+	// what it is paid in (-111 gold, 1 an item of the bag, 0 real money, which only the store's
+	// billing takes), how many an account may buy (0 for no limit), and when the sale ends (0 for
+	// never).
+	public class Goods
+	{
+		public uint id, itemId, itemNum, costItemId, price, limit, saleEnd;
+		public int costType;
+		public string name, icon, description;
+	}
+
+	public List<Goods> copperShop = new List<Goods>();
 
 	public static GameServer Connect(string host)
 	{
@@ -137,6 +152,11 @@ public class GameServer
 				a.food = v[7]; a.maxFood = v[8]; a.warMoney = v[9]; a.invites = v[10];
 				uint[] t = Array.ConvertAll(f[3].Split(';'), s => ServerTime + uint.Parse(s));
 				a.truceEnd = t[0]; a.foodNext = t[1]; a.foodFull = t[2]; a.commandNext = t[3]; a.commandFull = t[4];
+			}
+			else if (f[0] == "copper")
+			{
+				uint end = uint.Parse(f[10]);
+				copperShop.Add(new Goods { id = uint.Parse(f[1]), itemId = uint.Parse(f[2]), itemNum = uint.Parse(f[3]), name = f[4], icon = f[5], costType = int.Parse(f[6]), costItemId = uint.Parse(f[7]), price = uint.Parse(f[8]), limit = uint.Parse(f[9]), saleEnd = end == 0 ? 0 : ServerTime + end, description = f[11] });
 			}
 			else if (f[0] == "roles")
 			{
@@ -301,6 +321,35 @@ public class GameServer
 	{
 		Account a = Find(loginName);
 		return a == null ? (byte)0 : a.password == password ? SYSTEM_LOGIN_SUCCESS : SYSTEM_REFUSED;
+	}
+
+	// Sells a copper shop row: refused (SYSTEM_REFUSED) when it is paid in real money, its sale has
+	// ended, its limit is reached or the account can't pay; else the price goes and the item comes.
+	public byte BuyGoods(uint accountId, uint id)
+	{
+		Account a = Of(accountId);
+		Goods g = copperShop.Find(r => r.id == id);
+		if (a == null || g == null)
+		{
+			return 0;
+		}
+		uint bought = a.copperBought.GetValueOrDefault(id);
+		uint owned = g.costType == 1 ? a.bag.GetValueOrDefault(g.costItemId) : a.gold;
+		if (g.costType == 0 || g.saleEnd != 0 && ServerTime >= g.saleEnd || g.limit != 0 && bought >= g.limit || owned < g.price)
+		{
+			return SYSTEM_REFUSED;
+		}
+		if (g.costType == 1)
+		{
+			a.bag[g.costItemId] = owned - g.price;
+		}
+		else
+		{
+			a.gold -= g.price;
+		}
+		a.bag[g.itemId] = a.bag.GetValueOrDefault(g.itemId) + g.itemNum;
+		a.copperBought[id] = bought + 1;
+		return SYSTEM_SHOP_SUCCESS;
 	}
 
 	// Sells an item for gold.

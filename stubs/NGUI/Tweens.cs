@@ -2,6 +2,11 @@
 // and the drag-to-move helper.
 using UnityEngine;
 
+namespace AnimationOrTween
+{
+	public enum Direction { Reverse = -1, Toggle = 0, Forward = 1 }
+}
+
 public abstract class UITweener : MonoBehaviour
 {
 	public delegate void OnFinished(UITweener tween);
@@ -19,6 +24,12 @@ public abstract class UITweener : MonoBehaviour
 	{
 		this.forward = forward;
 		enabled = true;
+	}
+
+	// The way it plays now.
+	public AnimationOrTween.Direction direction
+	{
+		get { return forward ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse; }
 	}
 
 	// Back to the start: "from" is shown again.

@@ -89,10 +89,15 @@ namespace UnityEngine
 		}
 	}
 
-	public class BoxCollider : Component
+	// A collider takes the clicks over its object while it is enabled.
+	public class Collider : Component
+	{
+		public bool enabled = true;
+	}
+
+	public class BoxCollider : Collider
 	{
 		public Vector3 center, size = Vector3.one;
-		public bool enabled = true;
 
 		public Bounds bounds
 		{
