@@ -87,9 +87,15 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		public bool canPress;
 	}
 
+	// The sale's countdown: the time that UpdateLabelTime adds up fills the row again each second.
 	private void Update()
 	{
 		UpdateLabelTime();
+		if (lastTimeScale >= 1f && itemData != null)
+		{
+			lastTimeScale = 0f;
+			set_data(itemData);
+		}
 	}
 
 	// A click shows the row on the copper shop's detail.

@@ -31,6 +31,8 @@ public class ShopTests
 		Assert.Equal("Wine", tiles[1].labelName.text);
 		Assert.Equal("5000", tiles[1].MoneyValue.text);
 		Assert.Equal("LISTENER STARTING02:00:00", tiles[1].labelTime.text);
+		Host.Execute("wait 5");
+		Assert.Equal("LISTENER STARTING01:59:55", tiles[1].labelTime.text);
 		// The third is paid in two Half Corn from the bag, which the player has: its cost item's icon.
 		Assert.True(tiles[2].iconCost.gameObject.activeSelf);
 		Assert.Equal(Color.white, tiles[2].MoneyValue.color);
