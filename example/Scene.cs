@@ -144,6 +144,7 @@ public static class Scene
 		Partners();
 		Details();
 		Shops();
+		Tutorial();
 		Rankings();
 		Enhance();
 		Commissions(main);
@@ -398,6 +399,29 @@ public static class Scene
 		Fill(market);
 		market.tweenPanel.AddComponent<TweenPosition>();
 		market.blackPanel.AddComponent<TweenAlpha>();
+	}
+
+	// The tutorial, closed until a player in it logs in: its hint pages, each a button that the
+	// player follows (the step's target), the blocker and the instruction popups.
+	static void Tutorial()
+	{
+		GameObject go = holder.panelTutorialGO;
+		PanelTutorial tutorial = go.GetComponent<PanelTutorial>();
+		Fill(tutorial);
+		foreach (GameObject page in tutorial.tutorials)
+		{
+			Label(page, "Hint", "Hint " + page.name.Substring("tutorials".Length));
+			UIButtonMessage next = page.AddComponent<UIButtonMessage>();
+			next.target = go;
+			next.functionName = "NextTutorial";
+			page.SetActive(false);
+		}
+		tutorial.blockerGO.SetActive(false);
+		foreach (GameObject popup in tutorial.InstructionPanel)
+		{
+			popup.SetActive(false);
+		}
+		go.SetActive(false);
 	}
 
 	// The enhance screens: the enhance screen with its card buttons, result popup and bar, the

@@ -140,6 +140,7 @@ public class Global
 	public GuildInfo mGuildInfo { get { return Main.mPlayerData.myGuild; } }
 	// The tables and texts under the shops' names.
 	public Global csvManager { get { return this; } }
+	public TextTable language { get { return texts; } }
 	public Global itemCsv { get { return this; } }
 	public CashItemData FindItem(uint uid) { return GetItem(uid); }
 	public PartnerMstTable partnerCsv { get { return masterData.partnerMst; } }

@@ -15,6 +15,11 @@ public class Main : MonoBehaviour
 	public static SkillTable SkillTable { get { return gGlobal.skillTable; } }
 	// The shops' names for the player, the player's store, the connection and the clock.
 	public static Player USER_PROFILE { get { return gPlayer; } }
+	// The tutorial's names: its saved step (the player), and a panel or dialog it opens by type.
+	public static Player tutorialData { get { return gPlayer; } }
+	public static bool isDailyRewardPopupWait;
+	public static void ShowPanel(int type, string message) { ShowWaitingPanel(type, message); }
+	public static void ShowDialog(int type, string message) { ShowWaitingPanel(type, message); }
 	public static PlayerData mDataCenter { get { return mPlayerData; } }
 	public static PlayerData gShopData { get { return mPlayerData; } }
 	public static NetManager networkManager { get { return netManager; } }

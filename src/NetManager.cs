@@ -55,7 +55,12 @@ public class NetManager
 			sessionId = account.accountId;
 			connection._onReceive_notifyAvatarInfo_login(Avatar(account), server.ServerTime);
 			ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.Received();
-			// A new player's roles open the name panel, as the panels' wiring does at start.
+			// A player in the tutorial starts it, and a new player's roles open the name panel, as
+			// the panels' wiring does at start.
+			if (Main.gUIManager.init)
+			{
+				Main.gUIManager.panelTutorial.TutorialBeginning();
+			}
 			Main.gGlobal.roleInfo = new List<string>(account.roles);
 			if (Main.gUIManager.init && Main.gGlobal.roleInfo.Count > 1)
 			{
@@ -82,6 +87,7 @@ public class NetManager
 		avatar.surveyMenuAnswer = account.surveyAnswered;
 		avatar.guildId = account.guildId;
 		avatar.account = account.loginName;
+		avatar.tutorialStep = account.tutorialStep;
 		avatar.hornor = account.honor;
 		avatar.barrack = account.exp;
 		avatar.treasure = account.nextExp;
@@ -204,6 +210,23 @@ public class NetManager
 			info.CanPKThisRonew = server.Of(sessionId).friends.Contains(target.nickname);
 			Main.gGlobal.avatars[accountId] = new AvatarInfo { accountId = accountId, name = target.nickname, atlasFilename = target.picture };
 			Main.instance.StartCoroutine(Reply(() => Main.gUIManager.panelFriendDetail.setFriendDetail(info)));
+		}
+	}
+
+	// The tutorial's step reached, and its end, kept at the server.
+	public void SaveTutorialStep(uint step)
+	{
+		if (Connected())
+		{
+			server.Of(sessionId).tutorialStep = step;
+		}
+	}
+
+	public void FinishTutorial()
+	{
+		if (Connected())
+		{
+			server.Of(sessionId).tutorialDone = true;
 		}
 	}
 

@@ -33,4 +33,13 @@ public class PanelFormation : MonoBehaviour
 	{
 		CardSelected(card);
 	}
+
+	// The controls that the tutorial locks while it points at the team: choosing a position or a
+	// slot, dragging and choosing a team member.
+	public bool positionSelectEnabled = true, slotSelectEnabled = true, teamDragEnabled = true, teamSelectEnabled = true;
+
+	public void SetPositionSelectEnable(bool enable) { positionSelectEnabled = enable; }
+	public void SetSlotSelectEnable(bool enable) { slotSelectEnabled = enable; }
+	public void SetTeamDragEnable(bool enable) { teamDragEnabled = enable; }
+	public void SetTeamSelectEnable(bool enable) { teamSelectEnabled = enable; }
 }

@@ -11,5 +11,6 @@ public class PanelSacrifice : MonoBehaviour
 	public CardSortType SortTypeMain;
 
 	public void SetBaseCard(SingleCard card) { baseCard = card; }
+	public List<SingleCard> GetSelectedCards() { return sacrificeCards ?? new List<SingleCard>(); }
 	public void ChangeSacrificeCard(List<SingleCard> cards, List<SingleCard> items) { sacrificeCards = cards; sacrificeItems = items; }
 }

@@ -34,7 +34,7 @@ public partial class PanelTutorial : MonoBehaviour
 		case TutorialState.Mission_Induction_Bonus_Reward:
 			ShowTargetTutorialPanel (-1);
 			blockerGO.SetActive (false);
-			SetTutorialState (TutorialState.Mission_Induction_Bonus_Reward);
+			SetTutorialState (TutorialState.Wait_Bonus_Mission_Reward);
 			break;
 		case TutorialState.Wait_Bonus_Mission_Reward:
 			ShowTutorialFinger (6);
@@ -168,7 +168,7 @@ public partial class PanelTutorial : MonoBehaviour
 			// opened here is hidden again in the Wait_System_Oblation case.
 			SetTutorialState (TutorialState.Wait_Oblation_Result);
 			Main.ShowWaitingPanel (6, string.Empty);
-			Main.player.SaveTutorialStep (4u);
+			Main.gPlayer.SaveTutorialStep (4u);
 			break;
 		case TutorialState.Wait_System_Oblation:
 			Main.HideWaitingPanel ();
@@ -313,7 +313,7 @@ public partial class PanelTutorial : MonoBehaviour
 			if (Main.gUIManager.currentPanel != null) {
 				Main.gUIManager.ShowPanel (Main.gUIManager.mainPanel);
 			}
-			Main.player.isTutorial = false;
+			Main.gPlayer.isTutorial = false;
 
 			// A daily reward popup marked as waiting is hidden and its flag cleared, so a later
 			// finish does not hide it again.
@@ -323,5 +323,132 @@ public partial class PanelTutorial : MonoBehaviour
 			}
 			break;
 		}
+	}
+	// The tutorial's steps, in order: a step that no case moves on waits for the screen that it
+	// points at, whose next call moves past it.
+	public enum TutorialState
+	{
+		Select_Startup_General, To_Mission_Page, Mission_List_Induction, Mission_Induction_Normal,
+		Wait_Normal_Mission_Reward, Mission_Induction_Bonus_Reward, Wait_Bonus_Mission_Reward,
+		Mission_Induction_Enemy, Wait_First_Battle_Start, Wait_First_Battle_Result, Wait_First_Battle_Complete,
+		Wait_System_Enemy_List, Battle_Result_Congratulation, All_Tutorial_Finished, To_Market_Page,
+		Wait_Market_Page_Show, Select_Market_General_Tag, Intensify_Confirm, Buy_General_Package,
+		Wait_Package_Buy_Popup_Show, Wait_Market_Buy_Popup_Show, Wait_Popup_Close, Confirm_Package_Buy,
+		Select_Oblation_Card_Slot, Wait_Card_Get_Anim_Finish, Wait_Card_Get_Popup_Hide, To_First_Page,
+		Select_Position, Wait_Position_Select, Select_Position_Slot, Wait_Information_Close,
+		Select_General, Wait_General_List_Show, General_Confirm, Wait_General_Confirm_Popup_Hide,
+		Select_Formation_Change, Wait_Formation_Change_Popup_Show, Wait_Formation_List_Show,
+		Change_Formation, Wait_System_Snatch_Predict, Formation_Confirm, Wait_Formation_Confirm_Finish,
+		Wait_Formation_Change_Popup_Hide, Wait_Formation_Change_Finish, To_Intensify_Page,
+		Wait_Intensify_Page_Show, To_Intensify_Page_Next, Wait_Main_Card_List_Show, Select_Main_Card_Slot,
+		Wait_Target_Card_List_Show, Select_Target_Card, Wait_Target_Card_Confirm, Target_Card_Confirm,
+		Wait_Oblation_Result, Wait_System_Oblation, Wait_Oblation_Anim_Finish, Wait_Oblation_Card_List_Show,
+		Select_Oblation_Card, Wait_Oblation_Card_Select_Finish, Oblation_Card_Confirm, Oblation_Card_Confirm_Finish,
+		Wait_Intensify_Result, Wait_Intensify_Anim_Finish, Wait_Intensify_Result_Close, To_Fighting_Page,
+		To_Fighting_Page_0, To_Fighting_Page_Next, Wait_Level_Up_Popup_Show, Wait_Enemy_List_Show,
+		Select_Enemy, Wait_Fight_Predict_Request, Wait_System_Fight_Predict, Select_Composite_Material,
+		Wait_Fight_Predict_Popup_Show, Wait_Fight_Predict_Popup_Hide, Confirm_Fight_Predict,
+		Wait_Second_Battle_Prepare, Wait_Second_Battle_Start, Wait_Second_Battle_Result, Wait_Second_Battle_Complete,
+		Wait_Level_Up_Popup_Hide, Confirm_Level_Up, Confirm_Fight_Predict_Finish, Confirm_Fight_Result,
+		To_Composite_Page, Wait_Composite_Material_Select, Wait_System_Target_List, Wait_Snatch_Target_Select,
+		Select_Snatch_Target, Wait_Snatch_Predict_Request, Wait_Snatch_Predict_Popup_Show,
+		Wait_Snatch_Predict_Popup_Hide, Confirm_Snatch_Predict, Wait_Third_Battle_Prepare,
+		Wait_Third_Battle_Start, Wait_Third_Battle_Result, Wait_Third_Battle_Complete, Confirm_Snatch_Result,
+		To_Information_Page, Wait_Information_Show, Wait_Tutorial_Finish
+	}
+
+	public enum VibrationType { None, Short, Long }
+
+	// The step now (a TutorialState), the blocker over the screen, the time a delayed step waits,
+	// the hint pages, and the instruction popups with their texts and close buttons.
+	public int currentState;
+	public GameObject blockerGO;
+	public float waitTime;
+	public System.Collections.Generic.List<GameObject> tutorials;
+	public GameObject[] InstructionPanel;
+	public UILabel[] InstructionMessage;
+	public GOButton[] ButtonClose;
+
+	// Each step's hint: the page with the index shows, the others hide.
+	private void ShowTutorialArrow(int index) { ShowTutorial(index); }
+	private void ShowTutorialHighlight(int index) { ShowTutorial(index); }
+	private void ShowTutorialDialog(int index) { ShowTutorial(index); }
+	private void ShowTargetTutorialPanel(int index) { ShowTutorial(index); }
+	private void ShowTutorialFinger(int index) { ShowTutorial(index); }
+	private void ShowTutorialMask(int index) { ShowTutorial(index); }
+	private void ShowTutorialGuide(int index) { ShowTutorial(index); }
+	private void ShowTutorialTip(int index) { ShowTutorial(index); }
+
+	private void SetTutorialState(TutorialState state) { currentState = (int)state; }
+	private void ChangeTutorialState(TutorialState state) { currentState = (int)state; }
+	private void DelayTutorialState(TutorialState state) { currentState = (int)state; }
+
+	// At start the player isn't known yet; the log-in starts the tutorial.
+	public void Init()
+	{
+		TutorialBeginning();
+	}
+
+	// A player who hasn't finished the tutorial starts it at the step the server kept (none
+	// before the log-in).
+	public void TutorialBeginning()
+	{
+		if (Main.gPlayer.accountId == 0 || Main.gUserData.isTutorialFinished)
+		{
+			return;
+		}
+		Main.gPlayer.isTutorial = true;
+		currentState = (int)Main.gPlayer.tutorialStep;
+		gameObject.SetActive(true);
+		OnTutorialNext();
+	}
+
+	// The screen pointed at was used: the step moves on, past a step that waited for it.
+	public void NextTutorial()
+	{
+		int step = currentState;
+		OnTutorialNext();
+		if (step == currentState && ((TutorialState)step).ToString().StartsWith("Wait_") && step < (int)TutorialState.Wait_Tutorial_Finish)
+		{
+			currentState++;
+			OnTutorialNext();
+		}
+	}
+
+	// The last step: the server keeps the tutorial done, and the hints go.
+	private void EndTutorial()
+	{
+		Main.gUserData.isTutorialFinished = true;
+		Main.netManager.FinishTutorial();
+		CloseTutorial();
+	}
+
+	private void CloseTutorial()
+	{
+		blockerGO.SetActive(false);
+		gameObject.SetActive(false);
+	}
+
+	private void FinishTutorial() { EndTutorial(); }
+	private void ContinueTutorial() { NextTutorial(); }
+	private void buttonClose() { CloseTutorial(); }
+	private void Vibrate(VibrationType type) { }
+
+	// The other names the screens move the tutorial on by.
+	public void ContinueTutorialQuest() { NextTutorial(); }
+	public void DoTutorialQuest() { NextTutorial(); }
+	public void Proceed() { NextTutorial(); }
+	public void AdvanceAfterMaterialSelected() { NextTutorial(); }
+	public void AdvanceAfterBaseCardSelected() { NextTutorial(); }
+	public void ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ() { NextTutorial(); }
+	public void ʍʍʋʍʍʋʌʍʋʋʊʋʊʌʋʌʊʊʋʍʊʊʌ() { NextTutorial(); }
+	public void ʋʍʍʊʌʍʍʋʋʌʌʌʋʍʌʊʍʍʌʌʍʊʍ() { NextTutorial(); }
+	public void ʍʋʌʌʍʍʌʍʊʌʌʊʍʊʋʍʊʋʍʋʌʍʌ() { NextTutorial(); }
+	public void ʊʌʊʍʌʍʋʊʌʋʌʋʌʍʍʍʊʋʍʋʍʋʋ() { NextTutorial(); }
+
+	// An instruction popup opens on its page.
+	public void Instruction(int page)
+	{
+		InstructionPanel[page].SetActive(true);
 	}
 }

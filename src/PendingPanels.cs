@@ -39,23 +39,3 @@ public partial class PanelPKpredict : MonoBehaviour
 public partial class PanelPreBattle : MonoBehaviour
 {
 }
-
-public partial class PanelTutorial : MonoBehaviour
-{
-	// The tutorial's step, moved on by the screens that it leads through.
-	public int step;
-
-	public void TutorialBeginning() { }
-	public void ContinueTutorialQuest() { NextTutorial(); }
-	public void DoTutorialQuest() { NextTutorial(); }
-	public void Instruction(int page) { }
-	public void NextTutorial() { step++; }
-	public void Proceed() { NextTutorial(); }
-	public void AdvanceAfterMaterialSelected() { NextTutorial(); }
-	public void AdvanceAfterBaseCardSelected() { NextTutorial(); }
-	public void ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ() { NextTutorial(); }
-	public void ʍʍʋʍʍʋʌʍʋʋʊʋʊʌʋʌʊʊʋʍʊʊʌ() { NextTutorial(); }
-	public void ʋʍʍʊʌʍʍʋʋʌʌʌʋʍʌʊʍʍʌʌʍʊʍ() { NextTutorial(); }
-	public void ʍʋʌʌʍʍʌʍʊʌʌʊʍʊʋʍʊʋʍʋʌʍʌ() { NextTutorial(); }
-	public void ʊʌʊʍʌʍʋʊʌʋʌʋʌʍʍʍʊʋʍʋʍʋʋ() { NextTutorial(); }
-}

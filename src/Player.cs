@@ -82,6 +82,18 @@ public class Player
 	public uint gem { get { return rmb; } }
 	public bool IsCanCancelFlag;
 
+	// The tutorial: whether the player is in it, the step the server kept, and a step's parameter.
+	public bool isTutorial;
+	public uint tutorialStep, stepParameter;
+
+	public void SaveTutorialStep(uint step)
+	{
+		tutorialStep = step;
+		Main.netManager.SaveTutorialStep(step);
+	}
+
+	public void SetStep(uint step) { SaveTutorialStep(step); }
+
 	// The player's partners (Main.gUserData's), by uid, under the names the line-ups read.
 	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ
 	{

@@ -297,6 +297,14 @@ public partial class UIManager
     // The copper shop, the tutorial that the copper popup moves on, and the end of a popup, after
     // which the current screen shows again.
     public PanelCopperShop PanelCopperShop { get { return panelCopperShop; } }
+    // The screens that the tutorial points at and locks, and where it ends.
+    public PanelMission Mission { get { return panelMission; } }
+    public PanelFormation Position { get { return PanelFormation; } }
+    public PanelFormation Team { get { return PanelFormation; } }
+    public PanelSacrifice Oblation { get { return sacrifice; } }
+    public GameObject mainPanel { get { return panelMainPartnerGO; } }
+    public GameObject dailyRewardPopupGO { get { return panelDayLoginRewardGO; } }
+    public GameObject currentPanel { get { return Main.currentPanel; } }
     public PanelTutorial tutorialManager { get { return panelTutorial; } }
     public UIManager popupHideManager { get { return this; } }
     public void AllPopupHided()

@@ -23,6 +23,8 @@ public class GameServer
 		public List<string> friends = new List<string>(), mail = new List<string>();
 		public int surveyAnswered;
 		public bool tutorialDone;
+		// The tutorial's step reached.
+		public uint tutorialStep;
 		public uint[] rankValues = new uint[5];
 		public uint guildId;
 		public string picture = "";
@@ -157,6 +159,10 @@ public class GameServer
 			{
 				uint end = uint.Parse(f[10]);
 				copperShop.Add(new Goods { id = uint.Parse(f[1]), itemId = uint.Parse(f[2]), itemNum = uint.Parse(f[3]), name = f[4], icon = f[5], costType = int.Parse(f[6]), costItemId = uint.Parse(f[7]), price = uint.Parse(f[8]), limit = uint.Parse(f[9]), saleEnd = end == 0 ? 0 : ServerTime + end, description = f[11] });
+			}
+			else if (f[0] == "tutorial")
+			{
+				Find(f[1]).tutorialStep = uint.Parse(f[2]);
 			}
 			else if (f[0] == "roles")
 			{

@@ -1,0 +1,72 @@
+using Xunit;
+
+public class TutorialTests
+{
+	const string Tutorial = "UI Root/panelTutorialGO/";
+
+	// Starts as the new player guest1001, whose tutorial the server keeps at the step given.
+	static PanelTutorial StartNewPlayer(uint step)
+	{
+		Scene.loginName = "guest1001";
+		Scene.password = "guestpass";
+		try
+		{
+			Host.Start();
+			Main.netManager.server.Find("guest1001").tutorialStep = step;
+			Main.netManager.Login("guest1001", "guestpass");
+			Host.Execute("frames 1");
+		}
+		finally
+		{
+			Scene.loginName = "hero";
+			Scene.password = "secret";
+		}
+		return Main.gUIManager.panelTutorial;
+	}
+
+	[Fact]
+	public void ANewPlayersTutorialShowsTheFirstHintAndEachClickOnItsTargetMovesOn()
+	{
+		PanelTutorial tutorial = StartNewPlayer(0);
+		Assert.Contains(Tutorial + "tutorials1/Hint: Hint 1", Host.Execute("show"));
+		Host.Execute("click " + Tutorial + "tutorials1");
+		Assert.Contains(Tutorial + "tutorials6/Hint: Hint 6", Host.Execute("show"));
+		Host.Execute("click " + Tutorial + "tutorials6");
+		string screen = Host.Execute("show");
+		Assert.Contains(Tutorial + "tutorials4/Hint: Hint 4", screen);
+		Assert.DoesNotContain("Hint 6", screen);
+		Assert.False(Main.gUIManager.Mission.missionListDragEnabled);
+		Assert.Equal((int)PanelTutorial.TutorialState.Mission_Induction_Enemy, tutorial.currentState);
+
+		// Hero finished the tutorial: no hint.
+		Host.Start();
+		Assert.False(Main.gUIManager.panelTutorialGO.activeSelf);
+	}
+
+	[Fact]
+	public void TheBonusRewardStepMovesOnToWaitForTheReward()
+	{
+		PanelTutorial tutorial = StartNewPlayer((uint)PanelTutorial.TutorialState.Mission_Induction_Bonus_Reward);
+		Assert.Equal((int)PanelTutorial.TutorialState.Wait_Bonus_Mission_Reward, tutorial.currentState);
+	}
+
+	[Fact]
+	public void TheTargetCardConfirmSavesTheStepAndTheLastStepEndsTheTutorialForGood()
+	{
+		PanelTutorial tutorial = StartNewPlayer((uint)PanelTutorial.TutorialState.Target_Card_Confirm);
+		Assert.Equal(4u, Main.netManager.server.Find("guest1001").tutorialStep);
+		Assert.Equal((int)PanelTutorial.TutorialState.Wait_Oblation_Result, tutorial.currentState);
+
+		// Resumed two steps before the end: the position slot's dialog locks the team, then the
+		// last step ends the tutorial and the main screen shows.
+		tutorial = StartNewPlayer((uint)PanelTutorial.TutorialState.Select_Position_Slot);
+		Assert.False(Main.gUIManager.Team.teamSelectEnabled);
+		Assert.True(Main.gPlayer.isTutorial);
+		tutorial.NextTutorial();
+		Assert.False(Main.gPlayer.isTutorial);
+		Assert.False(Main.gUIManager.panelTutorialGO.activeSelf);
+		Assert.True(Main.netManager.server.Find("guest1001").tutorialDone);
+		Main.netManager.Login("guest1001", "guestpass");
+		Assert.False(Main.gUIManager.panelTutorialGO.activeSelf);
+	}
+}
