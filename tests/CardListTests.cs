@@ -24,8 +24,9 @@ public class CardListTests
 		PanelMenuCardList list = OpenFromEnhance();
 		Assert.False(Main.gUIManager.panelIntensityGO.activeSelf);
 		Assert.Same(Main.gUIManager.panelIntensity, list.preUIPanel);
-		// The material card (table card type 1) is left out; the rest come by table uid, then uid.
-		Assert.Equal(new uint[] { 1, 5, 2, 6, 7, 3 }, list.allCards.ConvertAll(c => c.partnerInfo.uid));
+		// The main card and the material card (table card type 1) are left out; the rest come by
+		// table uid, then uid.
+		Assert.Equal(new uint[] { 5, 2, 6, 7, 3 }, list.allCards.ConvertAll(c => c.partnerInfo.uid));
 		string screen = Host.Execute("show");
 		Assert.Contains(Cards + "/Name: Cleo", screen);
 		Assert.Contains(Cards + "/Value3: 55/80", screen);
@@ -36,16 +37,16 @@ public class CardListTests
 	public void TickedCardsGoToTheEnhanceScreenOnConfirmAndTheLimitGreysTheRest()
 	{
 		PanelMenuCardList list = OpenFromEnhance();
-		foreach (int n in new[] { 1, 3, 5, 6 })
+		foreach (int n in new[] { 1, 3, 4, 5 })
 		{
 			Host.Execute("click " + Cards + "#" + n);
 		}
-		Assert.All(new[] { list.allCards[1], list.allCards[3] }, c => Assert.True(c.blackGO.activeSelf));
-		Host.Execute("click " + Cards + "#4");
-		Assert.False(list.allCards[3].checkBox.isChecked);
+		Assert.True(list.allCards[1].blackGO.activeSelf);
+		Host.Execute("click " + Cards + "#2");
+		Assert.False(list.allCards[1].checkBox.isChecked);
 		Host.Execute("click UI Root/PanelCardGO/Confirm");
 
-		Assert.Equal(new uint[] { 1, 2, 7, 3 }, Main.gUIManager.enhance.materialCards.ConvertAll(c => c.partnerInfo.uid));
+		Assert.Equal(new uint[] { 5, 6, 7, 3 }, Main.gUIManager.enhance.materialCards.ConvertAll(c => c.partnerInfo.uid));
 		Assert.True(Main.gUIManager.panelIntensityGO.activeSelf);
 		Assert.False(list.gameObject.activeSelf);
 	}

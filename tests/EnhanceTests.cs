@@ -44,8 +44,9 @@ public class EnhanceTests
 	{
 		PanelIntensity enhance = ChooseMainCard("PartnerCard", 1);
 		Assert.Equal(5u, enhance.mainCard.partnerInfo.uid);
-		// Levels 30, 4, 50 and 55 give 1390 experience: 13 levels up and 90 over, for 400 copper.
-		ChooseMaterials(1, 4, 5, 6);
+		// Levels 30, 4, 50 and 55 give 1390 experience: 13 levels up and 90 over, for 400 copper
+		// (the main card is not among its materials).
+		ChooseMaterials(1, 3, 4, 5);
 		string screen = Confirm();
 
 		Assert.Equal(21, Main.gUserData.partnerDict[5].level);
@@ -76,7 +77,7 @@ public class EnhanceTests
 	}
 
 	[Fact]
-	public void MistakesShowTheCodesPopupAndTheServerRefusesAMaterialThatIsTheCardItself()
+	public void MistakesShowTheCodesPopupAndTheServerRefusesALockedMaterial()
 	{
 		Host.Start();
 		Host.Execute("click UI Root/BattleMenu/panelIntensityGO");
@@ -90,6 +91,7 @@ public class EnhanceTests
 		Host.Execute("click Main/PanelPopupMessage/OK");
 		Assert.Equal(5000u, Main.gPlayer.copper);
 
+		// Bolt (uid 2, the second in the list) is locked.
 		ChooseMaterials(1, 2, 4, 5);
 		Assert.Contains("Main/PanelPopupMessage/Message: The enhance was refused.", Confirm());
 		Assert.Equal(8, Main.gUserData.partnerDict[5].level);

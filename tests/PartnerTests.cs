@@ -51,7 +51,9 @@ public class PartnerTests
 		Assert.Contains(Detail + "attrText:  (AlphaClip)/312.pngWaitAnimationCompleteReward_normal195", screen);
 		SSCardViewExpandAnim expand = Main.gUIManager.panelPartnerDetail.SSCardViewExpandAnim;
 		Assert.Equal(new List<uint> { 1, 7 }, expand.CardEffectID);
-		Assert.Equal(2, expand.effect.Count);
+		// Both long-press handlers fill the popup, and each expand adds the card's two effects to
+		// the list, which it doesn't clear.
+		Assert.Equal(4, expand.effect.Count);
 		Assert.Equal(1, expand.currentState);
 
 		Host.Execute("click " + Detail + "checkboxLock");

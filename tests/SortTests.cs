@@ -18,7 +18,7 @@ public class SortTests
 		// By rarity, highest first.
 		Host.Execute("click " + Options + "#2/One");
 		Host.Execute("frames 10");
-		Assert.Equal(new uint[] { 3, 1, 5, 2, 6, 7 }, ui.cardListPanel.allCards.ConvertAll(c => c.partnerInfo.uid));
+		Assert.Equal(new uint[] { 3, 5, 2, 6, 7 }, ui.cardListPanel.allCards.ConvertAll(c => c.partnerInfo.uid));
 	}
 
 	[Fact]
