@@ -128,6 +128,7 @@ public static class Scene
 		GameObject waiting = Child(mainGO, "WaitingPanel");
 		Main main = mainGO.AddComponent<Main>();
 		main.waitingPanel = waiting;
+		main.soundSource = mainGO.AddComponent<AudioSource>();
 		main.waitingLabel = Label(waiting, "Message", "");
 		waiting.SetActive(false);
 		main.loginName = loginName;
@@ -149,6 +150,7 @@ public static class Scene
 		Enhance();
 		Commissions(main);
 		Guild();
+		GuildWar();
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -605,6 +607,73 @@ public static class Scene
 		Resources.prefabs["0"] = row;
 	}
 
+	// The guild war: its page, closed until the main screen's button opens it, with the map's
+	// towers, fronts and army sprites, the popups that its fight closes, the pre-battle lockout
+	// and the attacking page; the info popup's message board; the war's popup with its slot
+	// markers, the armies' atlases and the rows of the board and the strongholds.
+	static void GuildWar()
+	{
+		GameObject go = holder.panelGuildWarGO;
+		go.SetActive(false);
+		PanelGuildWar war = go.GetComponent<PanelGuildWar>();
+		war.TowerLv = new List<ushort>();
+		war.TowerHP = new List<ushort>();
+		war.TowerExp = new List<uint>();
+		war.TowerVSFront = new List<int>();
+		war.TowerVSScore = new List<uint>();
+		Fill(war);
+		foreach (string name in new[] { "PopupGuildSkill", "PopupJoinDress", "PopupSelectDress" })
+		{
+			Child(go, name).AddComponent<HidePopup>().gameObject.SetActive(false);
+		}
+		Label(holder.panelMainPartnerGO, "GuildWar", "Guild war").gameObject.AddComponent<ButtonShowGuildWarPage>();
+		holder.battleSceneGO.GetComponent<BattleScene>().amryfilesPrefix = new[] { "sword", "bow" };
+		PageGuildAttacking attacking = Child(go, "Attacking").AddComponent<PageGuildAttacking>();
+		attacking.dragGO = Child(attacking.gameObject, "Drag");
+		attacking.dragGO.AddComponent<UIPanel>();
+		attacking.gridElementsGO = Child(attacking.dragGO, "Grid");
+		attacking.gridElements = attacking.gridElementsGO.AddComponent<UIGrid>();
+		Fill(attacking);
+		attacking.gameObject.SetActive(false);
+		Label(go, "ShowAttacking", "Attacking").gameObject.AddComponent<UIButtonActivate>().target = attacking.gameObject;
+		PanelPreBattle pre = holder.panelPreBattleGO.GetComponent<PanelPreBattle>();
+		Fill(pre);
+		pre.FunctionTrigger = Child(holder.panelPreBattleGO, "Trigger").AddComponent<BoxCollider>();
+
+		PanelGuildWarMainPopup popup = holder.panelGuildWarMainPopupGO.GetComponent<PanelGuildWarMainPopup>();
+		Fill(popup);
+		Child(popup.gameObject, "Background");
+		PageGuildWarMsg board = Child(popup.gameObject, "Board").AddComponent<PageGuildWarMsg>();
+		Fill(board);
+		holder.panelGuildWarMainPopupGO.SetActive(false);
+
+		GameObject anim = Prefab("Panel PopupGuildWar_anim", typeof(BoxCollider));
+		Fill(anim.AddComponent<PanelPopupGuildWarAnim>());
+		Resources.prefabs["Prefab/UI/Panel PopupGuildWar_anim"] = anim;
+		foreach (string mark in new[] { "Win", "Lose", "Ready", "Idle" })
+		{
+			Resources.prefabs["Prefab/UI/GuildWar_SlotAnim/" + mark] = Prefab(mark, typeof(Animation));
+		}
+		foreach (string atlas in new[] { "AvatarAtlas", "Avatar2Atlas", "Avatar3Atlas" })
+		{
+			UIAtlas sprites = Prefab(atlas).AddComponent<UIAtlas>();
+			foreach (string army in atlas == "AvatarAtlas" ? new[] { "sword", "bow" } : new string[0])
+			{
+				foreach (string frame in war.armyAnimationStr)
+				{
+					sprites.spriteList.Add(new UIAtlas.Sprite { name = army + frame });
+				}
+			}
+			Resources.prefabs["BattleScene/avatar/" + atlas] = sprites.gameObject;
+		}
+		GameObject row = Prefab("OneBBSMessage");
+		Fill(row.AddComponent<OneBBSMessage>());
+		Resources.prefabs["Prefab/UI/OneBBSMessage"] = row;
+		row = Prefab("OneStronghold");
+		Fill(row.AddComponent<OneStronghold>());
+		Resources.prefabs["Prefab/UI/OneStronghold"] = row;
+	}
+
 	// A card tile on a screen, from the card prefab.
 	static SingleCard Tile(GameObject parent)
 	{
@@ -614,8 +683,8 @@ public static class Scene
 	}
 
 	// Each empty field of a panel whose type is an object, a widget, a control, a grid, a panel,
-	// a particle system, a collider or a reward wheel (or an array or list of eight) gets a child
-	// named after it; a skill panel gets three skill names.
+	// a particle system, a collider or a reward wheel (or an array or list of eight, or an array
+	// sized with no entries) gets a child named after it; a skill panel gets three skill names.
 	static void Fill(MonoBehaviour panel)
 	{
 		foreach (FieldInfo field in panel.GetType().GetFields())
@@ -625,15 +694,15 @@ public static class Scene
 			bool part = type == typeof(GameObject) || typeof(UIWidget).IsAssignableFrom(type) || type == typeof(PanelSkillInfo)
 				|| new[] { typeof(UISlider), typeof(UICheckbox), typeof(UIPanel), typeof(ParticleSystem), typeof(BoxCollider), typeof(GOButton), typeof(UIButton), typeof(UIGrid), typeof(UIDragObject), typeof(BonusSlotWheel) }.Contains(type);
 			object value = field.GetValue(panel);
-			if (!part || value != null && !(value is Array a && a.Length == 0) && !(value is System.Collections.IList l && l.Count == 0))
+			if (!part || value != null && !(value is Array a && a.Cast<object>().All(e => e == null)) && !(value is System.Collections.IList l && l.Count == 0))
 			{
 				continue;
 			}
 			Func<string, object> make = name => type == typeof(GameObject) ? Child(panel.gameObject, name) : Child(panel.gameObject, name).AddComponent(type);
 			if (field.FieldType.IsArray || list)
 			{
-				System.Collections.IList parts = list ? (System.Collections.IList)Activator.CreateInstance(field.FieldType) : Array.CreateInstance(type, 8);
-				for (int i = 0; i < 8; i++)
+				System.Collections.IList parts = list ? (System.Collections.IList)Activator.CreateInstance(field.FieldType) : Array.CreateInstance(type, value is Array sized && sized.Length > 0 ? sized.Length : 8);
+				for (int i = 0; i < (list ? 8 : parts.Count); i++)
 				{
 					if (list)
 					{

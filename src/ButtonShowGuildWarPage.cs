@@ -21,12 +21,12 @@ public class ButtonShowGuildWarPage : MonoBehaviour {
 			Main.gUIManager.SetPreUIPanel( Main.gUIManager.nowUIPanel );
 			Main.ShowWaitingPanel( 5, string.Empty );
 			Main.self.sendGuildGetBaseInfoReq();
-			Main.gUIManager.GuildData.InitMenu();
+			Main.gUIManager.GuildData.CheckInitPanel();
 			Main.self.sendGuildGetWarInfoReq();
 			
 			// Reads the war state GuildData holds at this moment, right after the war info request
 			// is sent.
-			if ( Main.gUIManager.GuildData.GuildWarState == PanelGuildWar.GUILD_WAR_STATE.GW_STATE_FIGHT )
+			if ( Main.gUIManager.GuildData.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_FIGHT )
 				Main.gMusicControl.PlayBossBGM();
 		}
 		else if ( Main.self.user != null && Main.self.user.GuildID == 0 )

@@ -59,6 +59,22 @@ public class Global
 
 	// The other names that the scripts reach the data above by.
 	public Global gameData { get { return this; } }
+	// The guild war: its players by account (cleared with its info), its settings and animations,
+	// and the text table under the names that the war's scripts use.
+	public Dictionary<uint, cOtherPlayerData> PlayerPool = new Dictionary<uint, cOtherPlayerData>();
+	public void ClearInfo() { PlayerPool.Clear(); }
+	public GVG gvg = new GVG();
+	public AnimConfig animConfig = new AnimConfig();
+	public Global Data { get { return this; } }
+	public Global GuildWar { get { return this; } }
+	public Global _GlobalFileManager { get { return this; } }
+	public Global msgManager { get { return this; } }
+	public Global m_Luach { get { return this; } }
+	public Global gTableData { get { return this; } }
+	public TextTable _GLOBAL_Language { get { return texts; } }
+	public TextTable messages { get { return texts; } }
+	public TextTable m_TextTable { get { return texts; } }
+	public TextTable gWarZoneData { get { return texts; } }
 	public Global data { get { return this; } }
 	public Global dataManager { get { return this; } }
 	public Global dataMgr { get { return this; } }

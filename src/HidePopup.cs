@@ -9,6 +9,7 @@ public class HidePopup : MonoBehaviour
 	}
 
 	public void hide() { hideMyObject(); }
+	public void HidePanel() { hideMyObject(); }
 	public void hideObject() { hideMyObject(); }
 	// Closes the popup only, back to the panel under it.
 	public void ShowMyPanel() { hideMyObject(); }

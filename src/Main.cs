@@ -170,6 +170,35 @@ public class Main : MonoBehaviour
 		instance.waitingPanel.SetActive(false);
 	}
 
+	// The guild war's scripts reach the game, the player, its guild's war and the server by
+	// these names.
+	public static Main self { get { return instance; } }
+	public Player user { get { return gPlayer; } }
+	public static Player dataLoader { get { return gPlayer; } }
+	public static Global gGuildWarData { get { return gGlobal; } }
+	public static NetManager gNet { get { return netManager; } }
+	public void sendGuildGetBaseInfoReq() { netManager.RequestGuildInfo(); }
+	public void sendGuildGetWarInfoReq() { netManager.GetGuildWarInfo(); }
+	public static void ShowWaitingBox(int type, string message) { ShowWaitingPanel(type, message); }
+	// The time left until the stamp.
+	public static string ConvertRemainingTime(uint stamp) { return stampToTimeString(stamp); }
+
+	public static void HideIntensifyResultPanel()
+	{
+		gUIManager.panelIntensity.resultPanel.gameObject.SetActive(false);
+	}
+
+	// Plays the animation that the prefab at the path holds, over the screen.
+	public static void ShowAnimation(string path, int type, PanelPopupMessage.OnClickCallback callback)
+	{
+		GameObject prefab = Resources.Load(path) as GameObject;
+		if (prefab != null)
+		{
+			GameObject anim = (GameObject)Object.Instantiate(prefab, Vector3.zero, Quaternion.identity);
+			anim.transform.parent = gUIManager.panelGuildWarGO.transform.parent;
+		}
+	}
+
 	public static void ShowPopUpBox(string message, int type, PanelPopupMessage.OnClickCallback callback)
 	{
 		instance.popup.Show(message, type, callback);

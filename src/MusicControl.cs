@@ -17,4 +17,6 @@ public class MusicControl
 
 	public void PlayBattleBGM() { Play("Audio/bgm_battle"); }
 	public void PlayPVPBattleBGM() { Play("Audio/bgm_pvp"); }
+	public void PlayBossBGM() { Play("Audio/bgm_boss"); }
+	public void PlayNormalBGM() { Play("Audio/bgm_main"); }
 }

@@ -495,6 +495,55 @@ public class NetManager
 		Main.gUIManager.panelGuild.ShowGuild(info);
 	}
 
+	// The war of the player's guild from the server, as it stands now; the reply, a frame later,
+	// brings the war's players, strongholds, rounds and board (or only ends the wait, for a guild
+	// at no war), starts the war's popup when its
+	// fight begins, and applies the state to the war's page, which asks again at its next update.
+	public void GetGuildWarInfo()
+	{
+		byte status = 0;
+		uint statusEnd = 0;
+		GameServer.War war = Connected() ? server.WarOf(sessionId, out status, out statusEnd) : null;
+		if (war == null)
+		{
+			Main.instance.StartCoroutine(Reply(Main.HideWaitingPanel));
+			return;
+		}
+		GameServer.Account self = server.Of(sessionId);
+		uint now = server.ServerTime;
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			Main.HideWaitingPanel();
+			Player player = Main.gPlayer;
+			player.GuildName = server.GuildOf(sessionId).name;
+			Main.gGlobal.PlayerPool.Clear();
+			foreach (KeyValuePair<uint, int[]> p in war.players)
+			{
+				Main.gGlobal.PlayerPool[p.Key] = new cOtherPlayerData { UserGuildWarSide = p.Value[0], UserGuildWarFaction = p.Value[1], UserGuildWarTowerSlot = p.Value[2], UserName = server.Of(p.Key).nickname };
+			}
+			int[] mine;
+			player.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ = war.players.TryGetValue(self.accountId, out mine) ? mine[2] : 0;
+			player.ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ = status == 2 ? statusEnd : 0;
+			player.PopupShow = war.results.Count;
+			player.PopupHide = ulong.Parse("0" + string.Concat(war.results));
+			uint[] h = war.held.ToArray();
+			player.m_MyGuildInfo = new MyGuildInfo { m_iWarStartTime = statusEnd, m_u32OwnAchievement = h[0], m_u32OwnLuCastle = h[1], m_u32OwnBadCastle = h[2],
+				m_u32OwnGuildEventField = h[3], m_u32OwnMineWoodSupportFort = h[4], m_u32OwnMineWoodFort = h[5], m_u32OwnMineOreSupportFort = h[6],
+				m_u32OwnMineOreFort = h[7], m_u32OwnChampionSeat = h[8], m_u32OwnFinalChampionSeat = h[9] };
+			StrongHolds.m_iMaxOccupyCount = war.slotPoints.Count;
+			StrongHolds.m_u32SlotPoint = war.slotPoints.ToArray();
+			StrongHolds.m_u32MaxPoint = 0;
+			war.slotPoints.ForEach(p => StrongHolds.m_u32MaxPoint += p);
+			Main.gUIManager.pageGuildWarMsg.UpdateBBS(0, war.times, war.writers.ConvertAll(w => server.Find(w).nickname), war.texts);
+			PanelGuildWar page = Main.gUIManager.panelGuildWar;
+			if (status == 3 && page.GuildWarState != PanelGuildWar.GW_STATE.GW_STATE_FIGHT && ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ != null)
+			{
+				ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ(now);
+			}
+			page.GuildWarUpdate(status, statusEnd, now + 10, new List<ushort>(war.level), new List<ushort>(war.hp), new List<uint>(war.exp), new List<int>(war.fronts), war.enemy);
+		}));
+	}
+
 	// The guild's requests: a commission box opened (for its price and duration), a mission done,
 	// the altar's effect or its reset. The reply, a frame later, is the guild again.
 	public void StartGuildCommission(uint resourceID)

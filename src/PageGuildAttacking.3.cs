@@ -1,13 +1,32 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public partial class PageGuildAttacking : MonoBehaviour
 {
+	public UILabel labelWarRemainTime, labelAttackLevel, labelDefendLevel, labelAttackName, labelDefendName, labelAttackPoint, labelDefendPoint;
+	public UISlider sliderAtkPoint;
+	public GameObject dragGO, gridElementsGO;
+	public UIGrid gridElements;
+	// Whether the list's first scroll state is kept, that state, and the list's rows.
+	bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ;
+	Vector3 ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
+	Vector4 ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+	List<OneStronghold> ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ = new List<OneStronghold>();
+
+	// The page shows the strongholds, the attack and defend points and the time to the war.
+	void OnEnable()
+	{
+		BuildList_Normal_Attack_Defend_Ratio();
+		UpdateAttackDefendRatio();
+		RefreshWarRemainTime();
+	}
+
 	void RefreshWarTime()
 	{
 		// Nothing is shown without guild info or while the start time is zero.
 		if (Main.dataLoader.m_MyGuildInfo != null && Main.dataLoader.m_MyGuildInfo.m_iWarStartTime != 0)
 		{
-			UpdateWarTime (Main.dataLoader.m_MyGuildInfo.m_iWarStartTime);
+			ShowWarRemainTime (Main.dataLoader.m_MyGuildInfo.m_iWarStartTime);
 		}
 	}
 
@@ -117,7 +136,7 @@ public partial class PageGuildAttacking : MonoBehaviour
 	{
 		if (!gameObject.activeSelf) return;
 
-		labelAttackLevel.text = "item_shopitemicon" + point.ToString();
+		labelDefendLevel.text = "item_shopitemicon" + point.ToString();
 	}
 
 
@@ -125,7 +144,7 @@ public partial class PageGuildAttacking : MonoBehaviour
 	{
 		if (!gameObject.activeSelf) return;
 
-		labelDefendLevel.text = "MSG_TOURNAMENT_DO_BET_DONE" + point.ToString();
+		labelAttackLevel.text = "MSG_TOURNAMENT_DO_BET_DONE" + point.ToString();
 	}
 
 	public void Event_Execute_Defend_Point(uint point)
@@ -155,7 +174,7 @@ public partial class PageGuildAttacking : MonoBehaviour
 		// Unlike the other lists, this one includes slot 0, and its text keys are numbered from 1.
 		for (int i = 0; i < (StrongHolds.m_iMaxOccupyCount + 0); ++i)
 		{
-			OneStronghold entry = OneStronghold.CreateStronghold (gridElementsGO);
+			OneStronghold entry = OneStronghold.Create (gridElementsGO);
 			entry.SetOwnerShip (0, i + startmo_id, Main.gGlobal.m_Luach.m_TextTable.GetString ("MSG_TOURNAMENT_NEXT_BATTLE_TIME_" + (i + 1).ToString()), StrongHolds.m_u32SlotPoint [i]);
 			ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ.Add (entry);
 		}
@@ -233,7 +252,7 @@ public partial class PageGuildAttacking : MonoBehaviour
 
 		if (Main.dataLoader.m_MyGuildInfo.m_u32OwnFinalChampionSeat == 0)
 		{
-			point += StrongHolds.m_u32SlotPoint[102];
+			point += StrongHolds.m_u32SlotPoint[StrongHolds.m_iMaxOccupyCount - 1];
 		}
 
 		// m_u32MaxPoint must be nonzero, or the float division yields infinity or NaN for the

@@ -39,7 +39,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 			Main.gUIManager.PopupGuildWarPrefab.transform.localScale = new Vector3(1, 1, 1);
 			
 			Main.gUIManager.popupAnim = Main.gUIManager.PopupGuildWarPrefab.GetComponent<PanelPopupGuildWarAnim> ();
-			if(Main.gUIManager.gPanelGuildWar.GuildWarState == GuildWarStatus.GW_STATE_END){
+			if(Main.gUIManager.gPanelGuildWar.GuildWarState == GW_STATE.GW_STATE_END){
 				Main.gUIManager.popupAnim.SetupAnim (1,Main.gPlayer.Info.PopupShow + Main.gPlayer.Info.PopupShowDelay,Main.gPlayer.Info.PopupHide);
 			}
 			else{
@@ -54,7 +54,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 		// In the fight phase, slot a owns front labels 3a to 3a+2; for example, slot 1 owns labels
 		// 3, 4 and 5.
 		foreach(KeyValuePair<uint, cOtherPlayerData> changeTower in Main.gGlobal.Data.GuildWar.PlayerPool){
-			if(Main.gUIManager.gPanelGuildWar.GuildWarState == GuildWarStatus.GW_STATE_BUILD && changeTower.Value.UserGuildWarSide == 0){
+			if(Main.gUIManager.gPanelGuildWar.GuildWarState == GW_STATE.GW_STATE_BUILD && changeTower.Value.UserGuildWarSide == 0){
 				if(changeTower.Value.UserGuildWarFaction == 1){
 					int a = changeTower.Value.UserGuildWarTowerSlot;
 					if(Label_TowerPopup[a] != null){
@@ -68,7 +68,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 					}
 				}
 			}
-			else if(Main.gUIManager.gPanelGuildWar.GuildWarState == GuildWarStatus.GW_STATE_FIGHT && changeTower.Value.UserGuildWarSide == 1 && changeTower.Value.UserGuildWarFaction == 2){
+			else if(Main.gUIManager.gPanelGuildWar.GuildWarState == GW_STATE.GW_STATE_FIGHT && changeTower.Value.UserGuildWarSide == 1 && changeTower.Value.UserGuildWarFaction == 2){
 				int a = changeTower.Value.UserGuildWarTowerSlot;
 				for(int i = 0; i < Label_FrontEffect.Length ; i++){
 					if((i / 3) == a){
@@ -121,22 +121,22 @@ public partial class PanelGuildWar : MonoBehaviour{
 					else if(Main.gUIManager.GuildWarBattle.activeSelf && Main.gUIManager.PanelGuildWar.activeSelf){  // move
 						if(TowerVSFront[a] == -1 && VSFront[a] == 0){
 							MoveFor_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject.SetActive(true);
-							StartCoroutine (DelayHideEffect(MoveFor_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject, false, 1));
+							StartCoroutine (SetActiveAfterDelay(MoveFor_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject, false, 1));
 							Main.playSound("Audio/rtp_sfx23");
 						}
 						else if(TowerVSFront[a] == 0 && VSFront[a] == 1){
 							MoveFor_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject.SetActive(true); 
-							StartCoroutine (DelayHideEffect(MoveFor_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject, false, 1));
+							StartCoroutine (SetActiveAfterDelay(MoveFor_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject, false, 1));
 							Main.playSound("Audio/rtp_sfx23");
 						}
 						else if(TowerVSFront[a] == 1 && VSFront[a] == 0){
 							Moveback_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject.SetActive(true);
-							StartCoroutine (DelayHideEffect(Moveback_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject, false, 1));
+							StartCoroutine (SetActiveAfterDelay(Moveback_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject, false, 1));
 							Main.playSound("Audio/rtp_sfx23");
 						}
 						else if(TowerVSFront[a] == 0 && VSFront[a] == -1){
 							Moveback_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject.SetActive(true);
-							StartCoroutine (DelayHideEffect(Moveback_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject, false, 1));
+							StartCoroutine (SetActiveAfterDelay(Moveback_Effect[3 * (a - 1) + TowerVSFront[a] + 1].gameObject, false, 1));
 							Main.playSound("Audio/rtp_sfx23");
 						}
 					} 
@@ -164,7 +164,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 					}
 				}
 				if(Main.gUIManager.GuildWarBattle.activeSelf && Main.gUIManager.PanelGuildWar.activeSelf){ // battle
-					StartCoroutine (DelayHideEffect(FrontEffect[3 * (a - 1) + VSFront[a] + 1].gameObject, true, 1));
+					StartCoroutine (SetActiveAfterDelay(FrontEffect[3 * (a - 1) + VSFront[a] + 1].gameObject, true, 1));
 				}
 				else{
 					FrontEffect[3 * (a - 1) + VSFront[a] + 1].gameObject.SetActive(true);
@@ -205,7 +205,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 								EndEffect.gameObject.SetActive(true);
 								EndEffect.Play();
 
-								UpdateSetting(0,0,0);  //設定占領城堡顯示
+								Main.gUIManager.popupAnim.UpdateSetting(0,0);  //設定占領城堡顯示
 							}
 							else if(a % 4 == 1){
 								titleText = Main.gGlobal.Data.Localization.GetText("MSG_GUILDWAR_TOWN_UP");
@@ -226,7 +226,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 
 						if(Main.gUIManager.GuildWarBattle.activeSelf && Main.gUIManager.PanelGuildWar.activeSelf){
 							Blast_Effect[a].SetActive(true);
-							StartCoroutine (DelayHideEffect(Blast_Effect[a], false, 1));
+							StartCoroutine (SetActiveAfterDelay(Blast_Effect[a], false, 1));
 						}
 					}
 				}
@@ -259,9 +259,9 @@ public partial class PanelGuildWar : MonoBehaviour{
 			for(int i = 0; i < HP.Count; i++){	 //城樓狀態 
 				if(HP[i] == 0){
 					if(Main.gUIManager.GuildWarBattle.activeSelf && Main.gUIManager.PanelGuildWar.activeSelf){
-						StartCoroutine(ChangeAlpha(Building[i], 0, 1));
-						StartCoroutine(ChangeAlpha(Collapse[i], 1, 1));
-						StartCoroutine(ChangeAlpha(Black[i], 0.5f, 1));
+						StartCoroutine(RecordSpriteAlpha(Building[i], 0, 1));
+						StartCoroutine(RecordSpriteAlpha(Collapse[i], 1, 1));
+						StartCoroutine(RecordSpriteAlpha(Black[i], 0.5f, 1));
 						Fire_Effect[i].SetActive(true);
 					}
 					else{
@@ -301,7 +301,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 
 			if(Lv.Length == Level.Count){
 				for(int a = 0; a < Level.Count; a++){
-					Lv[a].text = HP[a].ToString();
+					Lv[a].text = Level[a].ToString();
 					Building[a].color = new Color (1, 1, 1, 1);
 					Collapse[a].color = new Color (1, 1, 1, 0);
 					Black[a].color = new Color (0, 0, 0, 0);
@@ -336,7 +336,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 
 			if(Lv.Length == Level.Count){
 				for(int a = 0; a < Level.Count; a++){
-					Lv[a].text = HP[a].ToString();
+					Lv[a].text = Level[a].ToString();
 					Building[a].color = new Color (1, 1, 1, 1);
 					Collapse[a].color = new Color (1, 1, 1, 0);
 					Black[a].color = new Color (0, 0, 0, 0);
@@ -372,9 +372,9 @@ public partial class PanelGuildWar : MonoBehaviour{
 			for(int i = 0; i < HP.Count; i++){	 //城樓狀態 
 				if(HP[i] == 0){
 					if(Main.gUIManager.GuildWarBattle.activeSelf && Main.gUIManager.PanelGuildWar.activeSelf){
-						StartCoroutine(ChangeAlpha(Building[i], 0, 1));
-						StartCoroutine(ChangeAlpha(Collapse[i], 1, 1));
-						StartCoroutine(ChangeAlpha(Black[i], 0.5f, 1));
+						StartCoroutine(RecordSpriteAlpha(Building[i], 0, 1));
+						StartCoroutine(RecordSpriteAlpha(Collapse[i], 1, 1));
+						StartCoroutine(RecordSpriteAlpha(Black[i], 0.5f, 1));
 						Fire_Effect[i].SetActive(true);
 					}
 					else{
@@ -420,10 +420,10 @@ public partial class PanelGuildWar : MonoBehaviour{
 
 		// Phase notices fire only on a specific transition from the stored state to the new
 		// Status. Repeated updates in the same phase stay silent.
-		if (GuildWarState == GuildWarStatus.GW_STATE_READY && Status == 2){ // 準備開始
+		if (GuildWarState == GW_STATE.GW_STATE_READY && Status == 2){ // 準備開始
 			Main.gUIManager.processMessage.SetMessage(Main.gGlobal.Data.Localization.GetText("MSG_GUILDWAR_BUILD_MESSAGE"));
 		}
-		else if((GuildWarState == GuildWarStatus.GW_STATE_BUILD || GuildWarState == GuildWarStatus.GW_STATE_REST) && Status == 3){
+		else if((GuildWarState == GW_STATE.GW_STATE_BUILD || GuildWarState == GW_STATE.GW_STATE_REST) && Status == 3){
 			// Entering the fight closes the skill and dress popups, since they belong to the build
 			// phase.
 			Main.gUIManager.processMessage.SetMessage(Main.gGlobal.Data.Localization.GetText("MSG_GUILDWAR_FIGHT_MESSAGE"));
@@ -440,10 +440,10 @@ public partial class PanelGuildWar : MonoBehaviour{
 				Main.gUIManager.gPopupGuildWarSelectDress.HidePanel();
 			}
 		}
-		else if(GuildWarState == GuildWarStatus.GW_STATE_FIGHT && Status == 5){ // 結算開始
+		else if(GuildWarState == GW_STATE.GW_STATE_FIGHT && Status == 5){ // 結算開始
 			Main.gUIManager.processMessage.SetMessage(Main.gGlobal.Data.Localization.GetText("MSG_GUILDWAR_END_MESSAGE"));
 		}
-		else if ((GuildWarState == GuildWarStatus.GW_STATE_END || GuildWarState == GuildWarStatus.GW_STATE_FIGHT) && Status == 1){ //公戰結算
+		else if ((GuildWarState == GW_STATE.GW_STATE_END || GuildWarState == GW_STATE.GW_STATE_FIGHT) && Status == 1){ //公戰結算
 			Main.gUIManager.PopupGuildWarResult.SetData(Status,StatusTime);
 			Main.gUIManager.HidePanel(Main.gUIManager.GuildWarPanel);
 
@@ -454,7 +454,7 @@ public partial class PanelGuildWar : MonoBehaviour{
 		// Must stay last: every comparison above reads GuildWarState, TowerHP and TowerVSFront
 		// from the previous call. Moving this earlier would make every diff empty and suppress all
 		// transition notices.
-		GuildWarState = (GuildWarStatus)Status;
+		GuildWarState = (GW_STATE)Status;
 		NextStatusTime = StatusTime;
 		NextUpdateTime = UpdateTime;
 		// These store the caller's list references, not copies. If the caller refills the same

@@ -15,12 +15,12 @@ public partial class PanelGuildWar : MonoBehaviour
         Main.gUIManager.GuildWar.SwapPage(Main.gUIManager.GuildWar.page_Town_GO);
         // BUILD, READY and REST open the chapter of honor title 4, while FIGHT and END open title
         // 1. Any other state leaves the town page open with no chapter, as does a null entry.
-        if(GuildWarState==Action.GW_STATE_BUILD || GuildWarState==Action.GW_STATE_READY || GuildWarState==Action.GW_STATE_REST)        
+        if(GuildWarState==GW_STATE.GW_STATE_BUILD || GuildWarState==GW_STATE.GW_STATE_READY || GuildWarState==GW_STATE.GW_STATE_REST)        
         {
 			if(Main.gUIManager.GuildWar.honorTitleList[4]!=null)
 				Main.gUIManager.GuildWar.OpenChapter(Main.gUIManager.GuildWar.honorTitleList[4].chapterID);
         }
-        else if(GuildWarState==Action.GW_STATE_FIGHT  || GuildWarState==Action.GW_STATE_END)   
+        else if(GuildWarState==GW_STATE.GW_STATE_FIGHT  || GuildWarState==GW_STATE.GW_STATE_END)   
 		{
 			if(Main.gUIManager.GuildWar.honorTitleList[1]!=null)
 				Main.gUIManager.GuildWar.OpenChapter(Main.gUIManager.GuildWar.honorTitleList[1].chapterID);
@@ -33,15 +33,15 @@ public partial class PanelGuildWar : MonoBehaviour
     void InstructionPopup()
     {
 		Main.gUIManager.mPanelGuildWar.SetActive(true);
-		Main.gUIManager.GuildWar.ResetMembers();
-		Main.gUIManager.GuildWar.ResetRanking();
+		Main.gUIManager.GuildWar.Reset();
+		Main.gUIManager.GuildWar.ResetPanel();
         Main.gUIManager.GuildWar.ShowPanel(false);
 		Main.gUIManager.GuildWar.Checkbox_Tower.isChecked = true;
 
-		Main.gUIManager.GuildWar.ChangePage(Main.gUIManager.GuildWar.page_Town_GO);
+		Main.gUIManager.GuildWar.SwapPage(Main.gUIManager.GuildWar.page_Town_GO);
 		
-		if(Main.gUIManager.GuildWar.honorTitleList[1]!=null)
-			Main.gUIManager.GuildWar.ChangeChapter(Main.gUIManager.GuildWar.honorTitleList[0].chapterID);
+		if(Main.gUIManager.GuildWar.honorTitleList[0]!=null)
+			Main.gUIManager.GuildWar.OpenChapter(Main.gUIManager.GuildWar.honorTitleList[0].chapterID);
     }
 
     void GuildWarAnimation()
@@ -63,19 +63,19 @@ public partial class PanelGuildWar : MonoBehaviour
 		Main.gUIManager.GuildWar.SetData();
 		Main.gUIManager.GuildWar.Reset();
 
-        Main.gUIManager.GuildWar.SetPanelVisible(false);    
+        Main.gUIManager.GuildWar.ShowPanel(false);    
 		Main.gUIManager.GuildWar.Checkbox_Tower.isChecked = true;
 
-        Main.gUIManager.GuildWar.ChangePage(Main.gUIManager.GuildWar.page_Town_GO);
-        if(GuildWarState==Action.GW_STATE_READY ||  GuildWarState==Action.GW_STATE_IDLE ||  GuildWarState==Action.GW_STATE_FIT )
+        Main.gUIManager.GuildWar.SwapPage(Main.gUIManager.GuildWar.page_Town_GO);
+        if(GuildWarState==GW_STATE.GW_STATE_READY ||  GuildWarState==GW_STATE.GW_STATE_IDLE ||  GuildWarState==GW_STATE.GW_STATE_FIT )
 		{
-			if(Main.gUIManager.GuildWar.honorTitleList[4]!=null)
-				Main.gUIManager.GuildWar.CloseHonorTitle(Main.gUIManager.GuildWar.honorTitleList[3].chapterID);
+			if(Main.gUIManager.GuildWar.honorTitleList[3]!=null)
+				Main.gUIManager.GuildWar.OpenChapter(Main.gUIManager.GuildWar.honorTitleList[3].chapterID);
 		}
-        else if( GuildWarState==Action.GW_STATE_READY || GuildWarState==Action.GW_STATE_END)
+        else if( GuildWarState==GW_STATE.GW_STATE_READY || GuildWarState==GW_STATE.GW_STATE_END)
 		{
 			if(Main.gUIManager.GuildWar.honorTitleList[0]!=null)
-				Main.gUIManager.GuildWar.CloseHonorTitle(Main.gUIManager.GuildWar.honorTitleList[0].chapterID);
+				Main.gUIManager.GuildWar.OpenChapter(Main.gUIManager.GuildWar.honorTitleList[0].chapterID);
 		}
     }
 
@@ -113,6 +113,17 @@ public partial class PanelGuildWar : MonoBehaviour
         ButtonGuildWarAnim.onButtonClick = OnButtonClick_GuildWarAnim;
 		
     }
+
+    // The wiring's handlers: each opens the page that its button names.
+    void OpenMainPopup() { GuildWarPopup(); }
+    void OpenTowerPopup() { OnTowerPopup(); }
+    void ChangeChapter() { OnTowerPopupTown(); }
+    void ChangeChapter2() { OnTowerPopupEntry(); }
+    void ChangeToStatusPage() { ShowGuildWarInfo(); }
+    void ChangeToMemberPage() { InstructionPopup(); }
+    void OnButtonClick_Help() { GuildBattleInstructionButton_Clicked(); }
+    void OnButtonClick_Instruction() { GuildWarInstruction_Show(); }
+    void OnButtonClick_GuildWarAnim() { PlayGuildWarAnim(); }
 
     IEnumerator SetActiveAfterDelay(GameObject target, bool active, float delay)
     {

@@ -4,6 +4,20 @@ using UnityEngine;
 
 public partial class PanelGuildWar : MonoBehaviour
 {
+    // The army sprites' frame timer, their attack and defence frame, the army drawn and the move frame.
+    private float ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ;
+    private int ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ, ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ, ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ;
+    // The sprites fading, with the alpha that each fades to.
+    private Dictionary<UISprite, float> ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ = new Dictionary<UISprite, float>();
+    // The war-start popup waiting to show and the time it has waited; whether the guild defends.
+    private bool ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ, ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ;
+    private float ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ;
+
+    // The army drawn and the attack frame under the names that the war update gives them.
+    private uint ArmyIndex { get { return (uint)ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ; } set { ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ = (int)value; } }
+    private int first { get { return ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ; } set { ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ = value; } }
+    private Dictionary<UISprite, float> spriteAlphas { get { return ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ; } }
+
     private void Update()
     {
         // A zero for either timestamp means no schedule is known, and every timer widget is
@@ -23,6 +37,7 @@ public partial class PanelGuildWar : MonoBehaviour
                 if (!waitingUpdate)
                 {
                     waitingUpdate = true;
+                    Main.gNet.GetGuildWarInfo();
                 }
             }
             // The label is hidden once the phase time has passed, so the uint casts below only
@@ -298,6 +313,25 @@ public partial class PanelGuildWar : MonoBehaviour
         ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ += new Action<uint>(this.ʊʋʍʌʋʊʊʍʍʊʍʍʊʊʍʊʊʌʌʊʋʍʋ);
     }
 
+    private void OnDisable()
+    {
+        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ -= new Action<uint>(this.ʌʌʋʋʊʍʍʌʊʋʋʍʊʊʌʌʊʍʍʋʊʌʋ);
+        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ -= new Action<uint>(this.ʊʋʍʌʋʊʊʍʍʊʍʍʊʊʍʊʊʌʌʊʋʍʋ);
+        ReleaseCallbacks();
+    }
+
+    // The war has started: its popup shows after the start sound.
+    private void ʌʌʋʋʊʍʍʌʊʋʋʍʊʊʌʌʊʍʍʋʊʌʋ(uint time)
+    {
+        this.ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = true;
+        this.ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ = 0f;
+    }
+
+    private void ʊʋʍʌʋʊʊʍʍʊʍʍʊʊʍʊʊʌʌʊʋʍʋ(uint time)
+    {
+        SetMessage(time);
+    }
+
     private void SetMessage(uint time)
     {
     }
@@ -316,13 +350,13 @@ public partial class PanelGuildWar : MonoBehaviour
         Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʋʋʊʌʍʍʋʍʌʍʍʊʌʊʋʊʍʊʌʍʊʍʋ(Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.page_Town_GO);
         if (this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_BUILD || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_SETTLE)
         {
-            if (Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[2] != null)
+            if (Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[4] != null)
             {
                 Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʊʌʋʊʌʍʍʍʋʍʋʌʊʋʌʍʋʍʋʋʋʌʊ(Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[4].chapterID);
                 return;
             }
         }
-        else if ((this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_SETTLE) && Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[1] != null)
+        else if ((this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_SETTLE) && Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[0] != null)
         {
             Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.OpenChapter(Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[0].chapterID);
         }

@@ -80,6 +80,41 @@ public partial class PanelGuildWar : MonoBehaviour
 	{
 	}
 	
+	// Whether SetupUI has run.
+	bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ;
+
+	void SetupUI()
+	{
+		InitUI();
+		ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = true;
+	}
+
+	// Shows the war's page.
+	void SetupPanel()
+	{
+		Main.gUIManager.ShowPanel(gameObject);
+	}
+
+	// InitUI's handlers: the towers open their popup, the fronts their animation.
+	void OnMainPopup() { GuildWarPopup(); }
+	void OnDefenseTower() { OnTowerPopup(); }
+	void OnGuardTower() { OnTowerPopup(); }
+	void OnCannon() { OnTowerPopup(); }
+	void OnFireTower() { OnTowerPopup(); }
+	void OnBlueTower() { OnTowerPopup(); }
+	void OnGreenTower() { OnTowerPopup(); }
+	void OnFrontGuard() { OnFrontEffect(); }
+	void OnSoldierFront() { OnFrontEffect(); }
+	void OnSoldierBack() { OnFrontEffect(); }
+	void OnButtonInstruction() { GuildWarInstruction_Show(); }
+	void OnButtonGuildWarAnim() { PlayGuildWarAnim(); }
+
+	// Grows the sprite by the offset until ShowTopTooth sets it back.
+	void ShowTopTooth2(UISprite obj, float time, float off)
+	{
+		obj.transform.localScale = new Vector3(1f + off, 1f + off, 1f);
+	}
+
 	void InitUI()
 	{	
 		// onButtonClick is assigned, not added to, so where a slot is set more than once only the
@@ -114,8 +149,8 @@ public partial class PanelGuildWar : MonoBehaviour
 	{
 		Main.gUIManager.GuildWarInfoBG.SetActive(true);
 		Main.gUIManager.PanelGuildWarInfo.ResetPanel();
-		Main.gUIManager.PanelGuildWarInfo.ResetInfo();
-		Main.gUIManager.PanelGuildWarInfo.ShowInfo(false);
+		Main.gUIManager.PanelGuildWarInfo.Reset();
+		Main.gUIManager.PanelGuildWarInfo.ShowPanel(false);
 		Main.gUIManager.PanelGuildWarInfo.Checkbox_Info.isChecked=false;
 		#region	 軍團介紹_第一格
 		Main.gUIManager.PanelGuildWarInfo.SwapPage(Main.gUIManager.PanelGuildWarInfo.page_Info_GO);
@@ -126,7 +161,7 @@ public partial class PanelGuildWar : MonoBehaviour
 		#endregion
 		// In these phases only our side's build and fight formations are shown; any phase not
 		// listed in either branch leaves the formation views as they already were.
-		if(GuildWarState==GWState.GW_STATE_IDLE||GuildWarState==GWState.GW_STATE_READY||GuildWarState==GWState.GW_STATE_CLOSE)
+		if(GuildWarState==GW_STATE.GW_STATE_IDLE||GuildWarState==GW_STATE.GW_STATE_READY||GuildWarState==GW_STATE.GW_STATE_CLOSE)
 		{
 			//此狀態顯示已方陣圖
 			Main.gUIManager.PanelGuildWarInfo.Checkbox_Info_Build_enemy.isChecked=true;//選擇哪一邊的陣圖備況
@@ -135,7 +170,7 @@ public partial class PanelGuildWar : MonoBehaviour
 			Main.gUIManager.PanelGuildWarInfo.Drag_Info_Fight_ourselves.SetActive(true);
 			Main.gUIManager.PanelGuildWarInfo.Drag_Info_Fight_enemy.SetActive(false);
 		}
-		else if(GuildWarState==GWState.GW_STATE_FIGHT||GuildWarState==GWState.GW_STATE_FIGHT)
+		else if(GuildWarState==GW_STATE.GW_STATE_FIGHT||GuildWarState==GW_STATE.GW_STATE_FIGHT)
 		{
 			Main.gUIManager.PanelGuildWarInfo.Checkbox_Info_Fight_enemy.isChecked=true;//選擇哪一邊的陣圖備況
 			Main.gUIManager.PanelGuildWarInfo.Drag_Info_Build_ourselves.SetActive(true);
@@ -162,11 +197,11 @@ public partial class PanelGuildWar : MonoBehaviour
 	void OnTowerPopupEntry()
 	{
 		Main.gUIManager.GuildWarInfoBG.SetActive(false);
-		Main.gUIManager.PanelGuildWarInfo.ResetTower();
-		Main.gUIManager.PanelGuildWarInfo.ClearTower();
+		Main.gUIManager.PanelGuildWarInfo.Reset();
+		Main.gUIManager.PanelGuildWarInfo.ResetPanel();
 		Main.gUIManager.PanelGuildWarInfo.ShowPanel(true);
 		Main.gUIManager.PanelGuildWarInfo.Checkbox_Tower.isChecked=true;
-		Main.gUIManager.PanelGuildWarInfo.Show_Tower_Page(Main.gUIManager.PanelGuildWarInfo.page_Town_GO);
+		Main.gUIManager.PanelGuildWarInfo.SwapPage(Main.gUIManager.PanelGuildWarInfo.page_Town_GO);
 		// honorTitleList must hold at least one entry, because the null check only covers an empty
 		// slot and an empty list throws on index 0.
 		if(Main.gUIManager.PanelGuildWarInfo.honorTitleList[0]!=null)
@@ -177,31 +212,31 @@ public partial class PanelGuildWar : MonoBehaviour
 	void OnTowerPopup()
 	{
 		Main.gUIManager.GuildWarInfoBG.SetActive(false);
-		Main.gUIManager.PanelGuildWarInfo.ResetTown();
-		Main.gUIManager.PanelGuildWarInfo.ClearTown();
+		Main.gUIManager.PanelGuildWarInfo.Reset();
+		Main.gUIManager.PanelGuildWarInfo.ResetPanel();
 		Main.gUIManager.PanelGuildWarInfo.ShowPanel(false);
 		Main.gUIManager.PanelGuildWarInfo.Checkbox_Tower.isChecked=false;
 		Main.gUIManager.PanelGuildWarInfo.SwapPage(Main.gUIManager.PanelGuildWarInfo.page_Town_GO);
-		if(GuildWarState==GWState.GW_STATE_READY||GuildWarState==GWState.GW_STATE_READY||GuildWarState==GWState.GW_STATE_BUILD)
+		if(GuildWarState==GW_STATE.GW_STATE_READY||GuildWarState==GW_STATE.GW_STATE_READY||GuildWarState==GW_STATE.GW_STATE_BUILD)
 		{
-			if(Main.gUIManager.PanelGuildWarInfo.honorTitleList[6]!=null)
-				Main.gUIManager.PanelGuildWarInfo.OpenHonorTitleCharter(Main.gUIManager.PanelGuildWarInfo.honorTitleList[5].chapterID);
+			if(Main.gUIManager.PanelGuildWarInfo.honorTitleList[5]!=null)
+				Main.gUIManager.PanelGuildWarInfo.OpenChapter(Main.gUIManager.PanelGuildWarInfo.honorTitleList[5].chapterID);
 		}
-		else if(GuildWarState==GWState.GW_STATE_SETTLE||GuildWarState==GWState.GW_STATE_REST)
+		else if(GuildWarState==GW_STATE.GW_STATE_SETTLE||GuildWarState==GW_STATE.GW_STATE_REST)
 		{
-			if(Main.gUIManager.PanelGuildWarInfo.honorTitleList[6]!=null)
-				Main.gUIManager.PanelGuildWarInfo.OpenHonorTitleRecord(Main.gUIManager.PanelGuildWarInfo.honorTitleList[4].chapterID);
+			if(Main.gUIManager.PanelGuildWarInfo.honorTitleList[4]!=null)
+				Main.gUIManager.PanelGuildWarInfo.OpenChapter(Main.gUIManager.PanelGuildWarInfo.honorTitleList[4].chapterID);
 		}
 	}
 	
 	void OnTowerPopupTown()
 	{
 		Main.gUIManager.GuildWarInfoBG.SetActive(false);
-		Main.gUIManager.PanelGuildWarInfo.ResetTower();
-		Main.gUIManager.PanelGuildWarInfo.ClearTower();
-		Main.gUIManager.PanelGuildWarInfo.ShowInfo(false);
+		Main.gUIManager.PanelGuildWarInfo.Reset();
+		Main.gUIManager.PanelGuildWarInfo.ResetPanel();
+		Main.gUIManager.PanelGuildWarInfo.ShowPanel(false);
 		Main.gUIManager.PanelGuildWarInfo.Checkbox_Tower.isChecked=false;
-		Main.gUIManager.PanelGuildWarInfo.Show_Town_Page(Main.gUIManager.PanelGuildWarInfo.page_Town_GO);
+		Main.gUIManager.PanelGuildWarInfo.SwapPage(Main.gUIManager.PanelGuildWarInfo.page_Town_GO);
 		if(Main.gUIManager.PanelGuildWarInfo.honorTitleList[0]!=null)
 			Main.gUIManager.PanelGuildWarInfo.OpenChapter(Main.gUIManager.PanelGuildWarInfo.honorTitleList[0].chapterID);
 	}
@@ -219,7 +254,7 @@ public partial class PanelGuildWar : MonoBehaviour
 		// This is the reverse of ShowGuildWarInfo, which shows only the enemy build formation
 		// while preparing and only the enemy fight formation with the scoreboard once fighting
 		// starts.
-		if(GuildWarState==GWState.GW_STATE_BUILD||GuildWarState==GWState.GW_STATE_READY||GuildWarState==GWState.GW_STATE_REST)
+		if(GuildWarState==GW_STATE.GW_STATE_BUILD||GuildWarState==GW_STATE.GW_STATE_READY||GuildWarState==GW_STATE.GW_STATE_REST)
 		{
 			Main.gUIManager.PanelGuildWarInfo.Checkbox_Info_Build_enemy.isChecked=true;//選擇哪一邊的陣圖備況
 			Main.gUIManager.PanelGuildWarInfo.Drag_Info_Build_ourselves.SetActive(false);
@@ -227,7 +262,7 @@ public partial class PanelGuildWar : MonoBehaviour
 			Main.gUIManager.PanelGuildWarInfo.Drag_Info_Fight_ourselves.SetActive(false);
 			Main.gUIManager.PanelGuildWarInfo.Drag_Info_Fight_enemy.SetActive(false);
 		}
-		else if(GuildWarState==GWState.GW_STATE_FIGHT||GuildWarState==GWState.GW_STATE_END)
+		else if(GuildWarState==GW_STATE.GW_STATE_FIGHT||GuildWarState==GW_STATE.GW_STATE_END)
 		{
 			Main.gUIManager.PanelGuildWarInfo.Checkbox_Info_Fight_enemy.isChecked=true;//選擇哪一邊的陣圖備況
 			Main.gUIManager.PanelGuildWarInfo.Drag_Info_Build_ourselves.SetActive(false);

@@ -9,14 +9,24 @@ public partial class PanelGuildWar : MonoBehaviour
 	private const int GW_TOWER_NORMAL_NUM = 1002101; // Normal Tower ID Limitation. Greater than this value will be a larger tower than normal towers
 	private const int GW_TOWER_HUGE_NUM = 1002102; // Huge Tower ID Start
 	private const int GW_TOWER_NUM = 7; // One guild has max of 'GW_TOWER_NUM' towers.
+	// The war's phases, numbered as the server's status byte.
 	public enum GW_STATE
 	{
-		GW_STATE_READY   = 0,  // This state we'll show some resting animation, panel and countdown timestamp, default: 0
-		GW_STATE_BUILD,        // This state we can build tower, only non-occupied towers can be built, default: 1
-		GW_STATE_FIGHT,        // This sate only occupied towers can be challenged, default: 2
-		GW_STATE_REST,         // This is a extra state to allow animation and timestamp is granular. IDLE is the actual state when not in war, default: 3
-		GW_STATE_END,          // Show Battle Easy End Animation (Defeated Tower), default: 4
-		GW_STATE_IDLE
+		GW_STATE_IDLE    = 0,  // Not at war.
+		GW_STATE_READY,        // This state we'll show some resting animation, panel and countdown timestamp, default: 1
+		GW_STATE_BUILD,        // This state we can build tower, only non-occupied towers can be built, default: 2
+		GW_STATE_FIGHT,        // This sate only occupied towers can be challenged, default: 3
+		GW_STATE_REST,         // This is a extra state to allow animation and timestamp is granular, default: 4
+		GW_STATE_END,          // Show Battle Easy End Animation (Defeated Tower), default: 5
+		GW_STATE_SETTLE,
+		GW_STATE_CLOSE,
+		GW_STATE_FIT
+	}
+	// The phases under the name that the obfuscated pieces give them.
+	public static class ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ
+	{
+		public const GW_STATE GW_STATE_IDLE = GW_STATE.GW_STATE_IDLE, GW_STATE_READY = GW_STATE.GW_STATE_READY, GW_STATE_BUILD = GW_STATE.GW_STATE_BUILD,
+			GW_STATE_FIGHT = GW_STATE.GW_STATE_FIGHT, GW_STATE_REST = GW_STATE.GW_STATE_REST, GW_STATE_END = GW_STATE.GW_STATE_END, GW_STATE_SETTLE = GW_STATE.GW_STATE_SETTLE;
 	}
 	private bool isGuildWarAnimPlaying = false;
 
@@ -24,6 +34,8 @@ public partial class PanelGuildWar : MonoBehaviour
 	public UILabel Label_Time2;	  //18:59:59
 	public UISprite Sprite_Time2;
 	public GW_STATE GuildWarState;
+	// Whether the country war is being fought now.
+	public bool IsCountryWarPeriod;
 
 	// Next State Change Time
 	public uint NextStatusTime;
@@ -95,6 +107,24 @@ public partial class PanelGuildWar : MonoBehaviour
 		Main.ShowPopUpBox (Main.gGlobal.gTableData.gWarZoneData.GetStringParam ("WarCity_BGID"), 0, null);
 	}
 
+	// InitButtons' handlers: the towers open the popup's town page, the fronts its info page.
+	private void MainPopup_Clicked() { CloseGuildWarBattlePage(); }
+	private void TowerPopup0_Clicked() { CloseGuildWarTimerPage(); }
+	private void TowerPopup1_Clicked() { CloseGuildWarTimerPage(); }
+	private void TowerPopup2_Clicked() { CloseGuildWarTimerPage(); }
+	private void TowerPopup3_Clicked() { CloseGuildWarTimerPage(); }
+	private void TowerPopup4_Clicked() { CloseGuildWarTimerPage(); }
+	private void TowerPopup5_Clicked() { CloseGuildWarTimerPage(); }
+	private void TowerPopup6_Clicked() { CloseGuildWarTimerPage(); }
+	private void TowerPopup7_Clicked() { CloseGuildWarTimerPage(); }
+	private void FrontEffectBuild_Clicked() { OpenGuildWarInfoPage(); }
+	private void FrontEffectFight_Clicked() { OpenGuildWarInfoPage(); }
+	private void FrontEffectInfo_Clicked() { OpenGuildWarInfoPage(); }
+	private void ButtonInstruction_Clicked() { GuildWarInstruction_Show(); }
+	private void GuildWarAnimPlayButton_Clicked() { GW_TOWER_ANIM_PLAY(); }
+	private void GW_TOWER_ANIM_PLAY_ONLY() { GW_TOWER_ANIM_PostProcess(); }
+	private void GuildWarReceiveCallBack(uint time) { UpdataLabelTime(time); }
+
 	private void UpdataLabelTime(uint time)
 	{
 	}
@@ -102,14 +132,14 @@ public partial class PanelGuildWar : MonoBehaviour
 	private void GuildWarTimePageClosed()
 	{
 		Main.gUIManager.Guild_War_Loading.SetActive(false);
-		Main.gUIManager.Guild_War_Info.HideChildWindow();
-		Main.gUIManager.Guild_War_Info.ClearHonorTitle();
-		Main.gUIManager.Guild_War_Info.ShowMainPage(true);
+		Main.gUIManager.Guild_War_Info.HidePanel();
+		Main.gUIManager.Guild_War_Info.ResetPanel();
+		Main.gUIManager.Guild_War_Info.ShowMainPage();
 		Main.gUIManager.Guild_War_Info.Checkbox_Tower.isChecked = false;
-		Main.gUIManager.Guild_War_Info.ChangePage(Main.gUIManager.Guild_War_Info.page_Town_GO);
-		if(Main.gUIManager.Guild_War_Info.honorTitleList[0] != null)
+		Main.gUIManager.Guild_War_Info.SwapPage(Main.gUIManager.Guild_War_Info.page_Town_GO);
+		if(Main.gUIManager.Guild_War_Info.honorTitleList[1] != null)
 		{
-			Main.gUIManager.Guild_War_Info.HonorChildWindowClosed(Main.gUIManager.Guild_War_Info.honorTitleList[1].chapterID);
+			Main.gUIManager.Guild_War_Info.OpenChapter(Main.gUIManager.Guild_War_Info.honorTitleList[1].chapterID);
 		}
 	}
 
@@ -170,13 +200,13 @@ public partial class PanelGuildWar : MonoBehaviour
 		// The loading object is turned on here, while GuildWarTimePageClosed turns it off.
 		Main.gUIManager.Guild_War_Loading.SetActive(true);
 		Main.gUIManager.Guild_War_Info.SetData ();
-		Main.gUIManager.Guild_War_Info.VerificationPackage ();
-		Main.gUIManager.Guild_War_Info.ManualOperation(false);
+		Main.gUIManager.Guild_War_Info.Reset ();
+		Main.gUIManager.Guild_War_Info.ShowPanel(false);
 		Main.gUIManager.Guild_War_Info.Checkbox_Tower.isChecked = true;
 		Main.gUIManager.Guild_War_Info.SwapPage(Main.gUIManager.Guild_War_Info.page_Town_GO);
 		if(Main.gUIManager.Guild_War_Info.honorTitleList[0] != null)
 		{
-			Main.gUIManager.Guild_War_Info.HonorChildWindowClosed(Main.gUIManager.Guild_War_Info.honorTitleList[0].chapterID);
+			Main.gUIManager.Guild_War_Info.OpenChapter(Main.gUIManager.Guild_War_Info.honorTitleList[0].chapterID);
 		}
 
 	}
@@ -222,7 +252,7 @@ public partial class PanelGuildWar : MonoBehaviour
 
 	private void GuildBattleInstructionButton_Clicked()
 	{
-		Main.gUIManager.Instruction_Info.OpenPanelGuildWarCountDown(7);
+		Main.gUIManager.Instruction_Info.Instruction(7);
 	}
 
 	private void GW_TOWER_ANIM_PrepareDEF()
@@ -267,9 +297,9 @@ public partial class PanelGuildWar : MonoBehaviour
 		Main.gUIManager.Guild_War_Loading.SetActive(false);
 		Main.gUIManager.Guild_War_Info.SetData ();
 		Main.gUIManager.Guild_War_Info.Reset ();
-		Main.gUIManager.Guild_War_Info.ManualOperation(true);
+		Main.gUIManager.Guild_War_Info.ShowPanel(true);
 		Main.gUIManager.Guild_War_Info.Checkbox_Info.isChecked = true;
-		Main.gUIManager.Guild_War_Info.SwapInfoPage(Main.gUIManager.Guild_War_Info.page_Info_GO);
+		Main.gUIManager.Guild_War_Info.SwapPage_Info(Main.gUIManager.Guild_War_Info.page_Info_GO);
 		// Old info is cleared before the waiting box is shown, so stale entries are not displayed.
 		Main.gGuildWarData.ClearInfo();
 		Main.ShowWaitingBox(2, string.Empty);

@@ -27,7 +27,7 @@ public class PanelPreBattle : MonoBehaviour
 		else
 		{
 			GuildWar_Block.SetActive(value: false);
-			GuildWar_Block_Label.gameObject.SetActive(value: false);
+			GuildWar_Block_Label.gameObject.SetActive(value: true);
 			FunctionTrigger.enabled = true;
 		}
 	}

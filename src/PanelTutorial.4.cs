@@ -451,4 +451,6 @@ public partial class PanelTutorial : MonoBehaviour
 	{
 		InstructionPanel[page].SetActive(true);
 	}
+
+	public void ʌʌʊʌʌʊʋʋʍʊʊʊʌʌʌʋʊʌʌʍʌʊʋ(int page) { Instruction(page); }
 }

@@ -26,6 +26,20 @@ public class Player
 	public int ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
 	public Player ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ { get { return this; } }
 	public Player Info { get { return this; } }
+	// In the guild war: its guild's name and its war (the strongholds held), the results of the
+	// war's rounds (one digit a round, 1 a win), how many are in and how many are yet to come
+	// in, and the build phase's deadline and its front (1 up, 2 middle, 3 down).
+	public string GuildName = "";
+	public MyGuildInfo m_MyGuildInfo;
+	public ulong PopupHide;
+	public int PopupShow, PopupShowDelay;
+	public uint ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ;
+	public int ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ;
+	public Player ʋʋʌʋʍʌʊʌʍʊʊʊʋʊʋʊʊʌʊʍʋʋʋ { get { return this; } }
+	public int ʋʋʋʍʊʋʊʋʊʋʌʌʋʍʌʊʍʍʍʍʊʍʋ { get { return PopupShow; } }
+	public int ʌʋʋʌʌʍʊʊʋʍʌʊʍʊʌʊʍʊʋʊʊʌʍ { get { return PopupShowDelay; } }
+	public ulong ʍʋʌʊʍʋʍʊʋʍʌʋʋʍʊʌʌʌʌʊʊʌʊ { get { return PopupHide; } }
+	public uint GuildID { get { return guildId; } }
 	public int Level { get { return level; } }
 	public int OpenSlotCount { get { return ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ; } }
 	public Dictionary<uint, TournamentMaster> TournamentMasters = new Dictionary<uint, TournamentMaster>();

@@ -34,6 +34,7 @@ public class TextTable
 	// The other names that the scripts look a text up by.
 	public string GetMessage(string key) { return GetText(key); }
 	public string GetString(string key) { return GetText(key); }
+	public string GetStringParam(string key) { return GetText(key); }
 	public string GetWording(string key) { return GetText(key); }
 	public string GetLine(string key) { return GetText(key); }
 	public string GetLabel(string key) { return GetText(key); }

@@ -4,6 +4,7 @@ public class TextTables
 {
 	public TextTable Messages, Texts, MsgTable;
 	public TextTable GameString { get { return Texts; } }
+	public string GetText(string key) { return Texts.GetText(key); }
 
 	public TextTables(TextTable table)
 	{

@@ -219,6 +219,53 @@ public partial class UIManager
     public PanelUpperInfo topMenu { get { return panelUpperInfo; } }
     public PanelUpperInfo boughtDailyCountLabel { get { return panelUpperInfo; } }
     public PanelGuildWar countryWarMenu { get { return panelGuildWar; } }
+    // The guild war's page, its info popup, its animation popup (the object and its script) and
+    // the popups that the war's fight closes, under the names that the war's scripts use; the
+    // war's board of messages; the page that the war's page returns to.
+    public PanelGuildWar GuildData { get { return panelGuildWar; } }
+    public PanelGuildWar gPanelGuildWar { get { return panelGuildWar; } }
+    public PanelGuildWar ʊʍʍʋʊʊʌʋʍʌʍʌʍʊʌʍʊʋʍʊʋʊʊ { get { return panelGuildWar; } }
+    public GameObject PanelGuildWar { get { return panelGuildWarGO; } }
+    public GameObject GuildWarBattle { get { return panelGuildWarGO; } }
+    public GameObject GuildWarPanel { get { return panelGuildWarGO; } }
+    public PanelGuildWarMainPopup GuildWar { get { return panelGuildWarMainPopup; } }
+    public PanelGuildWarMainPopup Guild_War_Info { get { return panelGuildWarMainPopup; } }
+    public PanelGuildWarMainPopup PanelGuildWarInfo { get { return panelGuildWarMainPopup; } }
+    public PanelGuildWarMainPopup ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ { get { return panelGuildWarMainPopup; } }
+    public GameObject mPanelGuildWar { get { return panelGuildWarMainPopupGO; } }
+    public GameObject ʋʊʋʌʌʋʋʊʌʊʍʋʍʋʍʋʌʌʊʌʋʋʍ { get { return panelGuildWarMainPopupGO; } }
+    public GameObject Guild_War_Loading { get { return waitingObject; } }
+    public GameObject GuildWarInfoBG { get { return panelGuildWarMainPopupGO.transform.Find("Background").gameObject; } }
+    public GameObject PopupGuildWarPrefab;
+    public PanelPopupGuildWarAnim popupAnim;
+    public GameObject mPopupBasic { get { return PopupGuildWarPrefab; } set { PopupGuildWarPrefab = value; } }
+    public GameObject ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ { get { return PopupGuildWarPrefab; } set { PopupGuildWarPrefab = value; } }
+    public PanelPopupGuildWarAnim mPopupBasicImg { get { return popupAnim; } set { popupAnim = value; } }
+    public PanelPopupGuildWarAnim ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ { get { return popupAnim; } set { popupAnim = value; } }
+    public GameObject Popup_GuildSkill { get { return panelGuildWarGO.transform.Find("PopupGuildSkill").gameObject; } }
+    public GameObject PopupGuildWarJoinDress { get { return panelGuildWarGO.transform.Find("PopupJoinDress").gameObject; } }
+    public GameObject PopupGuildWarSelectDress { get { return panelGuildWarGO.transform.Find("PopupSelectDress").gameObject; } }
+    public GameObject ʌʋʍʋʍʋʌʌʌʌʊʊʋʊʋʋʍʋʌʊʍʌʋ { get { return Popup_GuildSkill; } }
+    public GameObject ʊʍʊʊʍʌʍʋʌʋʍʊʌʋʍʍʍʋʍʊʊʋʋ { get { return PopupGuildWarJoinDress; } }
+    public HidePopup gPopupGuildSkill { get { return Popup_GuildSkill.GetComponent<HidePopup>(); } }
+    public HidePopup ʌʋʍʍʋʋʌʊʍʌʊʋʋʍʍʋʊʍʍʊʌʍʊ { get { return gPopupGuildSkill; } }
+    public HidePopup gPopupGuildWarJoinDress { get { return PopupGuildWarJoinDress.GetComponent<HidePopup>(); } }
+    public HidePopup ʋʍʊʊʍʋʍʌʍʌʋʍʊʋʌʍʋʋʍʍʋʊʌ { get { return gPopupGuildWarJoinDress; } }
+    public HidePopup gPopupGuildWarSelectDress { get { return PopupGuildWarSelectDress.GetComponent<HidePopup>(); } }
+    public PanelPreBattle PopupGuildWarResult { get { return panelPreBattle; } }
+    public BattleScene gGuildWarArmy { get { return battleScene; } }
+    public BattleScene ʌʊʋʋʌʌʍʌʌʌʋʋʊʋʊʌʊʍʊʌʌʍʌ { get { return battleScene; } }
+    public PanelTutorial gInstruction { get { return panelTutorial; } }
+    public PanelTutorial Instruction_Info { get { return panelTutorial; } }
+    public GameObject Panel_Battle { get { return battleSceneGO; } }
+    public UIManager gMessageBoard { get { return this; } }
+    public List<string> GuildWarMsgList = new List<string>();
+    public UIManager processMessage { get { return this; } }
+    public void SetMessage(string message) { Main.ShowPopUpBox(message, 0, null); }
+    public PageGuildWarMsg pageGuildWarMsg { get { return panelGuildWarMainPopupGO.GetComponentsInChildren<PageGuildWarMsg>(true)[0]; } }
+    public MonoBehaviour nowUIPanel { get { return currentUIPanel; } }
+    public MonoBehaviour preUIPanel;
+    public void SetPreUIPanel(MonoBehaviour panel) { preUIPanel = panel; }
     public PanelCopperPopUp dataScript { get { return panelCopperPopUp; } }
     public GameObject title { get { return panelCopperPopUpGO; } }
     public GameObject resetCDPrompt, FacebookFriendList, FacebookFriendListPanel;

@@ -65,6 +65,31 @@ public class GameServer
 
 	public List<Guild> guilds = new List<Guild>();
 
+	// A guild's war: the enemy's name; its phases (the status byte and how long it lasts), run in
+	// turn from the server's start and again; the rounds' results (1 a win); the towers (ours 0 to
+	// 3, main, up, middle, down, then the enemy's) with level, HP and experience; the fronts of the
+	// three lanes (-1 at our side, 0 between, 1 at theirs; index 0 unused); the players by account
+	// (side, faction, tower slot); the strongholds' points by slot and which of them the guild holds (1), in the page's order; the
+	// board's messages (writer, time, text).
+	public class War
+	{
+		public uint guildId;
+		public string enemy;
+		public List<byte> phases = new List<byte>();
+		public List<uint> durations = new List<uint>();
+		public List<int> results = new List<int>();
+		public int roundsSettled;
+		public List<ushort> level = new List<ushort>(), hp = new List<ushort>();
+		public List<uint> exp = new List<uint>();
+		public List<int> fronts = new List<int> { 0, 0, 0, 0 };
+		public Dictionary<uint, int[]> players = new Dictionary<uint, int[]>();
+		public List<uint> slotPoints = new List<uint>(), held = new List<uint>();
+		public List<string> writers = new List<string>(), texts = new List<string>();
+		public List<uint> times = new List<uint>();
+	}
+
+	public List<War> wars = new List<War>();
+
 	// A commission that an account runs in one of its slots: its cards, its end and its reward.
 	public class Running
 	{
@@ -159,6 +184,47 @@ public class GameServer
 			{
 				uint end = uint.Parse(f[10]);
 				copperShop.Add(new Goods { id = uint.Parse(f[1]), itemId = uint.Parse(f[2]), itemNum = uint.Parse(f[3]), name = f[4], icon = f[5], costType = int.Parse(f[6]), costItemId = uint.Parse(f[7]), price = uint.Parse(f[8]), limit = uint.Parse(f[9]), saleEnd = end == 0 ? 0 : ServerTime + end, description = f[11] });
+			}
+			else if (f[0] == "war")
+			{
+				War w = new War { guildId = uint.Parse(f[1]), enemy = f[2] };
+				foreach (string phase in f[3].Split(';'))
+				{
+					w.phases.Add(byte.Parse(phase.Split(':')[0]));
+					w.durations.Add(uint.Parse(phase.Split(':')[1]));
+				}
+				w.results.AddRange(Array.ConvertAll(f[4].ToCharArray(), c => c - '0'));
+				wars.Add(w);
+			}
+			else if (f[0] == "tower")
+			{
+				War w = wars[wars.Count - 1];
+				w.level.Add(ushort.Parse(f[1]));
+				w.hp.Add(ushort.Parse(f[2]));
+				w.exp.Add(uint.Parse(f[3]));
+			}
+			else if (f[0] == "front")
+			{
+				wars[wars.Count - 1].fronts[int.Parse(f[1])] = int.Parse(f[2]);
+			}
+			else if (f[0] == "warplayer")
+			{
+				wars[wars.Count - 1].players[Find(f[1]).accountId] = Array.ConvertAll(f[2].Split(';'), int.Parse);
+			}
+			else if (f[0] == "stronghold")
+			{
+				wars[wars.Count - 1].slotPoints.Add(uint.Parse(f[1]));
+			}
+			else if (f[0] == "holds")
+			{
+				wars[wars.Count - 1].held.AddRange(Array.ConvertAll(f[1].Split(';'), uint.Parse));
+			}
+			else if (f[0] == "warmsg")
+			{
+				War w = wars[wars.Count - 1];
+				w.writers.Add(f[1]);
+				w.times.Add(ServerTime - uint.Parse(f[2]));
+				w.texts.Add(f[3]);
 			}
 			else if (f[0] == "tutorial")
 			{
@@ -518,6 +584,53 @@ public class GameServer
 			bytes.Add((byte)rest);
 		}
 		return bytes.ToArray();
+	}
+
+	// The war of the account's guild (null for none) as it stands now: the phase that the server's
+	// clock has reached and when it ends. Each fight that has ended is settled once: the guild
+	// wins it when the enemy's towers have less HP left than its own.
+	public War WarOf(uint accountId, out byte status, out uint statusEnd)
+	{
+		status = 0;
+		statusEnd = 0;
+		Guild guild = GuildOf(accountId);
+		War w = guild == null ? null : wars.Find(x => x.guildId == guild.id);
+		if (w == null)
+		{
+			return null;
+		}
+		uint cycle = 0;
+		foreach (uint d in w.durations)
+		{
+			cycle += d;
+		}
+		uint elapsed = ServerTime - startedAt, at = elapsed / cycle * cycle, fightsEnded = 0;
+		for (int i = 0; ; i = (i + 1) % w.phases.Count)
+		{
+			if (w.phases[i] == 3 && at + w.durations[i] <= elapsed)
+			{
+				fightsEnded++;
+			}
+			if (at + w.durations[i] > elapsed)
+			{
+				status = w.phases[i];
+				statusEnd = startedAt + at + w.durations[i];
+				break;
+			}
+			at += w.durations[i];
+		}
+		uint fightsPerCycle = (uint)w.phases.FindAll(p => p == 3).Count;
+		fightsEnded += elapsed / cycle * fightsPerCycle;
+		for (; w.roundsSettled < fightsEnded; w.roundsSettled++)
+		{
+			int ours = 0, theirs = 0;
+			for (int t = 0; t < w.hp.Count; t++)
+			{
+				if (t < 4) ours += w.hp[t]; else theirs += w.hp[t];
+			}
+			w.results.Add(theirs < ours ? 1 : 0);
+		}
+		return w;
 	}
 
 	// The account's guild, and its members.

@@ -26,6 +26,12 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	public string spriteName = "";
+	public UIAtlas atlas;
+
+	// Sizes the widget to its sprite; nothing is drawn here.
+	public void MakePixelPerfect()
+	{
+	}
 }
 
 public class UITexture : UIWidget
@@ -60,6 +66,17 @@ public class UI2DSprite : UIWidget
 // An atlas of sprites; the tables hold one for their icons.
 public class UIAtlas : MonoBehaviour
 {
+	public class Sprite
+	{
+		public string name;
+	}
+
+	public System.Collections.Generic.List<Sprite> spriteList = new System.Collections.Generic.List<Sprite>();
+
+	public Sprite GetSprite(string name)
+	{
+		return spriteList.Find(s => s.name == name);
+	}
 }
 
 public class UISlider : MonoBehaviour

@@ -97,6 +97,11 @@ namespace UnityEngine
 		}
 	}
 
+	// Plays a model's animation clips; the host has none to play.
+	public class Animation : Behaviour
+	{
+	}
+
 	public class Behaviour : Component
 	{
 		bool isEnabled = true;

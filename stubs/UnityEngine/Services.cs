@@ -355,6 +355,10 @@ namespace UnityEngine
 			{
 				return prefab;
 			}
+			if (prefab != null && typeof(Component).IsAssignableFrom(type))
+			{
+				return prefab.GetComponent(type);
+			}
 			string file = FindFile(path);
 			if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
 			{

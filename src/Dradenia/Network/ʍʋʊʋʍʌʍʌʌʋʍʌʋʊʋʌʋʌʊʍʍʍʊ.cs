@@ -1,7 +1,11 @@
+global using ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ = Dradenia.Network.ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ;
+
 namespace Dradenia.Network
 {
-	// One of the messages that the two factories of ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ make.
+	// One of the messages that the two factories of ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ make. Its two handlers
+	// hear the guild war's start and its messages, each with its time.
 	public class ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ : ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ
 	{
+		public static System.Action<uint> ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ, ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ;
 	}
 }
