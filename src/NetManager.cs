@@ -497,7 +497,8 @@ public class NetManager
 
 	// The war of the player's guild from the server, as it stands now; the reply, a frame later,
 	// brings the war's players, strongholds, rounds and board (or only ends the wait, for a guild
-	// at no war), starts the war's popup when its
+	// at no war), the attacking page's events (the two guilds, their main towns' levels, the phase's
+	// end), starts the war's popup when its
 	// fight begins, and applies the state to the war's page, which asks again at its next update.
 	public void GetGuildWarInfo()
 	{
@@ -541,6 +542,13 @@ public class NetManager
 				ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ(now);
 			}
 			page.GuildWarUpdate(status, statusEnd, now + 10, new List<ushort>(war.level), new List<ushort>(war.hp), new List<uint>(war.exp), new List<int>(war.fronts), war.enemy);
+			PageGuildAttacking attacking = page.GetComponentsInChildren<PageGuildAttacking>(true)[0];
+			attacking.Event_Occupy_Attack_Name(player.GuildName);
+			attacking.Event_War_Defend_Name(war.enemy);
+			attacking.Event_Attack_Level(war.level[0]);
+			attacking.Event_Occupy_Defend_Point(war.level[4]);
+			attacking.Event_Execute_War_RemainTime(statusEnd);
+			attacking.UpdateAttackDefendRatio();
 		}));
 	}
 

@@ -89,6 +89,12 @@ public class GuildWarTests
 		Assert.Equal("24", page.labelDefendPoint.text);
 		Assert.Equal(14f / 38f, page.sliderAtkPoint.sliderValue);
 		Assert.Equal("00:00:30", page.labelWarRemainTime.text);
+		// The next update's events name the two guilds and their main towns' levels.
+		Host.Execute("wait 11");
+		Assert.Equal("Iron Wolves", page.labelAttackName.text);
+		Assert.Equal("Black Ravens", page.labelDefendName.text);
+		Assert.EndsWith("3", page.labelAttackLevel.text);
+		Assert.Equal("00:00:19", page.labelWarRemainTime.text);
 
 		OneBBSMessage[] board = Main.gUIManager.pageGuildWarMsg.messageGrid.GetComponentsInChildren<OneBBSMessage>(true);
 		Assert.Equal(2, board.Length);
