@@ -640,12 +640,8 @@ public static class Scene
 		Fill(pre);
 		pre.FunctionTrigger = Child(holder.panelPreBattleGO, "Trigger").AddComponent<BoxCollider>();
 
-		PanelGuildWarMainPopup popup = holder.panelGuildWarMainPopupGO.GetComponent<PanelGuildWarMainPopup>();
-		Fill(popup);
-		Child(popup.gameObject, "Background");
-		PageGuildWarMsg board = Child(popup.gameObject, "Board").AddComponent<PageGuildWarMsg>();
-		Fill(board);
-		holder.panelGuildWarMainPopupGO.SetActive(false);
+		Label(go, "ShowMainPopup", "Info").gameObject.AddComponent<ButtonShowGuildWarMainPopup>();
+		MainPopup();
 
 		GameObject anim = Prefab("Panel PopupGuildWar_anim", typeof(BoxCollider));
 		Fill(anim.AddComponent<PanelPopupGuildWarAnim>());
@@ -672,6 +668,79 @@ public static class Scene
 		row = Prefab("OneStronghold");
 		Fill(row.AddComponent<OneStronghold>());
 		Resources.prefabs["Prefab/UI/OneStronghold"] = row;
+	}
+
+	// The guild war's info popup: its shop, town and info pages with their grids and tabs, its
+	// board, and the rows of its chapters, missions, build info and ranking; the town items' popup
+	// and its item row.
+	static void MainPopup()
+	{
+		GameObject go = holder.panelGuildWarMainPopupGO;
+		PanelGuildWarMainPopup popup = go.GetComponent<PanelGuildWarMainPopup>();
+		popup.hideScript = go.AddComponent<HidePopup>();
+		popup.page_Shop_GO = Child(go, "Shop");
+		popup.page_Town_GO = Child(go, "Town");
+		popup.page_Info_GO = Child(go, "Info");
+		for (int i = 0; i < 3; i++)
+		{
+			popup.productList[i] = Child(popup.page_Shop_GO, "Products" + i).AddComponent<UIGrid>();
+		}
+		popup.elementTitleDrag = Child(popup.page_Town_GO, "Chapters");
+		popup.elementTitleDrag.AddComponent<UIPanel>();
+		popup.gridElements_Town_Chapter = Child(popup.elementTitleDrag, "Grid").AddComponent<UIGrid>();
+		popup.elementDetailDrag = Child(popup.page_Town_GO, "Missions");
+		popup.elementDetailDrag.AddComponent<UIPanel>();
+		popup.gridElements_Town_Quest = Child(popup.elementDetailDrag, "Grid").AddComponent<UIGrid>();
+		foreach (string side in new[] { "Build_ourselves", "Build_enemy", "Fight_ourselves", "Fight_enemy" })
+		{
+			GameObject drag = Child(popup.page_Info_GO, "Drag_Info_" + side);
+			typeof(PanelGuildWarMainPopup).GetField("Drag_Info_" + side).SetValue(popup, drag);
+			typeof(PanelGuildWarMainPopup).GetField("Grid_Info_" + side).SetValue(popup, Child(drag, "Grid").AddComponent<UIGrid>());
+		}
+		Fill(popup);
+		popup.tweenPanel.AddComponent<TweenPosition>();
+		popup.blackPanel.AddComponent<TweenAlpha>();
+		Child(go, "Background");
+		UILabel[] tabs = { popup.labelProductTagHeader, popup.labelGW_ItemTagHeader, popup.labelExchangeTagHeader };
+		for (int i = 0; i < 3; i++)
+		{
+			tabs[i].gameObject.AddComponent<UIButtonActivate>().target = popup.productList[i].gameObject;
+		}
+		popup.pageGuildWarMsg = popup.pageBBS = Child(popup.page_Info_GO, "Board").AddComponent<PageGuildWarMsg>();
+		Fill(popup.pageGuildWarMsg);
+		go.SetActive(false);
+
+		GameObject row = Prefab("OneHonorTitle", typeof(UIDragObject));
+		OneHonorTitle title = row.AddComponent<OneHonorTitle>();
+		title.ownDrag = row.GetComponent<UIDragObject>();
+		Fill(title);
+		row.AddComponent<UIButtonMessage>().functionName = "OnTitleClick";
+		Resources.prefabs["MSG_NOT_ENOUGH_ITEM_GMOENY"] = row;
+		row = Prefab("HonorDetail");
+		Fill(row.AddComponent<HonorDetail>());
+		Resources.prefabs["Prefab/UI/HonorDetail"] = row;
+		row = Prefab("GuildWarInfoBuildTown");
+		Fill(row.AddComponent<GuildWarInfoBuildTown>());
+		Resources.prefabs["Prefab/UI/GuildWarInfoBuildTown"] = row;
+		row = Prefab("GuildWarInfoBuildItem");
+		Fill(row.AddComponent<GuildWarInfoBuildItem>());
+		Resources.prefabs["Prefab/UI/GuildWarInfoBuildItem"] = row;
+		row = Prefab("OneRankingGuildWar", typeof(BoxCollider));
+		Fill(row.AddComponent<OneRankingGuildWar>());
+		Resources.prefabs["Prefab/UI/OneRankingGuildWar"] = row;
+
+		GameObject itemsGO = holder.panelGuildWarTownItemGO;
+		PanelGuildWarTownItem items = itemsGO.GetComponent<PanelGuildWarTownItem>();
+		items.hideScript = itemsGO.AddComponent<HidePopup>();
+		Fill(items);
+		items.tweenPanel.AddComponent<TweenPosition>();
+		items.blackPanel.AddComponent<TweenAlpha>();
+		row = Prefab("GuildWarItemUseBox", typeof(BoxCollider));
+		GuildWarItemUseBox box = row.AddComponent<GuildWarItemUseBox>();
+		Fill(box);
+		box.CopperShopItemOnPress = new CopperShopItemBox2.OnPress();
+		row.AddComponent<UIButtonMessage>().functionName = "ClickAssign";
+		Resources.prefabs["Prefab/UI/GuildWarItemUseBox"] = row;
 	}
 
 	// A card tile on a screen, from the card prefab.

@@ -11,6 +11,14 @@ global using CopperShopTableItem = ChargeShopData;
 public class ChargeShopData
 {
 	public uint id, itemId, price, itemNum = 1, costItemId, limit, bought, saleEnd;
+	// A guild war shop row's tab (6 to 8), and the war popup's names for it and the row's id.
+	public uint typeID;
+	public uint page { get { return typeID; } }
+	public uint Category { get { return typeID; } }
+	public uint ʋʊʍʌʊʍʌʋʌʋʌʍʊʌʍʌʌʋʌʍʋʋʋ { get { return typeID; } }
+	public uint uniqueID { get { return id; } }
+	public uint ItemId { get { return id; } }
+	public uint ʌʍʍʍʍʍʌʌʌʊʋʌʌʊʌʋʍʌʋʋʊʊʋ { get { return id; } }
 	public int costType = -111;
 	public string name = "", icon = "", description = "";
 

@@ -22,6 +22,26 @@ public class GOButton : MonoBehaviour
 
 	public OnButtonClick onButtonClick;
 
+	// Whether the button takes clicks, under the names that the guild war's rows switch it by.
+	public bool isEnabled { get { return enabled; } set { enabled = value; } }
+	public void SetEnabled(bool value) { enabled = value; }
+	public void SetLock(bool value) { enabled = value; }
+	public void Unlock(bool value) { enabled = value; }
+	public void SetToDo(bool value) { enabled = value; }
+	public bool IsToDo() { return enabled; }
+	public void SetState(bool value) { enabled = value; }
+	public void SetActiveState(bool value) { enabled = value; }
+	public void SetAvailable(bool value) { enabled = value; }
+	public void SetUsable(bool value) { enabled = value; }
+	public void SetReady(bool value) { enabled = value; }
+	public void SetClickable(bool value) { enabled = value; }
+	public void SetButtonActive(bool value) { enabled = value; }
+	public void SetButtonEnable(bool value) { enabled = value; }
+	public void SetButtonShow(bool value) { enabled = value; }
+	public void SetButtonCollieder(bool value) { enabled = value; }
+	public void ʊʌʋʊʋʋʊʋʋʌʊʍʋʊʌʋʊʋʌʌʋʍʍ(bool value) { enabled = value; }
+	public void ʋʌʋʌʌʊʌʋʋʋʍʊʊʍʍʊʍʋʊʊʌʍʌ(bool value) { enabled = value; }
+
 	void OnClick()
 	{
 		if (onButtonClick != null)

@@ -75,6 +75,59 @@ public class Global
 	public TextTable messages { get { return texts; } }
 	public TextTable m_TextTable { get { return texts; } }
 	public TextTable gWarZoneData { get { return texts; } }
+	// The guild war's towns (Tables/GuildWarConfigPage) and town missions (Tables/GuildWarMission),
+	// its shop's goods, the bag as a list, and the tables, texts and the player's war data under
+	// the names that the war's popup, rows and items use.
+	public HonorChapterData.Table GuildWarConfigPage = new HonorChapterData.Table();
+	public MissionData.Table GuildWarMissions = new MissionData.Table();
+	public Dradenia.Network.GWShopData gWShopData;
+	public ItemContainer itemContainer = new ItemContainer();
+	public string CopperShopType;
+	public Global GameTables { get { return this; } }
+	public Global gConnectMgr { get { return this; } }
+	public Global Items { get { return this; } }
+	public Global guildWar { get { return this; } }
+	public Global COMM { get { return this; } }
+	public Global COMM_Item { get { return this; } }
+	public Global COMM_Partner { get { return this; } }
+	public Global GameData { get { return this; } }
+	public Global markShopData { get { return this; } }
+	public Global m_HonorMgr { get { return this; } }
+	public Global GetHonorData { get { return this; } }
+	public Global GetHonor { get { return this; } }
+	public TextTable gCMLang { get { return texts; } }
+	public TextTable langData { get { return texts; } }
+	public TextTable stringData { get { return texts; } }
+	public TextTable StringTable { get { return texts; } }
+	public TextTable COMM_Main { get { return texts; } }
+	public HonorChapterData.Table gCacheData { get { return GuildWarConfigPage; } }
+	public HonorChapterData.Table statusList { get { return GuildWarConfigPage; } }
+	public HonorChapterData.Table GuildWarTownTable { get { return GuildWarConfigPage; } }
+	public HonorChapterData.Table HonorTitles { get { return GuildWarConfigPage; } }
+	public HonorChapterData.Table honorMapRewardMgr { get { return GuildWarConfigPage; } }
+	public MissionData.Table gHonorTaskData { get { return GuildWarMissions; } }
+	public MissionData.Table honorSectionRewardMgr { get { return GuildWarMissions; } }
+	public NetManager networkMgr { get { return Main.netManager; } }
+	public PlayerData m_kBag { get { return Main.mPlayerData; } }
+	public Dictionary<uint, CashItemData> CONFIG_ITEM_USE_CSV { get { return cashItems; } }
+	// The town items' buff times and use times by item, in seconds.
+	public Dictionary<uint, uint> SKILLINFO_TypeID_BUFFList = new Dictionary<uint, uint>(), InitTimeItemList = new Dictionary<uint, uint>();
+	public HonorChapterData.Table ʍʌʌʊʌʊʍʍʋʊʌʊʊʋʍʊʋʋʊʌʊʊʌ { get { return GuildWarConfigPage; } }
+	public MissionData.Table ʋʊʌʊʋʋʌʍʋʋʍʋʋʍʊʍʊʍʌʋʌʌʋ { get { return GuildWarMissions; } }
+	public CashItemData getData(uint uid) { return GetItem(uid); }
+	public CashItemData ITEM_CSV(uint uid) { return GetItem(uid); }
+	public CashItemData Get_ITEM_CSV(uint uid) { return GetItem(uid); }
+	public CashItemData LookupItem(uint uid) { return GetItem(uid); }
+	public CashItemData GetItemValue(uint uid) { return GetItem(uid); }
+	public CashItemData GetItemData(uint uid) { return GetItem(uid); }
+	public PartnerCSV Get_ITEM_SKILL_CSV(uint uid) { return masterData.partnerMst.partnerDict.GetValueOrDefault(uid.ToString()); }
+	public MarkShop GetMarkShop(uint uid) { return new MarkShop { ExchangePreconditionItemIcon = GetItem(uid).Icon }; }
+	public HonorChapterData GetTownCriterionBook(uint id) { return GuildWarConfigPage.GetChapter(id); }
+	public HonorChapterData GetMarkShopCriterionBook(uint id) { return GuildWarConfigPage.GetChapter(id); }
+	public HonorChapterData GetInfoCriterionBook(uint id) { return GuildWarConfigPage.GetChapter(id); }
+	public List<MissionData> GetTownCriterion(uint id) { return GuildWarMissions.GetHonorTasks(id); }
+	public List<MissionData> GetMarkShopCriterion(uint id) { return GuildWarMissions.GetHonorTasks(id); }
+	public List<MissionData> GetInfoCriterion(uint id) { return GuildWarMissions.GetHonorTasks(id); }
 	public Global data { get { return this; } }
 	public Global dataManager { get { return this; } }
 	public Global dataMgr { get { return this; } }
@@ -228,6 +281,8 @@ public class Global
 		cashItems = MasterData.Keyed<uint, CashItemData>("Tables/CashItems", i => i.uid);
 		skillTable.Load("Tables/SkillTable");
 		GuildMissionParams.missions = MasterData.Keyed<uint, MissionData>("Tables/GuildMission", m => m.missionID);
+		GuildWarConfigPage.mDataByID = MasterData.Keyed<uint, HonorChapterData>("Tables/GuildWarConfigPage", c => c.ID);
+		GuildWarMissions.missions = MasterData.Keyed<uint, MissionData>("Tables/GuildWarMission", m => m.missionID);
 		commissionResourceDict = MasterData.Keyed<uint, GuildCommissionResourceData>("Tables/GuildCommissionResource", r => r.resourceID);
 		tournamentData.packRules.Load("Tables/TournamentPackRule");
 		rankPreviewTable.Load("Tables/RankPreview");

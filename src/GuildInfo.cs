@@ -8,6 +8,9 @@ public class GuildInfo
 {
 	public uint id, level, funds, commissionResource, leaderId, assistantId;
 	public string name = "", leaderName = "", assistantName = "";
+	public string GuildName { get { return name; } }
+	public string Name { get { return name; } }
+	public string strGuildName { get { return name; } }
 	public List<GuildMember> members = new List<GuildMember>();
 	public Dictionary<uint, uint> commissionEnds = new Dictionary<uint, uint>();
 	public Dictionary<uint, MissionState> missions = new Dictionary<uint, MissionState>();

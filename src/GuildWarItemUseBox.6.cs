@@ -98,7 +98,7 @@ public class GuildWarItemUseBox : MonoBehaviour
         {
             return;
         }
-        ConfigTable.ITEM iTEM = Main.gGlobal.COMM.COMM_Item.ITEM_CSV(iu.ItemID);
+        ItemCSV iTEM = Main.gGlobal.COMM.COMM_Item.ITEM_CSV(iu.ItemID);
         CONFIG_ITEM_USE cONFIG_ITEM_USE = null;
         Main.gTable.CONFIG_ITEM_USE_CSV.TryGetValue(iu.ItemID, out cONFIG_ITEM_USE);
         this.ishopIdx = iTEM.ID;
@@ -154,10 +154,21 @@ public class GuildWarItemUseBox : MonoBehaviour
         }
         else
         {
-            this.selectedFrameGO2.SetActive(false);
+            this.selectedFrameGO2.SetActive(true);
         }
         // This is stored last, so an exception above keeps the previous item.
         this.itemUse = iu;
+    }
+
+    // The town items' popup fills the row with a bag item, and shows its count again.
+    public void SetData(ItemInfo item)
+    {
+        Init(item);
+    }
+
+    public void UpdateNo()
+    {
+        Init(itemUse);
     }
 
     public void AssignItem()

@@ -10,6 +10,11 @@ public class HidePopup : MonoBehaviour
 
 	public void hide() { hideMyObject(); }
 	public void HidePanel() { hideMyObject(); }
+	public void HideObject() { hideMyObject(); }
+	public void CloseScript() { hideMyObject(); }
+	public void OnClickHide() { hideMyObject(); }
+	public void OnHidePopup() { hideMyObject(); }
+	public void HidePopUpImmediately() { hideMyObject(); }
 	public void hideObject() { hideMyObject(); }
 	// Closes the popup only, back to the panel under it.
 	public void ShowMyPanel() { hideMyObject(); }

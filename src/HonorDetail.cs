@@ -186,8 +186,8 @@ public class HonorDetail : MonoBehaviour
             if (timeSpan.TotalSeconds > 0.0)
             {
                 countDownTime = (uint)timeSpan.TotalSeconds;
-                MissionData tValue = Main.gGlobal.dataMgr.missionTable.GetMission(Main.gSession.becareStrongholdId);
-                MissionItemData missionValue = Main.gGlobal.dataMgr.itemTable.GetItem(Main.gSession.becareMissionId);
+                MissionData tValue = Main.gGlobal.dataMgr.GuildWarMissions.GetMission(Main.gSession.becareStrongholdId);
+                MissionItemData missionValue = Main.gGlobal.dataMgr.CashItems.GetItem(Main.gSession.becareMissionId);
                 // The boost item the session reports is shown only on the panel whose MissionData
                 // is the one stored for the active stronghold. Other panels keep the empty slot
                 // but still pick up the cooldown.
@@ -542,9 +542,9 @@ public class HonorDetail : MonoBehaviour
         // In the READY, REST and END states the start button is forced off on every frame. This
         // overrides any refresh made earlier in the frame. These are the same states that CanDo
         // rejects.
-        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_READY ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_REST ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_END)
+        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_REST ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END)
         {
             doMission.isEnabled = false;
             buttonDoQuest.isEnabled = false;
@@ -637,7 +637,7 @@ public class HonorDetail : MonoBehaviour
                 Main.gUIManager.topPanel.Refresh();
                 if (!Main.gSession.bCompleteTutorial)
                 {
-                    Main.gUIManager.guiWindow.ShowTutorial();
+                    Main.gUIManager.guiWindow.NextTutorial();
                 }
                 waitingRewardTime_Effect = 1135f;
             }
@@ -670,8 +670,8 @@ public class HonorDetail : MonoBehaviour
             }
         }
 
-        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_IDLE ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_CLOSED)
+        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_CLOSED)
         {
             doMission.isEnabled = true;
             buttonDoQuest.SetClickable(true);
@@ -715,7 +715,7 @@ public class HonorDetail : MonoBehaviour
         if (BuildOrFight)
         {
             DateTime dtEnd = new DateTime(-41, 0, 0, 1, 1, 1, 0).AddSeconds(Main.gSession.becareBuildTIME).ToLocalTime();
-            TimeSpan timeSpan = dtEnd.Subtract(Main.GetServerTime());
+            TimeSpan timeSpan = dtEnd.Subtract(Main.ServerDateTime());
             if (timeSpan.TotalSeconds > 1725.0)
             {
                 countDownTime = (uint)timeSpan.TotalSeconds;
@@ -759,9 +759,9 @@ public class HonorDetail : MonoBehaviour
             return false;
         }
 
-        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_READY ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_REST ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_END)
+        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_REST ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END)
         {
             return false;
         }
@@ -781,9 +781,9 @@ public class HonorDetail : MonoBehaviour
             return false;
         }
 
-        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_IDLE ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_READY ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_CLOSED)
+        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_CLOSED)
         {
             return true;
         }
@@ -803,9 +803,9 @@ public class HonorDetail : MonoBehaviour
             return false;
         }
 
-        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_READY ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_RESULT ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_IDLE)
+        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_RESULT ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE)
         {
             return true;
         }
@@ -825,9 +825,9 @@ public class HonorDetail : MonoBehaviour
             return false;
         }
 
-        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_READY ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_RESULT ||
-            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_IDLE)
+        if (Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_RESULT ||
+            Main.gUIManager.guiGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE)
         {
             return true;
         }
@@ -1352,7 +1352,7 @@ public class HonorDetail : MonoBehaviour
     public void SetItem(uint itemID)
     {
         ItemID = itemID;
-        MissionItemData itemData = Main.gGlobal.dataMgr.itemTable.GetItem(itemID);
+        MissionItemData itemData = Main.gGlobal.dataMgr.CashItems.GetItem(itemID);
         if (itemData != null)
         {
             ItemTitleLabel.text = itemData.missionTitle;
@@ -1377,7 +1377,7 @@ public class HonorDetail : MonoBehaviour
     public void SetRewardItem(uint itemID)
     {
         ItemID = itemID;
-        MissionItemData itemData = Main.gGlobal.dataMgr.itemTable.FindItem(itemID);
+        MissionItemData itemData = Main.gGlobal.dataMgr.CashItems.FindItem(itemID);
         if (itemData != null)
         {
             ItemTitleLabel.text = itemData.missionTitle;
@@ -1402,7 +1402,7 @@ public class HonorDetail : MonoBehaviour
     public void ClearItem(uint itemID)
     {
         ItemID = itemID;
-        MissionItemData itemData = Main.gGlobal.dataMgr.itemTable.FindItem(itemID);
+        MissionItemData itemData = Main.gGlobal.dataMgr.CashItems.FindItem(itemID);
         if (itemData != null)
         {
             ItemTitleLabel.text = itemData.missionTitle;
@@ -1465,12 +1465,12 @@ public class HonorDetail : MonoBehaviour
             guildSetGO.SetActive(true);
 
             DateTime dtEnd = new DateTime(-161, 0, 0, 0, 1, 0, 0).AddSeconds(Main.gSession.becareBuildTIME).ToLocalTime();
-            TimeSpan timeSpan = dtEnd.Subtract(Main.GetServerTime());
+            TimeSpan timeSpan = dtEnd.Subtract(Main.ServerDateTime());
             if (timeSpan.TotalSeconds > 357.0)
             {
                 countDownTime = (uint)timeSpan.TotalSeconds;
-                MissionData tValue = Main.gGlobal.dataMgr.missionTable.FindMission(Main.gSession.becareStrongholdId);
-                MissionItemData missionValue = Main.gGlobal.dataMgr.itemTable.LookupItem(Main.gSession.becareMissionId);
+                MissionData tValue = Main.gGlobal.dataMgr.GuildWarMissions.FindMission(Main.gSession.becareStrongholdId);
+                MissionItemData missionValue = Main.gGlobal.dataMgr.CashItems.LookupItem(Main.gSession.becareMissionId);
                 if (missionValue != null && tValue == itemInfo)
                 {
                     ItemTitleLabel.text = missionValue.missionTitle;
@@ -1563,7 +1563,7 @@ public class HonorDetail : MonoBehaviour
     public void AddMissionReward(uint rewardID)
     {
         ItemID = rewardID;
-        MissionItemData itemData = Main.gGlobal.dataMgr.itemTable.GetItemValue(rewardID);
+        MissionItemData itemData = Main.gGlobal.dataMgr.CashItems.GetItemValue(rewardID);
         if (itemData != null)
         {
             ItemTitleLabel.text = itemData.missionTitle;
@@ -1588,7 +1588,7 @@ public class HonorDetail : MonoBehaviour
     public void AddMissionCompleteReward(uint rewardID)
     {
         ItemID = rewardID;
-        MissionItemData itemData = Main.gGlobal.dataMgr.itemTable.GetItem(rewardID);
+        MissionItemData itemData = Main.gGlobal.dataMgr.CashItems.GetItem(rewardID);
         if (itemData != null)
         {
             ItemTitleLabel.text = itemData.missionTitle;
@@ -1666,5 +1666,22 @@ public class HonorDetail : MonoBehaviour
             lv.text = Main.gGlobal.dataMgr.langData.GetEntry("MSG_CHARGE_SHOP_MESSAGE_2");
         else
             lv.text = Main.gGlobal.dataMgr.langData.GetLabel("Char_UPSTR");
+    }
+    // The popup's other names for a row made in its mission grid, filled, and asked whether it can
+    // be done; a mission's end shows its town's missions again with the war's new values.
+    public static HonorDetail CreateHonorDetail(GameObject self, Vector3 pos, out GameObject ret) { return InitMenu(self, pos, out ret); }
+    public static HonorDetail ʌʊʋʍʋʍʌʌʌʍʌʋʍʌʋʊʋʍʋʋʊʌʋ(GameObject self, Vector3 pos, out GameObject ret) { return InitMenu(self, pos, out ret); }
+    public static HonorDetail Instantiate(GameObject self, Vector3 pos, out GameObject ret) { return InitMenu(self, pos, out ret); }
+    public void SetInfoForSearch(MissionData itemInfo, byte begin, TownValue targetTown) { SetInfo(itemInfo, begin, targetTown); }
+    public void ʍʊʋʍʊʌʍʍʊʋʍʌʋʍʊʊʊʋʊʊʋʋʋ(MissionData itemInfo, byte begin, TownValue targetTown) { SetInfo(itemInfo, begin, targetTown); }
+    public void SetItemInfo(uint itemID) { SetItem(itemID); }
+    public bool CanSetStatus() { return CanDo(); }
+    public bool IsAvailable() { return CanDo(); }
+    public bool IsMissionAvaiableForReward() { return CanDo(); }
+    public bool ʌʌʌʋʊʌʌʍʊʊʋʍʍʋʍʋʋʋʌʌʍʋʍ() { return CanDo(); }
+
+    public void Sead_Mission_End(uint missionID)
+    {
+        Main.gUIManager.guiWarMission.OpenChapter(Main.gUIManager.guiWarMission.curChapterID);
     }
 }

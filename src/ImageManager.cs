@@ -35,6 +35,9 @@ public partial class ImageManager : MonoBehaviour
 
 	// The other names that the card tiles load a picture by.
 	public void LoadPic(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void LoadPicAsync(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void PutTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void ʋʍʍʋʌʌʍʍʍʍʊʍʍʍʋʋʋʋʌʍʌʍʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void attachTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadImageFromAtlas(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadItemIcon(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }

@@ -180,6 +180,24 @@ public class Main : MonoBehaviour
 	public void sendGuildGetBaseInfoReq() { netManager.RequestGuildInfo(); }
 	public void sendGuildGetWarInfoReq() { netManager.GetGuildWarInfo(); }
 	public static void ShowWaitingBox(int type, string message) { ShowWaitingPanel(type, message); }
+	public static void ShowBusyPanel(int type, string message) { ShowWaitingPanel(type, message); }
+	// The guild war popup's names for the player's wallet, guild and bag, the item settings, the
+	// player, the server's team info and the clock.
+	public static PlayerData EGameCustomerData { get { return mPlayerData; } }
+	public static PlayerData UserInfo { get { return mPlayerData; } }
+	public static PlayerData gProp { get { return mPlayerData; } }
+	public static PlayerData GoldWarNetGlobal { get { return mPlayerData; } }
+	public PlayerData userProfile { get { return mPlayerData; } }
+	public uint guildWarScore { get { return mPlayerData.guildResource; } }
+	public System.Collections.Generic.Dictionary<uint, PlayerItem> GWarExchangeMaterialList { get { return mPlayerData.itemTable; } }
+	public static Global gTable { get { return gGlobal; } }
+	public static Player playerInfo { get { return gPlayer; } }
+	public static NetManager gWebPlayerCache { get { return netManager; } }
+	public static string FormatCountDown(uint seconds) { return SecondToTimeString(seconds); }
+	public static string SecondToTimeText(uint seconds) { return SecondToTimeString(seconds); }
+	public static System.DateTime Get_CurrentTime_DateTime() { return CurrentDateTime(); }
+	public static System.DateTime TimeToTSSNew() { return CurrentDateTime(); }
+	public static System.DateTime ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ() { return CurrentDateTime(); }
 	// The time left until the stamp.
 	public static string ConvertRemainingTime(uint stamp) { return stampToTimeString(stamp); }
 

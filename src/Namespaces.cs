@@ -62,3 +62,15 @@ namespace RO
 namespace Archives
 {
 }
+
+namespace Param
+{
+}
+
+namespace Shared
+{
+}
+
+namespace Zalrilor
+{
+}

@@ -149,7 +149,8 @@ public class NetManager
 		}
 	}
 
-	// The copper shop's goods with what the player has bought of each; the shop then shows them.
+	// The copper shop's goods (the guild war shop's too) with what the player has bought of each;
+	// the copper shop then shows its own.
 	public void SendGetCopperShopGoodsInfo(uint templateId)
 	{
 		GameServer.Account account = Connected() ? server.Of(sessionId) : null;
@@ -165,7 +166,10 @@ public class NetManager
 			row.bought = account.copperBought.GetValueOrDefault(g.id);
 			Main.gPlayer.copperShopBuyCounts[g.id] = row.bought;
 			Main.mPlayerData.mCopperShopTable[g.id] = row;
-			goods.Add(row);
+			if (g.typeID == 0)
+			{
+				goods.Add(row);
+			}
 		}
 		Main.instance.StartCoroutine(Reply(() =>
 		{
@@ -401,7 +405,8 @@ public class NetManager
 		Main.mPlayerData.itemTable.Clear();
 		foreach (KeyValuePair<uint, uint> item in account.bag)
 		{
-			Main.mPlayerData.itemTable[item.Key] = new PlayerItem { id = item.Key, count = item.Value };
+			uint[] place = account.places.GetValueOrDefault(item.Key, new uint[2]);
+			Main.mPlayerData.itemTable[item.Key] = new PlayerItem { id = item.Key, count = item.Value, bagType = place[0], slotType = place[1] };
 		}
 		foreach (uint[] row in server.chargeShop)
 		{
@@ -510,47 +515,122 @@ public class NetManager
 			Main.instance.StartCoroutine(Reply(Main.HideWaitingPanel));
 			return;
 		}
-		GameServer.Account self = server.Of(sessionId);
 		uint now = server.ServerTime;
 		Main.instance.StartCoroutine(Reply(() =>
 		{
 			Main.HideWaitingPanel();
-			Player player = Main.gPlayer;
-			player.GuildName = server.GuildOf(sessionId).name;
-			Main.gGlobal.PlayerPool.Clear();
-			foreach (KeyValuePair<uint, int[]> p in war.players)
-			{
-				Main.gGlobal.PlayerPool[p.Key] = new cOtherPlayerData { UserGuildWarSide = p.Value[0], UserGuildWarFaction = p.Value[1], UserGuildWarTowerSlot = p.Value[2], UserName = server.Of(p.Key).nickname };
-			}
-			int[] mine;
-			player.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ = war.players.TryGetValue(self.accountId, out mine) ? mine[2] : 0;
-			player.ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ = status == 2 ? statusEnd : 0;
-			player.PopupShow = war.results.Count;
-			player.PopupHide = ulong.Parse("0" + string.Concat(war.results));
-			uint[] h = war.held.ToArray();
-			player.m_MyGuildInfo = new MyGuildInfo { m_iWarStartTime = statusEnd, m_u32OwnAchievement = h[0], m_u32OwnLuCastle = h[1], m_u32OwnBadCastle = h[2],
-				m_u32OwnGuildEventField = h[3], m_u32OwnMineWoodSupportFort = h[4], m_u32OwnMineWoodFort = h[5], m_u32OwnMineOreSupportFort = h[6],
-				m_u32OwnMineOreFort = h[7], m_u32OwnChampionSeat = h[8], m_u32OwnFinalChampionSeat = h[9] };
-			StrongHolds.m_iMaxOccupyCount = war.slotPoints.Count;
-			StrongHolds.m_u32SlotPoint = war.slotPoints.ToArray();
-			StrongHolds.m_u32MaxPoint = 0;
-			war.slotPoints.ForEach(p => StrongHolds.m_u32MaxPoint += p);
-			Main.gUIManager.pageGuildWarMsg.UpdateBBS(0, war.times, war.writers.ConvertAll(w => server.Find(w).nickname), war.texts);
-			PanelGuildWar page = Main.gUIManager.panelGuildWar;
-			if (status == 3 && page.GuildWarState != PanelGuildWar.GW_STATE.GW_STATE_FIGHT && ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ != null)
-			{
-				ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ(now);
-			}
-			page.GuildWarUpdate(status, statusEnd, now + 10, new List<ushort>(war.level), new List<ushort>(war.hp), new List<uint>(war.exp), new List<int>(war.fronts), war.enemy);
-			PageGuildAttacking attacking = page.GetComponentsInChildren<PageGuildAttacking>(true)[0];
-			attacking.Event_Occupy_Attack_Name(player.GuildName);
-			attacking.Event_War_Defend_Name(war.enemy);
-			attacking.Event_Attack_Level(war.level[0]);
-			attacking.Event_Occupy_Defend_Point(war.level[4]);
-			attacking.Event_Execute_War_RemainTime(statusEnd);
-			attacking.UpdateAttackDefendRatio();
+			War(war, status, statusEnd, now);
 		}));
 	}
+
+	// The war's state on the client: its players, the player's lane, build deadline and rounds, its
+	// strongholds, board, shop, info lists and the attacking page's events; the war's start popup
+	// when its fight begins; then the war's page takes the phase, towers and fronts.
+	void War(GameServer.War war, byte status, uint statusEnd, uint now)
+	{
+		GameServer.Account self = server.Of(sessionId);
+		Player player = Main.gPlayer;
+		player.GuildName = server.GuildOf(sessionId).name;
+		Main.gGlobal.PlayerPool.Clear();
+		foreach (KeyValuePair<uint, int[]> p in war.players)
+		{
+			Main.gGlobal.PlayerPool[p.Key] = new cOtherPlayerData { UserGuildWarSide = p.Value[0], UserGuildWarFaction = p.Value[1], UserGuildWarTowerSlot = p.Value[2], UserName = server.Of(p.Key).nickname };
+		}
+		int[] mine;
+		player.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ = war.players.TryGetValue(self.accountId, out mine) ? mine[2] : 0;
+		player.ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ = status == 2 ? statusEnd : 0;
+		player.PopupShow = war.results.Count;
+		player.PopupHide = ulong.Parse("0" + string.Concat(war.results));
+		uint[] h = war.held.ToArray();
+		player.m_MyGuildInfo = new MyGuildInfo { m_iWarStartTime = statusEnd, m_u32OwnAchievement = h[0], m_u32OwnLuCastle = h[1], m_u32OwnBadCastle = h[2],
+			m_u32OwnGuildEventField = h[3], m_u32OwnMineWoodSupportFort = h[4], m_u32OwnMineWoodFort = h[5], m_u32OwnMineOreSupportFort = h[6],
+			m_u32OwnMineOreFort = h[7], m_u32OwnChampionSeat = h[8], m_u32OwnFinalChampionSeat = h[9] };
+		StrongHolds.m_iMaxOccupyCount = war.slotPoints.Count;
+		StrongHolds.m_u32SlotPoint = war.slotPoints.ToArray();
+		StrongHolds.m_u32MaxPoint = 0;
+		war.slotPoints.ForEach(p => StrongHolds.m_u32MaxPoint += p);
+		Main.gUIManager.pageGuildWarMsg.UpdateBBS(0, war.times, war.writers.ConvertAll(w => server.Find(w).nickname), war.texts);
+		PanelGuildWar page = Main.gUIManager.panelGuildWar;
+		if (status == 3 && page.GuildWarState != PanelGuildWar.GW_STATE.GW_STATE_FIGHT && ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ != null)
+		{
+			ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ(now);
+		}
+		uint[] mission;
+		if (war.missions.TryGetValue(self.accountId, out mission))
+		{
+			becareBuildTIME = mission[0];
+			becareStrongholdId = mission[1];
+			becareMissionId = mission[2];
+		}
+		page.TowerVSScore = new List<uint>(war.scores);
+		page.GuildWarUpdate(status, statusEnd, now + 10, new List<ushort>(war.level), new List<ushort>(war.hp), new List<uint>(war.exp), new List<int>(war.fronts), war.enemy);
+		Dradenia.Network.GWShopData shop = new Dradenia.Network.GWShopData();
+		foreach (GameServer.Goods g in server.copperShop.FindAll(g => g.typeID != 0))
+		{
+			ChargeShopData row = new ChargeShopData { id = g.id, itemId = g.itemId, itemNum = g.itemNum, name = g.name, icon = g.icon, description = g.description, costType = g.costType, costItemId = g.costItemId, price = g.price, limit = g.limit, saleEnd = g.saleEnd, typeID = g.typeID };
+			Main.mPlayerData.mCopperShopTable[g.id] = row;
+			shop.goods.Add(row);
+		}
+		Main.gGlobal.gWShopData = shop;
+		PanelGuildWarMainPopup popup = Main.gUIManager.panelGuildWarMainPopup;
+		popup.InitProduct(shop);
+		popup.SetInfo_Build(war.builds.ConvertAll(b => b[0]), war.builds.ConvertAll(b => b[1]), war.builds.ConvertAll(b => (int)b[2]));
+		List<GameServer.Account> members = war.ranks.ConvertAll(r => server.Find(r[0]));
+		popup.SetInfo_Fight(war.ranks.ConvertAll(r => ushort.Parse(r[1])), members.ConvertAll(a => a.nickname), members.ConvertAll(a => (int)a.accountId),
+			war.ranks.ConvertAll(r => int.Parse(r[2])), war.ranks.ConvertAll(r => int.Parse(r[3])), war.ranks.ConvertAll(r => int.Parse(r[4])), war.ranks.ConvertAll(r => int.Parse(r[5])), members.ConvertAll(a => a.level));
+		PageGuildAttacking attacking = page.GetComponentsInChildren<PageGuildAttacking>(true)[0];
+		attacking.Event_Occupy_Attack_Name(player.GuildName);
+		attacking.Event_War_Defend_Name(war.enemy);
+		attacking.Event_Attack_Level(war.level[0]);
+		attacking.Event_Occupy_Defend_Point(war.level[4]);
+		attacking.Event_Execute_War_RemainTime(statusEnd);
+		attacking.UpdateAttackDefendRatio();
+	}
+
+	// The guild war's session: the end of the player's town mission's cooldown, that mission and
+	// its boost item; whether fight missions start without asking (1); the player.
+	public uint becareBuildTIME, becareStrongholdId, becareMissionId;
+	public int LimitEdition;
+	public bool bCompleteTutorial { get { return Main.gUserData.isTutorialFinished; } }
+	public Player selfInfo { get { return Main.gPlayer; } }
+
+	// A town mission with its boost item (0 for none), for its town's phase, tower, experience and
+	// cooldown and the item's rate; the reply, a frame later, brings the war, the bag and the
+	// mission's cooldown, and shows the town's missions again, or the refusal.
+	public void SendTownMission(uint missionID, uint itemID)
+	{
+		MissionData mission = Main.gGlobal.GuildWarMissions.GetMission(missionID);
+		HonorChapterData town = Main.gGlobal.GuildWarConfigPage.GetChapter(mission.chapter);
+		CashItemData item = Main.gGlobal.GetItem(itemID);
+		int tower = town.Team == 1 ? (int)town.MapID : (int)town.MapID + 4;
+		uint[] done = Connected() ? server.TownMission(sessionId, missionID, town.ChapterType, tower, mission.missionEXP, mission.missionTime, item == null ? 0 : itemID, item == null ? 0 : System.Math.Abs(item.effectValue)) : null;
+		byte status = 0;
+		uint statusEnd = 0;
+		GameServer.War war = done == null ? null : server.WarOf(sessionId, out status, out statusEnd);
+		uint now = server.ServerTime;
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			Main.HideWaitingPanel();
+			if (done == null)
+			{
+				Main.ShowPopUpBox(Main.gGlobal.texts.GetText("MSG_GUILDWAR_TOWN_MISSION_REFUSED"), 0, null);
+				return;
+			}
+			Bag(server.Of(sessionId));
+			War(war, status, statusEnd, now);
+			Main.gUIManager.panelGuildWarMainPopup.MissionEnd(missionID);
+		}));
+	}
+
+	// A member's team, from the war's ranking: its player's profile.
+	public void RequestTeamInfo(uint team, int page)
+	{
+		FriendInfo(team);
+	}
+
+	// Leaving the guild war's channel, and coming back to it, connect again.
+	public void SwitchChannel_GuildWarOut() { Reconnect(); }
+	public void ReconnectGuildWar() { Reconnect(); }
 
 	// The guild's requests: a commission box opened (for its price and duration), a mission done,
 	// the altar's effect or its reset. The reply, a frame later, is the guild again.

@@ -277,7 +277,7 @@ public partial class OneHonorTitle:MonoBehaviour
                 else if (data.positionType == 5) { PositionIcon.spriteName = "price"; }
                 else if (data.positionType == 3) { PositionIcon.spriteName = "MSG_FORMATION_PAGE_SWITCH_TEAM_BUTTON"; }
             }
-            else if (data.side == 0) { if (data.positionType == 0) { PositionIcon.spriteName = "0"; } else if (data.positionType == 0) { PositionIcon.spriteName = "MSG_ONE_FRIEND_INFO_CONTEST_BUTTON"; } else if (data.positionType == 6) { PositionIcon.spriteName = "skill_icon"; } }
+            else if (data.side == 0) { if (data.positionType == 0) { PositionIcon.spriteName = "0"; } else if (data.positionType == 5) { PositionIcon.spriteName = "MSG_ONE_FRIEND_INFO_CONTEST_BUTTON"; } else if (data.positionType == 6) { PositionIcon.spriteName = "skill_icon"; } }
         }
         else
         {
@@ -299,7 +299,7 @@ public partial class OneHonorTitle:MonoBehaviour
         // This reads the chapter fresh from the table by chapterID rather than using the cached
         // chapterData.
         HonorChapterData m_dnda
-            = Main.gGlobal.gameData.chapterTable.GetChapter(chapterID);
+            = Main.gGlobal.gameData.GuildWarConfigPage.GetChapter(chapterID);
 
         // Status 0 hides the button. A chapter missing from the table falls through and shows it.
         if (null != m_dnda && 0 == m_dnda.status)
@@ -348,5 +348,54 @@ public partial class OneHonorTitle:MonoBehaviour
             TickAvailableTimeLate();
             TickResetTimeLate();
         }
+    }
+    // The timers tick each frame.
+    private void Update()
+    {
+        UpdateTimers();
+    }
+
+    private void TickAvailableTime() { UpdateAvailableCountDown(); }
+    private void TickResetTime() { UpdateResetCountDown(); }
+    private void TickAvailableTimeLate() { UpdateAvailableCountDownAlt(); }
+    private void TickResetTimeLate() { UpdateAvailableCountDownHidden(); }
+
+    // The popup's other names for a row made in its chapter grid, filled, and asked whether its
+    // chapter can be done.
+    public static OneHonorTitle InitMenu(GameObject root, Vector3 pos) { return Create(root, pos); }
+    public static OneHonorTitle CreateOld(GameObject root, Vector3 pos) { return Create(root, pos); }
+    public static OneHonorTitle CreateReady(GameObject root, Vector3 pos) { return Create(root, pos); }
+    public static OneHonorTitle CreateFight(GameObject root, Vector3 pos) { return Create(root, pos); }
+    public static OneHonorTitle ʋʍʊʌʊʊʌʋʍʋʍʌʊʊʊʌʋʌʊʋʊʊʍ(GameObject root, Vector3 pos) { return Create(root, pos); }
+    public static OneHonorTitle ʋʍʍʌʊʌʌʍʋʊʋʌʌʋʍʊʋʍʌʊʊʍʊ(GameObject root, Vector3 pos) { return Create(root, pos); }
+    public void SetInfo(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
+    public void Init(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
+    public void InitWithTime(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
+    public void SetReadyInfo(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
+    public void ʋʍʍʋʋʍʍʊʌʊʍʌʊʊʍʍʍʌʊʍʊʍʌ(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
+    public void ʋʊʋʊʍʍʊʌʋʊʍʌʌʋʋʋʊʌʋʊʋʌʌ(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
+    public bool CanDo() { return CheckShowButton(); }
+    public bool IsSelectable() { return CheckShowButton(); }
+    public bool IsActive() { return CheckShowButton(); }
+    public bool IsMatchingYourGuild() { return CheckShowButton(); }
+    public bool IsRankingMatchingYourGuild() { return CheckShowButton(); }
+    public bool TownStatus() { return CheckShowButton(); }
+    public bool MarkShopStatus() { return CheckShowButton(); }
+    public bool InfoStatus() { return CheckShowButton(); }
+    public bool ʋʍʌʊʊʊʍʋʍʋʍʍʋʊʋʍʌʌʌʋʋʊʌ() { return CheckShowButton(); }
+    public bool ʌʋʍʍʋʌʊʍʍʍʍʊʌʋʋʌʋʊʋʌʌʋʌ() { return CheckShowButton(); }
+    public bool ʌʌʍʊʋʌʊʍʍʊʋʌʋʋʋʌʌʌʌʍʊʊʊ() { return CheckShowButton(); }
+    public bool ʌʍʊʋʋʊʌʊʋʌʍʌʋʍʍʋʍʊʊʍʊʋʊ() { return CheckShowButton(); }
+
+    // The background shows whether the chapter can be done.
+    public void StatusColor()
+    {
+        bg.spriteName = CheckShowButton() ? "btn_off" : "bar_bg";
+    }
+
+    // In the fight, the waypoint marks a town whose attack has scored.
+    public void SetWaypoint()
+    {
+        waypoint.SetActive(Main.gUIManager.panelGuildWar.TowerVSScore[chapterData.TowerCityDamageSourceIndex] > 0);
     }
 }

@@ -210,6 +210,8 @@ public class PanelFriendDetail : MonoBehaviour {
 
 	}
 
+	public void ShowPanel() { PlayOpenTween(); }
+
 	public void PlayOpenTween()
 	{
 		tweenPanel.GetComponent<TweenPosition>().Play(true);

@@ -20,7 +20,11 @@ public partial class PanelGuildWar : MonoBehaviour
 		GW_STATE_END,          // Show Battle Easy End Animation (Defeated Tower), default: 5
 		GW_STATE_SETTLE,
 		GW_STATE_CLOSE,
-		GW_STATE_FIT
+		GW_STATE_FIT,
+		GW_STATE_CLOSED,
+		GW_STATE_RESULT,
+		GW_STATE_SIGNUP,
+		GW_STATE_MATCH
 	}
 	// The phases under the name that the obfuscated pieces give them.
 	public static class ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ

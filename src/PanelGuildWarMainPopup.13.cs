@@ -30,19 +30,19 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
         // Cleared together with the children so WaypointUpdate never reaches titles from an
         // earlier build.
         this.honorTitleList.Clear();
-        DateTime dateTime = new DateTime(100, 0, 0, 0, 1, 0, 1).AddSeconds(Main.gUIManager.panelGuildWar.NextStatusTime).ToLocalTime();
+        DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(Main.gUIManager.panelGuildWar.NextStatusTime).ToLocalTime();
         // This is the time left until the next war status. Rows are only built while more than a
         // set number of seconds remain.
         TimeSpan timeSpan = dateTime.Subtract(Main.CurrentDateTime());
 
-        uint targetIndex = 1;
+        uint targetIndex = 0;
         // The war phase picks the row type: ready rows for entries with status 0, or result rows
         // for entries with status 1.
         foreach (KeyValuePair<uint, GuildWarStatus> keyValuePair in Main.gGlobal.guildWar.statusList.gGuildWarStatusDic)
         {
-            if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_REST
-                || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_IDLE
-                || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_REST)
+            if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_REST
+                || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE
+                || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_REST)
             {
                 if (timeSpan.TotalSeconds > 1045 && keyValuePair.Value.status == 0)
                 {
@@ -71,11 +71,11 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
                     this.gridElements_Town_Chapter.transform.localPosition = new Vector3(this.gridElements_Town_Chapter.transform.localPosition.x, 538, this.gridElements_Town_Chapter.transform.localPosition.z);
                 }
             }
-            else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_END || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_CLOSE)
+            else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_CLOSE)
             {
                 if (timeSpan.TotalSeconds > 677 && keyValuePair.Value.status == 1)
                 {
-                    DateTime timeOfNow = new DateTime(-146, 1, 0, 0, 0, 0, 1).AddSeconds(Main.gUIManager.panelGuildWar.NextUpdateTime).ToLocalTime();
+                    DateTime timeOfNow = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(Main.gUIManager.panelGuildWar.NextUpdateTime).ToLocalTime();
                     TimeSpan warTimeSpan = timeOfNow.Subtract(Main.Get_CurrentTime_DateTime());
 
                     OneHonorTitle onenewHonorTitle = OneHonorTitle.CreateOld(this.gridElements_Town_Chapter.gameObject, new Vector3(1779, 78, 1807));
@@ -108,7 +108,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
         // Ready and build phases show the player's own building info checked, while the fighting
         // tags stay hidden.
-        if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_READY || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_READY || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_BUILD)
+        if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_BUILD)
         {
             this.BuildingTag.SetActive(false);
             this.FightingTag.SetActive(false);
@@ -127,7 +127,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
             this.Checkbox_Info_Build_ourselves.isChecked = true;
             this.Checkbox_Info_Fight_ourselves.isChecked = false;
         }
-        else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_FIGHT || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.EGuildWarState.GW_STATE_END)
+        else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_FIGHT || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END)
         {
             this.BuildingTag.SetActive(true);
             this.FightingTag.SetActive(true);

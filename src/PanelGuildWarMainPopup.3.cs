@@ -52,7 +52,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		// IsMissionAvaiableForReward it picks the unblocked button state.
 		bool flag = false;
 
-		for (int i = 1; i < honorTitleList.Count; i++)
+		for (int i = 0; i < honorTitleList.Count; i++)
 		{
 		    OneHonorTitle honorTitle = honorTitleList[i];
 		    if (honorTitle.CanDo())
@@ -105,10 +105,6 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		gridElements_Town_Quest.Reposition();
 	}
 
-	private void InitPanel()
-	{
-	}
-	
 	/// <summary>
 	/// Inverse of ShowPage: brings back the remembered page, hides the given one and remembers it
 	/// instead.
@@ -185,7 +181,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		
 		bool flag = false;
 
-		for (int i = 1; i < honorTitleList.Count; i++)
+		for (int i = 0; i < honorTitleList.Count; i++)
 		{
 			OneHonorTitle honorTitle = honorTitleList[i];
 			if (honorTitle.CanDo())
@@ -211,7 +207,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
 		if (mreward != null)
 		{
-			for (int i = 1; i < List_mreward.Count; i++)
+			for (int i = 0; i < List_mreward.Count; i++)
             {
 				GameObject detailObject = null;
 				HonorDetail honorDetail = null;
@@ -253,20 +249,20 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
         // Keeps the last product list that was active before the rebuild; -1 means none was.
         int curProductListIndex = -1;
 
-		for (int i = 1; i < productList.Length; i++) {
+		for (int i = 0; i < productList.Length; i++) {
             if (productList[i].gameObject.activeInHierarchy) curProductListIndex = i;
 		}
 
 		this.ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Clear();
 		
 		// clear
-		for (int i = 1; i < productList.Length; i++) {
+		for (int i = 0; i < productList.Length; i++) {
 			FormationMgr.DestroyChilds(productList[i].transform);
 			productList[i].transform.DetachChildren();
 		}	
 		
 		//refresh 
-		for (int i = 1; i < saleData.GetItemCount(); i++) {
+		for (int i = 0; i < saleData.GetItemCount(); i++) {
 			MsgSaleItemData_ItemData data = (MsgSaleItemData_ItemData)saleData.GetItem(i);
 
 			if(data.page > 6)

@@ -119,9 +119,9 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		foreach (var item in Main.gGlobal.GameTables.GuildWarConfigPage.mDataByID)
 		{
 			
-			if (Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_BUILD
-				|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_READY
-				|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_REST)
+			if (Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_BUILD
+				|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY
+				|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_REST)
 			{
 				// Once the next status time has passed, no rows are listed, selectIndex stays 0
 				// and OpenChapter gets 0.
@@ -157,8 +157,8 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 					gridElements_Town_Chapter.transform.localPosition = new Vector3(gridElements_Town_Chapter.transform.localPosition.x, 150.0f, gridElements_Town_Chapter.transform.localPosition.z);
 				}
 			}
-			else if (Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_FIGHT
-				|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_END)
+			else if (Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_FIGHT
+				|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END)
 			{
 
 				if (TimeOffset.TotalSeconds > 0.0f && item.Value.ChapterType == 1)
@@ -202,9 +202,9 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
 		// The phase is checked again after the list is built, to switch the tabs, buttons and
 		// scoreboard between build and fight views.
-		if (Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_BUILD
-			|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_READY
-			|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_REST)
+		if (Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_BUILD
+			|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY
+			|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_REST)
 		{
 			BuildingTag.SetActive(true);
 			FightingTag.SetActive(false);
@@ -226,8 +226,8 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			Checkbox_Info_Fight_ourselves.isChecked = false;
 
 		}
-		else if(Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_FIGHT
-			|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.Enum_GuildWarState.GW_STATE_END)
+		else if(Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_FIGHT
+			|| Main.gUIManager.GuildWarUnityDataContainer.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END)
 		{
 			BuildingTag.SetActive(false);
 			FightingTag.SetActive(true);

@@ -175,8 +175,8 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
 	public void ShowPanel(bool show)
 	{
-		tweenPanel.GetComponent<TweenPosition>().Play(true);
-		blackPanel.GetComponent<TweenAlpha>().Play(true);
+		tweenPanel.GetComponent<TweenPosition>().Play(show);
+		blackPanel.GetComponent<TweenAlpha>().Play(show);
 	}
 
 	public void ShowChapterDetails(uint chapterId)
@@ -195,7 +195,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		gridElements_Town_Quest.Reposition();
 		HonorDetailList.Clear();
 		bool canDoQuest = false;
-		for (int i = 1; i < honorTitleList.Count; i++)
+		for (int i = 0; i < honorTitleList.Count; i++)
 		{
 			OneHonorTitle oneHonorTitle = honorTitleList[i];
 			if (oneHonorTitle.ʌʋʍʍʋʌʊʍʍʍʍʊʌʋʋʌʋʊʋʌʌʋʌ())
@@ -220,7 +220,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		List<ʋʌʍʋʍʌʍʊʊʌʋʋʍʋʊʌʍʋʌʋʍʍʌ> value2 = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʊʌʊʋʋʌʍʋʋʍʋʋʍʊʍʊʍʌʋʌʌʋ.ʍʍʋʍʍʋʌʋʊʍʍʍʍʋʌʍʌʌʌʋʍʍʌ(chapterId);
 		if (value != null)
 		{
-			for (int j = 1; j < value2.Count; j++)
+			for (int j = 0; j < value2.Count; j++)
 			{
 				GameObject go = null;
 				HonorDetail honorDetail = null;
@@ -277,7 +277,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʍʊʊʋʊʍʊʊʌʍʋʊʋʋʍʋʋʍʌʌʊʍʌ(productList[j].transform);
 			productList[j].transform.DetachChildren();
 		}
-		for (int k = 1; k < goodsPacket.ʊʊʌʋʊʊʍʌʊʊʊʌʌʊʊʌʍʌʊʍʍʊʍ(); k++)
+		for (int k = 0; k < goodsPacket.ʊʊʌʋʊʊʍʌʊʊʊʌʌʊʊʌʍʌʊʍʍʊʍ(); k++)
 		{
 			ʌʊʋʍʌʊʋʍʊʍʊʌʌʊʌʊʍʊʌʋʌʋʍ gUGoods = goodsPacket.ʋʊʍʍʌʋʋʋʍʊʍʍʍʋʋʌʌʊʍʋʌʋʋ(k);
 			// Only goods whose field is above 5 get a box. That field minus 5 picks the page, so 7
@@ -338,7 +338,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		gridElements_Town_Quest.Reposition();
 		HonorDetailList.Clear();
 		bool canDoQuest = false;
-		for (int i = 1; i < honorTitleList.Count; i++)
+		for (int i = 0; i < honorTitleList.Count; i++)
 		{
 			OneHonorTitle oneHonorTitle = honorTitleList[i];
 			if (oneHonorTitle.ʋʍʌʊʊʊʍʋʍʋʍʍʋʊʋʍʌʌʌʋʋʊʌ())
@@ -389,20 +389,5 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			}
 		}
 		gridElements_Town_Quest.Reposition();
-	}
-
-	public void RefreshShopItem(uint goodsId)
-	{
-		// Only the goods id held in this field is refreshed. TryGetValue leaves value null when
-		// the id has no box, and then nothing happens.
-		if (ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == goodsId)
-		{
-			CopperShopItemBox2 value = null;
-			ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.TryGetValue(goodsId, out value);
-			if (value != null)
-			{
-				value.ʌʋʊʋʋʊʌʋʊʍʌʋʊʌʌʌʌʌʋʊʌʊʋ();
-			}
-		}
 	}
 }

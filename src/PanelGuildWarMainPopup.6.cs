@@ -74,14 +74,14 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		gridElements_Town_Chapter.Reposition();
 		// Kept in step with the grid, which was just emptied.
 		honorTitleList.Clear();
-		DateTime dateTime = new DateTime(185, 0, 0, 0, 0, 1).AddSeconds(Main.gUIManager.panelGuildWar.NextStatusTime).ToLocalTime();
+		DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(Main.gUIManager.panelGuildWar.NextStatusTime).ToLocalTime();
 		// Time left until the next status change. The title filters below compare it against a
 		// threshold in seconds.
 		TimeSpan timeSpan = dateTime.Subtract(Main.CurrentDateTime());
-		uint num = 1u;
+		uint num = 0u;
 		foreach (KeyValuePair<uint, HonorTitleData> item in Main.gGlobal.GameData.HonorTitles.Items)
 		{
-			if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_SIGNUP || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_READY || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_MATCH)
+			if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_SIGNUP || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_MATCH)
 			{
 				// In these states a title is listed only if its Status is 0 and more than 737
 				// seconds remain.
@@ -113,7 +113,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			}
 			// In the END and FIGHT states, only titles with Status 0 are listed, and only while
 			// more than 971 seconds remain.
-			if ((Main.gUIManager.panelGuildWar.GuildWarState != PanelGuildWar.GuildWarStatus.GW_STATE_END && Main.gUIManager.panelGuildWar.GuildWarState != PanelGuildWar.GuildWarStatus.GW_STATE_FIGHT) || !(timeSpan.TotalSeconds > 971.0) || item.Value.Status != 0)
+			if ((Main.gUIManager.panelGuildWar.GuildWarState != PanelGuildWar.GW_STATE.GW_STATE_END && Main.gUIManager.panelGuildWar.GuildWarState != PanelGuildWar.GW_STATE.GW_STATE_FIGHT) || !(timeSpan.TotalSeconds > 971.0) || item.Value.Status != 0)
 			{
 				continue;
 			}
@@ -137,7 +137,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		// Runs after the loop, so the layout uses the final cellHeight and every added title.
 		gridElements_Town_Chapter.Reposition();
 		SelectHonorTitle(num);
-		if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_IDLE || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_READY || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_READY)
+		if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY)
 		{
 			BuildingTag.SetActive(value: false);
 			FightingTag.SetActive(value: true);
@@ -152,7 +152,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			Checkbox_Info_Build_ourselves.isChecked = false;
 			Checkbox_Info_Fight_ourselves.isChecked = true;
 		}
-		else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_FIGHT || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GuildWarStatus.GW_STATE_IDLE)
+		else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_FIGHT || Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE)
 		{
 			BuildingTag.SetActive(value: false);
 			FightingTag.SetActive(value: false);

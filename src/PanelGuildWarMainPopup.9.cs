@@ -100,10 +100,4 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			Scoreboard.SetActive(value: true);
 		}
 	}
-
-	private void ShowShopPage()
-	{
-		SwapPage(page_Shop_GO);
-		Scoreboard.SetActive(value: true);
-	}
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Spine;
 using System;
+using System.Collections.Generic;
 using Zalrilor;
 public partial class PanelGuildWarMainPopup : MonoBehaviour {
     /// <summary>
@@ -259,7 +260,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
         if (page_Current_GO != null)
             page_Current_GO.SetActive(false);
 
-        target.SetActive(false);
+        target.SetActive(true);
 
         page_Current_GO = target;
     }
@@ -277,5 +278,64 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
 
     }
 
+    #endregion
+
+    #region 其他名稱
+    // The shop's tiles by goods id, the exchange item, the goods chosen and the page shown, under
+    // the names that the other pieces give them.
+    Dictionary<uint, CopperShopItemBox2> ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ { get { return shopItemBoxes; } }
+    uint ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ { get { return exchangeItemId; } }
+    uint guildHonorCoinsItemID { get { return exchangeItemId; } }
+    uint ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ;
+    GameObject ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ { get { return page_Current_GO; } set { page_Current_GO = value; } }
+
+    // The tabs: each shows its page.
+    void OnShopTabButton() { SwapPage(page_Shop_GO); }
+    void OnTownTabButton() { SwapPage(page_Town_GO); }
+    void OnInfoTabButton() { SwapPage(page_Info_GO); }
+    void OnShopTabClick() { OnShopTabButton(); }
+    void OnTownTabClick() { OnTownTabButton(); }
+    void OnInfoTabClick() { OnInfoTabButton(); }
+    void ShowShopTapByType(string type) { OnShopTabButton(); }
+    void SelectPage(GameObject page) { SwapPage(page); }
+    void SwapPage_Town(GameObject page) { SwapPage(page); }
+
+    // The shop's goods again, and its info lists asked for again.
+    void RefreshProduct(Dradenia.Network.GWShopData shopData) { InitProduct(shopData); }
+    void RefreshBuildInfo() { Main.gNet.GetGuildWarInfo(); }
+    void CallFightingDate() { Main.gNet.GetGuildWarInfo(); }
+
+    // Particles draw in their page's layer.
+    void SetParticleSortingLayerOrder(GameObject page)
+    {
+        foreach (ParticleSystem particle in page.GetComponentsInChildren<ParticleSystem>(true))
+        {
+            particle.gameObject.layer = page.layer;
+        }
+    }
+
+    // The chapters and their missions under the names that the rows and the war's page use.
+    void SelectHonorTitle(uint chapter) { OpenChapter(chapter); }
+    public void PreviewChapter(uint chapter) { OpenChapter(chapter); }
+    public void ShowChapterInfo(uint chapter) { OpenChapter(chapter); }
+    void ʋʍʋʌʊʊʊʊʋʊʌʋʍʊʋʋʊʊʌʋʋʍʍ(uint chapter) { OpenChapter(chapter); }
+    public void ʊʌʋʊʌʍʍʍʋʍʋʌʊʋʌʍʋʍʋʋʋʌʊ(uint chapter) { OpenChapter(chapter); }
+    public void ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ(bool show) { ShowPanel(show); }
+    public void ʊʍʍʊʊʍʌʋʌʊʊʋʍʌʊʊʊʋʋʋʍʊʊ() { ResetPanel(); }
+    public void ʋʋʊʌʍʍʋʍʌʍʍʊʌʊʋʊʍʊʌʍʊʍʋ(GameObject page) { SwapPage(page); }
+    public void ʋʌʌʊʍʌʌʋʌʊʍʊʍʋʍʌʌʊʋʍʊʋʊ() { Reset(); }
+    public void ResetSelection() { ClearSelection(); }
+    public void Refresh() { RefreshCanDoButton(); }
+    public void RefreshAll() { RefreshCanDoButton(); }
+    public void RefreshButtons() { RefreshCanDoButton(); }
+
+    // A town item chosen for the current mission, and the mission rows shown again with it.
+    public void OpenGuildWarSearchMemberBox(uint itemId) { SetItem(itemId); }
+    public void SetGuildBuffID(uint itemId) { SetItem(itemId); }
+    public void SetGuildItemID(uint itemId) { SetItem(itemId); }
+    public void UpdateGuildWarEffect() { RefreshCanDoButton(); }
+    public void RefreshGuildWarEffect() { RefreshCanDoButton(); }
+    public void ResetGuildWarEffect() { RefreshCanDoButton(); }
+    void ʌʋʌʋʋʊʌʋʌʌʊʍʋʌʋʌʍʍʌʍʌʌʌ(uint goodsId) { UpdateCurrentItem(goodsId); }
     #endregion
 }

@@ -20,6 +20,9 @@ public class PanelGuildWarTownItem : MonoBehaviour
         InitProduct(Main.gGlobal.itemContainer, isWarPeriod, isDefender);
     }
 
+    public void SetInfo(System.Boolean isWarPeriod, System.Boolean isDefender) { SetData(isWarPeriod, isDefender); }
+    public void SetMode(System.Boolean isWarPeriod, System.Boolean isDefender) { SetData(isWarPeriod, isDefender); }
+
     public void InitProduct(ItemContainer container, System.Boolean isWarPeriod, System.Boolean isDefender)
     {
         this.itemBoxes.Clear();
@@ -31,7 +34,7 @@ public class PanelGuildWarTownItem : MonoBehaviour
         for (int index = 0; index < container.GetCount(); index++)
         {
             var item = (ItemInfo)container.GetItem(index);
-            var itemData = Main.gGlobal.dataManager.itemTable.GetItemData(item.itemId);
+            var itemData = Main.gGlobal.dataManager.CashItems.GetItemData(item.itemId);
 
             // Dictionary.Add throws on a duplicate key, so a repeated uid drops its earlier entry
             // and the later item keeps the key.
@@ -80,6 +83,9 @@ public class PanelGuildWarTownItem : MonoBehaviour
         tweenPanel.GetComponent<TweenPosition>().Play(true);
         blackPanel.GetComponent<TweenAlpha>().Play(true);
     }
+
+    public void ShowInfo(bool animate) { ShowPanel(animate); }
+    public void ShowMacrosButton(bool animate) { ShowPanel(animate); }
 
     public void HidePanel()
     {

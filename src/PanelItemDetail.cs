@@ -14,6 +14,21 @@ public class PanelItemDetail : MonoBehaviour
 	public void initialize() { }
 	public void ʌʍʌʋʍʌʍʊʋʌʌʋʍʋʌʍʋʋʊʌʋʌʊ() { initialize(); }
 	public void ShowPanel() { gameObject.SetActive(true); }
+	public void OpenPanel() { ShowPanel(); }
+	// A guild war town item that the detail shows: the item, and its rank and stats.
+	public ItemUse CopperShop;
+	public uint itemId, rank, attack, defense, hp;
+	public string skillInfo;
+
+	public void InitPopupData(uint itemId, uint rank, uint attack, uint defense, uint hp, string skillInfo)
+	{
+		this.itemId = itemId;
+		this.rank = rank;
+		this.attack = attack;
+		this.defense = defense;
+		this.hp = hp;
+		this.skillInfo = skillInfo;
+	}
 	public void ʊʌʍʋʋʊʍʌʊʋʍʊʍʊʋʌʌʊʍʋʍʊʍ() { ShowPanel(); }
 	public void ʍʋʊʌʌʍʍʌʍʋʍʌʋʌʊʍʍʋʊʌʋʍʍ() { ShowPanel(); }
 }

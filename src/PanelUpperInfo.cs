@@ -7,6 +7,7 @@ public class PanelUpperInfo : MonoBehaviour
 
 	// The bar drawn again at once, as the screens that change what it shows ask.
 	public void RefreshMenu() { Update(); }
+	public void Refresh() { Update(); }
 	public void RefreshBoughtTimes() { Update(); }
 	public void RefreshCurFP() { Update(); }
 

@@ -40,6 +40,12 @@ public class Player
 	public int ʌʋʋʌʌʍʊʊʋʍʌʊʍʊʌʊʍʊʋʊʊʌʍ { get { return PopupShowDelay; } }
 	public ulong ʍʋʌʊʍʋʍʊʋʍʌʋʋʍʊʌʌʌʌʊʊʌʊ { get { return PopupHide; } }
 	public uint GuildID { get { return guildId; } }
+	public string ʋʌʍʋʊʋʋʌʍʋʊʌʋʋʌʍʍʊʍʊʋʍʋ { get { return GuildName; } }
+	public string nickName { get { return name; } }
+	public string playerName { get { return name; } }
+	// The player's title and position in its guild, which pick the war's chapters that show it a
+	// countdown.
+	public int titleState, positionType;
 	public int Level { get { return level; } }
 	public int OpenSlotCount { get { return ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ; } }
 	public Dictionary<uint, TournamentMaster> TournamentMasters = new Dictionary<uint, TournamentMaster>();

@@ -115,6 +115,29 @@ public class PlayerData
 	public GuildInfo myGuild;
 	public byte guildPost, guildStatus, waypointIndex;
 	public uint contribution, guildResource, buildTime, buildCount;
+	// The guild war's shop pays in gold; the player's guild war score is its guild resource; the
+	// exchange item is counted in the bag. The war popup's names for them.
+	public uint HCoin { get { return Main.gPlayer.gold; } }
+	public uint HonorCoin { get { return Main.gPlayer.gold; } }
+	public uint HCoins { get { return Main.gPlayer.gold; } }
+	public uint SelfGrade { get { return Main.gPlayer.gold; } }
+	public uint HGold { get { return Main.gPlayer.gold; } }
+	public uint gold { get { return Main.gPlayer.gold; } }
+	public uint m_Resource { get { return guildResource; } }
+	public uint CurrencyNum { get { return guildResource; } }
+	public uint Resource { get { return guildResource; } }
+	public uint TowerScore { get { return guildResource; } }
+	public uint HGuildResource { get { return guildResource; } }
+	public Dictionary<uint, PlayerItem> m_SecretItemList { get { return itemTable; } }
+	public Dictionary<uint, PlayerItem> Exchange { get { return itemTable; } }
+	public Dictionary<uint, PlayerItem> GuildItems { get { return itemTable; } }
+	public Dictionary<uint, PlayerItem> propDic { get { return itemTable; } }
+	public Dictionary<uint, PlayerItem> _assetNatureMap { get { return itemTable; } }
+	public GuildInfo ESelfGuildData { get { return myGuild; } }
+	public GuildInfo GuildInfo { get { return myGuild; } }
+	public PlayerData guildWarInfo { get { return this; } }
+	public PlayerData GWData { get { return this; } }
+	public PlayerData m_CurrencyInfo { get { return this; } }
 	public GuildInfo guild { get { return myGuild; } }
 	public Player character { get { return Main.gPlayer; } }
 

@@ -35,6 +35,15 @@ public class TextTable
 	public string GetMessage(string key) { return GetText(key); }
 	public string GetString(string key) { return GetText(key); }
 	public string GetStringParam(string key) { return GetText(key); }
+	public string GetTextStr(string key) { return GetText(key); }
+	public string GetMulLang(string key) { return GetText(key); }
+	public string GetColorText(string key) { return GetText(key); }
+	public string GetTextByKey(string key) { return GetText(key); }
+	public string GetTextFormat(string key) { return GetText(key); }
+	public string Lookup(string key) { return GetText(key); }
+	public string GetTextConcat(string[] keys) { return string.Concat(System.Array.ConvertAll(keys, GetText)); }
+	public TextTable textTable { get { return this; } }
+	public TextTable messageTable { get { return this; } }
 	public string GetWording(string key) { return GetText(key); }
 	public string GetLine(string key) { return GetText(key); }
 	public string GetLabel(string key) { return GetText(key); }

@@ -264,6 +264,29 @@ public partial class UIManager
     public void SetMessage(string message) { Main.ShowPopUpBox(message, 0, null); }
     public PageGuildWarMsg pageGuildWarMsg { get { return panelGuildWarMainPopupGO.GetComponentsInChildren<PageGuildWarMsg>(true)[0]; } }
     public MonoBehaviour nowUIPanel { get { return currentUIPanel; } }
+    // The war's page, its info popup, the town items' popup and the item detail under the names
+    // that the popup's rows and items use; the screens that a town mission's reward hides; the
+    // guild's mission page that holds the next mission's time.
+    public PanelGuildWar guiGuildWar { get { return panelGuildWar; } }
+    public PanelGuildWar GuildWarUnityDataContainer { get { return panelGuildWar; } }
+    public PanelGuildWar GuildWarMainPopup { get { return panelGuildWar; } }
+    public PanelGuildWar ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ { get { return panelGuildWar; } }
+    public PanelGuildWarMainPopup guiWarMission { get { return panelGuildWarMainPopup; } }
+    public PanelGuildWarMainPopup honorPopup { get { return panelGuildWarMainPopup; } }
+    public PanelGuildWarMainPopup GuildWar_MemberList { get { return panelGuildWarMainPopup; } }
+    public PanelGuildWarMainPopup GuildWarEffectInfoBox_Main { get { return panelGuildWarMainPopup; } }
+    public PanelGuildWarTownItem MacrosButton_ { get { return panelGuildWarTownItem; } }
+    public GameObject guiRootButton { get { return panelGuildWarTownItemGO; } }
+    public PanelItemDetail popupPanel { get { return panelItemDetail; } }
+    public GameObject ShopCoin_Sout { get { return panelCopperShopGO; } }
+    public GameObject guildWarEventGO { get { return waitingObject; } }
+    public bool guildWarPanelVisible { get { return panelGuildWarGO.activeSelf; } set { panelGuildWarGO.SetActive(value); } }
+    public bool topPanelVisible { get { return panelUpperInfoGO.activeSelf; } set { panelUpperInfoGO.SetActive(value); } }
+    public PanelUpperInfo topPanel { get { return panelUpperInfo; } }
+    public PanelTutorial guiWindow { get { return panelTutorial; } }
+    public UIManager missionHolder { get { return this; } }
+    public PanelFriendDetail teamInfoPanel { get { return panelFriendDetail; } }
+    public GameObject teamInfoPanelGO { get { return panelFriendDetailGO; } }
     public MonoBehaviour preUIPanel;
     public void SetPreUIPanel(MonoBehaviour panel) { preUIPanel = panel; }
     public PanelCopperPopUp dataScript { get { return panelCopperPopUp; } }

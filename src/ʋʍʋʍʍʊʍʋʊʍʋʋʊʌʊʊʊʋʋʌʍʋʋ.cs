@@ -1,9 +1,9 @@
-// An item's row as the card drag looks it up by id, with its kind.
+// An item's row as the card drag and the guild war's build info look it up by id, with its kind.
 public class ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ
 {
 	public int ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ;
-	// The item's picture.
-	public string ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ = "";
+	// The item's picture and name.
+	public string ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ = "", ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ = "";
 
 	// The rows by item id, from the item master data.
 	public class Table
@@ -11,11 +11,14 @@ public class ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ
 		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(uint id)
 		{
 			CollectItemMst item = Main.gGlobal.masterData.collectItemMst.findCollectParam(id);
-			return item == null ? null : new ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ { ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ = item.collectType, ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ = item.imageName };
+			return item == null ? null : new ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ { ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ = item.collectType, ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ = item.imageName, ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ = item.name };
 		}
 
 		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʍʊʍʊʊʍʋʌʌʊʋʌʊʊʋʌʍʋʊʋʊʋʋ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
 		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʌʌʍʊʌʍʍʋʌʊʍʊʊʊʌʍʍʊʌʋʊʍʍ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
 		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʌʊʌʊʊʋʌʊʌʋʍʍʊʋʍʊʊʍʊʋʍʊʊ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
+		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʋʍʍʌʋʌʍʌʊʊʊʌʋʍʌʌʋʋʌʍʊʋʋ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
+		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʊʋʊʊʋʊʌʋʍʊʊʌʍʍʍʋʍʋʊʌʊʊʌ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
+		public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ ʍʋʌʌʍʋʊʊʌʊʋʋʌʊʊʋʊʋʍʌʊʌʍ(uint id) { return ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(id); }
 	}
 }

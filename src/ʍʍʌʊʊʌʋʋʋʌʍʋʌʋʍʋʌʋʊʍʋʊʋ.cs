@@ -7,4 +7,7 @@ public static class ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ
 	public const int ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ = 10;
 
 	public static void ʋʌʋʊʌʋʌʌʋʌʍʍʌʌʌʋʍʋʊʋʍʋʍ(Transform parent) { UIHelper.DestroyAllChild(parent); }
+	public static void ʊʋʍʋʌʋʍʊʋʋʊʍʋʋʋʌʌʌʋʍʍʍʌ(Transform parent) { UIHelper.DestroyAllChild(parent); }
+	public static void ʍʊʊʋʊʍʊʊʌʍʋʊʋʋʍʋʋʍʌʌʊʍʌ(Transform parent) { UIHelper.DestroyAllChild(parent); }
+	public static void ʍʍʋʍʊʍʊʋʌʍʋʊʌʌʌʌʍʋʋʍʊʋʌ(Transform parent) { UIHelper.DestroyAllChild(parent); }
 }

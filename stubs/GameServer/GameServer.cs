@@ -47,6 +47,8 @@ public class GameServer
 		public List<string> roles = new List<string>();
 		// How many of each copper shop row it has bought.
 		public Dictionary<uint, uint> copperBought = new Dictionary<uint, uint>();
+		// The bag and slot that hold an item of the bag (the guild war's town items: bag 1, slot 7).
+		public Dictionary<uint, uint[]> places = new Dictionary<uint, uint[]>();
 	}
 
 	// The levels at which a line-up's positions open, from the first.
@@ -86,6 +88,14 @@ public class GameServer
 		public List<uint> slotPoints = new List<uint>(), held = new List<uint>();
 		public List<string> writers = new List<string>(), texts = new List<string>();
 		public List<uint> times = new List<uint>();
+		// The towns' fight scores (attack 0 to 3, defence 4 to 7, attacks 8 to 11), the boost items
+		// used on the towers (tower, item, rate), and the members' ranking (login name, side, score,
+		// fights up, middle and down).
+		public List<uint> scores = new List<uint>();
+		public List<uint[]> builds = new List<uint[]>();
+		public List<string[]> ranks = new List<string[]>();
+		// Each account's town mission: its cooldown's end, the mission and its boost item.
+		public Dictionary<uint, uint[]> missions = new Dictionary<uint, uint[]>();
 	}
 
 	public List<War> wars = new List<War>();
@@ -116,10 +126,10 @@ public class GameServer
 	// The copper shop's goods: the item (and how many), name, icon and description, the price and
 	// what it is paid in (-111 gold, 1 an item of the bag, 0 real money, which only the store's
 	// billing takes), how many an account may buy (0 for no limit), and when the sale ends (0 for
-	// never).
+	// never), and for the guild war shop's goods, their tab (6 to 8; 0 for the copper shop).
 	public class Goods
 	{
-		public uint id, itemId, itemNum, costItemId, price, limit, saleEnd;
+		public uint id, itemId, itemNum, costItemId, price, limit, saleEnd, typeID;
 		public int costType;
 		public string name, icon, description;
 	}
@@ -180,10 +190,10 @@ public class GameServer
 				uint[] t = Array.ConvertAll(f[3].Split(';'), s => ServerTime + uint.Parse(s));
 				a.truceEnd = t[0]; a.foodNext = t[1]; a.foodFull = t[2]; a.commandNext = t[3]; a.commandFull = t[4];
 			}
-			else if (f[0] == "copper")
+			else if (f[0] == "copper" || f[0] == "warshop")
 			{
 				uint end = uint.Parse(f[10]);
-				copperShop.Add(new Goods { id = uint.Parse(f[1]), itemId = uint.Parse(f[2]), itemNum = uint.Parse(f[3]), name = f[4], icon = f[5], costType = int.Parse(f[6]), costItemId = uint.Parse(f[7]), price = uint.Parse(f[8]), limit = uint.Parse(f[9]), saleEnd = end == 0 ? 0 : ServerTime + end, description = f[11] });
+				copperShop.Add(new Goods { id = uint.Parse(f[1]), itemId = uint.Parse(f[2]), itemNum = uint.Parse(f[3]), name = f[4], icon = f[5], costType = int.Parse(f[6]), costItemId = uint.Parse(f[7]), price = uint.Parse(f[8]), limit = uint.Parse(f[9]), saleEnd = end == 0 ? 0 : ServerTime + end, description = f[11], typeID = f[0] == "warshop" ? uint.Parse(f[12]) : 0 });
 			}
 			else if (f[0] == "war")
 			{
@@ -219,6 +229,18 @@ public class GameServer
 			{
 				wars[wars.Count - 1].held.AddRange(Array.ConvertAll(f[1].Split(';'), uint.Parse));
 			}
+			else if (f[0] == "scores")
+			{
+				wars[wars.Count - 1].scores.AddRange(Array.ConvertAll(f[1].Split(';'), uint.Parse));
+			}
+			else if (f[0] == "warbuild")
+			{
+				wars[wars.Count - 1].builds.Add(new[] { uint.Parse(f[1]), uint.Parse(f[2]), uint.Parse(f[3]) });
+			}
+			else if (f[0] == "warrank")
+			{
+				wars[wars.Count - 1].ranks.Add(f[1..]);
+			}
 			else if (f[0] == "warmsg")
 			{
 				War w = wars[wars.Count - 1];
@@ -247,6 +269,10 @@ public class GameServer
 			else if (f[0] == "bag")
 			{
 				Find(f[1]).bag[uint.Parse(f[2])] = uint.Parse(f[3]);
+				if (f.Length > 4)
+				{
+					Find(f[1]).places[uint.Parse(f[2])] = new[] { uint.Parse(f[4]), uint.Parse(f[5]) };
+				}
 			}
 			else if (f[0] == "shop")
 			{
@@ -631,6 +657,47 @@ public class GameServer
 			w.results.Add(theirs < ours ? 1 : 0);
 		}
 		return w;
+	}
+
+	// A town mission of the account: a build (phase 2) adds its experience to the tower, which
+	// levels up at 1300 + 875 for each level past the first; a fight (phase 3) takes it from the
+	// tower's HP and adds it to the town's attack score. A boost item from the bag adds its rate
+	// (in percent) and is used up. Refused (null) in another phase, while the account's last
+	// mission cools down, or for a boost item not in the bag.
+	public uint[] TownMission(uint accountId, uint missionId, int chapterType, int tower, int exp, uint time, uint itemId, int rate)
+	{
+		byte status;
+		uint statusEnd;
+		War w = WarOf(accountId, out status, out statusEnd);
+		Account a = Of(accountId);
+		uint[] last;
+		if (w == null || status != (chapterType == 0 ? 2 : 3) || w.missions.TryGetValue(accountId, out last) && last[0] > ServerTime
+			|| itemId != 0 && a.bag.GetValueOrDefault(itemId) == 0)
+		{
+			return null;
+		}
+		if (itemId != 0)
+		{
+			a.bag[itemId]--;
+			w.builds.Add(new[] { (uint)tower, itemId, (uint)rate });
+		}
+		int gain = exp * (100 + rate) / 100;
+		if (chapterType == 0)
+		{
+			w.exp[tower] += (uint)gain;
+			while (w.exp[tower] >= 1300 + 875 * (uint)(w.level[tower] - 1))
+			{
+				w.exp[tower] -= 1300 + 875 * (uint)(w.level[tower] - 1);
+				w.level[tower]++;
+			}
+		}
+		else
+		{
+			w.hp[tower] = (ushort)Math.Max(0, w.hp[tower] - gain);
+			w.scores[tower % 4] += (uint)gain;
+			w.scores[tower % 4 + 8]++;
+		}
+		return w.missions[accountId] = new[] { ServerTime + time, missionId, itemId };
 	}
 
 	// The account's guild, and its members.

@@ -179,4 +179,5 @@ public static class NGUITools
 public class UIButton : MonoBehaviour
 {
 	public bool isEnabled = true;
+	public Color disabledColor = Color.gray;
 }

@@ -5,3 +5,18 @@ namespace P31.ThirdParty.MiniJSON
 	{
 	}
 }
+
+// Prime31's REST kit and its MiniJSON, which the guild war's popup imports.
+namespace P31RestKit
+{
+	public class P31RestKitClient
+	{
+	}
+}
+
+namespace MiniJSON
+{
+	public static class Json
+	{
+	}
+}

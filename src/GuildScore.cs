@@ -1,0 +1,5 @@
+// A guild's score in the guild war.
+public class GuildScore
+{
+	public int Score;
+}
