@@ -139,7 +139,9 @@ public static class Scene
 
 		Wire();
 		shelf = Root("Prefabs");
-		Resources.prefabs[".png"] = Prefab("UnitInfoPanel", typeof(UnitInfoPanel));
+		GameObject unit = Prefab("UnitInfoPanel");
+		Fill(unit.AddComponent<UnitInfoPanel>());
+		Resources.prefabs[".png"] = Resources.prefabs["Prefab/UI/UnitInfoPanel"] = unit;
 		Survey();
 		CardList();
 		Partners();
@@ -151,6 +153,7 @@ public static class Scene
 		Commissions(main);
 		Guild();
 		GuildWar();
+		Battle();
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -627,7 +630,8 @@ public static class Scene
 			Child(go, name).AddComponent<HidePopup>().gameObject.SetActive(false);
 		}
 		Label(holder.panelMainPartnerGO, "GuildWar", "Guild war").gameObject.AddComponent<ButtonShowGuildWarPage>();
-		holder.battleSceneGO.GetComponent<BattleScene>().amryfilesPrefix = new[] { "sword", "bow" };
+		// The 24 armies' sprite prefixes.
+		holder.battleSceneGO.GetComponent<BattleScene>().amryfilesPrefix = new[] { "sword", "bow" }.Concat(Enumerable.Range(2, 22).Select(i => "army" + i)).ToArray();
 		PageGuildAttacking attacking = Child(go, "Attacking").AddComponent<PageGuildAttacking>();
 		attacking.dragGO = Child(attacking.gameObject, "Drag");
 		attacking.dragGO.AddComponent<UIPanel>();
@@ -741,6 +745,71 @@ public static class Scene
 		box.CopperShopItemOnPress = new CopperShopItemBox2.OnPress();
 		row.AddComponent<UIButtonMessage>().functionName = "ClickAssign";
 		Resources.prefabs["Prefab/UI/GuildWarItemUseBox"] = row;
+	}
+
+	// The battle: its field's labels and objects, the skill cut-ins with their clips, the black
+	// mask, the starting panel, the duel banners (each with both sides' cards) and the result
+	// screen (its rows under their own objects); the floating numbers and skill names.
+	static void Battle()
+	{
+		GameObject go = holder.battleSceneGO;
+		BattleScene battle = go.GetComponent<BattleScene>();
+		battle.panelBattleStarting = Child(go, "PanelBattleStarting");
+		battle.panelBattleStartingClass = battle.panelBattleStarting.AddComponent<PanelBattleStarting>();
+		Fill(battle.panelBattleStartingClass);
+		Fill(battle);
+		battle.blackCollider = Child(go, "BlackMask").AddComponent<BoxCollider>();
+		battle.blackMaskTweener = battle.blackCollider.gameObject.AddComponent<TweenAlpha>();
+		foreach (string side in new[] { "Right", "Left", "BothLeft", "BothRight" })
+		{
+			GameObject cutIn = (GameObject)typeof(BattleScene).GetField("fisrtRoundSkill" + side).GetValue(battle);
+			typeof(BattleScene).GetField("fisrtRoundSkill" + side + "Ani").SetValue(battle, cutIn.AddComponent<Animation>());
+		}
+		foreach (GameObject banner in new[] { battle.panelIntBattle1On1Single, battle.panelBattle1On1Single })
+		{
+			PanelIntBattle1on1Single single = banner.AddComponent<PanelIntBattle1on1Single>();
+			Fill(single);
+			single.pvpAni = banner.AddComponent<Animation>();
+		}
+		foreach (GameObject banner in new[] { battle.panelIntBattle1On1Both, battle.panelBattle1On1Both })
+		{
+			PanelIntBattle1on1Both both = banner.AddComponent<PanelIntBattle1on1Both>();
+			Fill(both);
+			both.pvpAni = banner.AddComponent<Animation>();
+			both.cardLeft = Tile(Child(banner, "Left"));
+			both.cardRight = Tile(Child(banner, "Right"));
+		}
+		GameObject resultGO = Child(go, "PanelBattleResult");
+		PanelBattleResult result = resultGO.AddComponent<PanelBattleResult>();
+		result.remainHP = Label(Child(resultGO, "RemainHPRow"), "remainHP", "");
+		result.usedTurn = Label(Child(resultGO, "UsedTurnRow"), "usedTurn", "");
+		Fill(result);
+		result.battleResultAnim = resultGO.AddComponent<Animation>();
+		resultGO.SetActive(false);
+
+		GameObject row = Prefab("hurtNum");
+		Fill(row.AddComponent<hurtNumScript2>());
+		Resources.prefabs["Prefab/UI/hurtNum"] = row;
+		row = Prefab("BattleSkillName");
+		Fill(row.AddComponent<BattleSkillName>());
+		Resources.prefabs["Prefab/UI/BattleSkillName"] = row;
+
+		// The train house's end animation, and the armies' walking frames in the atlases that it
+		// looks them up in (the unit panel's prefab carries the first).
+		row = Prefab("Panel TrainHouseEndTraining_anim");
+		PanelTrainHouseEndTrainingAnim train = row.AddComponent<PanelTrainHouseEndTrainingAnim>();
+		Fill(train);
+		train.blackPanel.AddComponent<TweenAlpha>();
+		Resources.prefabs["Prefab/UI/Panel TrainHouseEndTraining_anim"] = row;
+		UIAtlas armies = Resources.prefabs[".png"].AddComponent<UIAtlas>();
+		foreach (string army in battle.amryfilesPrefix)
+		{
+			foreach (string frame in holder.panelGuildWarGO.GetComponent<PanelGuildWar>().armyAnimationStr)
+			{
+				armies.spriteList.Add(new UIAtlas.Sprite { name = army + frame });
+			}
+		}
+		Resources.prefabs["DLReward_icon_id"] = Prefab("DLReward_icon_id", typeof(UIAtlas));
 	}
 
 	// A card tile on a screen, from the card prefab.

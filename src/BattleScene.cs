@@ -1,7 +1,168 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public partial class BattleScene : MonoBehaviour
 {
+    // The units of a battle: nine a side (unit ids 0 to 8 the player's, 9 to 17 the opponent's);
+    // the glow tier below the lowest, and the model ids whose odd slots stay still.
+    public const int BATTLE_UNIT_MAX = 18;
+    const int ENCHANT_LEVEL_LOW = 10;
+    const int skipWeaponModelIdA = 12, skipWeaponModelIdB = 16;
+
+    // The battle played: its actions still to come and when the next one plays, its units, their
+    // attributes and armies, its mode (0 PvE, 2 virus, 8 challenge, any other a guild), the helper
+    // that took part, the weather, terrain and wave, the leaders, and its names and rank.
+    int round;
+    public List<BattleAttakAction> attakQueueList = new List<BattleAttakAction>();
+    public float next_action_time;
+    public NetList armyInfoList = new NetList();
+    public BattleArmy[] armys;
+    public byte battleMode;
+    public uint helperUID, helperCharacterID, helperSkillID;
+    uint lastSkillID, preWeather, environmentNow, chainWeather, lastChainWeather, chainTerrain, battleRank, battleFlag;
+    GameObject weatherAnimation, chainWeatherObj;
+    ChainBattleResult curbattleResult;
+    public bool stopBattle, battleWaveEnded = true, isBreakthrough, isChainBattle;
+    byte useEquip;
+    NetList battleUnitList, battleWaveList;
+    string oriDefUserName, targetBaseName, titleName;
+    int currWaveIdx, totalWaveCount;
+    UnitInfo selfLeader, targetLeader;
+    // Each unit id's place on the field: the player's side on the left, the opponent's on the
+    // right, three rows of three.
+    int[,] unitPositions = { { -300, 150 }, { -300, 0 }, { -300, -150 }, { -450, 150 }, { -450, 0 }, { -450, -150 }, { -600, 150 }, { -600, 0 }, { -600, -150 },
+        { 300, 150 }, { 300, 0 }, { 300, -150 }, { 450, 150 }, { 450, 0 }, { 450, -150 }, { 600, 150 }, { 600, 0 }, { 600, -150 } };
+    // The armies' sprite names, before their frames' suffixes.
+    public string[] amryfilesPrefix;
+    public UnitInfoPanel[] battleUnits = new UnitInfoPanel[BATTLE_UNIT_MAX];
+
+    // The field's labels and objects, the duel banners, the black mask, the starting panel and
+    // the skill cut-ins.
+    public UILabel turnNum, battleWeather, battleTerrain, labelWave, labelSkillDrop, selfNameLabel, targetNameLabel, startingNameLeft, startingNameRight;
+    public GameObject battleWeatherGO, battleTerrainGO, setChainBattle, panelBattle, panelBattleStarting, setHurtNumGO;
+    public GameObject panelIntBattle1On1Single, panelIntBattle1On1Both, panelBattle1On1Single, panelBattle1On1Both;
+    public UITexture selfOutlook, selfOutlookShadow, targetOutlook, targetOutlookShadow;
+    public Collider blackCollider;
+    public TweenAlpha blackMaskTweener;
+    public PanelBattleStarting panelBattleStartingClass;
+    public GameObject fisrtRoundSkillRight, fisrtRoundSkillLeft, fisrtRoundSkillBothLeft, fisrtRoundSkillBothRight;
+    public Animation fisrtRoundSkillRightAni, fisrtRoundSkillLeftAni, fisrtRoundSkillBothLeftAni, fisrtRoundSkillBothRightAni;
+    public UITexture firstRoundSkillRightPic, firstRoundSkillLeftPic, firstRoundSkillBothLeftPic, firstRoundSkillBothRightPic;
+    public UILabel firstRoundSkillRightCharName, firstRoundSkillRightTitle, firstRoundSkillRightDesc, firstRoundSkillLeftCharName, firstRoundSkillLeftTitle, firstRoundSkillLeftDesc;
+    public UILabel firstRoundSkillBothLeftCharName, firstRoundSkillBothLeftTitle, firstRoundSkillBothLeftDesc, firstRoundSkillBothRightCharName, firstRoundSkillBothRightTitle, firstRoundSkillBothRightDesc;
+    public UISprite firstRoundSkillLeftSprite;
+
+    // A battle from the server: its mode, units and their attributes, its waves, the duels that
+    // open it, the opponent's name, the helper that fights with the player, and its result. It is
+    // set up, its waves are queued as actions after the duels, and it plays from Update.
+    public void ShowBattle(byte mode, NetList units, NetList attributes, NetList waves, List<BattleAttakAction> duels, string targetName, uint helper, uint helperCard, Result result)
+    {
+        gameObject.SetActive(true);
+        battleMode = mode;
+        armyInfoList = attributes;
+        ShowTestBattle(units, waves, 0, 0u, string.Empty, targetName, (uint)result.rank, string.Empty, result, helper, helperCard, 0u, string.Empty, 0u, 0u);
+        for (int i = 0; i < units.Count(); i++)
+        {
+            armys[i].attr = (ArmyAttribute)attributes.GetAt(i);
+            armys[i].EachActionOver();
+        }
+        foreach (BattleAttakAction action in attakQueueList)
+        {
+            if (action is AttackQueueItem)
+            {
+                ((AttackQueueItem)action).Fold();
+            }
+        }
+        attakQueueList.InsertRange(0, duels);
+    }
+
+    // The next action plays when its time comes; when none is left, the battle ends on its result.
+    void Update()
+    {
+        if (stopBattle || battleWaveEnded)
+        {
+            return;
+        }
+        next_action_time -= Time.deltaTime;
+        if (next_action_time > 0f)
+        {
+            return;
+        }
+        if (attakQueueList.Count == 0)
+        {
+            battleWaveEnded = true;
+            ShowResult();
+            return;
+        }
+        BattleAttakAction action = attakQueueList[0];
+        attakQueueList.RemoveAt(0);
+        next_action_time = 0f;
+        PerformAction(action);
+    }
+
+    // The result screen: a guild's battle shows the war's scores and countdown (the screen is up
+    // before it fills), any other the damage and turns; then the helper may be added as a friend.
+    void ShowResult()
+    {
+        GameObject go = Main.gUIManager.panel_BattleResult;
+        PanelBattleResult panel = go.GetComponent<PanelBattleResult>();
+        go.SetActive(battleMode != 0 && battleMode != 2 && battleMode != 8);
+        panel.PlayBattleResult(curbattleResult, curbattleResult, curbattleResult, false, false, false);
+        go.SetActive(true);
+        go.SendMessage("checkAddFriend");
+    }
+
+    // An effect plays on a unit, in its effects' holder.
+    void AddEffect(GameObject prefab, BattleArmy army)
+    {
+        GameObject effect = (GameObject)Instantiate(prefab, Vector3.zero, Quaternion.identity);
+        effect.transform.parent = army.armyView.battleEffect.transform;
+        effect.transform.localPosition = Vector3.zero;
+        effect.transform.localScale = Vector3.one;
+    }
+
+    // The last battle's banners, cut-ins, numbers and result leave the field.
+    void LeaveScene()
+    {
+        foreach (GameObject go in new[] { panelIntBattle1On1Single, panelIntBattle1On1Both, panelBattle1On1Single, panelBattle1On1Both,
+            fisrtRoundSkillRight, fisrtRoundSkillLeft, fisrtRoundSkillBothLeft, fisrtRoundSkillBothRight, Main.gUIManager.panel_BattleResult })
+        {
+            go.SetActive(false);
+        }
+        UIHelper.DestroyAllChild(setHurtNumGO.transform);
+    }
+
+    void ResetBattleState()
+    {
+        round = 0;
+        attakQueueList.Clear();
+        next_action_time = 0f;
+        preWeather = 0u;
+        lastSkillID = 0u;
+    }
+
+    // A battle with a flag set shows its units' pictures darker.
+    void SwitchCharacterColorFilter(uint flag)
+    {
+        foreach (UnitInfoPanel unit in battleUnits)
+        {
+            if (unit != null)
+            {
+                unit.rolePic.color = flag == 0u ? Color.white : Color.gray;
+            }
+        }
+    }
+
+    // Each unit starts with its HP shown; one with none left is down from the start.
+    void InitDeadData()
+    {
+        for (int i = 0; i < battleUnitList.Count(); i++)
+        {
+            armys[i].panel.SetHP(armys[i].nowHP, armys[i].maxHP);
+            armys[i].panel.ownPanelGO.SetActive(armys[i].nowHP > 0);
+        }
+    }
+
     /// <summary>
     /// Plays one queued combat action. Which part runs depends on the fields set, checked in this
     /// order: the -10 glow pass, duel panels, the actor's skill step, then target damage.
@@ -425,7 +586,7 @@ public partial class BattleScene : MonoBehaviour
                                     // row names a different skill from the one being cast, the
                                     // left cut-in shows the helper's art instead, with a tinted
                                     // frame.
-                                    if (helperCharacterID != 0 && skillLeft.SKILLID != skill.SKILLID)
+                                    if (helperCharacterID != 0 && skillLeft != null && skillLeft.SKILLID != skill.SKILLID)
                                     {
                                         firstRoundSkillLeftSprite.color = new Color32((byte)BATTLE_UNIT_MAX, 186, 35, 255);
                                         skillLeft = Main.gGlobal.gData.gCharSkillPower.getKey(helperCharacterID);

@@ -79,6 +79,31 @@ public class Global
 	// its shop's goods, the bag as a list, and the tables, texts and the player's war data under
 	// the names that the war's popup, rows and items use.
 	public HonorChapterData.Table GuildWarConfigPage = new HonorChapterData.Table();
+	// The battle's tables (buffs, weathers, terrains; skills and cards from the master data), its
+	// duelists, and their names under the battle scripts' names.
+	public Buff.Table gBuff = new Buff.Table();
+	public BattleWeather.Table gBattleWeather = new BattleWeather.Table(), gBattleEnvironment = new BattleWeather.Table();
+	public PlayerDuel.Table duels = new PlayerDuel.Table();
+	public Global gData { get { return this; } }
+	public Global mGameText { get { return this; } }
+	public Global preTown { get { return this; } }
+	public SkillTable gCharSkill { get { return skillTable; } }
+	public PartnerMstTable gCharSkillPower { get { return masterData.partnerMst; } }
+	public PartnerMstTable gItemPart { get { return masterData.partnerMst; } }
+	public PartnerMstTable gItemWeapon { get { return masterData.partnerMst; } }
+	public PartnerMstTable mItemBoxTable { get { return masterData.partnerMst; } }
+	public PartnerMstTable mItemEnchantTable { get { return masterData.partnerMst; } }
+	public PartnerMstTable mItemPropTable { get { return masterData.partnerMst; } }
+	public BattleWeather.Table mWeatherTable { get { return gBattleWeather; } }
+	public BattleWeather.Table mTerrainTable { get { return gBattleEnvironment; } }
+	public TextTable mTextTable { get { return texts; } }
+	public PlayerDuel.Table playerDuelHash { get { return duels; } }
+	public PlayerDuel.Table challengeDuelHash { get { return duels; } }
+	public PlayerDuel.Table guildDuelHash { get { return duels; } }
+	public PlayerDuel.Table _SmashCOrb { get { return duels; } }
+	public PlayerDuel.Table ItemMgr { get { return duels; } }
+	public PlayerDuel.Table _SmaCdMgr { get { return duels; } }
+	public PlayerDuel FindMonster(uint opponent) { return duels.getDuel(opponent); }
 	public MissionData.Table GuildWarMissions = new MissionData.Table();
 	public Dradenia.Network.GWShopData gWShopData;
 	public ItemContainer itemContainer = new ItemContainer();
@@ -281,6 +306,9 @@ public class Global
 		cashItems = MasterData.Keyed<uint, CashItemData>("Tables/CashItems", i => i.uid);
 		skillTable.Load("Tables/SkillTable");
 		GuildMissionParams.missions = MasterData.Keyed<uint, MissionData>("Tables/GuildMission", m => m.missionID);
+		gBuff.buffs = MasterData.Keyed<int, Buff>("Tables/Buff", b => b.id);
+		gBattleWeather.rows = MasterData.Keyed<uint, BattleWeather>("Tables/BattleWeather", w => w.id);
+		gBattleEnvironment.rows = MasterData.Keyed<uint, BattleWeather>("Tables/BattleEnvironment", w => w.id);
 		GuildWarConfigPage.mDataByID = MasterData.Keyed<uint, HonorChapterData>("Tables/GuildWarConfigPage", c => c.ID);
 		GuildWarMissions.missions = MasterData.Keyed<uint, MissionData>("Tables/GuildWarMission", m => m.missionID);
 		commissionResourceDict = MasterData.Keyed<uint, GuildCommissionResourceData>("Tables/GuildCommissionResource", r => r.resourceID);

@@ -198,6 +198,11 @@ public class Main : MonoBehaviour
 	public static System.DateTime Get_CurrentTime_DateTime() { return CurrentDateTime(); }
 	public static System.DateTime TimeToTSSNew() { return CurrentDateTime(); }
 	public static System.DateTime ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ() { return CurrentDateTime(); }
+	// The battle scripts' names for the clock, a time's text, a sound, and the player's friends.
+	public static System.DateTime GetPosixtime() { return CurrentDateTime(); }
+	public static string ʊʋʊʋʊʍʊʋʍʋʍʌʍʌʍʋʋʌʋʍʊʌʌ(uint seconds) { return SecondToTimeString(seconds); }
+	public static void PlaySound(string clip) { playSound(clip); }
+	public static Player fBuddys { get { return gPlayer; } }
 	// The time left until the stamp.
 	public static string ConvertRemainingTime(uint stamp) { return stampToTimeString(stamp); }
 

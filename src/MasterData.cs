@@ -61,6 +61,9 @@ public class PartnerMstTable
 	public PartnerMst GetCard(uint uid) { return getDataByUid(uid); }
 	public PartnerCSV FindPartner(uint uid) { return getDataByUid(uid); }
 	public PartnerCSV GetPartner(uint uid) { return getDataByUid(uid); }
+	// A battle unit's card (its art and names), and a cut-in's skill power, by partner uid.
+	public PartnerMst getKey(uint uid) { return getDataByUid(uid); }
+	public PartnerMst GetInfo(uint uid) { return getDataByUid(uid); }
 }
 
 public class CharacterMstTable
@@ -91,4 +94,5 @@ public class SkillTable
 	public SkillCSVInfo GetActiveSkill(uint uid) { return GetSkill(uid); }
 	public SkillCSVInfo GetPassiveSkill(uint uid) { return GetSkill(uid); }
 	public SkillCSVInfo GetLeaderSkill(uint uid) { return GetSkill(uid); }
+	public SkillCSVInfo getKey(uint uid) { return GetSkill(uid); }
 }

@@ -83,6 +83,7 @@ public class NetManager
 		avatar.loginTotalDays = account.loginTotalDays;
 		avatar.campFlag = account.campFlag;
 		avatar.ownerFriendList.AddRange(account.friends);
+		account.friends.ForEach(f => avatar.dicBuddy[server.accounts.Find(a => a.nickname == f).accountId] = f);
 		avatar.ownerMail.AddRange(account.mail);
 		avatar.surveyMenuAnswer = account.surveyAnswered;
 		avatar.guildId = account.guildId;
@@ -620,6 +621,96 @@ public class NetManager
 			War(war, status, statusEnd, now);
 			Main.gUIManager.panelGuildWarMainPopup.MissionEnd(missionID);
 		}));
+	}
+
+	// A battle of the player's main line-up (with a helper's leader, when one is asked) against
+	// another account's, in a mode: each unit's HP, attack and defence come from its card at its
+	// level; the server stand-in fights it; the reply, a frame later, plays it in the battle scene,
+	// opened by the two leaders' duel, and ends on its result.
+	public void RequestBattle(uint opponent, byte mode, uint helper)
+	{
+		if (!Connected())
+		{
+			return;
+		}
+		GameServer.Account self = server.Of(sessionId), other = server.Of(opponent);
+		List<GameServer.Card> ours = Team(self), theirs = Team(other);
+		uint helperCard = 0;
+		if (helper != 0)
+		{
+			GameServer.Card lead = Team(server.Of(helper))[0];
+			ours.Add(lead);
+			helperCard = lead.tableUid;
+		}
+		List<GameServer.Fighter> left = ours.ConvertAll(Fighter), right = theirs.ConvertAll(Fighter);
+		List<int> startHP = left.ConvertAll(f => f.hp);
+		startHP.AddRange(right.ConvertAll(f => f.hp));
+		bool won;
+		List<int[]> strikes = server.Fight(left, right, out won);
+		NetList units = new NetList(), attributes = new NetList(), waves = new NetList();
+		List<GameServer.Card> all = new List<GameServer.Card>(ours);
+		all.AddRange(theirs);
+		for (int i = 0; i < all.Count; i++)
+		{
+			uint unitId = (uint)(i < ours.Count ? i : 9 + i - ours.Count);
+			PartnerMst mst = Main.gGlobal.masterData.partnerMst.getDataByUid(all[i].tableUid);
+			units.Add(new UnitInfo { UserId = i < ours.Count ? self.accountId : other.accountId, HP = (uint)startHP[i], MaxHp = (uint)startHP[i], StartHp = (uint)startHP[i], UnitId = unitId, EquipWeapon = all[i].tableUid, TitleId = (uint)all[i].level, ModelId = (uint)mst.armyType });
+			// MAXHP marks the side, as the unit's place: 9 and up the opponent's.
+			attributes.Add(new ArmyAttribute { MAXHP = (int)unitId, SKILLPOWER = all[i].tableUid });
+		}
+		int received = 0, giving = 0, firstKill = 0;
+		int[] hp = startHP.ToArray();
+		foreach (int[] s in strikes)
+		{
+			waves.Add(new ResultWaves { Turn = s[0], SkillActivator = s[1], ActorId = s[1], BeAttackeds = new List<int> { s[2] }, Damages = new List<int> { -s[3] }, BuffWaves = new List<uint> { 0 }, StatusWaves = new List<uint> { 0 }, Rounds = new List<int> { s[0] }, Actions = new List<int> { 1 } });
+			if (s[2] < ours.Count) received += s[3]; else giving += s[3];
+			hp[s[2]] = System.Math.Max(0, hp[s[2]] - s[3]);
+			if (hp[s[2]] == 0 && firstKill == 0)
+			{
+				firstKill = s[0];
+			}
+		}
+		int ourLeft = 0, ourAll = 0;
+		for (int i = 0; i < ours.Count; i++)
+		{
+			ourLeft += hp[i];
+			ourAll += startHP[i];
+		}
+		Result result = new Result { isWin = won, opp = theirs[0].tableUid, received = (uint)received, giving = (uint)giving, openKillTurn = (uint)firstKill, rank = won ? 5 * ourLeft / ourAll : 0 };
+		Main.gGlobal.duels.duels[ours[0].tableUid] = Duelist(self, ours[0], won);
+		Main.gGlobal.duels.duels[theirs[0].tableUid] = Duelist(other, theirs[0], !won);
+		List<BattleAttakAction> duels = new List<BattleAttakAction> { new BattleAttakAction { targetDown = (int)ours[0].tableUid, actorDown = (int)theirs[0].tableUid, rncontainer = won ? 1 : 0, mapBattleTurn = 1 } };
+		Main.instance.StartCoroutine(Reply(() => Main.gUIManager.battleScene.ShowBattle(mode, units, attributes, waves, duels, other.nickname, helper, helperCard, result)));
+	}
+
+	// An account's main line-up, its partners in their positions.
+	List<GameServer.Card> Team(GameServer.Account account)
+	{
+		List<GameServer.Card> team = new List<GameServer.Card>();
+		foreach (uint uid in account.teams[0])
+		{
+			GameServer.Card card = account.partners.Find(p => p.uid == uid);
+			if (card != null)
+			{
+				team.Add(card);
+			}
+		}
+		return team;
+	}
+
+	// A card as a fighter: its HP, attack and defence at its level.
+	static GameServer.Fighter Fighter(GameServer.Card card)
+	{
+		PartnerMst mst = Main.gGlobal.masterData.partnerMst.getDataByUid(card.tableUid);
+		return new GameServer.Fighter { hp = mst.baseHp + mst.growHp * (card.level - 1), atk = mst.baseAtk + mst.growAtk * (card.level - 1), def = mst.baseDef + mst.growDef * (card.level - 1) };
+	}
+
+	// A battle's leader as its duel and result show it: the player's name, its card's level and
+	// picture, its wins, and what it says when the player wins or loses against it.
+	static PlayerDuel Duelist(GameServer.Account account, GameServer.Card card, bool wins)
+	{
+		PartnerMst mst = Main.gGlobal.masterData.partnerMst.getDataByUid(card.tableUid);
+		return new PlayerDuel { card = mst, name = account.nickname, fakename = mst.name, level = "Lv " + card.level, count = wins ? "1" : "0", imgPath = mst.imageName, winLine = mst.name + ": " + Main.gGlobal.texts.GetText("MSG_BATTLE_DUEL_WIN"), loseLine = mst.name + ": " + Main.gGlobal.texts.GetText("MSG_BATTLE_DUEL_LOSE") };
 	}
 
 	// A member's team, from the war's ranking: its player's profile.

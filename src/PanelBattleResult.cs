@@ -68,13 +68,20 @@ public partial class PanelBattleResult : MonoBehaviour
 	/// GuildWarLogic.NextUpdateTime, and ShowBattleResultTime reuses it.
 	/// </summary>
 	private uint mlBattleTime;
+
+	// The guild war's countdown runs each frame.
+	void Update()
+	{
+		ShowBattleResultTime();
+	}
+
 	private void ShowBattleResultTime()
 	{
 		
 		if(Main.gUIManager.panel_BattleResult.activeSelf == true)
 		{
 			
-			System.DateTime _systemDate1 = new System.DateTime(20, 0, 1, 1, 1, 1, 0).AddSeconds(mlBattleTime);
+			System.DateTime _systemDate1 = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(mlBattleTime);
 			System.DateTime _localDate1 = _systemDate1.ToLocalTime();
 
 			//現在の時間と比較
@@ -189,7 +196,7 @@ public partial class PanelBattleResult : MonoBehaviour
 			
 			
 			
-			System.DateTime _systemDate1 = new System.DateTime(40, 1, 0, 1, 0, 0, 1).AddSeconds(mlBattleTime);
+			System.DateTime _systemDate1 = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(mlBattleTime);
 			System.DateTime _localDate1 = _systemDate1.ToLocalTime();
 			//現在の時間と比較
 			System.TimeSpan ss = _localDate1 - Main.GetPosixtime();

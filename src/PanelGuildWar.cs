@@ -38,6 +38,8 @@ public partial class PanelGuildWar : MonoBehaviour
 	public UILabel Label_Time2;	  //18:59:59
 	public UISprite Sprite_Time2;
 	public GW_STATE GuildWarState;
+	// The training's confirm-end button, which the training's end animation presses.
+	public GOButton confirmEndBtn;
 	// Whether the country war is being fought now.
 	public bool IsCountryWarPeriod;
 

@@ -1,3 +1,4 @@
+global using PanelBattle1on1Both = PanelIntBattle1on1Both;
 using UnityEngine;
 
 public class PanelIntBattle1on1Both : MonoBehaviour
@@ -117,6 +118,10 @@ public class PanelIntBattle1on1Both : MonoBehaviour
 			}
 		}
 	}
+	// The battle shows a two-sided duel with the mode's cards, and its result.
+	public void SetCardOutlook(byte type, uint leftId, uint rightId) { SetInfo(type, leftId, rightId); }
+	public void SetWin(int win) { startToShow(win != 0); }
+
 	void Awake()
     {
 

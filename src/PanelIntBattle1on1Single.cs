@@ -1,6 +1,15 @@
+global using PanelBattle1on1Single = PanelIntBattle1on1Single;
 using UnityEngine;
 
 public partial class PanelIntBattle1on1Single : MonoBehaviour {
+	// Each side's level, name and picture, and the result bubble's clips.
+	public UILabel leftDuelText, leftDuelName, rightDuelText, rightDuelName;
+	public UITexture leftDuelPic, rightDuelPic;
+	public Animation pvpAni;
+
+	// The battle shows a one-sided duel with the mode's cards, and its result.
+	public void SetCardOutlook(byte type, uint playerID, uint enemyID) { SetCardFightImage(type, playerID, enemyID); }
+	public void SetWin(int win) { SetPVPBubblePic(win != 0); }
 	
 	void Start () {
 	}
@@ -45,7 +54,7 @@ public partial class PanelIntBattle1on1Single : MonoBehaviour {
 		
 		
 		}
-		else if (playerType == 0)
+		else if (playerType == 1)
 		{
 			ItemDetail enemy  = Main.gGlobal.gameData.ItemMgr.Get_ItemConfig(enemyType);
 			if (enemy != null)
@@ -55,7 +64,7 @@ public partial class PanelIntBattle1on1Single : MonoBehaviour {
 				Main.gImgManager.LoadPic(ImageManager.imagePath , enemy.PicPath + "MSG_ALBUM_SHOT_GET_REWARD_BUTTON",rightDuelPic);
 			}
 		}
-		else if (playerType == 0  )
+		else if (playerType == 7  )
 		{
 			CardFighting enemy  = Main.gGlobal.gameData._SmashCOrb.Get_SmashCOrb(enemyType);
 			if (enemy != null)

@@ -3,6 +3,10 @@ using System.Collections;
 
 public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour{
 
+    IEnumerator ʊʌʋʍʊʌʋʍʍʍʍʊʍʍʌʋʋʋʋʍʍʍʋ() {
+		return AnimateExpSlider();
+	}
+
     IEnumerator AnimateExpSlider () {
 		if (!animFinished) {
 			// Drains all exp in about two seconds: 0.5 gives 0.25 per second.

@@ -2,15 +2,36 @@ using UnityEngine;
 using System; 
 
 public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
+    // The countdown and experience labels, the Next button, the fade, the two experience bars, the
+    // army's sprite and the title.
+    public UILabel TimeChangeText, ExpChangeText;
+    public GameObject Next, blackPanel;
+    public UISlider expSlider, expSlider2;
+    public UISprite currentArmy, Title;
+    // Whether the bar's fill has finished; the training's start and end; whether the end has come
+    // and whether it levelled up; the sprite's timer; the army, its frame and the training's kind.
+    bool animFinished, ʊʊʋʍʋʌʍʊʍʋʊʌʊʌʊʋʊʊʋʌʍʊʊ, ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ;
+    uint ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ, ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ, ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ;
+    float ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ, ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ;
+    int ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ;
+    ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ;
+    // The experience still to fill into the bar, as a part of it.
+    float expToAdd { get { return ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ; } set { ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ = value; } }
+
+    void Update()
+    {
+        TickTrainingDisplay();
+    }
+
 
     /// <summary>
     /// Runs each frame. It updates the countdown, switches to the end state once, and steps the
     /// unit's animation on a timer.
     /// </summary>
     void TickTrainingDisplay() { 
-         DateTime tempTime = new DateTime(-50, 0, 0, 0, 1, 1, 1).AddSeconds(ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ).ToLocalTime();
+         DateTime tempTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ).ToLocalTime();
          TimeSpan tempS = tempTime.Subtract(Main.ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ());
-         DateTime tempTime2 = new DateTime(-128, 0, 0, 0, 0, 0, 0).AddSeconds(ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ).ToLocalTime();
+         DateTime tempTime2 = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ).ToLocalTime();
          TimeSpan tempS2 = tempTime2.Subtract(Main.CurrentDateTime());
          // While more than 1109 seconds remain, the countdown text shows and Next stays hidden. At
          // or below that, the text is cleared and the end sequence takes over.

@@ -1,3 +1,9 @@
+global using CharSkillPower = PartnerMst;
+global using ItemPart = PartnerMst;
+global using ItemWeapon = PartnerMst;
+global using ItemBoxInfo = PartnerMst;
+global using ItemEnchantInfo = PartnerMst;
+global using ItemPropInfo = PartnerMst;
 global using CardInfo = PartnerMst;
 global using Honor = PartnerMst;
 global using PartnerCSV = PartnerMst;
@@ -33,6 +39,14 @@ public class PartnerMst : ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ
 	// The names that the partner detail popup reads the record by.
 	public int rank { get { return rarity; } }
 	public List<uint> CardSkillIDs { get { return skillUidList; } }
+	// As a battle unit's card and a cut-in's art: its picture, names, first skill, model and kind.
+	public string NAME { get { return imageName; } }
+	public string NICKNAME { get { return name; } }
+	public string BetterName { get { return name; } }
+	public string Icon { get { return imageName; } }
+	public uint SKILLID { get { return skillUidList.Count > 0 ? skillUidList[0] : 0; } }
+	public int Gid { get { return armyType; } }
+	public uint Kind { get { return (uint)rarity; } }
 	public string partnerFileName { get { return imageName; } }
 	public string partnerArt { get { return imageName; } }
 	public uint customID { get { return uid; } }

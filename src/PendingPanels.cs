@@ -4,14 +4,6 @@ using UnityEngine;
 // The first commit's panels whose files are not in the build yet: declared here so that the start
 // compiles and wires them, with what the built scripts hand them. Each goes from this file when
 // its family's files come into the build.
-public partial class BattleScene : MonoBehaviour
-{
-	public UnitInfoPanel[] battleUnits = new UnitInfoPanel[1];
-	public GameObject panelBattle, panelBattleStarting;
-	// The armies' sprite names, before their frames' suffixes.
-	public string[] amryfilesPrefix;
-}
-
 public partial class PanelFormationChange : MonoBehaviour
 {
 }

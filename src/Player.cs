@@ -43,6 +43,14 @@ public class Player
 	public string ʋʌʍʋʊʋʋʌʍʋʊʌʋʋʌʍʍʊʍʊʋʍʋ { get { return GuildName; } }
 	public string nickName { get { return name; } }
 	public string playerName { get { return name; } }
+	// The player as the battle names its side: name, guild and level title.
+	public Player mPrimaryCharacter { get { return this; } }
+	public string mName { get { return name; } }
+	public string mGuildName { get { return GuildName; } }
+	public string mLvTitle { get { return "Lv " + level; } }
+	// The player's friends by account, and its buddy state (0 none asked).
+	public Dictionary<uint, string> dicBuddy = new Dictionary<uint, string>();
+	public int state;
 	// The player's title and position in its guild, which pick the war's chapters that show it a
 	// countdown.
 	public int titleState, positionType;

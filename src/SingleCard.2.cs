@@ -53,6 +53,9 @@ public partial class SingleCard : MonoBehaviour
         needUpdate = true;
     }
 
+    // A duelist's card.
+    public void SetInfo(PlayerDuel duel) { SetInfo(duel.card); }
+
     public void SetInfo(CollectItemMst slotInfo)
     {
         ItemCSVInfo = slotInfo;

@@ -36,6 +36,8 @@ public class TextTable
 	public string GetString(string key) { return GetText(key); }
 	public string GetStringParam(string key) { return GetText(key); }
 	public string GetTextStr(string key) { return GetText(key); }
+	public string GetInfo(string key) { return GetText(key); }
+	public string getLocalizationText(string key) { return GetText(key); }
 	public string GetMulLang(string key) { return GetText(key); }
 	public string GetColorText(string key) { return GetText(key); }
 	public string GetTextByKey(string key) { return GetText(key); }

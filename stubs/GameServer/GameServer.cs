@@ -700,6 +700,44 @@ public class GameServer
 		return w.missions[accountId] = new[] { ServerTime + time, missionId, itemId };
 	}
 
+	// A fighter of a battle: its HP, attack and defence.
+	public class Fighter
+	{
+		public int hp, atk, def;
+	}
+
+	// A battle between two sides: each turn every fighter still standing, the first side's first,
+	// strikes the first of the other side still standing, for its attack less half that one's
+	// defence (at least 1), until a side is down or 20 turns have passed; then the side with more HP
+	// left wins. The strikes come back as turn, striker, struck and damage (the second side's
+	// fighters numbered after the first's).
+	public List<int[]> Fight(List<Fighter> first, List<Fighter> second, out bool firstWins)
+	{
+		List<Fighter> all = new List<Fighter>(first);
+		all.AddRange(second);
+		List<int[]> strikes = new List<int[]>();
+		for (int turn = 1; turn <= 20 && first.Exists(f => f.hp > 0) && second.Exists(f => f.hp > 0); turn++)
+		{
+			for (int i = 0; i < all.Count; i++)
+			{
+				List<Fighter> foes = i < first.Count ? second : first;
+				Fighter foe = foes.Find(f => f.hp > 0);
+				if (all[i].hp <= 0 || foe == null)
+				{
+					continue;
+				}
+				int damage = Math.Max(1, all[i].atk - foe.def / 2);
+				foe.hp = Math.Max(0, foe.hp - damage);
+				strikes.Add(new[] { turn, i, all.IndexOf(foe), damage });
+			}
+		}
+		int left = 0, right = 0;
+		first.ForEach(f => left += f.hp);
+		second.ForEach(f => right += f.hp);
+		firstWins = !second.Exists(f => f.hp > 0) || first.Exists(f => f.hp > 0) && left > right;
+		return strikes;
+	}
+
 	// The account's guild, and its members.
 	public Guild GuildOf(uint accountId)
 	{

@@ -14,7 +14,7 @@ public abstract class UITweener : MonoBehaviour
 
 	// Called when a play ends: the handler set by assignment (2.x), then each delegate added (3.x).
 	public FinishedCallbacks onFinished = new FinishedCallbacks();
-	public float duration = 1f;
+	public float duration = 1f, delay;
 	public Method method;
 	float factor;
 	bool forward = true;

@@ -97,9 +97,31 @@ namespace UnityEngine
 		}
 	}
 
-	// Plays a model's animation clips; the host has none to play.
+	// How a clip starts among the others.
+	public enum PlayMode
+	{
+		StopSameLayer = 0,
+		StopAll = 4
+	}
+
+	// Plays a model's animation clips; the host has none to play, so a clip ends as it starts.
 	public class Animation : Behaviour
 	{
+		public string clip = "";
+
+		public bool isPlaying { get { return false; } }
+
+		public bool Play() { return true; }
+
+		public bool Play(string name, PlayMode mode)
+		{
+			clip = name;
+			return true;
+		}
+
+		public void Rewind()
+		{
+		}
 	}
 
 	public class Behaviour : Component
