@@ -154,6 +154,7 @@ public static class Scene
 		Guild();
 		GuildWar();
 		Battle();
+		Pvp();
 		GameObject extras = Extras();
 		foreach (GameObject root in new[] { uiRoot, holderGO, mainGO, extras })
 		{
@@ -810,6 +811,74 @@ public static class Scene
 			}
 		}
 		Resources.prefabs["DLReward_icon_id"] = Prefab("DLReward_icon_id", typeof(UIAtlas));
+	}
+
+	// PvP: the prediction popup with its fight button (which closes it as the fight starts) and
+	// cancel; the result popup, closed by its confirm; the team screen's cost warning; the PvP
+	// screen's strip of generals, a page a position of the line-up, each with its five slots and the
+	// areas that a tap is tested against (a slot's area forwards its events to the strip, which a
+	// drag moves).
+	static void Pvp()
+	{
+		GameObject go = holder.panelPKPredictGO;
+		PanelPKpredict predict = go.GetComponent<PanelPKpredict>();
+		predict.buttonDoFight = Label(go, "Fight", "Fight").gameObject.AddComponent<ButtonDoFight>();
+		predict.buttonDoFight.popup = go;
+		predict.buttonDoFight.gameObject.AddComponent<UIButtonMessage>().functionName = "clicked";
+		Fill(predict);
+		predict.tweenPanel.AddComponent<TweenPosition>();
+		predict.blackPanel.AddComponent<TweenAlpha>();
+		go.AddComponent<HidePopup>();
+		Button(go, "Cancel", go, "hideMyObject");
+		go.SetActive(false);
+
+		go = holder.panelPKResultGO;
+		PanelPKResult result = go.GetComponent<PanelPKResult>();
+		result.btnAgain = Child(go, "btnAgain").AddComponent<ButtonFightAgain>();
+		Fill(result);
+		result.tweenPanel.AddComponent<TweenPosition>();
+		result.blackPanel.AddComponent<TweenAlpha>();
+		go.AddComponent<HidePopup>();
+		Label(result.btnConfirmGO, "Label", "OK");
+		UIButtonMessage confirm = result.btnConfirmGO.AddComponent<UIButtonMessage>();
+		confirm.target = go;
+		confirm.functionName = "hideMyObject";
+		go.SetActive(false);
+
+		Label(holder.PanelFormationGO, "TeamCostWarning", "The team costs more than it may.").gameObject.SetActive(false);
+
+		holder.panelPKListGO.GetComponent<PanelPKMenu>().generalName = Label(holder.panelPKListGO, "General", "");
+		GameObject strip = Child(holder.panelPKListGO, "Strip");
+		SelectGeneralInfoDragPvP drag = strip.AddComponent<SelectGeneralInfoDragPvP>();
+		strip.AddComponent<BoxCollider>();
+		strip.AddComponent<UIDragObject>().target = strip.transform;
+		drag.grid = Child(strip, "Grid").AddComponent<UIGrid>();
+		drag.grid.cellWidth = 400;
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject page = Child(drag.grid.gameObject, "General" + i);
+			page.transform.localPosition = new Vector3(400 * i, 0, 0);
+			OneGeneralInfo general = page.AddComponent<OneGeneralInfo>();
+			general.generalPos = i;
+			SingleCard[] slots = new SingleCard[5];
+			general.cardList = new GameObject[5];
+			general.cardDetectionAreas = new BoxCollider[5];
+			for (int j = 0; j < 5; j++)
+			{
+				slots[j] = Tile(Child(page, "Slot" + j));
+				general.cardList[j] = slots[j].gameObject;
+				GameObject area = Child(page, "Area" + j);
+				area.transform.localPosition = new Vector3(0, 100 * j, 0);
+				general.cardDetectionAreas[j] = area.AddComponent<BoxCollider>();
+				area.AddComponent<UIForwardEvents>().target = strip;
+			}
+			general.cardPosition = slots[0];
+			general.cardATK = slots[1];
+			general.cardDEF = slots[2];
+			general.cardSpecial = slots[3];
+			general.cardTreasure = slots[4];
+			Fill(general);
+		}
 	}
 
 	// A card tile on a screen, from the card prefab.

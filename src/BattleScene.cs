@@ -110,6 +110,14 @@ public partial class BattleScene : MonoBehaviour
         panel.PlayBattleResult(curbattleResult, curbattleResult, curbattleResult, false, false, false);
         go.SetActive(true);
         go.SendMessage("checkAddFriend");
+        // A PvP fight ends on its result popup (the outcome, the copper and experience), closed by
+        // its confirm button.
+        if (battleMode == (byte)BattleDefine.BattleType.BATTLE_TYPE_PVP)
+        {
+            Main.gUIManager.panelPKResultGO.SetActive(true);
+            Main.gUIManager.panelPKResult.Init(battleMode, curbattleResult.isWin, curbattleResult.coin, targetBaseName, Main.player.fightTargetId, 0, curbattleResult.exp, false);
+            Main.gUIManager.panelPKResult.ScaleIn();
+        }
     }
 
     // An effect plays on a unit, in its effects' holder.

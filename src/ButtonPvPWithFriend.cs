@@ -6,4 +6,10 @@ public class ButtonPvPWithFriend : MonoBehaviour
 {
 	public uint friendID, headIconID, renown;
 	public bool isGuild;
+
+	// A click asks what a PvP fight against the player would bring, on the prediction popup.
+	void OnClick()
+	{
+		Main.netManager.PkPredict(friendID);
+	}
 }

@@ -14,5 +14,7 @@ public enum CardFilterType
 	ITEM_REST,
 	// The enhance screen's card buttons' names: no item filter, and the list of partners alone.
 	ALL = ITEM_NONE,
-	PARTNER
+	PARTNER,
+	// The PvP strip's name for the special items.
+	ITEM_SPECIAIL = ITEM_SPEC
 }

@@ -1,3 +1,4 @@
+global using ThiefItem = CashItemData;
 global using CSTableDBMgr = CashItemData;
 global using ItemCSV = CashItemData;
 global using MissionItemData = CashItemData;
@@ -18,6 +19,7 @@ public class CashItemData
 	public uint ID { get { return uid; } }
 	public string missionTitle { get { return Name; } }
 	public string strName { get { return Name; } }
+	public string name { get { return Name; } }
 	public string UI_ITEM_NAME { get { return Name; } }
 	public string missionDesc { get { return description; } }
 	public string UI_ITEM_DES { get { return description; } }

@@ -205,6 +205,12 @@ public class Global
 	public TextTable textTable { get { return texts; } }
 	public TextTable StrDictionary { get { return texts; } }
 	public Global ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ { get { return this; } }
+	public SkillTable ʋʋʋʊʌʊʊʍʋʋʊʌʌʌʊʍʊʋʊʊʊʌʊ { get { return skillTable; } }
+	// The PvP scripts' names: the tables (the portraits are the head icons), the player and its data.
+	public Global dataTables { get { return this; } }
+	public HeadIconDB showTable { get { return HeadIconDB; } }
+	public Player player { get { return Main.gPlayer; } }
+	public PlayerData playerData { get { return Main.mPlayerData; } }
 	public TextTable messageTable { get { return texts; } }
 	public TextTable ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ { get { return texts; } }
 	// The formations by id, as the formation editor reads them.

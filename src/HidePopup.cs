@@ -1,12 +1,19 @@
 using UnityEngine;
 
-// Closes the popup that it sits on.
+// Closes the popup that it sits on (or, for a button in a popup, the popup set).
 public class HidePopup : MonoBehaviour
 {
+	public GameObject popup;
+
 	public void hideMyObject()
 	{
-		gameObject.SetActive(false);
+		(popup != null ? popup : gameObject).SetActive(false);
 	}
+
+	// The fight button's: the popup closes as a fight starts.
+	public void HidePopupWindow() { hideMyObject(); }
+	public void HideForPvp() { hideMyObject(); }
+	public void HideForRaid() { hideMyObject(); }
 
 	public void hide() { hideMyObject(); }
 	public void HidePanel() { hideMyObject(); }

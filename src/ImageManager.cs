@@ -52,6 +52,10 @@ public partial class ImageManager : MonoBehaviour
 	public void ʍʍʋʋʍʋʊʍʌʍʊʍʋʌʍʍʊʍʋʊʌʌʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void ʋʍʍʋʋʍʍʍʌʊʌʋʍʊʌʌʌʌʌʍʍʊʍ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void SetTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void showImgResource(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void showImgShadow(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void showCardImgResource(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
+	public void showCardImgShadow(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void SetShadowTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void SetImage(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void SetShadowImage(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }

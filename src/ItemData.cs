@@ -1526,6 +1526,8 @@ public class ItemData
     }
 
     public ItemData FindItem(uint id) { return GetItem(id); }
+    // The item that a snatch would take, from the cash items.
+    public ThiefItem getThiefItem(uint id) { return Main.gGlobal.GetItem(id); }
 
     public ItemData(string path)
     {

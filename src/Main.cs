@@ -11,6 +11,8 @@ public class Main : MonoBehaviour
 	public static Global gameData { get { return gGlobal; } }
 	// The player under the player detail's names, and the server's.
 	public static Player gPlayerInfo { get { return gPlayer; } }
+	public static Player player { get { return gPlayer; } }
+	public static string GetStringById(string key) { return gGlobal.texts.GetText(key); }
 	public static Player UserPlayer { get { return gPlayer; } }
 	public static SkillTable SkillTable { get { return gGlobal.skillTable; } }
 	// The shops' names for the player, the player's store, the connection and the clock.
@@ -43,7 +45,6 @@ public class Main : MonoBehaviour
 	public static TouchInput gTouch = new TouchInput();
 	public static User gUser = new User();
 	public static UIMainPanel s_UIMainPanel = new UIMainPanel();
-	public Player player { get { return gPlayer; } }
 
 	// The collection screen's sort options.
 	public enum eSortCardOption : sbyte

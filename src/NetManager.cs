@@ -125,6 +125,7 @@ public class NetManager
 			player.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[team.Key] = lineUp;
 		}
 		player.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ = GameServer.OpenPositions(account.level);
+		player.maxTeamCost = account.maxTeamCost;
 	}
 
 	// Creates the player's character with the general chosen; the reply names the player and
@@ -677,10 +678,40 @@ public class NetManager
 			ourAll += startHP[i];
 		}
 		Result result = new Result { isWin = won, opp = theirs[0].tableUid, received = (uint)received, giving = (uint)giving, openKillTurn = (uint)firstKill, rank = won ? 5 * ourLeft / ourAll : 0 };
+		if (mode == (byte)BattleDefine.BattleType.BATTLE_TYPE_PVP)
+		{
+			int[] reward = server.PvpResult(sessionId, opponent, won);
+			result.exp = (uint)reward[0];
+			result.coin = (uint)reward[1];
+			Main.gPlayer.copper = self.copper;
+		}
 		Main.gGlobal.duels.duels[ours[0].tableUid] = Duelist(self, ours[0], won);
 		Main.gGlobal.duels.duels[theirs[0].tableUid] = Duelist(other, theirs[0], !won);
 		List<BattleAttakAction> duels = new List<BattleAttakAction> { new BattleAttakAction { targetDown = (int)ours[0].tableUid, actorDown = (int)theirs[0].tableUid, rncontainer = won ? 1 : 0, mapBattleTurn = 1 } };
 		Main.instance.StartCoroutine(Reply(() => Main.gUIManager.battleScene.ShowBattle(mode, units, attributes, waves, duels, other.nickname, helper, helperCard, result)));
+	}
+
+	// What a PvP fight against a player would bring; the reply, a frame later, matches the player as
+	// the opponent and opens the prediction popup for a PvP fight against it.
+	public void PkPredict(uint target)
+	{
+		GameServer.Account other = Connected() ? server.Of(target) : null;
+		if (other == null)
+		{
+			return;
+		}
+		int[] p = server.PkPredict(sessionId, target);
+		PkPredictInfo info = new PkPredictInfo { wonExp = p[0], wonCoin = p[1], lostExp = p[2], lostCoin = p[3], nickname = other.nickname, renown = other.honor, showId = target };
+		Main.instance.StartCoroutine(Reply(() =>
+		{
+			Main.player.match_id = target;
+			Main.gGlobal.playerData.matches[target] = new CMatchPvp { id = target, wins = other.pvpWins };
+			PanelPKpredict panel = Main.gUIManager.panelPKPredict;
+			panel.gameObject.SetActive(true);
+			panel.pvpPreviewInfo(BattleDefine.BattleType.BATTLE_TYPE_PVP, target);
+			panel.btnFrontLoad(info);
+			panel.startAnimForkPopPanel();
+		}));
 	}
 
 	// An account's main line-up, its partners in their positions.

@@ -1,8 +1,25 @@
+global using ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ = OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ;
 using UnityEngine;
 using System;
 
 public partial class OneGeneralInfo : MonoBehaviour
 {
+    // A slot of a general's page: its character, its attack and defence items, its awakening
+    // item and its treasure.
+    public enum ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ { X, POSITION, ATK, DEF, AWAKEITEM, TREASURE }
+
+    // The general's slots (the character, then its items), the objects that the strip's taps
+    // are tested against (with the cards they stand for, in the same order), the treasure's
+    // effect text, the event card's label, the general's position, and whether a filled slot
+    // shows its other side.
+    public SingleCard cardPosition, cardATK, cardDEF, cardSpecial, cardTreasure;
+    public GameObject[] cardList;
+    public BoxCollider[] cardDetectionAreas;
+    public UILabel labelTreasureEffectDesc;
+    public GameObject lblEventCardGO;
+    public int generalPos;
+    public bool ʋʌʊʊʋʋʍʋʌʋʍʌʌʋʋʌʌʊʌʌʊʌʋ;
+
     /// <summary>
     /// Fills or clears one card slot from itemId. Any effect is applied to the item already in the
     /// slot before the lookup replaces card.ItemInfo. An effectValue of -1 skips that step.
@@ -111,7 +128,7 @@ public partial class OneGeneralInfo : MonoBehaviour
             this.cardSpecial.ItemInfo = null;
             this.cardSpecial.gameObject.SetActive(false);
         }
-        else if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.TREASURE)
+        else if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.AWAKEITEM)
         {
             this.cardTreasure.ItemInfo = null;
             this.cardTreasure.gameObject.SetActive(true);
@@ -120,6 +137,12 @@ public partial class OneGeneralInfo : MonoBehaviour
 
         // Runs after every branch, including when no branch matched.
         ʊʊʋʌʋʋʊʊʌʋʍʌʌʍʍʊʊʊʌʋʍʌʋ();
+    }
+
+    // A slot cleared: the PvP screen shows this general again.
+    void ʊʊʋʌʋʋʊʊʌʋʍʌʌʍʍʊʊʊʌʋʍʌʋ()
+    {
+        Main.gUIManager.panelPKList.UpdatePreMatchPanel(generalPos);
     }
 
     /// <summary>

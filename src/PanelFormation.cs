@@ -34,6 +34,23 @@ public class PanelFormation : MonoBehaviour
 		CardSelected(card);
 	}
 
+	// The team screen shows the main line-up's partners in their positions.
+	public void Refresh()
+	{
+		positions.Clear();
+		uint[] members = Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ;
+		for (int i = 0; i < members.Length; i++)
+		{
+			UserPartnerData partner;
+			if (Main.gUserData.partnerDict.TryGetValue(members[i], out partner))
+			{
+				positions[i + 1] = partner;
+			}
+		}
+	}
+
+	public void ShowPanel() { Main.gUIManager.SwitchPanel(gameObject); }
+
 	// The controls that the tutorial locks while it points at the team: choosing a position or a
 	// slot, dragging and choosing a team member.
 	public bool positionSelectEnabled = true, slotSelectEnabled = true, teamDragEnabled = true, teamSelectEnabled = true;

@@ -13,6 +13,9 @@ public class PanelItemDetail : MonoBehaviour
 	public void ʋʊʋʌʌʍʊʌʌʍʊʋʌʌʊʊʍʋʍʋʌʍʋ(ItemCSVData data) { SetData(data); }
 	public void initialize() { }
 	public void ʌʍʌʋʍʌʍʊʋʌʌʋʍʋʌʍʋʋʊʌʋʌʊ() { initialize(); }
+	public void ʍʊʊʍʊʌʋʌʍʍʍʌʋʊʊʊʋʋʌʊʋʌʋ() { initialize(); }
+	public void ʊʌʊʌʌʊʋʋʍʊʋʍʍʊʍʌʊʊʌʊʌʊʍ() { initialize(); }
+	public void ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ() { ShowPanel(); }
 	public void ShowPanel() { gameObject.SetActive(true); }
 	public void OpenPanel() { ShowPanel(); }
 	// A guild war town item that the detail shows: the item, and its rank and stats.

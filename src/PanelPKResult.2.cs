@@ -91,8 +91,8 @@ public class PanelPKResult : MonoBehaviour
         }
         btnCancelGO.SetActive(canFightAgain);
         btnFightGO.SetActive(canFightAgain);
-        // Since the constant is true, this equals canFightAgain.
-        btnConfirmGO.SetActive(canFightAgainBool == canFightAgain);
+        // The confirm button shows when there is no fight again.
+        btnConfirmGO.SetActive(canFightAgainBool != canFightAgain);
 
         // When fight-again is off, btnLabel keeps whatever text it held before.
         if (canFightAgain)
@@ -110,12 +110,12 @@ public class PanelPKResult : MonoBehaviour
 
     #region 動畫
     /// <summary>
-    /// NGUI Play(false) runs a tween backwards and Play(true) forwards. Here the backdrop fades
-    /// forward.
+    /// NGUI Play(false) runs a tween backwards and Play(true) forwards. Here the panel moves in and
+    /// the backdrop fades, both forward.
     /// </summary>
     public void ScaleIn()
     {
-        tweenPanel.GetComponent<TweenPosition>().Play(false);
+        tweenPanel.GetComponent<TweenPosition>().Play(true);
         blackPanel.GetComponent<TweenAlpha>().Play(true);
     }
 
@@ -192,7 +192,7 @@ public class PanelPKResult : MonoBehaviour
         }
         btnCancelGO.SetActive(canFightAgain);
         btnFightGO.SetActive(canFightAgain);
-        btnConfirmGO.SetActive(canFightAgainBool == canFightAgain);
+        btnConfirmGO.SetActive(canFightAgainBool != canFightAgain);
 
         if (canFightAgain)
         {

@@ -135,7 +135,7 @@ public class PanelPKpredict : MonoBehaviour
         this.objectSetThief.SetActive(this.battleType == BattleDefine.BattleType.BATTLE_TYPE_SNATCH);
         this.objectSetContest.SetActive(this.battleType == BattleDefine.BattleType.BATTLE_TYPE_NPC);
         this.objectSetPvPFriend.SetActive(this.battleType == BattleDefine.BattleType.BATTLE_TYPE_FRIEND);
-        if (this.battleType == BattleDefine.BattleType.BATTLE_TYPE_NORMAL)
+        if (this.battleType == BattleDefine.BattleType.BATTLE_TYPE_PVP)
         {
             this.labelPVPWonExpEarn.text = "EnemyChar_number" + info.wonExp;
             // Zero or negative coin shows a fixed text instead of an amount. For example, wonCoin
@@ -144,7 +144,7 @@ public class PanelPKpredict : MonoBehaviour
             this.labelPVPLostExpEarn.text = "_UpdateManager" + info.lostExp;
             this.labelPVPLostCoinLost.text = info.lostCoin <= 0 ? "link" : "CLReward_PicID" + info.lostCoin;
         }
-        else if (this.battleType == BattleDefine.BattleType.BATTLE_TYPE_PVP)
+        else if (this.battleType == BattleDefine.BattleType.BATTLE_TYPE_SNATCH)
         {
             // If the snatch item isn't in the table, the target-item label keeps whatever text it
             // had before.
@@ -162,7 +162,7 @@ public class PanelPKpredict : MonoBehaviour
             this.labelContestWonCoinEarn.text = "MSG_RANKING_INFO_GUILD_WAR_HEADER" + info.wonCoin;
             this.labelContestLostCoinEarn.text = "sr_Frame" + info.lostCoin;
         }
-        else if (this.battleType == BattleDefine.BattleType.BATTLE_TYPE_FRIEND_PVP)
+        else if (this.battleType == BattleDefine.BattleType.BATTLE_TYPE_FRIEND)
         {
             this.labelPvPWonCoinEarn.text = "MSG_FRIEND_DETAIL_LEVEL_HEADER" + info.wonCoin;
             this.labelPvPLostCoinEarn.text = "MSG_PK_LIST_PAGE_REFRESH_BUTTON" + info.lostCoin;
@@ -202,7 +202,7 @@ public class PanelPKpredict : MonoBehaviour
         }
         return;
     }
-    private void OnTweenFinished()
+    private void OnTweenFinished(UITweener tween)
     {
     }
     public void displayPanelInside()

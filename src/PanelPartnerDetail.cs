@@ -156,6 +156,8 @@ public partial class PanelPartnerDetail : MonoBehaviour
 	public void Show() { ShowPanel(); }
 	public void ShowPanel() { gameObject.SetActive(true); }
 	public void ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ() { ShowPanel(); }
+	public void ʌʌʋʌʊʌʊʊʋʋʊʊʌʊʌʊʊʊʊʌʌʌʋ() { initialize(); }
+	public void ʌʍʌʍʌʌʋʊʋʍʊʋʍʍʌʍʊʋʍʋʌʌʍ() { initialize(); }
 	public void ʍʍʋʌʊʌʋʍʌʊʊʊʋʊʍʊʍʍʊʊʍʌʌ() { ShowPanel(); }
 
 	public void HidePanel()

@@ -140,7 +140,7 @@ public partial class PanelRankList : MonoBehaviour
 			// A selfRank_ of 0 means the player has no rank, and that text is filled with size_
 			// instead.
 			this.lblSelfRank.text = selfRank_ == 0 ? string.Format(Main.gGlobal.gameData.textTable.GetText("MSG_GUILDWAR_MESSAGE_1_"), size_) : string.Format(Main.gGlobal.gameData.textTable.GetText("rank_S"), selfRank_);
-			this.lblSelfName.text = Main.instance.player.username;
+			this.lblSelfName.text = Main.player.username;
 		}
 		else
 		{
@@ -166,7 +166,7 @@ public partial class PanelRankList : MonoBehaviour
 			this.lblPage.text = string.Format("_walk01", page_, size_);
 
 			this.lblSelfRank.text = selfRank_ == 0 ? string.Format(Main.gGlobal.gameData.textTable.GetText("MSG_ASSET_BUNDLE_LOCATION_1"), size_) : string.Format(Main.gGlobal.gameData.textTable.GetText("MSG_COUNTRYWAR_FORMATION_CHANGE_GUARD_MEMBER"), selfRank_);
-			this.lblSelfName.text = Main.instance.player.username;
+			this.lblSelfName.text = Main.player.username;
 		}
 	}
 	

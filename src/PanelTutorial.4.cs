@@ -430,13 +430,16 @@ public partial class PanelTutorial : MonoBehaviour
 	}
 
 	private void FinishTutorial() { EndTutorial(); }
-	private void ContinueTutorial() { NextTutorial(); }
+	public void ContinueTutorial() { NextTutorial(); }
 	private void buttonClose() { CloseTutorial(); }
 	private void Vibrate(VibrationType type) { }
 
 	// The other names the screens move the tutorial on by.
 	public void ContinueTutorialQuest() { NextTutorial(); }
 	public void DoTutorialQuest() { NextTutorial(); }
+	public void DoTutorialFight() { NextTutorial(); }
+	public void FinishTutorialStep() { NextTutorial(); }
+	public void ʍʊʌʍʍʍʋʋʍʍʋʊʍʋʍʌʊʍʊʍʌʍʍ() { NextTutorial(); }
 	public void Proceed() { NextTutorial(); }
 	public void AdvanceAfterMaterialSelected() { NextTutorial(); }
 	public void AdvanceAfterBaseCardSelected() { NextTutorial(); }

@@ -8,11 +8,3 @@ public partial class PanelFormationChange : MonoBehaviour
 {
 }
 
-public partial class PanelPKResult : MonoBehaviour
-{
-}
-
-public partial class PanelPKpredict : MonoBehaviour
-{
-}
-

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 // The logged-in player, reached as Main.gPlayer.
 public class Player
@@ -137,6 +138,37 @@ public class Player
 	}
 	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> Generals { get { return ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ; } }
 	public Dictionary<uint, UserPartnerData> allPartnerDic { get { return Main.gUserData.partnerDict; } }
+
+	// In PvP: the tutorial done, the target fought and the opponent matched, the line-up chosen
+	// (the main one), the standing's restriction, the contest's level, and what the main line-up
+	// costs (its partners' rarities) against the most it may.
+	public bool isTutorialDone { get { return ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ; } }
+	public uint fightTargetId, match_id, selectedTeam, restrictState, contestLevel, maxTeamCost;
+	public Player info { get { return this; } }
+	public uint teamCost
+	{
+		get
+		{
+			uint cost = 0;
+			foreach (uint uid in ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ)
+			{
+				UserPartnerData partner;
+				cost += Main.gUserData.partnerDict.TryGetValue(uid, out partner) ? (uint)partner.config.rarity : 0;
+			}
+			return cost;
+		}
+	}
+	public void StartPvpFight(uint target, uint team) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_PVP, 0); }
+	public void StartContestFight(uint target) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_CONTEST, 0); }
+	public void StartRaidFight(uint target) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_RAID, 0); }
+	// The player's portrait (its head icon) and renown (its honour), as the prediction shows them.
+	public uint showId;
+	public uint renown { get { return honor; } }
+	// A general's page finds the player's items by uid.
+	public Dictionary<uint, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ> ʊʊʋʋʌʍʌʌʋʊʌʌʊʊʌʋʍʋʍʊʌʍʋ
+	{
+		get { return Main.gUserData.itemDict.ToDictionary(i => i.Key, i => (ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ)i.Value); }
+	}
 
 	// Starts a commission with the cards in the slot.
 	public void ʌʌʊʊʋʌʌʍʊʌʊʊʌʊʌʌʊʋʌʊʋʍʌ(uint missionID, List<uint> cards, byte slot)

@@ -55,6 +55,15 @@ public class PlayerData
 	public int level { get { return Main.gPlayer.level; } }
 	public bool Flag_IsNewPlayerTutorialComplete { get { return Main.gUserData.isTutorialFinished; } }
 	public bool tutorialFinished { get { return Main.gUserData.isTutorialFinished; } }
+	// The prediction popup's: the tutorial done, the item that a snatch would take, the player
+	// (its name, renown and portrait), the bosses and the one fought; the PvP opponents matched.
+	public bool tutorialDone { get { return tutorialFinished; } }
+	public uint snatchItemId;
+	public Player userInfo { get { return Main.gPlayer; } }
+	public Dictionary<uint, BossInfo> bossDict = new Dictionary<uint, BossInfo>();
+	public BossInfo bossState = new BossInfo();
+	public Dictionary<uint, CMatchPvp> matches = new Dictionary<uint, CMatchPvp>();
+	public CMatchPvp GetMatchPlayerById(uint id) { return matches.GetValueOrDefault(id); }
 
 	// The record of a commission; a running one tells its time left.
 	public PlayerMissionData GetRecord(uint missionID)

@@ -1,3 +1,4 @@
+global using ShowUserInfo = HeadIconData;
 using System.Collections.Generic;
 
 // The ranking categories that the rankings panel cycles through (Tables/RankPreview): the
@@ -34,6 +35,7 @@ public class HeadIconData
 {
 	public uint uid;
 	public string rankImg = "";
+	public string imageName { get { return rankImg; } }
 }
 
 public class HeadIconDB
@@ -42,6 +44,9 @@ public class HeadIconDB
 
 	public void Load(string table) { icons = MasterData.Keyed<uint, HeadIconData>(table, i => i.uid); }
 	public HeadIconData GetHeadIconData(uint uid) { return icons.GetValueOrDefault(uid); }
+	// The prediction's portraits of the player and of its opponent.
+	public HeadIconData getShowUserInfo(uint uid) { return GetHeadIconData(uid); }
+	public HeadIconData getShowEnemyInfo(uint uid) { return GetHeadIconData(uid); }
 }
 
 // Which popup a ranking category's row opens on a click and on a double click (Tables/RankPopup).

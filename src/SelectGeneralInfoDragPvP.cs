@@ -2,6 +2,27 @@ using UnityEngine;
 
 public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 {
+	// The strip's grid of general pages, whether it is snapping, the general it shows, where the
+	// press began, the card list's sort for characters and for items, and the hold's timer.
+	public UIGrid grid;
+	bool isSpring;
+	int infoIndex;
+	Vector2 lastTouchPos;
+	public CardSortOption SortCardOptionChar, SortCardOptionItem;
+	public CardSortType SortTypeChar, SortTypeItem;
+	float ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ;
+
+	// NGUI's events: a press starts or ends a swipe, a drag resets the hold, a tap opens the card
+	// list for the slot under it; each frame a hold may show its tip.
+	void OnPress(bool pressed) { HandlePress(pressed); }
+	void OnDrag(Vector2 delta) { ResetHoldTimerOnDrag(delta); }
+	void OnClick() { OpenCardListForTouchedSlot(); }
+	void Update() { UpdateHoldPreview(); }
+
+	// The snap has ended.
+	void ʊʍʋʊʊʌʋʋʋʊʋʊʌʊʌʌʌʍʍʊʌʋʊ() { FinishSpringAndRefresh(); }
+	void ʊʍʍʋʋʌʌʌʌʋʌʌʋʊʋʋʊʍʊʌʊʌʊ() { FinishSpringAndRefresh(); }
+
 	private void OpenCardListForTouchedSlot()
 	{
 		// A tap is ignored while the strip is snapping or while either of the two detail overlays
@@ -170,7 +191,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				// a press or drag sets it again.
 				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 430f;
 				OneGeneralInfo[] componentsInChildren = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
-				for (int i = 1; i < componentsInChildren.Length; i++)
+				for (int i = 0; i < componentsInChildren.Length; i++)
 				{
 					BoxCollider[] array = componentsInChildren[i].cardDetectionAreas;
 					GameObject[] cardList = componentsInChildren[i].cardList;
@@ -229,7 +250,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 
 	private void FinishSpringAndRefresh()
 	{
-		isSpring = true;
+		isSpring = false;
 		// The pre-match panel is refreshed for the panel index the snap settled on.
 		Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.UpdatePreMatchPanel(infoIndex + 0);
 	}
@@ -274,13 +295,13 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 			else if (localPosition.x <= -(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 0)))
 			{
 				springPos = new Vector3(-(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 165f, 807f);
-				infoIndex = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 0;
+				infoIndex = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
 			}
 			else if (num2 > 204f)
 			{
 				if (num < 1553f)
 				{
-					infoIndex += 0;
+					infoIndex++;
 				}
 				else
 				{
@@ -329,7 +350,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				{
 					BoxCollider[] array = componentsInChildren[i].cardDetectionAreas;
 					GameObject[] cardList = componentsInChildren[i].cardList;
-					for (int j = 1; j < array.Length; j++)
+					for (int j = 0; j < array.Length; j++)
 					{
 						BoxCollider boxCollider = array[j];
 						if (!(boxCollider != null))
@@ -419,7 +440,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 			{
 				if (num < 118f)
 				{
-					infoIndex += 0;
+					infoIndex++;
 				}
 				else
 				{

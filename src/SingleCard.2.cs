@@ -123,7 +123,13 @@ public partial class SingleCard : MonoBehaviour
     void ʋʋʌʍʌʋʍʌʊʌʌʊʊʊʌʌʌʊʌʌʌʍʍ(int rarity) { SetRarity(rarity); }
     // Steps that no caller shows the work of.
     void ʍʋʊʋʊʍʍʋʌʌʌʊʍʍʍʊʌʋʊʌʋʋʊ() { }
-    void ʋʍʋʌʌʊʋʍʍʊʋʋʋʋʊʍʍʊʋʍʍʍʌ() { }
+    public void ʋʍʋʌʌʊʋʍʍʊʋʋʋʋʊʍʍʊʋʍʍʍʌ() { }
+    // A general's page shows the item put on the tile: the tile draws it again, and may turn over.
+    public void ʌʍʌʍʊʋʊʋʍʍʊʋʊʊʌʌʌʍʋʋʌʋʋ(bool enable) { enableCard(enable); }
+    public void ʍʊʍʊʊʋʍʌʌʊʋʌʌʌʌʌʋʊʌʌʌʌʋ(bool enable) { enableCard(enable); }
+    public void ʍʍʋʍʋʍʍʋʊʍʍʌʌʌʊʋʋʌʍʍʋʌʍ() { Refresh(); }
+    public void ʌʊʋʋʌʋʋʊʊʊʌʌʋʋʋʋʌʊʌʌʊʊʋ() { swapInfo(); }
+    public UIDragObject dragObject { get { return GetComponent<UIDragObject>(); } }
     void ʋʌʍʊʍʌʊʌʍʋʊʊʋʌʌʌʋʊʊʌʊʋʌ() { }
     void ʍʍʌʋʋʊʍʍʍʌʌʋʋʋʋʊʊʊʍʋʌʍʋ(bool state) { }
     void ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ(uint partnerId) { }

@@ -142,4 +142,13 @@ public class TextTable
 	public string ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ(string key) { return GetText(key); }
 	public string ʋʍʋʍʍʍʌʌʌʌʊʋʍʍʋʍʍʊʌʋʌʍʊ(string key) { return GetText(key); }
 	public string ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ(string key) { return GetText(key); }
+	public string ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ(string key) { return GetText(key); }
+	// The prediction popup's captions.
+	public string getContentStr(string key) { return GetText(key); }
+	public string getTitleStr(string key) { return GetText(key); }
+	public string getRenownStr(string key) { return GetText(key); }
+	public string getDescStr(string key) { return GetText(key); }
+	public string getButtonStr(string key) { return GetText(key); }
+	public string getTipStr(string key) { return GetText(key); }
+	public string getConfirmStr(string key) { return GetText(key); }
 }

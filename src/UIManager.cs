@@ -402,6 +402,15 @@ public partial class UIManager
     public PanelSell sellPanel { get { return sell; } }
     public PanelChangeCard changeCardPanel { get { return changeCard; } }
     public PanelFormation arenaTeamPanel { get { return arenaTeam; } }
+    // PvP: the team screen that a line-up over its cost opens, with its warning; the PvP screen,
+    // whose strip of generals opens the card list and returns to it; the input, off while a
+    // fight starts.
+    public PanelFormation teamEditPanel { get { return PanelFormation; } }
+    public GameObject teamCostWarning { get { return PanelFormationGO.transform.Find("TeamCostWarning").gameObject; } }
+    public PanelPKMenu ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ { get { return panelPKList; } }
+    public PanelPKMenu ʌʋʍʍʋʋʋʍʋʋʍʊʍʌʊʊʍʌʍʊʌʋʌ { get { return panelPKList; } }
+    public void ʊʍʊʊʋʋʋʍʍʋʌʊʍʋʌʊʋʌʍʊʍʍʋ(GameObject panel) { SwitchPanel(panel); }
+    public bool isInputEnabled = true;
     public PanelFormation raidTeamPanel { get { return raidTeam; } }
 
     // Each screen that the card list returns to is shown again.

@@ -20,4 +20,17 @@ public class ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ
 	public uint item_intensify { get { return (uint)level; } }
 
 	public uint ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ, ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ;
+
+	// A general's page reads the item's effect (its special skill) through the item itself.
+	public ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ ʊʍʋʍʌʌʍʊʋʊʌʋʊʌʊʌʌʊʋʌʌʍʌ { get { return this; } }
+	public int ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ { get { return (int)specialSkill; } }
+	// Steps of a general's page (an effect taken off or put on for a general's position) that no
+	// caller shows the work of.
+	public void ʋʌʌʍʊʌʍʍʊʍʍʊʊʊʋʋʍʊʊʌʌʍʊ(int effectType, int effectValue) { }
+	public void ʌʋʋʊʊʍʋʌʋʌʌʌʋʊʊʌʊʍʋʌʋʌʋ(int effectType, int value) { }
+	public void ʍʋʌʌʋʋʍʋʊʌʍʋʊʋʍʊʍʋʋʊʋʊʊ(int effectType, int generalPos) { }
+	public void ʊʋʊʋʊʌʊʊʌʍʍʌʍʍʌʌʋʋʊʊʊʍʌ(int generalPos) { }
+	public void ʍʊʍʌʋʋʊʊʌʋʌʍʍʊʍʊʋʊʋʍʌʋʌ(int generalPos) { }
+	public void ʊʌʌʌʍʊʌʋʍʍʌʊʋʋʋʊʋʊʊʍʋʌʊ(int generalPos) { }
+	public void ʊʌʍʊʋʌʌʊʊʌʌʊʍʋʋʌʌʍʋʌʊʊʌ(int generalPos) { }
 }

@@ -49,6 +49,8 @@ public class GameServer
 		public Dictionary<uint, uint> copperBought = new Dictionary<uint, uint>();
 		// The bag and slot that hold an item of the bag (the guild war's town items: bag 1, slot 7).
 		public Dictionary<uint, uint[]> places = new Dictionary<uint, uint[]>();
+		// In PvP: the most that its line-up may cost (its partners' rarities), and its wins.
+		public uint maxTeamCost, pvpWins;
 	}
 
 	// The levels at which a line-up's positions open, from the first.
@@ -255,6 +257,12 @@ public class GameServer
 			else if (f[0] == "roles")
 			{
 				Find(f[1]).roles.AddRange(f[2].Split(';'));
+			}
+			else if (f[0] == "pvp")
+			{
+				Account a = Find(f[1]);
+				a.maxTeamCost = uint.Parse(f[2]);
+				a.pvpWins = uint.Parse(f[3]);
 			}
 			else if (f[0] == "seen")
 			{
@@ -736,6 +744,27 @@ public class GameServer
 		second.ForEach(f => right += f.hp);
 		firstWins = !second.Exists(f => f.hp > 0) || first.Exists(f => f.hp > 0) && left > right;
 		return strikes;
+	}
+
+	// What a PvP fight against a target brings: won, ten experience a level of the target's and a
+	// tenth of its copper; lost, the target's level in experience and a twentieth of one's copper.
+	public int[] PkPredict(uint accountId, uint target)
+	{
+		Account self = Of(accountId), other = Of(target);
+		return new[] { 10 * other.level, (int)other.copper / 10, other.level, (int)self.copper / 20 };
+	}
+
+	// A PvP fight's end: the winner gets what the prediction said (and a win), the loser its loss.
+	// The experience and copper come back.
+	public int[] PvpResult(uint accountId, uint target, bool won)
+	{
+		Account self = Of(accountId);
+		int[] p = PkPredict(accountId, target);
+		int exp = won ? p[0] : p[2], copper = won ? p[1] : -p[3];
+		self.exp += (uint)exp;
+		self.copper = (uint)(self.copper + copper);
+		self.pvpWins += won ? 1u : 0u;
+		return new[] { exp, Math.Abs(copper) };
 	}
 
 	// The account's guild, and its members.

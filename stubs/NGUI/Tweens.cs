@@ -129,13 +129,31 @@ public class UIDragObject : MonoBehaviour
 }
 
 // Springs a panel toward its target position once enabled (NGUI adds it while a list is dragged).
+// Begin springs an object there, and tells when it has arrived (its delegate under the name that
+// the PvP strip gives it).
 public class SpringPanel : MonoBehaviour
 {
+	public delegate void ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ();
+
 	public Vector3 target;
+	public ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ onFinished;
+
+	public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
+	{
+		SpringPanel spring = go.GetComponent<SpringPanel>() ?? go.AddComponent<SpringPanel>();
+		spring.target = pos;
+		spring.onFinished = null;
+		spring.enabled = true;
+		return spring;
+	}
 
 	void Update()
 	{
 		transform.localPosition = target;
 		enabled = false;
+		if (onFinished != null)
+		{
+			onFinished();
+		}
 	}
 }
