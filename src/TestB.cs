@@ -13,7 +13,7 @@ public class TestB : MonoBehaviour {
 		
 	}
 
-    private void ButtonClickSkins1(GOButton go)
+    private void ButtonClickSkins1()
     {
     }
 }
