@@ -41,7 +41,8 @@ public class DetailTests
 		Assert.Contains(Friend + "labelFriendName: Cleo", screen);
 		Assert.Contains(Friend + "labelFriendLv: 30", screen);
 		Assert.Contains(Friend + "labelGuildName: Iron Wolves", screen);
-		// Three hours ago, from a base an hour past 1970: one whole hour.
+		// Two and a half hours ago, from a base an hour past 1970: one whole hour (the half hour
+		// leaves room for the real clock to run ahead of the player loop's).
 		Assert.Contains(Friend + "labelLastUpdateTime: 1MSG_PARTNER_FORCE_", screen);
 		Assert.True(Main.gUIManager.panelFriendDetail.buttonContest.isEnabled);
 
