@@ -7,7 +7,6 @@ public class CsvReader : CsvTableReader
 
 	public bool AtEndOfStream() { return End(); }
 	public void CommitRow() { Next(); }
-	public bool IsEnd() { return End(); }
 	public void NextLine() { Next(); }
 	public void ReadHeader() { Begin(); }
 	public void ReadLine() { Next(); }
@@ -17,10 +16,8 @@ public class CsvReader : CsvTableReader
 	public bool ReadCell<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadData<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadEntry<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadField<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadId<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadInfo<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadItem<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadKey<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadLabel<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadName<T>(string column, out T value) { return Read(column, out value); }
@@ -28,8 +25,6 @@ public class CsvReader : CsvTableReader
 	public bool ReadNumber<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadPath<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadPrefab<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadString<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadText<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadTitle<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadValue<T>(string column, out T value) { return Read(column, out value); }
 }

@@ -5,10 +5,8 @@ public class EasyReader : CsvTableReader
 	{
 	}
 
-	public bool IsEnd() { return End(); }
 	public void ReadToNextSection() { Next(); }
 	public bool ReadBool<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadByte<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadChar<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadDecimal<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadDouble<T>(string column, out T value) { return Read(column, out value); }
@@ -19,9 +17,7 @@ public class EasyReader : CsvTableReader
 	public bool ReadRawString<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadSByte<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadShort<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadString<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadTrimmedString<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadUInt<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadULong<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadUShort<T>(string column, out T value) { return Read(column, out value); }
 }

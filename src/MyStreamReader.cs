@@ -20,5 +20,4 @@ public class MyStreamReader : CsvTableReader
 	public bool GetUInt<T>(string column, out T value) { return Read(column, out value); }
 	public bool GetUIntList<T>(string column, out T value) { return Read(column, out value); }
 	public bool GetUShort<T>(string column, out T value) { return Read(column, out value); }
-	public bool GetString<T>(string column, out T value) { return Read(column, out value); }
 }

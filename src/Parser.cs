@@ -5,12 +5,7 @@ public class Parser : TextTableReader
 	{
 	}
 
-	public bool IsEnd() { return End(); }
-	public bool IsEof() { return End(); }
-	public void MoveFirst() { Begin(); }
-	public void MoveNext() { Next(); }
 	public void NextRow() { Next(); }
-	public void Rewind() { Begin(); }
 	public bool ReadField1<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadField10<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadField11<T>(string column, out T value) { return Read(column, out value); }

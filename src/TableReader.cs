@@ -15,47 +15,19 @@ public class TableReader : TextTableReader
 	public bool EOF() { return End(); }
 	public void Forward() { Next(); }
 	public bool IsDone() { return End(); }
-	public bool IsEnd() { return End(); }
-	public bool IsEnd1() { return End(); }
-	public bool IsEnd2() { return End(); }
-	public bool IsEnd3() { return End(); }
-	public bool IsEnd4() { return End(); }
 	public bool IsEnd5() { return End(); }
-	public bool IsEof() { return End(); }
 	public bool IsFinished() { return End(); }
-	public void MoveFirst() { Begin(); }
-	public void MoveNext() { Next(); }
 	public void MoveToNext() { Next(); }
-	public void Next1() { Next(); }
-	public void Next2() { Next(); }
-	public void Next3() { Next(); }
-	public void Next4() { Next(); }
-	public void Next5() { Next(); }
-	public void Next6() { Next(); }
-	public void Next7() { Next(); }
-	public void Next8() { Next(); }
 	public void Reset() { Begin(); }
-	public void Rewind() { Begin(); }
 	public void SetZeroIndexing() { Begin(); }
 	public void Skip() { Next(); }
-	public void Start() { Begin(); }
 	public void Step() { Next(); }
 	public bool GetColumn<T>(string column, out T value) { return Read(column, out value); }
 	public bool GetEntry<T>(string column, out T value) { return Read(column, out value); }
 	public bool GetField<T>(string column, out T value) { return Read(column, out value); }
 	public bool GetItem<T>(string column, out T value) { return Read(column, out value); }
-	public bool GetString<T>(string column, out T value) { return Read(column, out value); }
 	public bool GetText<T>(string column, out T value) { return Read(column, out value); }
 	public bool GetValue<T>(string column, out T value) { return Read(column, out value); }
-	public bool Read1<T>(string column, out T value) { return Read(column, out value); }
-	public bool Read2<T>(string column, out T value) { return Read(column, out value); }
-	public bool Read3<T>(string column, out T value) { return Read(column, out value); }
-	public bool Read4<T>(string column, out T value) { return Read(column, out value); }
-	public bool Read5<T>(string column, out T value) { return Read(column, out value); }
-	public bool Read6<T>(string column, out T value) { return Read(column, out value); }
-	public bool Read7<T>(string column, out T value) { return Read(column, out value); }
-	public bool Read8<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadByte<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadColumn<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadColumn1<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadColumn10<T>(string column, out T value) { return Read(column, out value); }
@@ -73,9 +45,4 @@ public class TableReader : TextTableReader
 	public bool ReadColumn7<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadColumn8<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadColumn9<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadField<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadItem<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadString<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadUShort<T>(string column, out T value) { return Read(column, out value); }
-	public bool ReadValue<T>(string column, out T value) { return Read(column, out value); }
 }

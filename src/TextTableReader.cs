@@ -76,6 +76,41 @@ public class TextTableReader
 		return !End();
 	}
 
+	// The names that several of the readers' loaders call these by.
+	public bool IsEnd() { return End(); }
+	public bool IsEnd1() { return End(); }
+	public bool IsEnd2() { return End(); }
+	public bool IsEnd3() { return End(); }
+	public bool IsEnd4() { return End(); }
+	public bool IsEof() { return End(); }
+	public void MoveNext() { Next(); }
+	public void Next1() { Next(); }
+	public void Next2() { Next(); }
+	public void Next3() { Next(); }
+	public void Next4() { Next(); }
+	public void Next5() { Next(); }
+	public void Next6() { Next(); }
+	public void Next7() { Next(); }
+	public void Next8() { Next(); }
+	public void MoveFirst() { Begin(); }
+	public void Rewind() { Begin(); }
+	public void Start() { Begin(); }
+	public bool GetString<T>(string column, out T value) { return Read(column, out value); }
+	public bool Read1<T>(string column, out T value) { return Read(column, out value); }
+	public bool Read2<T>(string column, out T value) { return Read(column, out value); }
+	public bool Read3<T>(string column, out T value) { return Read(column, out value); }
+	public bool Read4<T>(string column, out T value) { return Read(column, out value); }
+	public bool Read5<T>(string column, out T value) { return Read(column, out value); }
+	public bool Read6<T>(string column, out T value) { return Read(column, out value); }
+	public bool Read7<T>(string column, out T value) { return Read(column, out value); }
+	public bool Read8<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadByte<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadField<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadItem<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadString<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadUShort<T>(string column, out T value) { return Read(column, out value); }
+	public bool ReadValue<T>(string column, out T value) { return Read(column, out value); }
+
 	// The cell of this column in the current row, as T; a column the row lacks gives default(T) and false.
 	public bool Read<T>(string column, out T value)
 	{

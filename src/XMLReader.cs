@@ -7,11 +7,8 @@ public class XMLReader : XMLStreamReader
 
 	public void BeginRead() { Begin(); }
 	public bool IsEOF() { return End(); }
-	public bool IsEnd() { return End(); }
-	public void MoveNext() { Next(); }
 	public void NextElement() { Next(); }
 	public void NextNode() { Next(); }
-	public void Start() { Begin(); }
 	public bool ReadAttributeByName<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadByName<T>(string column, out T value) { return Read(column, out value); }
 	public bool ReadContentByName<T>(string column, out T value) { return Read(column, out value); }
