@@ -15,6 +15,22 @@ public static class Host
 		PlayerLoop.Step();
 	}
 
+	// Starts logged in as another account; the scene's own account is the one after.
+	public static void Start(string loginName, string password)
+	{
+		Scene.loginName = loginName;
+		Scene.password = password;
+		try
+		{
+			Start();
+		}
+		finally
+		{
+			Scene.loginName = "hero";
+			Scene.password = "secret";
+		}
+	}
+
 	public static void Run(TextReader input, TextWriter output)
 	{
 		string line;

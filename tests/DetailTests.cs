@@ -72,17 +72,7 @@ public class ChangeNameTests
 	[Fact]
 	public void ANewPlayerPicksAGeneralAndNamesTheCharacterAndAnEmptyOrTakenNameIsRefused()
 	{
-		Scene.loginName = "guest1001";
-		Scene.password = "guestpass";
-		try
-		{
-			Host.Start();
-		}
-		finally
-		{
-			Scene.loginName = "hero";
-			Scene.password = "secret";
-		}
+		Host.Start("guest1001", "guestpass");
 		Assert.Contains(Panel + "picName0: Aria", Host.Execute("show"));
 		Host.Execute("click " + Panel + "Confirm");
 		Assert.Contains(Panel + "labelNameInputWarning: Chapter_ReqMinLevel", Host.Execute("show"));

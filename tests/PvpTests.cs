@@ -109,17 +109,7 @@ public class PvpTests
 	[Fact]
 	public void AFightWithALineUpOverItsCostShowsTheWarningAndSendsNothing()
 	{
-		Scene.loginName = "rival3";
-		Scene.password = "pw";
-		try
-		{
-			Host.Start();
-		}
-		finally
-		{
-			Scene.loginName = "hero";
-			Scene.password = "secret";
-		}
+		Host.Start("rival3", "pw");
 		ChooseCleo();
 		Host.Execute("click " + Predict + "Fight");
 		Host.Execute("frames 2");

@@ -7,20 +7,10 @@ public class TutorialTests
 	// Starts as the new player guest1001, whose tutorial the server keeps at the step given.
 	static PanelTutorial StartNewPlayer(uint step)
 	{
-		Scene.loginName = "guest1001";
-		Scene.password = "guestpass";
-		try
-		{
-			Host.Start();
-			Main.netManager.server.Find("guest1001").tutorialStep = step;
-			Main.netManager.Login("guest1001", "guestpass");
-			Host.Execute("frames 1");
-		}
-		finally
-		{
-			Scene.loginName = "hero";
-			Scene.password = "secret";
-		}
+		Host.Start("guest1001", "guestpass");
+		Main.netManager.server.Find("guest1001").tutorialStep = step;
+		Main.netManager.Login("guest1001", "guestpass");
+		Host.Execute("frames 1");
 		return Main.gUIManager.panelTutorial;
 	}
 
