@@ -38,13 +38,12 @@ public class PanelFormation : MonoBehaviour
 	public void Refresh()
 	{
 		positions.Clear();
-		uint[] members = Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ;
-		for (int i = 0; i < members.Length; i++)
+		UserPartnerData[] partners = Main.gPlayer.MainPartners;
+		for (int i = 0; i < partners.Length; i++)
 		{
-			UserPartnerData partner;
-			if (Main.gUserData.partnerDict.TryGetValue(members[i], out partner))
+			if (partners[i] != null)
 			{
-				positions[i + 1] = partner;
+				positions[i + 1] = partners[i];
 			}
 		}
 	}

@@ -13,8 +13,7 @@ public class PanelPKMenu : MonoBehaviour
 	public void UpdatePreMatchPanel(int index)
 	{
 		curGeneral = index;
-		UserPartnerData partner;
-		Main.gUserData.partnerDict.TryGetValue(Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index], out partner);
+		UserPartnerData partner = Main.gPlayer.MainPartners[index];
 		generalName.text = partner == null ? "" : partner.config.name;
 	}
 }

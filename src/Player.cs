@@ -150,13 +150,17 @@ public class Player
 		get
 		{
 			uint cost = 0;
-			foreach (uint uid in ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ)
+			foreach (UserPartnerData partner in MainPartners)
 			{
-				UserPartnerData partner;
-				cost += Main.gUserData.partnerDict.TryGetValue(uid, out partner) ? (uint)partner.config.rarity : 0;
+				cost += partner == null ? 0 : (uint)partner.config.rarity;
 			}
 			return cost;
 		}
+	}
+	// The main line-up's partners by position (null where it has none).
+	public UserPartnerData[] MainPartners
+	{
+		get { return System.Array.ConvertAll(ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ, uid => Main.gUserData.partnerDict.GetValueOrDefault(uid)); }
 	}
 	public void StartPvpFight(uint target, uint team) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_PVP, 0); }
 	public void StartContestFight(uint target) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_CONTEST, 0); }
