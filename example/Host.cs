@@ -119,6 +119,14 @@ public static class Host
 			Console.Error.WriteLine("no active object at " + path);
 			return;
 		}
+		// NGUI's camera hits no disabled collider, and a disabled button takes no click.
+		Collider collider = go.GetComponent<Collider>();
+		UIButton button = go.GetComponent<UIButton>();
+		if (collider != null && !collider.enabled || button != null && !button.isEnabled)
+		{
+			Console.Error.WriteLine("disabled: " + path);
+			return;
+		}
 		// The mouse is over the object, as the camera sees it, and its button follows the press.
 		Camera camera = UICamera.currentCamera;
 		Input.mousePosition = camera == null ? go.transform.position : camera.WorldToScreenPoint(go.transform.position);

@@ -166,7 +166,7 @@ public static class Scene
 	static void Wire()
 	{
 		holder.battleSceneGO.GetComponent<BattleScene>().panelBattle = Child(holder.battleSceneGO, "PanelBattle");
-		holder.panelMailListGO.GetComponent<PanelMailMenu>().newMailMark = Child(holder.panelMailListGO, "NewMail");
+		holder.panelMailListGO.GetComponent<PanelMailMenu>().newMailMark = Label(holder.panelMailListGO, "NewMail", "New mail").gameObject;
 		holder.panelMailListGO.transform.Find("NewMail").gameObject.SetActive(false);
 		holder.panelFriendListGO.GetComponent<PanelFriendMenu>().friendListLabel = Label(holder.panelFriendListGO, "Friends", "");
 		holder.panelDailyMissionButtonGO.SetActive(false);
@@ -310,6 +310,7 @@ public static class Scene
 		{
 			editor.cfBtns[i] = Label(editorGO, "Formation" + (i + 1), "Formation " + (i + 1)).gameObject.AddComponent<ChangeFormationButton>();
 		}
+		editor.buttonConfirm = Button(editorGO, "Confirm", editorGO, "OnConfirm").AddComponent<UIButton>();
 		Fill(editor);
 		foreach (UIPanel panel in editor.charImgPanel)
 		{
@@ -318,7 +319,6 @@ public static class Scene
 		}
 		editor.tweenPanel.AddComponent<TweenPosition>();
 		editor.blackPanel.AddComponent<TweenAlpha>();
-		Button(editorGO, "Confirm", editorGO, "OnConfirm");
 
 		GameObject detailGO = holder.panelPartnerDetailPopup;
 		PanelPartnerDetail detail = detailGO.GetComponent<PanelPartnerDetail>();
@@ -397,6 +397,7 @@ public static class Scene
 		Fill(popup);
 		popup.tweenPanel.AddComponent<TweenPosition>();
 		popup.blackPanel.AddComponent<TweenAlpha>();
+		popupGO.SetActive(false);
 
 		GameObject marketGO = holder.panelMarketPopUpGO;
 		PanelMarketPopUp market = marketGO.GetComponent<PanelMarketPopUp>();
@@ -606,6 +607,8 @@ public static class Scene
 		Resources.prefabs["Prefab/UI/GuildCommissionBox"] = box;
 		GameObject row = Prefab("MissionDetial");
 		MissionDetial mission = row.AddComponent<MissionDetial>();
+		mission.buttonDoQuest = Child(row, "buttonDoQuest").AddComponent<GOButton>();
+		mission.doMission = mission.buttonDoQuest.gameObject.AddComponent<UIButton>();
 		Fill(mission);
 		mission.completeGO.AddComponent<TweenScale>();
 		Resources.prefabs["0"] = row;
@@ -722,7 +725,10 @@ public static class Scene
 		row.AddComponent<UIButtonMessage>().functionName = "OnTitleClick";
 		Resources.prefabs["MSG_NOT_ENOUGH_ITEM_GMOENY"] = row;
 		row = Prefab("HonorDetail");
-		Fill(row.AddComponent<HonorDetail>());
+		HonorDetail honor = row.AddComponent<HonorDetail>();
+		honor.buttonDoQuest = Child(row, "buttonDoQuest").AddComponent<GOButton>();
+		honor.doMission = honor.buttonDoQuest.gameObject.AddComponent<UIButton>();
+		Fill(honor);
 		Resources.prefabs["Prefab/UI/HonorDetail"] = row;
 		row = Prefab("GuildWarInfoBuildTown");
 		Fill(row.AddComponent<GuildWarInfoBuildTown>());
@@ -782,6 +788,7 @@ public static class Scene
 		}
 		GameObject resultGO = Child(go, "PanelBattleResult");
 		PanelBattleResult result = resultGO.AddComponent<PanelBattleResult>();
+		Child(resultGO, "GuildWar");
 		result.remainHP = Label(Child(resultGO, "RemainHPRow"), "remainHP", "");
 		result.usedTurn = Label(Child(resultGO, "UsedTurnRow"), "usedTurn", "");
 		Fill(result);
@@ -854,6 +861,7 @@ public static class Scene
 		strip.AddComponent<UIDragObject>().target = strip.transform;
 		drag.grid = Child(strip, "Grid").AddComponent<UIGrid>();
 		drag.grid.cellWidth = 400;
+		strip.AddComponent<UIDragObject>().target = drag.grid.transform;
 		for (int i = 0; i < 5; i++)
 		{
 			GameObject page = Child(drag.grid.gameObject, "General" + i);

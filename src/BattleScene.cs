@@ -53,14 +53,14 @@ public partial class BattleScene : MonoBehaviour
     public UISprite firstRoundSkillLeftSprite;
 
     // A battle from the server: its mode, units and their attributes, its waves, the duels that
-    // open it, the opponent's name, the helper that fights with the player, and its result. It is
+    // open it, the opponent's name and rank (its level), the helper that fights with the player, and its result. It is
     // set up, its waves are queued as actions after the duels, and it plays from Update.
-    public void ShowBattle(byte mode, NetList units, NetList attributes, NetList waves, List<BattleAttakAction> duels, string targetName, uint helper, uint helperCard, Result result)
+    public void ShowBattle(byte mode, NetList units, NetList attributes, NetList waves, List<BattleAttakAction> duels, string targetName, uint targetRank, uint helper, uint helperCard, Result result)
     {
         gameObject.SetActive(true);
         battleMode = mode;
         armyInfoList = attributes;
-        ShowTestBattle(units, waves, 0, 0u, string.Empty, targetName, (uint)result.rank, string.Empty, result, helper, helperCard, 0u, string.Empty, 0u, 0u);
+        ShowTestBattle(units, waves, 0, 0u, string.Empty, targetName, targetRank, string.Empty, result, helper, helperCard, 0u, string.Empty, 0u, 0u);
         for (int i = 0; i < units.Count(); i++)
         {
             armys[i].attr = (ArmyAttribute)attributes.GetAt(i);
@@ -100,13 +100,13 @@ public partial class BattleScene : MonoBehaviour
         PerformAction(action);
     }
 
-    // The result screen: a guild's battle shows the war's scores and countdown (the screen is up
+    // The result screen: a guild's battle shows the war's scores and countdown (its guild-war part is up
     // before it fills), any other the damage and turns; then the helper may be added as a friend.
     void ShowResult()
     {
-        GameObject go = Main.gUIManager.panel_BattleResult;
+        GameObject go = Main.gUIManager.panelBattleResultObject;
         PanelBattleResult panel = go.GetComponent<PanelBattleResult>();
-        go.SetActive(battleMode != 0 && battleMode != 2 && battleMode != 8);
+        Main.gUIManager.panel_BattleResult.SetActive(battleMode == 3);
         panel.PlayBattleResult(curbattleResult, curbattleResult, curbattleResult, false, false, false);
         go.SetActive(true);
         go.SendMessage("checkAddFriend");
@@ -133,7 +133,7 @@ public partial class BattleScene : MonoBehaviour
     void LeaveScene()
     {
         foreach (GameObject go in new[] { panelIntBattle1On1Single, panelIntBattle1On1Both, panelBattle1On1Single, panelBattle1On1Both,
-            fisrtRoundSkillRight, fisrtRoundSkillLeft, fisrtRoundSkillBothLeft, fisrtRoundSkillBothRight, Main.gUIManager.panel_BattleResult })
+            fisrtRoundSkillRight, fisrtRoundSkillLeft, fisrtRoundSkillBothLeft, fisrtRoundSkillBothRight, Main.gUIManager.panelBattleResultObject })
         {
             go.SetActive(false);
         }

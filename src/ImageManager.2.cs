@@ -40,11 +40,11 @@ public partial class ImageManager : MonoBehaviour
 
 			pic.material.mainTexture = www.texture;
 			
-			// File.WriteAllBytes does not create missing folders, so the mul folder has to exist
+			// File.WriteAllBytes does not create missing folders, so the file's folder has to exist
 			// first.
-			if(!Directory.Exists(Application.persistentDataPath + mul))
+			if(!Directory.Exists(Path.GetDirectoryName(Application.persistentDataPath + mul + name)))
 			{
-				Directory.CreateDirectory(Application.persistentDataPath + mul);
+				Directory.CreateDirectory(Path.GetDirectoryName(Application.persistentDataPath + mul + name));
 			}
 			
 			// Any earlier file at this path is overwritten.
@@ -80,9 +80,9 @@ public partial class ImageManager : MonoBehaviour
 
 			item.material.mainTexture = www.texture;
 			
-			if(!Directory.Exists(Application.persistentDataPath + mul))
+			if(!Directory.Exists(Path.GetDirectoryName(Application.persistentDataPath + mul + name)))
 			{
-				Directory.CreateDirectory(Application.persistentDataPath + mul);
+				Directory.CreateDirectory(Path.GetDirectoryName(Application.persistentDataPath + mul + name));
 			}
 			
 			File.WriteAllBytes(Application.persistentDataPath + mul + name,www.texture.EncodeToPNG());
@@ -114,9 +114,9 @@ public partial class ImageManager : MonoBehaviour
 
 			item.material.mainTexture = www.texture;
 			
-			if(!Directory.Exists(Application.persistentDataPath + mul))
+			if(!Directory.Exists(Path.GetDirectoryName(Application.persistentDataPath + mul + name)))
 			{
-				Directory.CreateDirectory(Application.persistentDataPath + mul);
+				Directory.CreateDirectory(Path.GetDirectoryName(Application.persistentDataPath + mul + name));
 			}
 			
 			File.WriteAllBytes(Application.persistentDataPath + mul + name,www.texture.EncodeToPNG()); Logger.LogMessage("MSG_DUNGEON_FREE_RESET");
@@ -146,9 +146,9 @@ public partial class ImageManager : MonoBehaviour
 
 			item.material.mainTexture = www.texture;
 			
-			if(!Directory.Exists(Application.persistentDataPath + mul))
+			if(!Directory.Exists(Path.GetDirectoryName(Application.persistentDataPath + mul + name)))
 			{
-				Directory.CreateDirectory(Application.persistentDataPath + mul);
+				Directory.CreateDirectory(Path.GetDirectoryName(Application.persistentDataPath + mul + name));
 			}
 			
 			File.WriteAllBytes(Application.persistentDataPath + mul + name,www.texture.EncodeToPNG()); Logger.LogMessage("Challenge_RewardType");
@@ -178,9 +178,9 @@ public partial class ImageManager : MonoBehaviour
 
 			item.material.mainTexture = www.texture;
 			
-			if(!Directory.Exists(Application.persistentDataPath + mul))
+			if(!Directory.Exists(Path.GetDirectoryName(Application.persistentDataPath + mul + name)))
 			{
-				Directory.CreateDirectory(Application.persistentDataPath + mul);
+				Directory.CreateDirectory(Path.GetDirectoryName(Application.persistentDataPath + mul + name));
 			}
 			
 			File.WriteAllBytes(Application.persistentDataPath + mul + name,www.texture.EncodeToPNG()); Logger.LogMessage("WarCity_id");

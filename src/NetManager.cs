@@ -55,11 +55,24 @@ public class NetManager
 			sessionId = account.accountId;
 			connection._onReceive_notifyAvatarInfo_login(Avatar(account), server.ServerTime);
 			ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.Received();
-			// A player in the tutorial starts it, and a new player's roles open the name panel, as
-			// the panels' wiring does at start.
+			// A player in the tutorial starts it, the mails, friends and camp show, and a new
+			// player's roles open the name panel, as the panels' wiring does at start.
 			if (Main.gUIManager.init)
 			{
 				Main.gUIManager.panelTutorial.TutorialBeginning();
+				if (Main.gPlayer.ownerMail.Count > 1)
+				{
+					Main.gUIManager.panelMailList._newMail();
+				}
+				if (Main.gPlayer.ownerFriendList.Count > 1)
+				{
+					Main.gUIManager.panelFriendList._FirendListInit();
+				}
+				if (Main.gPlayer.campFlag > 1)
+				{
+					Main.gUIManager.panelDayLoginRewardGO.SetActive(false);
+					Main.gUIManager.panelDayLogin.Show(Main.gPlayer.campFlag, Main.gPlayer.campChangeTime, Main.gPlayer.campChangeRecoveryTime);
+				}
 			}
 			Main.gGlobal.roleInfo = new List<string>(account.roles);
 			if (Main.gUIManager.init && Main.gGlobal.roleInfo.Count > 1)
@@ -401,7 +414,7 @@ public class NetManager
 		}
 	}
 
-	// The player's bag of used-up items, and the charge shop's rows.
+	// The player's bag of used-up items, and the charge shop's rows (named by their items).
 	void Bag(GameServer.Account account)
 	{
 		Main.mPlayerData.itemTable.Clear();
@@ -412,7 +425,8 @@ public class NetManager
 		}
 		foreach (uint[] row in server.chargeShop)
 		{
-			Main.mPlayerData.chargeShopTable[row[0]] = new ChargeShopData { id = row[0], itemId = row[1], price = row[2] };
+			CashItemData item = Main.gGlobal.GetItem(row[1]);
+			Main.mPlayerData.chargeShopTable[row[0]] = new ChargeShopData { id = row[0], itemId = row[1], price = row[2], name = item.Name, icon = item.Icon };
 		}
 	}
 
@@ -596,7 +610,8 @@ public class NetManager
 	public bool bCompleteTutorial { get { return Main.gUserData.isTutorialFinished; } }
 	public Player selfInfo { get { return Main.gPlayer; } }
 
-	// A town mission with its boost item (0 for none), for its town's phase, tower, experience and
+	// A town mission with its boost item (0 for none), for its town's phase, tower, experience (a
+	// fight's is negative: the strike) and
 	// cooldown and the item's rate; the reply, a frame later, brings the war, the bag and the
 	// mission's cooldown, and shows the town's missions again, or the refusal.
 	public void SendTownMission(uint missionID, uint itemID)
@@ -605,7 +620,7 @@ public class NetManager
 		HonorChapterData town = Main.gGlobal.GuildWarConfigPage.GetChapter(mission.chapter);
 		CashItemData item = Main.gGlobal.GetItem(itemID);
 		int tower = town.Team == 1 ? (int)town.MapID : (int)town.MapID + 4;
-		uint[] done = Connected() ? server.TownMission(sessionId, missionID, town.ChapterType, tower, mission.missionEXP, mission.missionTime, item == null ? 0 : itemID, item == null ? 0 : System.Math.Abs(item.effectValue)) : null;
+		uint[] done = Connected() ? server.TownMission(sessionId, missionID, town.ChapterType, tower, System.Math.Abs(mission.missionEXP), mission.missionTime, item == null ? 0 : itemID, item == null ? 0 : System.Math.Abs(item.effectValue)) : null;
 		byte status = 0;
 		uint statusEnd = 0;
 		GameServer.War war = done == null ? null : server.WarOf(sessionId, out status, out statusEnd);
@@ -613,6 +628,8 @@ public class NetManager
 		Main.instance.StartCoroutine(Reply(() =>
 		{
 			Main.HideWaitingPanel();
+			// The war page, hidden while a fight mission's request was pending, shows again.
+			Main.gUIManager.guildWarPanelVisible = true;
 			if (done == null)
 			{
 				Main.ShowPopUpBox(Main.gGlobal.texts.GetText("MSG_GUILDWAR_TOWN_MISSION_REFUSED"), 0, null);
@@ -635,11 +652,21 @@ public class NetManager
 			return;
 		}
 		GameServer.Account self = server.Of(sessionId), other = server.Of(opponent);
-		List<GameServer.Card> ours = Team(self), theirs = Team(other);
+		List<GameServer.Card> ours = Team(self), theirs = Team(other), helpers = helper != 0 ? Team(server.Of(helper)) : null;
+		// A side with no line-up can't fight: the server refuses it.
+		if (ours.Count == 0 || theirs.Count == 0 || helpers != null && helpers.Count == 0)
+		{
+			Main.instance.StartCoroutine(Reply(() =>
+			{
+				Main.gUIManager.isInputEnabled = true;
+				Main.ShowPopUpBox(Main.gGlobal.texts.GetText("MSG_BATTLE_REFUSED"), 0, null);
+			}));
+			return;
+		}
 		uint helperCard = 0;
 		if (helper != 0)
 		{
-			GameServer.Card lead = Team(server.Of(helper))[0];
+			GameServer.Card lead = helpers[0];
 			ours.Add(lead);
 			helperCard = lead.tableUid;
 		}
@@ -684,11 +711,12 @@ public class NetManager
 			result.exp = (uint)reward[0];
 			result.coin = (uint)reward[1];
 			Main.gPlayer.copper = self.copper;
+			Main.gPlayer.barrack = self.exp;
 		}
 		Main.gGlobal.duels.duels[ours[0].tableUid] = Duelist(self, ours[0], won);
 		Main.gGlobal.duels.duels[theirs[0].tableUid] = Duelist(other, theirs[0], !won);
 		List<BattleAttakAction> duels = new List<BattleAttakAction> { new BattleAttakAction { targetDown = (int)ours[0].tableUid, actorDown = (int)theirs[0].tableUid, rncontainer = won ? 1 : 0, mapBattleTurn = 1 } };
-		Main.instance.StartCoroutine(Reply(() => Main.gUIManager.battleScene.ShowBattle(mode, units, attributes, waves, duels, other.nickname, helper, helperCard, result)));
+		Main.instance.StartCoroutine(Reply(() => Main.gUIManager.battleScene.ShowBattle(mode, units, attributes, waves, duels, other.nickname, (uint)other.level, helper, helperCard, result)));
 	}
 
 	// What a PvP fight against a player would bring; the reply, a frame later, matches the player as
@@ -718,7 +746,7 @@ public class NetManager
 	List<GameServer.Card> Team(GameServer.Account account)
 	{
 		List<GameServer.Card> team = new List<GameServer.Card>();
-		foreach (uint uid in account.teams[0])
+		foreach (uint uid in account.teams.GetValueOrDefault(0u, new uint[0]))
 		{
 			GameServer.Card card = account.partners.Find(p => p.uid == uid);
 			if (card != null)
@@ -741,7 +769,7 @@ public class NetManager
 	static PlayerDuel Duelist(GameServer.Account account, GameServer.Card card, bool wins)
 	{
 		PartnerMst mst = Main.gGlobal.masterData.partnerMst.getDataByUid(card.tableUid);
-		return new PlayerDuel { card = mst, name = account.nickname, fakename = mst.name, level = "Lv " + card.level, count = wins ? "1" : "0", imgPath = mst.imageName, winLine = mst.name + ": " + Main.gGlobal.texts.GetText("MSG_BATTLE_DUEL_WIN"), loseLine = mst.name + ": " + Main.gGlobal.texts.GetText("MSG_BATTLE_DUEL_LOSE") };
+		return new PlayerDuel { card = new UserPartnerData(card.uid, mst, card.level, (int)card.state, card.favorite), name = account.nickname, fakename = mst.name, level = "Lv " + card.level, count = wins ? "1" : "0", imgPath = mst.imageName, winLine = mst.name + ": " + Main.gGlobal.texts.GetText("MSG_BATTLE_DUEL_WIN"), loseLine = mst.name + ": " + Main.gGlobal.texts.GetText("MSG_BATTLE_DUEL_LOSE") };
 	}
 
 	// A member's team, from the war's ranking: its player's profile.
@@ -770,7 +798,7 @@ public class NetManager
 	{
 		if (Connected())
 		{
-			byte status = server.GuildMission(sessionId, missionID);
+			byte status = server.GuildMission(sessionId, missionID, Main.gGlobal.DataManager.GuildMissionParams.GetMission(missionID).requireGuildLevel);
 			GameServer.Guild guild = server.GuildOf(sessionId);
 			Main.instance.StartCoroutine(Reply(() =>
 			{
@@ -810,7 +838,7 @@ public class NetManager
 		}));
 	}
 
-	// The player's running commissions again; the page then shows any that ended.
+	// The player's running commissions again; the page then shows its slots and any that ended.
 	public void ReqGet()
 	{
 		if (!Connected())
@@ -822,6 +850,8 @@ public class NetManager
 		{
 			Main.HideWaitingPanel();
 			updates.ForEach(update => Deliver(RPCdefs.RPC_RTPCommission_UP_STATE, update));
+			// The slots open by the player's level, whether or not one runs.
+			Main.gUIManager.panelCommission.StateCheck();
 			Main.gUIManager.panelCommission.CheckComplete(2);
 		}));
 	}

@@ -38,6 +38,10 @@ public partial class PageGuildAltar : MonoBehaviour {
     bool CanResetAltar () { return AreBuffsUpgraded (); }
 
     void OnConfirmSpeedBuff () { RequestFoodSpeedBuff (); }
+    void OnConfirmCommandSpeedBuff () {
+        Main.ShowLoadingPanel (0, string.Empty);
+        Main.instance.SendAltarBuffRequest ((byte)GuildAltarEffect.CommandSpeed);
+    }
     void OnConfirmReset () { RequestAltarReset (); }
 
     void OnConfirmActivateBuff () {
@@ -134,7 +138,7 @@ public partial class PageGuildAltar : MonoBehaviour {
         }
         string message = Main.gGlobal.dataManager.localization.GetTextA ("+");
         message = string.Format (message, Main.gGlobal.dataManager.localization.GetTextF ("/"));
-        Main.ShowPopUpBox2Button (message, 0, false, OnConfirmSpeedBuff, null);
+        Main.ShowPopUpBox2Button (message, 0, false, OnConfirmCommandSpeedBuff, null);
     }
 
     void Refresh () {

@@ -155,6 +155,7 @@ public partial class PanelPartnerDetail : MonoBehaviour
 
 	void Awake()
 	{
+		initialize ();
 		initPanel ();
 	}
 	

@@ -6,11 +6,11 @@ global using CloneCard = PlayerDuel;
 global using PandoraOppData = PlayerDuel;
 using System.Collections.Generic;
 
-// A duelist of a battle's 1-on-1 banners and of its result: its card, name (and the name shown in
+// A duelist of a battle's 1-on-1 banners and of its result: its card at its level, name (and the name shown in
 // its place), level, wins, picture, and what it says when it wins or loses.
 public class PlayerDuel
 {
-	public PartnerMst card;
+	public UserPartnerData card;
 	public string name = "", fakename = "", level = "", count = "", imgPath = "", winLine = "", loseLine = "";
 
 	public string showName { get { return name; } }

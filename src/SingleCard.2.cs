@@ -54,7 +54,7 @@ public partial class SingleCard : MonoBehaviour
     }
 
     // A duelist's card.
-    public void SetInfo(PlayerDuel duel) { SetInfo(duel.card); }
+    public void SetInfo(PlayerDuel duel) { ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(duel.card); }
 
     public void SetInfo(CollectItemMst slotInfo)
     {

@@ -286,11 +286,12 @@ public partial class UIManager
     public PanelTutorial guiWindow { get { return panelTutorial; } }
     public UIManager missionHolder { get { return this; } }
     public PanelFriendDetail teamInfoPanel { get { return panelFriendDetail; } }
-    // The battle under the result screen's names, and its result screen; the guild war's page.
+    // The battle under the result screen's names, its result screen and the screen's guild-war
+    // part (shown for a guild's battle only); the guild war's page.
     public BattleScene BattleLogic { get { return battleScene; } }
-    public GameObject panel_BattleResult { get { return battleSceneGO.transform.Find("PanelBattleResult").gameObject; } }
-    public GameObject panelBattleResultObject { get { return panel_BattleResult; } }
-    public PanelBattleResult panelBattleResult { get { return panel_BattleResult.GetComponent<PanelBattleResult>(); } }
+    public GameObject panel_BattleResult { get { return battleSceneGO.transform.Find("PanelBattleResult/GuildWar").gameObject; } }
+    public GameObject panelBattleResultObject { get { return battleSceneGO.transform.Find("PanelBattleResult").gameObject; } }
+    public PanelBattleResult panelBattleResult { get { return panelBattleResultObject.GetComponent<PanelBattleResult>(); } }
     public PanelGuildWar GuildWarLogic { get { return panelGuildWar; } }
     public GameObject teamInfoPanelGO { get { return panelFriendDetailGO; } }
     public MonoBehaviour preUIPanel;

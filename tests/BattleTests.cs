@@ -33,6 +33,7 @@ public class BattleTests
 		Assert.True(duel.gameObject.activeSelf);
 		Assert.Equal("Hero", duel.leftDuelText.text);
 		Assert.Equal("Aria", duel.cardLeft.GetComponentInChildren<UILabel>().text);
+		Assert.Equal("30/60", duel.cardLeft.infoValues[3].text);
 		Assert.Equal("rtpAutoLogin", duel.pvpAni.clip);
 		// Aria strikes Sera first: 265 attack against 195 defence takes 168.
 		Host.Execute("wait 1");

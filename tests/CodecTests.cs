@@ -42,7 +42,7 @@ public class CodecTests
 			byte[] packed = Compress(encoder, payload);
 			Assert.Equal(payload, Decompress(decoder, packed, payload.Length));
 		}
-		// The tree carried over, so the last copy of the text packs smaller than the first.
+		// After the mixed bytes, the text still packs smaller than it is.
 		Assert.True(Compress(encoder, text).Length < text.Length);
 	}
 

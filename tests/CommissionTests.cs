@@ -51,6 +51,15 @@ public class CommissionTests
 	}
 
 	[Fact]
+	public void ALevel55PlayerSeesTwoSlotsOpenWithNothingRunning()
+	{
+		Host.Start("rival2", "pw");
+		Host.Execute("click UI Root/panelMainPartnerGO/Commissions");
+		Host.Execute("frames 2");
+		Assert.Equal(new[] { false, false, true, true }, Main.gUIManager.panelCommission.State_Close.ConvertAll(s => s.activeSelf).ToArray());
+	}
+
+	[Fact]
 	public void AStartedCommissionCountsDownAndItsClaimGivesTheRewardWithTheBanners()
 	{
 		OpenChapter();
@@ -104,6 +113,7 @@ public class CommissionTests
 		Host.Execute("click UI Root/panelCommissionSpeedUpGO/Button_Buy");
 		Assert.True(Main.gUIManager.panelCopperPopUpGO.activeSelf);
 		Assert.Equal(2301900u, Main.gUIManager.dataScript.chargeShop.itemId);
+		Assert.Contains("UI Root/panelCopperPopUpGO/itemNamePopUp: Speed-up Scroll", Host.Execute("show"));
 	}
 
 	[Fact]

@@ -52,8 +52,17 @@ public class GuildTests
 		string screen = Host.Execute("show");
 		Assert.Contains(Guild + "Mission/labelWarning: The guild is too low for these missions.", screen);
 		Assert.False(page.grid.GetComponentInChildren<MissionDetial>().doMission.isEnabled);
+		// Its greyed button takes no click; asked all the same, the server refuses it.
+		Host.Execute("click " + Missions + "#1/buttonDoQuest");
+		page.curMissionID = 3;
+		Main.netManager.GuildMission(3);
+		Host.Execute("frames 3");
+		Assert.False(Main.netManager.server.guilds[0].missions.ContainsKey(3));
+		Assert.Contains(Missions + "/coldDown: Open", Host.Execute("show"));
+		// The hazard missions start undone.
 		Host.Execute("click " + Guild + "Mission/areaGrid/Hazard3");
 		Assert.Equal(new uint[] { 4, 5 }, System.Array.ConvertAll(page.grid.GetComponentsInChildren<MissionDetial>(), m => m.missionID));
+		Assert.DoesNotContain(Missions + "/coldDown: Done", Host.Execute("show"));
 	}
 
 	[Fact]
@@ -68,6 +77,16 @@ public class GuildTests
 		Assert.Contains(Guild + "Altar/labelCurrentEffect: Skill_Sound_Atk", screen);
 		Assert.Contains(Guild + "Altar/labelRemainTime: 01:00:00", screen);
 		Assert.Equal(1, Main.guildManager.myGuild.buffStateA);
+	}
+
+	[Fact]
+	public void CommandSpeedConfirmedRunsTheCommandSpeedEffect()
+	{
+		Start();
+		Host.Execute("click " + Guild + "Altar/CommandSpeed");
+		Host.Execute("click Main/PanelPopupMessage/OK");
+		Host.Execute("frames 3");
+		Assert.Equal((uint)GuildAltarEffect.CommandSpeed, Main.netManager.server.guilds[0].effectType);
 	}
 
 	[Fact]

@@ -19,6 +19,17 @@ public class GuildWarPopupTests
 		return Main.gUIManager.panelGuildWarMainPopup;
 	}
 
+	// The first chapter's first mission's item button lists one town item, which is chosen.
+	static void ChooseTheOnlyItem(string name)
+	{
+		Host.Execute("click " + Popup + "Town/Chapters/Grid/OneHonorTitle(Clone)#1");
+		Host.Execute("click " + Missions + "#1/ItemButton");
+		GuildWarItemUseBox[] items = Main.gUIManager.panelGuildWarTownItemGO.GetComponentsInChildren<GuildWarItemUseBox>();
+		Assert.Single(items);
+		Assert.Equal(name, items[0].labelName.text);
+		Host.Execute("click UI Root/panelGuildWarTownItemGO/Grid/GuildWarItemUseBox(Clone)");
+	}
+
 	static HonorDetail Mission(int n)
 	{
 		return Main.gUIManager.panelGuildWarMainPopupGO.transform.Find("Town/Missions/Grid").GetChild(n).GetComponent<HonorDetail>();
@@ -53,13 +64,8 @@ public class GuildWarPopupTests
 	public void ATownMissionWithABoostItemBuildsTheTowerAndLocksTheButtonUntilItsCooldownEnds()
 	{
 		PanelGuildWarMainPopup popup = Open(35);
-		Host.Execute("click " + Popup + "Town/Chapters/Grid/OneHonorTitle(Clone)#1");
-		Host.Execute("click " + Missions + "#1/ItemButton");
 		// The town items offered for a build mission: the hammer, not the ram.
-		GuildWarItemUseBox[] items = Main.gUIManager.panelGuildWarTownItemGO.GetComponentsInChildren<GuildWarItemUseBox>();
-		Assert.Single(items);
-		Assert.Equal("Mason's Hammer", items[0].labelName.text);
-		Host.Execute("click UI Root/panelGuildWarTownItemGO/Grid/GuildWarItemUseBox(Clone)");
+		ChooseTheOnlyItem("Mason's Hammer");
 		Assert.Equal(2301920u, Mission(0).ItemID);
 		Host.Execute("click " + Missions + "#1/buttonDoQuest");
 		Host.Execute("click Main/PanelPopupMessage/OK");
@@ -82,6 +88,23 @@ public class GuildWarPopupTests
 		Assert.Equal(0u, Mission(0).countDownTime);
 		Assert.True(Mission(0).buttonDoQuest.isEnabled);
 		Assert.False(Mission(0).buttonBlock.activeSelf);
+		// The info page names the boost used.
+		Host.Execute("click " + Popup + "tag_Info");
+		Assert.Contains("GuildWarInfoBuildItem(Clone)/Label_itemName: Mason's Hammer", Host.Execute("show"));
+	}
+
+	[Fact]
+	public void AFightMissionStrikesWithTheRamAndTheWarPageShowsAgainOnTheReply()
+	{
+		Open(105);
+		ChooseTheOnlyItem("Battering Ram");
+		Host.Execute("click " + Missions + "#1/buttonDoQuest");
+		Host.Execute("click Main/PanelPopupMessage/OK");
+		Host.Execute("frames 3");
+		// Their main town's 90 HP less the strike's 30 and the ram's 30%.
+		Assert.True(Main.gUIManager.panelGuildWarGO.activeSelf);
+		Assert.Contains("UI Root/panelGuildWarGO/Lv4: 51", Host.Execute("show"));
+		Assert.False(Main.mPlayerData.itemTable.ContainsKey(2301921) && Main.mPlayerData.itemTable[2301921].count > 0);
 	}
 
 	[Fact]
@@ -131,7 +154,7 @@ public class GuildWarPopupTests
 		Host.Execute("click UI Root/panelCopperShopGO/buttonBuy");
 		Host.Execute("click UI Root/panelCopperPopUpGO/Confirm");
 		Host.Execute("frames 3");
-		Assert.Contains("Main/PanelPopupMessage/Message: Not enough gold.", Host.Execute("show"));
+		Assert.Contains("UI Root/panelCopperPopUpGO/BuyButtonBG: button_disable", Host.Execute("show"));
 		Assert.Equal(2600u, Main.gPlayer.gold);
 	}
 

@@ -86,6 +86,13 @@ public class PartnerTests
 		Host.Execute("frames 2");
 		Assert.Contains("Main/PanelPopupMessage/Message: char00000.png", Host.Execute("show"));
 		Assert.Equal(new uint[] { 1, 2, 3, 0, 0 }, Main.netManager.server.Find("hero").teams[0]);
+
+		// A formation that hero's level hasn't opened greys Confirm, which takes no click.
+		uint formation = Main.netManager.server.Find("hero").formations[0];
+		Host.Execute("click " + Editor + "Formation3");
+		Host.Execute("click " + Editor + "Confirm");
+		Host.Execute("frames 2");
+		Assert.Equal(formation, Main.netManager.server.Find("hero").formations[0]);
 	}
 
 	[Fact]

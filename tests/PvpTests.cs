@@ -19,7 +19,7 @@ public class PvpTests
 		Host.Execute("press " + Strip);
 		Host.Execute("drag " + Strip + " " + dx + " 0");
 		Host.Execute("release " + Strip);
-		Host.Execute("frames 2");
+		Host.Execute("wait 3");
 	}
 
 	[Fact]
@@ -40,8 +40,16 @@ public class PvpTests
 
 		Host.Execute("click " + Predict + "Fight");
 		Assert.False(predict.gameObject.activeSelf);
+		// The banner shows Cleo's level beside her name, whatever the outcome.
+		Assert.Equal("Cleo\n[FFD700]30[-]", Main.gUIManager.battleScene.startingNameRight.text);
 		Host.Execute("wait 30");
-		Assert.Contains(Result + "labelContent: You beat Cleo, who had won 7 PvP fights.", Host.Execute("show"));
+		screen = Host.Execute("show");
+		Assert.Contains(Result + "labelContent: You beat Cleo, who had won 7 PvP fights.", screen);
+		// The result screen's damage and first kill, not the guild war's countdown.
+		Assert.Contains("PanelBattleResult/damageReceivedValue: 229", screen);
+		Assert.Contains("PanelBattleResult/damageDealValue: 1307", screen);
+		Assert.Contains("PanelBattleResult/usedTurnValue: 2", screen);
+		Assert.Equal(1500u, Main.gPlayerInfo.barrack);
 		PanelPKResult result = Main.gUIManager.panelPKResult;
 		Assert.True(result.btnConfirmGO.activeSelf);
 		Assert.False(result.btnFightGO.activeSelf);
@@ -86,16 +94,17 @@ public class PvpTests
 		Host.Start();
 		PanelPKMenu menu = Main.gUIManager.panelPKList;
 		// Hero's main line-up: Aria, Cleo, Bolt; a swipe left shows the next, right the one before.
-		Swipe(-4300);
+		Swipe(-600);
 		Assert.Contains("UI Root/panelPKListGO/General: Cleo", Host.Execute("show"));
-		Swipe(4400);
+		Swipe(600);
 		Assert.Equal(0, menu.curGeneral);
 		Assert.Contains("UI Root/panelPKListGO/General: Aria", Host.Execute("show"));
 		// Past the last page the strip springs back to the last general.
-		Swipe(-4300);
-		Swipe(-4300);
-		Swipe(-4300);
+		Swipe(-600);
+		Swipe(-600);
+		Swipe(-600);
 		Assert.Equal(1, menu.curGeneral);
+		Assert.Contains("UI Root/panelPKListGO/General: Cleo", Host.Execute("show"));
 
 		// A tap after the snaps: the character slot of the page opens the card list for it.
 		Host.Execute("click " + Strip + "/Grid/General1/Area0");
@@ -104,6 +113,19 @@ public class PvpTests
 		Assert.Same(menu, Main.gUIManager.PanelCardList.preUIPanel);
 		Host.Execute("frames 20");
 		Assert.Contains("UI Root/PanelCardGO/Grid/Card(Clone)/Name: Iron Sword", Host.Execute("show"));
+	}
+
+	[Fact]
+	public void AFightAgainstAPlayerWithNoLineUpIsRefusedWithItsMessage()
+	{
+		Host.Start();
+		Main.netManager.server.Find("rival1").teams.Clear();
+		ChooseCleo();
+		Host.Execute("click " + Predict + "Fight");
+		Host.Execute("frames 2");
+		Assert.Contains("Main/PanelPopupMessage/Message: That fight can't be set up.", Host.Execute("show"));
+		Assert.False(Main.gUIManager.battleSceneGO.activeSelf);
+		Assert.True(Main.gUIManager.isInputEnabled);
 	}
 
 	[Fact]

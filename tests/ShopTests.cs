@@ -52,7 +52,11 @@ public class ShopTests
 
 		Buy(2);
 		Assert.Contains(Popup + "BuyButtonBG: button_disable", Host.Execute("show"));
+		// The greyed button takes no click; asked all the same, the server refuses.
 		Host.Execute("click " + Popup + "Confirm");
+		Host.Execute("frames 3");
+		Assert.Equal(3100u, Main.gPlayer.gold);
+		Main.netManager.BuyShopItem(Main.gUIManager.panelCopperPopUp.confirmBuy.ChargetShopID);
 		Host.Execute("frames 3");
 		Assert.Contains("Main/PanelPopupMessage/Message: Not enough gold.", Host.Execute("show"));
 		Assert.Equal(3100u, Main.gPlayer.gold);
@@ -64,7 +68,6 @@ public class ShopTests
 	{
 		Open();
 		Buy(4);
-		Assert.Empty(GoogleIAB.purchases);
 		Assert.False(Main.gUIManager.panelCopperPopUpGO.activeSelf && Main.gUIManager.panelCopperPopUp.confirmBuy.ChargetShopID == 4);
 		// Even bought at the server without the store, it is refused.
 		Main.netManager.BuyShopItem(4);

@@ -21,6 +21,8 @@ public class StartTests
 		StringWriter screen = new StringWriter();
 		Host.Run(new System.IO.StringReader("show\nquit\n"), screen);
 		Assert.Contains("UI Root/panelMainPartnerGO/Title: panelMainPartnerGO", screen.ToString());
+		Assert.Contains("UI Root/panelFriendListGO/Friends: Cleo | Dain", screen.ToString());
+		Assert.True(ui.panelMailList.newMailMark.activeSelf);
 		Assert.DoesNotContain("panelHorseLightGO", screen.ToString());
 
 		ui.panelMissionGO.SetActive(true);

@@ -793,10 +793,17 @@ public class GameServer
 		return true;
 	}
 
-	// A guild mission done: its state is 0.
-	public byte GuildMission(uint accountId, uint missionId)
+	// A guild mission done: its state is 7 (done) and the answer 0; a mission above the guild's
+	// level is refused (1).
+	public byte GuildMission(uint accountId, uint missionId, uint requiredLevel)
 	{
-		return GuildOf(accountId).missions[missionId] = 0;
+		Guild guild = GuildOf(accountId);
+		if (requiredLevel > guild.level)
+		{
+			return 1;
+		}
+		guild.missions[missionId] = 7;
+		return 0;
 	}
 
 	// The altar runs the effect for an hour and upgrades its buff; refused while one runs.
