@@ -26,7 +26,7 @@ public class ChargeShopData
 	public uint target_id { get { return id; } }
 	public string item_name { get { return name; } }
 	public string icon_name { get { return icon; } }
-	public uint costKindID { get { return 0; } }
+	public uint costKindID;
 	public uint buy_cost { get { return price; } }
 	public uint buy_cost_id { get { return costItemId; } }
 	public uint certificate_count, global_honor, soul_point, kizuna_point, krau_point, limit_stamp, limit_begin_date;

@@ -177,7 +177,7 @@ public class NetManager
 		Main.mPlayerData.mCopperShopTable.Clear();
 		foreach (GameServer.Goods g in server.copperShop)
 		{
-			CopperShopItem row = new CopperShopItem { id = g.id, itemId = g.itemId, itemNum = g.itemNum, name = g.name, icon = g.icon, description = g.description, costType = g.costType, costItemId = g.costItemId, price = g.price, limit = g.limit, saleEnd = g.saleEnd };
+			CopperShopItem row = new CopperShopItem { id = g.id, itemId = g.itemId, itemNum = g.itemNum, name = g.name, icon = g.icon, description = g.description, costType = g.costType, costItemId = g.costItemId, price = g.price, limit = g.limit, saleEnd = g.saleEnd, costKindID = g.costKind };
 			row.bought = account.copperBought.GetValueOrDefault(g.id);
 			Main.gPlayer.copperShopBuyCounts[g.id] = row.bought;
 			Main.mPlayerData.mCopperShopTable[g.id] = row;
@@ -287,7 +287,7 @@ public class NetManager
 		foreach (GameServer.Card c in account.partners)
 		{
 			PartnerMst mst = Main.gGlobal.masterData.partnerMst.getDataByUid(c.tableUid);
-			cards.partnerDict[c.uid] = new UserPartnerData(c.uid, mst, c.level, (int)c.state, c.favorite);
+			cards.partnerDict[c.uid] = new UserPartnerData(c.uid, mst, c.level, (int)c.state, c.favorite) { cardIntensify = c.intensify };
 			if (!cards.collectedGroupIdList.Contains(mst.groupId))
 			{
 				cards.collectedGroupIdList.Add(mst.groupId);
@@ -401,7 +401,7 @@ public class NetManager
 		if (kind == 0)
 		{
 			UserPartnerData old = Main.gUserData.partnerDict[card.uid];
-			UserPartnerData now = new UserPartnerData(card.uid, Main.gGlobal.masterData.partnerMst.getDataByUid(card.tableUid), card.level, old.lockState, old.favorite) { exp = card.exp };
+			UserPartnerData now = new UserPartnerData(card.uid, Main.gGlobal.masterData.partnerMst.getDataByUid(card.tableUid), card.level, old.lockState, old.favorite) { exp = card.exp, cardIntensify = card.intensify };
 			Main.gUserData.partnerDict[card.uid] = now;
 			Main.gUIManager.panelIntensity.OnIntensifyResult(now, null, new NPartner(old.level, old.atk, old.def, old.hp), new NPartner(now.level, now.atk, now.def, now.hp), gained * 100f / now.nextExp);
 		}

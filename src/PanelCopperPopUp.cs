@@ -89,10 +89,10 @@ public class PanelCopperPopUp : MonoBehaviour {
         else if (money2Price > 0)
         {
             gMoneyValuePopUp.text =money2Price.ToString();
-			CharacterPc pc = null;
-			Main.gUserData.itemDict . TryGetValue (action_point_tutorial_codeName, out pc);
+			PlayerItem pc = null;
+			Main.gPlayer.items . TryGetValue (action_point_tutorial_codeName, out pc);
             // A player with no entry for the coin item counts as holding 0 coins.
-            uint i_num =  pc != null ? pc.curMoney : 0;
+            uint i_num =  pc != null ? pc.count : 0;
 			MoneyValueChange.text="[00FF00]"+i_num.ToString()+ "[-]>[FF0000]" + (((int)i_num) - money2Price).ToString()+ "[-]";
 			if ((((int)i_num) - money2Price) >= 0){
 				BuyButtonBox.enabled=true;

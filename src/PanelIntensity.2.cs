@@ -225,9 +225,9 @@ public partial class PanelIntensity : MonoBehaviour {
 				else if (flag3)
 				{
 					chooseCardGO.SetActive(true);
-					rebornCardGO.SetActive(false);
+					rebornCardGO.SetActive(true);
 					buttonIntensityLabel.text = Main.gGlobal.dataManager.stringTable.GetTitle("MSG_GUILD_ACTION_ERROR_15");
-					ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 1;
+					ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 2;
 				}
 				else if (flag5)
 				{

@@ -83,6 +83,7 @@ public partial class PanelMenuCardList : MonoBehaviour
     bool descend = sortType == CardSortType.DESCEND;
     cardInfoList = Sorted(cardInfoList, PartnerSortKey, c => c.mstData.uid, c => c.userData == null ? 0 : c.userData.uid, descend);
     itemCardInfoList = Sorted(itemCardInfoList, ItemSortKey, c => c.mstData.itemUid, c => c.userData == null ? 0 : c.userData.uid, descend);
+    updateSortLabel();
     curPageIndex = 0;
     pageStartIndex = 0;
     pageInfos.Clear();

@@ -6,9 +6,6 @@ public class UserItemData : ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ
 	public uint mstItemUid, equippedPartnerUid;
 	public int favorite;
 
-	// One item of the store is one of its kind, as the copper popup counts a coin item.
-	public uint curMoney { get { return 1; } }
-
 	public UserItemData(uint uid, CollectItemMst mst, int level, uint equippedPartnerUid, int favorite)
 	{
 		this.uid = uid;

@@ -42,7 +42,8 @@ public class ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
 	public uint intel { get { return def; } }
 	public uint intelligence { get { return def; } }
 	public uint armySize { get { return hp; } }
-	public uint cardIntensify { get { return (uint)level; } }
+	// How often the partner was intensified.
+	public uint cardIntensify;
 	public int rareType { get { return config.rarity; } }
 	public string trainGetSuppress, skillInfo, skillInfo2, skillInfo3, skillDesc, skillDesc2, skillDesc3;
 

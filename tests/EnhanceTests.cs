@@ -51,6 +51,7 @@ public class EnhanceTests
 
 		Assert.Equal(21, Main.gUserData.partnerDict[5].level);
 		Assert.Equal(90, Main.gUserData.partnerDict[5].exp);
+		Assert.Equal(1u, Main.gUserData.partnerDict[5].cardIntensify);
 		Assert.Equal(4600u, Main.gPlayer.copper);
 		Assert.All(new uint[] { 1, 3, 6, 7 }, uid => Assert.False(Main.gUserData.partnerDict.ContainsKey(uid)));
 		Assert.Contains(Screen + "Result/Card/Value3: 21/60", screen);
@@ -61,10 +62,11 @@ public class EnhanceTests
 	}
 
 	[Fact]
-	public void AwakeningTurnsTheCardIntoItsGrownCardForTheCostShown()
+	public void AwakeningTurnsTheCardIntoItsGrownCardAndRebirthIntoItsNextCard()
 	{
+		// Aria, level 30 but never intensified, is the material.
 		PanelIntensity enhance = ChooseMainCard("PartnerCard", 5);
-		ChooseMaterials(4);
+		ChooseMaterials(1);
 		Assert.Equal(6, enhance.enhanceType);
 		Assert.Equal("2500", enhance.enhanceCostText.text);
 		string screen = Confirm();
@@ -74,6 +76,18 @@ public class EnhanceTests
 		Assert.Equal(2500u, Main.gPlayer.copper);
 		Assert.Contains(Screen + "Result/Card/Name: Cleo Awakened", screen);
 		Assert.True(Main.gUserData.partnerDict.ContainsKey(6));
+
+		// Cleo Awakened, the sixth card now, keeps the faith: its step is rebirth.
+		Host.Execute("click UI Root/BattleMenu/panelIntensityGO");
+		Host.Execute("click " + Screen + "CardButtons/PartnerCard");
+		Host.Execute("frames 10");
+		Host.Execute("click " + Cards + "#6");
+		Host.Execute("click UI Root/PanelCardGO/Confirm");
+		ChooseMaterials(1);
+		Assert.Equal(2, enhance.enhanceType);
+		Assert.True(enhance.rebornCardGO.activeSelf);
+		Confirm();
+		Assert.Equal(1007u, Main.gUserData.partnerDict[3].cardId);
 	}
 
 	[Fact]

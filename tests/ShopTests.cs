@@ -33,7 +33,7 @@ public class ShopTests
 		Assert.Equal("LISTENER STARTING02:00:00", tiles[1].labelTime.text);
 		Host.Execute("wait 5");
 		Assert.Equal("LISTENER STARTING01:59:55", tiles[1].labelTime.text);
-		// The third is paid in two Half Corn from the bag, which the player has: its cost item's icon.
+		// The third is paid in two of the bag's Shop Coins, which the player has: its cost item's icon.
 		Assert.True(tiles[2].iconCost.gameObject.activeSelf);
 		Assert.Equal(Color.white, tiles[2].MoneyValue.color);
 	}
@@ -61,6 +61,24 @@ public class ShopTests
 		Assert.Contains("Main/PanelPopupMessage/Message: Not enough gold.", Host.Execute("show"));
 		Assert.Equal(3100u, Main.gPlayer.gold);
 		Assert.False(Main.mPlayerData.itemTable.ContainsKey(2301904));
+	}
+
+	[Fact]
+	public void ARowPaidWithABagItemCountsTheBagAndTakesItsPrice()
+	{
+		Open();
+		Buy(3);
+		Assert.Contains(Popup + "MoneyValueChange: [00FF00]6[-]>[FF0000]4[-]", Host.Execute("show"));
+		Host.Execute("click " + Popup + "Confirm");
+		Host.Execute("frames 3");
+		Assert.Equal(4u, Main.netManager.server.Find("hero").bag[2301800]);
+		Assert.Equal(1u, Main.mPlayerData.itemTable[2301907].count);
+
+		// A row of another cost kind takes its own limit.
+		Main.netManager.server.copperShop[1].costKind = 1;
+		Host.Execute("click UI Root/panelMainPartnerGO/Shop");
+		Host.Execute("frames 2");
+		Assert.Equal(3u, Main.gUIManager.panelCopperShopGO.GetComponentsInChildren<CopperShopItemBox2>()[1].limitMax);
 	}
 
 	[Fact]

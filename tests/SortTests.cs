@@ -19,6 +19,18 @@ public class SortTests
 		Host.Execute("click " + Options + "#2/One");
 		Host.Execute("frames 10");
 		Assert.Equal(new uint[] { 3, 5, 2, 6, 7 }, ui.cardListPanel.allCards.ConvertAll(c => c.partnerInfo.uid));
+		Assert.Contains("UI Root/PanelCardGO/setSort/Sort: CARD_PRECIOUSNESS DESCEND", Host.Execute("show"));
+	}
+
+	[Fact]
+	public void TheItemListOfTheFormationModeHasItsOwnSortOptions()
+	{
+		Host.Start();
+		Host.Execute("click UI Root/BattleMenu/panelIntensityGO");
+		Host.Execute("click UI Root/panelIntensityGO/CardButtons/AttackItem");
+		Host.Execute("frames 10");
+		Host.Execute("click UI Root/PanelCardGO/setSort/Open");
+		Assert.NotEmpty(Main.gUIManager.panelSortCardGO.GetComponentsInChildren<OneSortCardOption>());
 	}
 
 	[Fact]

@@ -118,7 +118,8 @@ public class GameServer
 	// item is equipped on.
 	public class Card
 	{
-		public uint uid, tableUid, state;
+		// How often the card was intensified.
+		public uint uid, tableUid, state, intensify;
 		public int level, favorite, exp;
 		public uint[] enchants = new uint[0];
 	}
@@ -131,7 +132,7 @@ public class GameServer
 	// never), and for the guild war shop's goods, their tab (6 to 8; 0 for the copper shop).
 	public class Goods
 	{
-		public uint id, itemId, itemNum, costItemId, price, limit, saleEnd, typeID;
+		public uint id, itemId, itemNum, costItemId, price, limit, saleEnd, typeID, costKind;
 		public int costType;
 		public string name, icon, description;
 	}
@@ -195,7 +196,7 @@ public class GameServer
 			else if (f[0] == "copper" || f[0] == "warshop")
 			{
 				uint end = uint.Parse(f[10]);
-				copperShop.Add(new Goods { id = uint.Parse(f[1]), itemId = uint.Parse(f[2]), itemNum = uint.Parse(f[3]), name = f[4], icon = f[5], costType = int.Parse(f[6]), costItemId = uint.Parse(f[7]), price = uint.Parse(f[8]), limit = uint.Parse(f[9]), saleEnd = end == 0 ? 0 : ServerTime + end, description = f[11], typeID = f[0] == "warshop" ? uint.Parse(f[12]) : 0 });
+				copperShop.Add(new Goods { id = uint.Parse(f[1]), itemId = uint.Parse(f[2]), itemNum = uint.Parse(f[3]), name = f[4], icon = f[5], costType = int.Parse(f[6]), costItemId = uint.Parse(f[7]), price = uint.Parse(f[8]), limit = uint.Parse(f[9]), saleEnd = end == 0 ? 0 : ServerTime + end, description = f[11], typeID = f[0] == "warshop" ? uint.Parse(f[12]) : 0, costKind = f[0] == "copper" && f.Length > 12 ? uint.Parse(f[12]) : 0 });
 			}
 			else if (f[0] == "war")
 			{
@@ -513,6 +514,7 @@ public class GameServer
 			cards.Remove(m);
 		}
 		card.exp += gained;
+		card.intensify++;
 		card.level += card.exp / 100;
 		card.exp %= 100;
 		return card;
