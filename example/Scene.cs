@@ -421,6 +421,12 @@ public static class Scene
 			UIButtonMessage next = page.AddComponent<UIButtonMessage>();
 			next.target = go;
 			next.functionName = "NextTutorial";
+			foreach (string button in new[] { "Action", "Confirm" })
+			{
+				UIButtonMessage handle = Label(page, button, button).gameObject.AddComponent<UIButtonMessage>();
+				handle.target = go;
+				handle.functionName = "HandleTutorial" + button;
+			}
 			page.SetActive(false);
 		}
 		tutorial.blockerGO.SetActive(false);

@@ -34,7 +34,7 @@ public partial class PanelTutorial : MonoBehaviour
 		case TutorialState.Mission_Induction_Bonus_Reward:
 			ShowTargetTutorialPanel (-1);
 			blockerGO.SetActive (false);
-			SetTutorialState (TutorialState.Wait_Bonus_Mission_Reward);
+			SetTutorialState (TutorialState.Mission_Induction_Bonus_Reward);
 			break;
 		case TutorialState.Wait_Bonus_Mission_Reward:
 			ShowTutorialFinger (6);

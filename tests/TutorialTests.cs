@@ -21,12 +21,20 @@ public class TutorialTests
 		Assert.Contains(Tutorial + "tutorials1/Hint: Hint 1", Host.Execute("show"));
 		Host.Execute("click " + Tutorial + "tutorials1");
 		Assert.Contains(Tutorial + "tutorials6/Hint: Hint 6", Host.Execute("show"));
-		Host.Execute("click " + Tutorial + "tutorials6");
+		// The hint's Confirm on the mission list's step saves step 1 and moves on.
+		Host.Execute("click " + Tutorial + "tutorials6/Confirm");
+		Assert.Equal(1u, Main.netManager.server.Find("guest1001").tutorialStep);
 		string screen = Host.Execute("show");
 		Assert.Contains(Tutorial + "tutorials4/Hint: Hint 4", screen);
 		Assert.DoesNotContain("Hint 6", screen);
 		Assert.False(Main.gUIManager.Mission.missionListDragEnabled);
 		Assert.Equal((int)PanelTutorial.TutorialState.Mission_Induction_Enemy, tutorial.currentState);
+		// The bonus reward's step waits for the mission screen, whatever else moves the tutorial.
+		Host.Execute("click " + Tutorial + "tutorials4");
+		Host.Execute("click UI Root/panelMainPartnerGO/Commissions");
+		tutorial.NextTutorial();
+		Assert.Equal((int)PanelTutorial.TutorialState.Mission_Induction_Bonus_Reward, tutorial.currentState);
+		Assert.False(tutorial.blockerGO.activeSelf);
 
 		// Hero finished the tutorial: no hint.
 		Host.Start();
@@ -34,10 +42,15 @@ public class TutorialTests
 	}
 
 	[Fact]
-	public void TheBonusRewardStepMovesOnToWaitForTheReward()
+	public void TheConfirmOnTheEnemysHintClosesTheTutorialAtStepZero()
 	{
-		PanelTutorial tutorial = StartNewPlayer((uint)PanelTutorial.TutorialState.Mission_Induction_Bonus_Reward);
-		Assert.Equal((int)PanelTutorial.TutorialState.Wait_Bonus_Mission_Reward, tutorial.currentState);
+		StartNewPlayer(0);
+		Host.Execute("click " + Tutorial + "tutorials1");
+		Host.Execute("click " + Tutorial + "tutorials6/Confirm");
+		Host.Execute("click " + Tutorial + "tutorials4/Confirm");
+		Assert.False(Main.gUIManager.panelTutorialGO.activeSelf);
+		Assert.Equal(0u, Main.netManager.server.Find("guest1001").tutorialStep);
+		Assert.False(Main.netManager.server.Find("guest1001").tutorialDone);
 	}
 
 	[Fact]
