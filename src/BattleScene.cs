@@ -53,8 +53,9 @@ public partial class BattleScene : MonoBehaviour
     public UISprite firstRoundSkillLeftSprite;
 
     // A battle from the server: its mode, units and their attributes, its waves, the duels that
-    // open it, the opponent's name and rank (its level), the helper that fights with the player, and its result. It is
-    // set up, its waves are queued as actions after the duels, and it plays from Update.
+    // open it, the opponent's name and rank (its level), the helper that fights with the player,
+    // and its result. It is set up, its waves are queued as actions after the duels, and it plays
+    // from Update.
     public void ShowBattle(byte mode, NetList units, NetList attributes, NetList waves, List<BattleAttakAction> duels, string targetName, uint targetRank, uint helper, uint helperCard, Result result)
     {
         gameObject.SetActive(true);
@@ -100,8 +101,9 @@ public partial class BattleScene : MonoBehaviour
         PerformAction(action);
     }
 
-    // The result screen: a guild's battle shows the war's scores and countdown (its guild-war part is up
-    // before it fills), any other the damage and turns; then the helper may be added as a friend.
+    // The result screen: a guild's battle shows the war's scores and countdown (its guild-war part
+    // is up before it fills), any other the damage and turns; then the helper may be added as a
+    // friend.
     void ShowResult()
     {
         GameObject go = Main.gUIManager.panelBattleResultObject;

@@ -611,9 +611,9 @@ public class NetManager
 	public Player selfInfo { get { return Main.gPlayer; } }
 
 	// A town mission with its boost item (0 for none), for its town's phase, tower, experience (a
-	// fight's is negative: the strike) and
-	// cooldown and the item's rate; the reply, a frame later, brings the war, the bag and the
-	// mission's cooldown, and shows the town's missions again, or the refusal.
+	// fight's is negative: the strike) and cooldown and the item's rate; the reply, a frame later,
+	// brings the war, the bag and the mission's cooldown, and shows the town's missions again, or
+	// the refusal.
 	public void SendTownMission(uint missionID, uint itemID)
 	{
 		MissionData mission = Main.gGlobal.GuildWarMissions.GetMission(missionID);
