@@ -1,5 +1,4 @@
 global using EquipmentWrapper = UserItemData;
-global using CharacterPc = UserItemData;
 // An item of the player's store (Main.gUserData.itemDict), from the log-in reply.
 public class UserItemData : ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ
 {
