@@ -111,6 +111,12 @@ public static class Host
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
+	static Vector3 OnScreen(Vector3 point)
+	{
+		Camera camera = UICamera.currentCamera;
+		return camera == null ? point : camera.WorldToScreenPoint(point);
+	}
+
 	static void Send(string path, string message, object value)
 	{
 		GameObject go = Find(path);
@@ -127,9 +133,17 @@ public static class Host
 			Console.Error.WriteLine("disabled: " + path);
 			return;
 		}
-		// The mouse is over the object, as the camera sees it, and its button follows the press.
-		Camera camera = UICamera.currentCamera;
-		Input.mousePosition = camera == null ? go.transform.position : camera.WorldToScreenPoint(go.transform.position);
+		// The mouse is over the object, as the camera sees it, and its button follows the press; a
+		// drag moves it by the move in the object's units, and a release leaves it where it is.
+		Vector3 at = OnScreen(go.transform.position);
+		if (message == "OnDrag")
+		{
+			Input.mousePosition += OnScreen(go.transform.TransformPoint((Vector2)value)) - at;
+		}
+		else if (message != "OnPress" || (bool)value)
+		{
+			Input.mousePosition = at;
+		}
 		if (message == "OnPress")
 		{
 			Input.mouseButtons[0] = (bool)value;

@@ -406,6 +406,7 @@ public static class Scene
 		Fill(market);
 		market.tweenPanel.AddComponent<TweenPosition>();
 		market.blackPanel.AddComponent<TweenAlpha>();
+		marketGO.SetActive(false);
 	}
 
 	// The tutorial, closed until a player in it logs in: its hint pages, each a button that the
@@ -864,7 +865,9 @@ public static class Scene
 		GameObject strip = Child(holder.panelPKListGO, "Strip");
 		SelectGeneralInfoDragPvP drag = strip.AddComponent<SelectGeneralInfoDragPvP>();
 		strip.AddComponent<BoxCollider>();
-		strip.AddComponent<UIDragObject>().target = strip.transform;
+		// At half scale a swipe of the strip's units moves the mouse 1.6 times as many pixels, so
+		// the edge tests hold before a swipe's pixels can leave the first or last general.
+		strip.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
 		drag.grid = Child(strip, "Grid").AddComponent<UIGrid>();
 		drag.grid.cellWidth = 400;
 		strip.AddComponent<UIDragObject>().target = drag.grid.transform;

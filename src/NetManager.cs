@@ -414,12 +414,17 @@ public class NetManager
 		}
 	}
 
-	// The player's bag of used-up items, and the charge shop's rows (named by their items).
+	// The player's bag of used-up items (those used up gone), and the charge shop's rows (named by
+	// their items).
 	void Bag(GameServer.Account account)
 	{
 		Main.mPlayerData.itemTable.Clear();
 		foreach (KeyValuePair<uint, uint> item in account.bag)
 		{
+			if (item.Value == 0)
+			{
+				continue;
+			}
 			uint[] place = account.places.GetValueOrDefault(item.Key, new uint[2]);
 			Main.mPlayerData.itemTable[item.Key] = new PlayerItem { id = item.Key, count = item.Value, bagType = place[0], slotType = place[1] };
 		}

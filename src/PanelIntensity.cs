@@ -17,7 +17,7 @@ public partial class PanelIntensity : MonoBehaviour
     // by the card view under its other name; the copper it costs, and awakening's by rarity.
     public int enhanceType { get { return ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ; } set { ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = value; } }
     int ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ;
-    public int cost, enhanceCost;
+    public int enhanceCost;
     public int[] ʊʋʊʍʋʋʊʍʍʍʊʊʌʍʌʍʋʌʋʍʌʌʋ = { 0, 500, 1000, 1500, 2000, 2500, 3000, 3500 };
     public bool isTransformAwakeCard;
     bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ, ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ;
@@ -363,8 +363,8 @@ public partial class PanelIntensity : MonoBehaviour
         awakeCardGO.SetActive(false);
         toSecondAwakeCardGO.SetActive(false);
 
-        cost = 0;
-        enhanceCostText.text = cost.ToString();
+        enhanceCost = 0;
+        enhanceCostText.text = enhanceCost.ToString();
         enhanceCostText.color = Color.white;
 
         EnhanceTypeSelected(true);

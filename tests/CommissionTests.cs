@@ -51,12 +51,19 @@ public class CommissionTests
 	}
 
 	[Fact]
-	public void ALevel55PlayerSeesTwoSlotsOpenWithNothingRunning()
+	public void ALevel55PlayerRunsTwoCommissionsAtOnce()
 	{
 		Host.Start("rival2", "pw");
 		Host.Execute("click UI Root/panelMainPartnerGO/Commissions");
 		Host.Execute("frames 2");
 		Assert.Equal(new[] { false, false, true, true }, Main.gUIManager.panelCommission.State_Close.ConvertAll(s => s.activeSelf).ToArray());
+		Host.Execute("click " + Slot + "Open/Open");
+		Host.Execute("click " + Page + "List/Grid/CommissionChapter(Clone)#1");
+		Start(1);
+		Host.Execute("click " + Page + "Slots/Slot1/Open/Open");
+		Host.Execute("click " + Page + "List/Grid/CommissionChapter(Clone)#2");
+		Start(2);
+		Assert.Equal(2, Main.mPlayerData.missionTimelimit.Count);
 	}
 
 	[Fact]
@@ -99,7 +106,7 @@ public class CommissionTests
 		Host.Execute("frames 3");
 		string screen = Host.Execute("show");
 		Assert.Contains(Slot + "Work/Time: 00:00:00", screen);
-		Assert.Equal(0u, Main.mPlayerData.itemTable[2301900].count);
+		Assert.False(Main.mPlayerData.itemTable.ContainsKey(2301900));
 
 		Host.Execute("click " + Slot + "Work/Finish");
 		Host.Execute("click Main/PanelPopupMessage/OK");
@@ -114,6 +121,13 @@ public class CommissionTests
 		Assert.True(Main.gUIManager.panelCopperPopUpGO.activeSelf);
 		Assert.Equal(2301900u, Main.gUIManager.dataScript.chargeShop.itemId);
 		Assert.Contains("UI Root/panelCopperPopUpGO/itemNamePopUp: Speed-up Scroll", Host.Execute("show"));
+		// The charge row is sold for its gold, and the scroll bought ends the commission.
+		Host.Execute("click UI Root/panelCopperPopUpGO/Confirm");
+		Host.Execute("frames 3");
+		Assert.Equal(3350u, Main.gPlayer.gold);
+		Host.Execute("click UI Root/panelCommissionSpeedUpGO/Button_Use");
+		Host.Execute("frames 3");
+		Assert.Contains(Slot + "Work/Time: 00:00:00", Host.Execute("show"));
 	}
 
 	[Fact]

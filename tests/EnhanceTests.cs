@@ -86,8 +86,10 @@ public class EnhanceTests
 		ChooseMaterials(1);
 		Assert.Equal(2, enhance.enhanceType);
 		Assert.True(enhance.rebornCardGO.activeSelf);
+		Assert.Equal("0", enhance.enhanceCostText.text);
 		Confirm();
 		Assert.Equal(1007u, Main.gUserData.partnerDict[3].cardId);
+		Assert.Equal(2500u, Main.gPlayer.copper);
 	}
 
 	[Fact]

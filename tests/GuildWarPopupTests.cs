@@ -104,7 +104,11 @@ public class GuildWarPopupTests
 		// Their main town's 90 HP less the strike's 30 and the ram's 30%.
 		Assert.True(Main.gUIManager.panelGuildWarGO.activeSelf);
 		Assert.Contains("UI Root/panelGuildWarGO/Lv4: 51", Host.Execute("show"));
-		Assert.False(Main.mPlayerData.itemTable.ContainsKey(2301921) && Main.mPlayerData.itemTable[2301921].count > 0);
+		// The ram used up is no longer offered.
+		Host.Execute("click UI Root/panelGuildWarGO/MainPopup");
+		Host.Execute("click " + Popup + "Town/Chapters/Grid/OneHonorTitle(Clone)#1");
+		Host.Execute("click " + Missions + "#1/ItemButton");
+		Assert.Empty(Main.gUIManager.panelGuildWarTownItemGO.GetComponentsInChildren<GuildWarItemUseBox>());
 	}
 
 	[Fact]

@@ -94,15 +94,17 @@ public class PvpTests
 		Host.Start();
 		PanelPKMenu menu = Main.gUIManager.panelPKList;
 		// Hero's main line-up: Aria, Cleo, Bolt; a swipe left shows the next, right the one before.
-		Swipe(-600);
+		Swipe(-1000);
 		Assert.Contains("UI Root/panelPKListGO/General: Cleo", Host.Execute("show"));
-		Swipe(600);
+		// Past the last page the strip springs back to the last general.
+		Swipe(-1000);
+		Swipe(-1000);
+		Assert.Equal(1, menu.curGeneral);
+		Swipe(1000);
 		Assert.Equal(0, menu.curGeneral);
 		Assert.Contains("UI Root/panelPKListGO/General: Aria", Host.Execute("show"));
-		// Past the last page the strip springs back to the last general.
-		Swipe(-600);
-		Swipe(-600);
-		Swipe(-600);
+		// Past the left edge it snaps to the second general.
+		Swipe(1000);
 		Assert.Equal(1, menu.curGeneral);
 		Assert.Contains("UI Root/panelPKListGO/General: Cleo", Host.Execute("show"));
 

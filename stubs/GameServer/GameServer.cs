@@ -430,12 +430,14 @@ public class GameServer
 		return a == null ? (byte)0 : a.password == password ? SYSTEM_LOGIN_SUCCESS : SYSTEM_REFUSED;
 	}
 
-	// Sells a copper shop row: refused (SYSTEM_REFUSED) when it is paid in real money, its sale has
-	// ended, its limit is reached or the account can't pay; else the price goes and the item comes.
+	// Sells a copper shop row, or a charge shop row for its price in gold: refused (SYSTEM_REFUSED)
+	// when it is paid in real money, its sale has ended, its limit is reached or the account can't
+	// pay; else the price goes and the item comes.
 	public byte BuyGoods(uint accountId, uint id)
 	{
 		Account a = Of(accountId);
-		Goods g = copperShop.Find(r => r.id == id);
+		uint[] row = chargeShop.Find(r => r[0] == id);
+		Goods g = copperShop.Find(r => r.id == id) ?? (row == null ? null : new Goods { id = id, itemId = row[1], itemNum = 1, costType = -111, price = row[2] });
 		if (a == null || g == null)
 		{
 			return 0;
