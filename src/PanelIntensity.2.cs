@@ -14,7 +14,7 @@ public partial class PanelIntensity : MonoBehaviour {
 			showEmptyIntensity();
 			return;
 		}
-		// Reset to 0 on every refresh. Only the partner branch sets it again, to 1 or 6.
+		// Reset to 0 on every refresh. Only the partner branch sets it again, to 2 or 6.
 		ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 0;
 		// Defaults for every refresh. The item and partner branches below override some of them.
 		chooseCardGO.SetActive(false);

@@ -120,9 +120,12 @@ public class PvpTests
 	[Fact]
 	public void AFightAgainstAPlayerWithNoLineUpIsRefusedWithItsMessage()
 	{
+		// Wanderer, the rankings' last, is a guest with no line-up.
 		Host.Start();
-		Main.netManager.server.Find("rival1").teams.Clear();
-		ChooseCleo();
+		Host.Execute("click UI Root/panelMainPartnerGO/Rankings");
+		Host.Execute("click UI Root/panelRankListGO/LastPage");
+		Host.Execute("click UI Root/panelRankListGO/Drag/Grid/OneRankingInfo(Clone)#2");
+		Host.Execute("click UI Root/panelFriendDetailGO/Wanderer");
 		Host.Execute("click " + Predict + "Fight");
 		Host.Execute("frames 2");
 		Assert.Contains("Main/PanelPopupMessage/Message: That fight can't be set up.", Host.Execute("show"));
