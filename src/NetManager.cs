@@ -414,8 +414,8 @@ public class NetManager
 		}
 	}
 
-	// The player's bag of used-up items (those used up gone), and the charge shop's rows (named by
-	// their items).
+	// The player's bag of used-up items (one with none left is not in it), and the charge shop's
+	// rows (named by their items).
 	void Bag(GameServer.Account account)
 	{
 		Main.mPlayerData.itemTable.Clear();
