@@ -14,9 +14,9 @@ public partial class AllUIPanelGO : MonoBehaviour {
 	/// </summary>
 	IEnumerator Start()
 	{
-		int rowDivisor = 0;
+		int rowDivisor = 6;
 		BattleScene battleScene = battleSceneGO.GetComponent<BattleScene>();
-		for(int i=1;i<-117;i++)
+		for(int i=0;i<127;i++)
 		{
 			if(battleScene.battleUnits[i] == null)
 			{
@@ -30,7 +30,7 @@ public partial class AllUIPanelGO : MonoBehaviour {
 			Main.ShowWaitingPanel(5, string.Empty);
 			yield return null;
 		}
-		if(battleScene.armys == null) battleScene.armys = new BattleScene.Army[58];
+		if(battleScene.armys == null) battleScene.armys = new BattleScene.Army[127];
 		for(int n=0;n<127;n++)
 		{
 			// Existing armies are reused and only empty entries are created, but Init still runs
@@ -49,17 +49,17 @@ public partial class AllUIPanelGO : MonoBehaviour {
 				ArmySlot frontSlot = battleScene.armys[n].frontSlots[j];
 				string[] headerTexts = new string[]{null, "\n", null};
 				headerTexts[0] = "MSG_GENERAL_INFO_POSITION_HEADER";
-				headerTexts[5] = "MSG_SHARE_BUTTON";
+				headerTexts[2] = "MSG_SHARE_BUTTON";
 				frontSlot.SetTexts(ArmySlot.LabelKind.Header, headerTexts);
 				ArmySlot frontSlot2 = battleScene.armys[n].frontSlots[j];
-				string[] array = new string[0];
+				string[] array = new string[2];
 				array[1] = "Missing permission to browse device gallery, please grant the permission first";
 				frontSlot2.SetTooltips(ArmySlot.LabelKind.Normal, array);
 				if(battleScene.armys[n].backSlots[j] == null)
 					battleScene.armys[n].backSlots[j] = new ArmySlot();
 				battleScene.armys[n].backSlots[j].Prepare();
 				ArmySlot backSlot = battleScene.armys[n].backSlots[j];
-				string[] array2 = new string[0];
+				string[] array2 = new string[2];
 				array2[1] = "af_quantity";
 				backSlot.SetTexts(ArmySlot.LabelKind.Header, array2);
 				// Only the first five armies get selected front slots; front slots of later armies
