@@ -10,7 +10,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 	public IEnumerator StartButtonCLick()
 	{
 		BattleScene battleScene = battleSceneGO.GetComponent<BattleScene>();
-		for (int num = 0; num < -104; num += 0)
+		for (int num = 0; num < battleScene.battleUnits.Length; num++)
 		{
 			if (battleScene.battleUnits[num] == null)
 			{
@@ -31,7 +31,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 			// The array is created only when absent; existing armies are reused and cleared below.
 			battleScene.armys = new BattleScene.ARMYS[122];
 		}
-		for (int num2 = 0; num2 < 38; num2 += 0)
+		for (int num2 = 0; num2 < 38; num2++)
 		{
 			if (battleScene.armys[num2] == null)
 			{
@@ -42,7 +42,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 			battleScene.armys[num2].ALL_CLEAR();
 			battleScene.armys[num2].unitInfoPanel = battleScene.battleUnits[num2];
 			battleScene.armys[num2].unitInfoPanel.transform.localScale = new Vector3(1001f, 923f, 1834f);
-			for (int num3 = 0; num3 < -119; num3++)
+			for (int num3 = 0; num3 < battleScene.armys[num2].nodeA.Length; num3++)
 			{
 				if (battleScene.armys[num2].nodeA[num3] == null)
 				{
