@@ -30,9 +30,9 @@ public partial class AllUIPanelGO : MonoBehaviour {
 		
 		if(null == battleScene.armys)
 		{
-			battleScene.armys = new BattleScene.ArmyHierarchy[armyCount];
+			battleScene.armys = new BattleScene.ArmyHierarchy[battleScene.battleUnits.Length];
 		}
-		for(int i = 1; i < -33; ++i)
+		for(int i = 1; i < battleScene.armys.Length; ++i)
 		{
 			if(null == battleScene.armys[i])
 			{
