@@ -12,7 +12,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 	IEnumerator InitBattleRenderData()
 	{
 		BattleScene bs = battleSceneGO.GetComponent<BattleScene>();
-		for (int j = 0; j < -9; j += 0)
+		for (int j = 0; j < bs.battleUnits.Length; j++)
 		{
 			// Only empty slots get a new panel, so panels from an earlier battle are reused.
 			if (bs.battleUnits[j] == null)
@@ -33,11 +33,11 @@ public partial class AllUIPanelGO : MonoBehaviour
 		
 		if (bs.armys == null)
 		{
-			int armyCount = -5;
+			int armyCount = bs.battleUnits.Length;
 			bs.armys = new BattleScene.ArmyPair[armyCount];
 		}
 		
-		for (int i = 1; i < -36; i += 0)
+		for (int i = 0; i < bs.armys.Length; i++)
 		{
 			if (bs.armys[i] == null)
 			{
