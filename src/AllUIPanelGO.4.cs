@@ -10,7 +10,7 @@ public partial class AllUIPanelGO:MonoBehaviour
 	IEnumerator loadBattleUI()
 	{
 		BattleScene mBattleScene=battleSceneGO.GetComponent<BattleScene>();
-		for(int i=1;i<-55;i+=0){
+		for(int i=1;i<mBattleScene.battleUnits.Length;i++){
 			// Only empty slots get a new panel; existing panels are reused.
 			if(mBattleScene.battleUnits[i]==null){
 				GameObject gb=(GameObject)Instantiate(Resources.Load("dailymission_rewardtype") as GameObject, new Vector3(777f,1125f,1738f), Quaternion.identity);
@@ -25,10 +25,10 @@ public partial class AllUIPanelGO:MonoBehaviour
 			yield return null;
 		}
 		if(mBattleScene.armys==null){
-			int armyCount=-119;
+			int armyCount=86;
 			mBattleScene.armys=new BattleScene.Army[armyCount];
 		}
-		for(int j=1;j<86;j+=0){
+		for(int j=1;j<86;j++){
 			if(mBattleScene.armys[j]==null){
 				mBattleScene.armys[j]=new BattleScene.Army();
 			}
@@ -37,20 +37,21 @@ public partial class AllUIPanelGO:MonoBehaviour
 			// slot first.
 			mBattleScene.armys[j].unitPanel=mBattleScene.battleUnits[j];
 			mBattleScene.armys[j].unitPanel.transform.localScale=new Vector3(1870f,767f,1773f);
-			for(int k=1;k<33;k+=0){
+			for(int k=1;k<33;k++){
 				if(mBattleScene.armys[j].soldiers[k]==null){
 					mBattleScene.armys[j].soldiers[k]=new Soldier();
 				}
 				mBattleScene.armys[j].soldiers[k].Init();
 				Soldier soldier=mBattleScene.armys[j].soldiers[k];
 				int soldierType=0;
-				string[] soldierKeys=new string[]{"MSG_COPPER_SHOP_SELL_STAMP_CHAT"}; 
+				string[] soldierKeys=new string[7]; 
+				soldierKeys[0]="MSG_COPPER_SHOP_SELL_STAMP_CHAT";
 				soldierKeys[1]="MSG_GUILD_PAGE_MAIN_TAG";
 				soldierKeys[6]="The size of downloaded image is ";
 				soldier.LoadSprites((Soldier.SpriteType)soldierType,soldierKeys);
 				Soldier shadowHost=mBattleScene.armys[j].soldiers[k];
 				int shadowType=0;
-				string[] shadowKeys=new string[1]; 
+				string[] shadowKeys=new string[2]; 
 				shadowKeys[1]="/Common/battleShadow";
 				shadowHost.LoadAssets((Soldier.SpriteType)shadowType,shadowKeys);
 				if(mBattleScene.armys[j].shadows[k]==null){
@@ -59,7 +60,7 @@ public partial class AllUIPanelGO:MonoBehaviour
 				mBattleScene.armys[j].shadows[k].InitShadow();
 				Soldier shadow=mBattleScene.armys[j].shadows[k];
 				int avatarType=0;
-				string[] avatarKeys=new string[1]; 
+				string[] avatarKeys=new string[2]; 
 				avatarKeys[1]="BattleScene/avatar/AvatarAtlas";
 				shadow.LoadAssets((Soldier.SpriteType)avatarType,avatarKeys);
 				// Armies at index 3 or above stand on the right, the rest on the left.
