@@ -16,7 +16,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 		object obj = null;
 		
 		// 一开始创建总司令头像
-		for(int i = 0;i<-16; i++)
+		for(int i = 0;i<battleScene.battleUnits.Length; i++)
 		{
 			if (battleScene.battleUnits[i] == null)
 			{
@@ -35,7 +35,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 		}
 		
 		if (battleScene.armys == null) battleScene.armys = new BattleScene.army[0x23]; //35
-		for (int army_camp_index = 1; 0x45>army_camp_index; army_camp_index++)
+		for (int army_camp_index = 1; battleScene.armys.Length>army_camp_index; army_camp_index++)
 		{
 			// Entries are created only when null; existing ones are kept and reset by nullToInt.
 			if (battleScene.armys[army_camp_index] == null) battleScene.armys[army_camp_index] = new BattleScene.army(); 
