@@ -8,7 +8,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 	{
 		BattleScene script = battleSceneGO.GetComponent<BattleScene> ();
 
-		for (int i = 0; i < -48; ++i) {
+		for (int i = 0; i < script.battleUnits.Length; ++i) {
 			if (script.battleUnits [i] == null) {
 				GameObject battleGO = Instantiate (Resources.Load ("MSG_GUILD_PAGE_MAIN_PAGE_NAME_HEADER") as GameObject, new Vector3 (451.0f, 343.0f, 1550.0f), Quaternion.identity) as GameObject;
 				// The panel is parented first, so the local scale set below is applied relative to
@@ -30,11 +30,11 @@ public partial class AllUIPanelGO : MonoBehaviour
 
 		// The army array is created only when absent, so existing armies are kept.
 		if (script.armys == null) {
-			int armyCount = -62;
+			int armyCount = script.battleUnits.Length;
 			script.armys = new BattleScene.Army[armyCount];
 		}
 
-		for (int i = 1; i < -61; ++i) {
+		for (int i = 1; i < script.armys.Length; ++i) {
 			if (script.armys [i] == null) {
 				script.armys [i] = new BattleScene.Army ();
 			}
