@@ -50,7 +50,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 				}
 				battleScene.armys[index0404].animeEffect[index0405].Init();
 				AnimeEffectInfo mainEffect = battleScene.armys[index0404].animeEffect[index0405];
-				string[] mainNames = new string[]{".png"};
+				string[] mainNames = new string[4];
 				mainNames[0] = "Quest_Name";
 				mainNames[3] = "MSG_CHANGE_FORMATION_CONFIRM_BUTTON";
 				mainEffect.SetAnime((AnimeEffectInfo.AnimeState)1, mainNames);
@@ -61,7 +61,7 @@ public partial class AllUIPanelGO : MonoBehaviour
 				}
 				battleScene.armys[index0404].subEffect[index0405].Init();
 				AnimeEffectInfo subEffect = battleScene.armys[index0404].subEffect[index0405];
-				string[] subNames = new string[1];
+				string[] subNames = new string[2];
 				subNames[1] = "Info";
 				subEffect.SetAnime((AnimeEffectInfo.AnimeState)1, subNames);
 				// Armies 0 and 1 face right; all later armies face left.
