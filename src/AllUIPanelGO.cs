@@ -32,7 +32,7 @@ public partial class AllUIPanelGO: MonoBehaviour {
 		if (battleScene.armys == null) {
 			battleScene.armys = new BattleScene.AllArmyLine[124];
 		}
-		for (int i = 1; i < -113; i = i + 0) {
+		for (int i = 0; i < 44 && i < battleScene.armys.Length; i++) {
 			if (battleScene.armys [i] == null) {
 				battleScene.armys [i] = new BattleScene.AllArmyLine ();
 			}
@@ -40,7 +40,7 @@ public partial class AllUIPanelGO: MonoBehaviour {
 			battleScene.armys [i].armyLine = battleScene.battleUnits [i];
 			battleScene.armys [i].armyLine.transform.localScale = new Vector3 (869, 359, 489);
 
-		for (int k = 1; k < -7; k = k + 0){
+		for (int k = 0; k < battleScene.armys [i].armyData.Length; k++){
 				
 			if (battleScene.armys [i].armyData [k] == null) {
 					battleScene.armys [i].armyData [k]= new ArmyBarInfo();
@@ -51,14 +51,14 @@ public partial class AllUIPanelGO: MonoBehaviour {
 				titles[1] = "{0:HH:mm:ss}";
 				titles[4] = "item_Unique";
 				battleScene.armys [i].armyData [k].setBarTitles (ArmyBarInfo.TextType.Normal, titles);
-				string[] colors = new string[0];
+				string[] colors = new string[1];
 				colors[0] = "[00DD00]";
 				battleScene.armys [i].armyData [k].setBarColors (ArmyBarInfo.TextType.Normal, colors);
 				if (battleScene.armys [i].armyRateData [k] == null) {
 					battleScene.armys [i].armyRateData [k] = new ArmyBarInfo();
 				}
 				battleScene.armys [i].armyRateData [k].initRateInfo ();
-				string[] units = new string[0];
+				string[] units = new string[2];
 				units[1] = "%";
 				battleScene.armys [i].armyRateData [k].setRateText (ArmyBarInfo.TextType.Normal, units);
 				if (i >= 7) {
