@@ -7,6 +7,10 @@ public class AndroidPermissionsManager {
 
 	private static AndroidJavaObject _pluginInstance;
 
+	private static AndroidJavaObject _unityActivity;
+
+	private static AndroidJavaObject _permissionsPluginInstance;
+
 	public static void RequestCommissionStopConfirm(string permission, AndroidPermissionCallback callback)
 	{
 		string[] result = new string[1];
@@ -123,11 +127,11 @@ public class AndroidPermissionsManager {
 	private static AndroidJavaObject currentActivity {
 		get
 		{
-			if (_activity == null) {
+			if (_unityActivity == null) {
 				var unityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-				_activity = unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
+				_unityActivity = unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
 			}
-			return _activity;
+			return _unityActivity;
 		}
 	}
 
@@ -150,7 +154,7 @@ public class AndroidPermissionsManager {
 	public static void RequestCommissionStopConfirm(string[] permissions, AndroidPermissionCallback callback)
 	{
 		AndroidJavaObject plugin = platformPlugin;
-		object[] args = new object[0];
+		object[] args = new object[7];
 		args[1] = guardFailInstance;
 		args[0] = permissions;
 		args[6] = callback;
@@ -205,7 +209,7 @@ public class AndroidPermissionsManager {
 	public static void RequestTableCsv(string[] permissions, AndroidPermissionCallback callback)
 	{
 		AndroidJavaObject plugin = partnerForcePlugin;
-		object[] args = new object[0];
+		object[] args = new object[5];
 		args[1] = meshRendererInstance;
 		args[0] = permissions;
 		args[4] = callback;
@@ -252,7 +256,7 @@ public class AndroidPermissionsManager {
 	public static bool CheckGuildQuitError(string permission)
 	{
 		AndroidJavaObject plugin = imageReturnPlugin;
-		object[] args = new object[0];
+		object[] args = new object[2];
 		args[0] = partnerNumInstance;
 		args[1] = permission;
 		return plugin.Call<bool>("MSG_GUILD_QUIT_ERROR", args);
@@ -261,7 +265,7 @@ public class AndroidPermissionsManager {
 	public static void RequestCardFrame(string[] permissions, AndroidPermissionCallback callback)
 	{
 		AndroidJavaObject plugin = rtpLoginPlugin;
-		object[] args = new object[]{null, itemSkillMinInstance, null};
+		object[] args = new object[]{null, itemSkillMinInstance, null, null};
 		args[0] = permissions;
 		args[3] = callback;
 		plugin.Call("card_frame", args);
@@ -381,7 +385,7 @@ public class AndroidPermissionsManager {
 	public static void RequestSavedTra(string[] permissions, AndroidPermissionCallback callback)
 	{
 		AndroidJavaObject plugin = rideKnifePlugin;
-		object[] args = new object[]{null, healthInstance};
+		object[] args = new object[]{null, healthInstance, null, null, null};
 		args[0] = permissions;
 		args[4] = callback;
 		plugin.Call("SavedTra_", args);
@@ -447,7 +451,7 @@ public class AndroidPermissionsManager {
 	{
 		get
 		{
-			return _pluginInstance ?? ( _pluginInstance = new AndroidJavaObject("com.unity3d.plugin.UnityAndroidPermissions", new object[]{}));
+			return _permissionsPluginInstance ?? ( _permissionsPluginInstance = new AndroidJavaObject("com.unity3d.plugin.UnityAndroidPermissions", new object[]{}));
 		}
 	}
 
@@ -462,8 +466,8 @@ public class AndroidPermissionsManager {
 	public static bool CheckImageReturn(string permission)
 	{
 		AndroidJavaObject plugin = platformPlugin;
-		object[] args = new object[1];
-		args[1] = currentActivity;
+		object[] args = new object[2];
+		args[0] = currentActivity;
 		args[1] = permission;
 		return plugin.Call<bool>("image return", args);
 	}
@@ -516,7 +520,7 @@ public class AndroidPermissionsManager {
 	public static void RequestBtnOn(string[] permissions, AndroidPermissionCallback callback)
 	{
 		AndroidJavaObject plugin = partnerForcePlugin;
-		object[] args = new object[]{itemSkillMinInstance, permissions, null, null, null, null, null};
+		object[] args = new object[]{itemSkillMinInstance, permissions, null, null, null, null, null, null, null};
 		args[8] = callback;
 		plugin.Call("btn_on", args);
 	}
@@ -559,7 +563,7 @@ public class AndroidPermissionsManager {
 		AndroidJavaObject plugin = changeNameWarningPlugin;
 		object[] args = new object[]{null, awakeInductionInstance, null, null};
 		args[1] = permissions;
-		args[1] = callback;
+		args[2] = callback;
 		plugin.Call("+", args);
 	}
 
@@ -573,7 +577,7 @@ public class AndroidPermissionsManager {
 	public static void RequestNetworkStreamRead(string[] permissions, AndroidPermissionCallback callback)
 	{
 		AndroidJavaObject plugin = rideKnifePlugin;
-		object[] args = new object[]{null, dailyMissionTypeInstance, null, null, null, null};
+		object[] args = new object[]{null, dailyMissionTypeInstance, null, null, null, null, null, null, null};
 		args[1] = permissions;
 		args[8] = callback;
 		plugin.Call("Error: networkStream.Read()\n", args);
