@@ -44,7 +44,7 @@ public partial class BattlePanelScript : MonoBehaviour
 	{
 		// Opens the waiting panel only while the loading panel exists and is hidden, so repeated
 		// clicks don't reopen it.
-		if (this.isPVPRankOpen && this.pvpPanelLoading != null && !this.pvpPanelLoading.activeSelf)
+		if (this.pvpPanelLoading != null && !this.pvpPanelLoading.activeSelf)
 		{
 			this.ShowPVPWaitingPanel();
 			this.isPVPRankOpen = true;
