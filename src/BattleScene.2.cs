@@ -409,7 +409,7 @@ public partial class BattleScene : MonoBehaviour  {
 			// A change of SkillActivator closes the current group. Consecutive waves with the same
 			// activator fold into one pair. For example, activators 5, 5, 7 give one pair with two
 			// waves, then one pair with one wave.
-			if (num2 != result2.SkillActivator) {
+			if (num2 != result2.SkillActivator || item == null || item2 == null) {
 				if (num2 != -1) {
 					if (item != null) {
 						this.attakQueueList.Add (item);
