@@ -24,8 +24,8 @@ public partial class BattleScene : MonoBehaviour
             if (ʊʋʋʊʋʊʊʊʋʍʋʌʊʋʍʍʊʊʋʍʋʋʋ != ʋʌʌʍʊʊʌʋʌʋʌʋʋʍʋʋʍʋʊʋʌʊʍ || ʋʌʌʌʍʊʍʍʊʋʍʌʋʋʍʍʊʋʌʊʋʊʍ != ʊʊʊʊʊʊʍʌʌʌʊʍʋʍʍʋʍʌʊʋʊʌʊ)
             {
                 // The step is truncated to an int, so its size depends on the frame time: at dt
-                // 0.05 it is 3, and below 1/60 s it is 0, so nothing moves that frame.
-                int increment = (int)(60.0f * dt);
+                // 0.05 it is 3, and below 1/60 s it is held at 1, so the values still move.
+                int increment = Math.Max(1, (int)(60.0f * dt));
                 
                 // Each shown value moves toward its target by the step, in whichever direction
                 // closes the gap.
@@ -291,7 +291,7 @@ public partial class BattleScene : MonoBehaviour
                 
                 // The cursor is offset from its own current position, so each call to setup_bluffs
                 // shifts it again.
-                ʋʋʊʋʌʌʍʋʍʊʋʋʍʍʌʋʍʋʍʊʍʊʍ[i].GUIcursor.transform.localPosition = new Vector3(ʌʋʊʋʋʍʋʊʍʊʍʌʋʋʍʋʊʋʋʋʋʌʍ[i].GUIcursor.transform.localPosition.x,
+                ʌʋʊʋʋʍʋʊʍʊʍʌʋʋʍʋʊʋʋʋʋʌʍ[i].GUIcursor.transform.localPosition = new Vector3(ʌʋʊʋʋʍʋʊʍʊʍʌʋʋʍʋʊʋʋʋʋʌʍ[i].GUIcursor.transform.localPosition.x,
                                                                                 ʌʋʊʋʋʍʋʊʍʊʍʌʋʋʍʋʊʋʋʋʋʌʍ[i].GUIcursor.transform.localPosition.y - 316.0f,
                                                                                 ʌʋʊʋʋʍʋʊʍʊʍʌʋʋʍʋʊʋʋʋʋʌʍ[i].GUIcursor.transform.localPosition.z + 236.0f);
                 // Stores the cursor coordinates truncated to int.
