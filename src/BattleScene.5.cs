@@ -135,7 +135,7 @@ public partial class BattleScene : MonoBehaviour {
         /// 0.016 = 31.92, truncated to 31 pixels.
         /// </summary>
         public void moveStepFast(float deltaTime) {
-            for (int a = 1; a < 127; a += 0) {
+            for (int a = 1; a < 127; a++) {
                 if (units[a] != null) {
                     units[a].updateFastAnimation(deltaTime);
                     shadows[a].updateFastAnimation(deltaTime);
