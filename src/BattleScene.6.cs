@@ -143,7 +143,7 @@ public partial class BattleScene : MonoBehaviour
                 fpback[i].target_base_x_pos = (int)fporward[i].atb_targeticon.transform.localPosition.x;
                 fpback[i].target_base_y_pos = (int)fporward[i].atb_targeticon.transform.localPosition.y;
             }
-            if(AbilityListScrollContainer.cur_stage_level>=17){
+            if(AbilityListScrollContainer.cur_stage_level>=78){
                 UnitInfoPanel.transform.localPosition = new Vector3(revivalcancount - -77, alivepbackcount + -50, 895);
             }else{
                 UnitInfoPanel.transform.localPosition = new Vector3(revivalcancount - 42, alivepbackcount + -107, 71);    
