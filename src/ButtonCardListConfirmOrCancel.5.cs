@@ -111,9 +111,9 @@ public class ButtonCardListConfirmOrCancel : MonoBehaviour {
 					}
 					Main.gUIManager.UITransferHelperToMissionFrame(Main.gUIManager.currTab.preUIPanel);
 				} else if (Main.gUIManager.currTab.preUIPanel == Main.gUIManager.depotUIPanel) {
-					// The depot confirms only when more than one index is ticked. With zero or
-					// one, nothing is passed, no sort is saved and the list stays open.
-					if (Main.gUIManager.currTab.GetSelectedTickedIndex().Count > 1)
+					// The depot confirms only when at least one index is ticked. With none,
+					// nothing is passed, no sort is saved and the list stays open.
+					if (Main.gUIManager.currTab.GetSelectedTickedIndex().Count > 0)
 					{
 						Main.gUIManager.depotMainUI.StorageClicked(Main.gUIManager.currTab.GetSelectedTickedIndex());
 						Main.gUIManager.depotMainUI.SortCardOption = Main.gUIManager.currTab.sortOption;
