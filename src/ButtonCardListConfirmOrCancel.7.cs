@@ -51,7 +51,7 @@ public class ButtonCardListConfirmOrCancel : MonoBehaviour
 						{
 							Main.gUIManager.evolve.ChangeSacrificeCard(Main.gUIManager.cardList.GetTickedCards(), null);
 						}
-						else if (Main.gUIManager.cardList.displayType == 0 || Main.gUIManager.cardList.displayType == 7)
+						else if (Main.gUIManager.cardList.displayType == 0 || Main.gUIManager.cardList.displayType == 3)
 						{
 							Main.gUIManager.evolve.ChangeSacrificeCard(null, Main.gUIManager.cardList.GetTickedItems());
 						}
