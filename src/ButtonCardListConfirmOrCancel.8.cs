@@ -52,7 +52,7 @@ public class ButtonCardListConfirmOrCancel : MonoBehaviour
 					// single selected card becomes the base card.
 					if (Main.gUIManager.cardList.showCheck)
 					{
-						if (Main.gUIManager.cardList.displayType == CardListDisplayType.CharacterMaterialList || Main.gUIManager.cardList.displayType == CardListDisplayType.ItemList)
+						if (Main.gUIManager.cardList.displayType == CardListDisplayType.CharacterMaterialList || Main.gUIManager.cardList.displayType == CardListDisplayType.CharacterList)
 						{
 							Main.gUIManager.evolve.SetMaterials(Main.gUIManager.cardList.GetCurrentSelectedTickedCards(), null);
 						}
@@ -94,11 +94,11 @@ public class ButtonCardListConfirmOrCancel : MonoBehaviour
 				{
 					if (Main.gUIManager.cardList.showCheck)
 					{
-						if (Main.gUIManager.cardList.displayType == CardListDisplayType.ItemMaterialList || Main.gUIManager.cardList.displayType == CardListDisplayType.MaterialList)
+						if (Main.gUIManager.cardList.displayType == CardListDisplayType.CharacterList || Main.gUIManager.cardList.displayType == CardListDisplayType.MaterialList)
 						{
 							Main.gUIManager.sacrifice.ChangeSacrificeCards(Main.gUIManager.cardList.GetCurrentSelectedTickedCards(), null);
 						}
-						else if (Main.gUIManager.cardList.displayType == CardListDisplayType.CharacterList || Main.gUIManager.cardList.displayType == CardListDisplayType.EquipList)
+						else if (Main.gUIManager.cardList.displayType == CardListDisplayType.ItemMaterialList || Main.gUIManager.cardList.displayType == CardListDisplayType.EquipList)
 						{
 							Main.gUIManager.sacrifice.ChangeSacrificeCard(null, Main.gUIManager.cardList.GetCurrentSelectedTickedItem());
 						}
