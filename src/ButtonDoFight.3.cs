@@ -1,4 +1,4 @@
-public class ButtonDoFight : HidePopup
+public partial class ButtonDoFight : HidePopup
 {
 	public uint target_id;
 
