@@ -40,6 +40,7 @@ public class Commission : MonoBehaviour
 	public float waitingRewardTime;
 	public float rewardDelayTime;
 	int tmpRewardType;
+	int stoppedRewardType = -1;
 	float tmptmpTime;
 	bool isMissionComplete = false;
 	int progress;
@@ -264,6 +265,7 @@ public class Commission : MonoBehaviour
 			if(rewardDelayTime <= 0f)
 			{
 				slotWheel.StopSlot(tmpRewardType);
+				stoppedRewardType = tmpRewardType;
 				tmpRewardType = -1;
 				rewardDelayTime = 0f;
 			}
@@ -276,7 +278,8 @@ public class Commission : MonoBehaviour
 			{
 				Main.HideBlockerPanel();
 			    // Reward type 4 leaves the other info panel hidden.
-			    Main.gUIManager.otherInfoShowed = tmpRewardType != 4;
+			    Main.gUIManager.otherInfoShowed = stoppedRewardType != 4;
+			    stoppedRewardType = -1;
                 Main.gUIManager.buttonPanelShowed = true;
                 Main.gUIManager.topMenu.RefreshMenu();
 				if(isMissionComplete)
