@@ -186,7 +186,7 @@ public partial class CopperShopItemBox2 : MonoBehaviour {
 
             //倒數計時
             labelCountdown.text = string.Format(Main.gGlobal.gCSVLoader.gText.GetText("rewardName"), remainTime.ToString());
-            labelCountdown.gameObject.SetActive(false);
+            labelCountdown.gameObject.SetActive(true);
         }
         else labelCountdown.gameObject.SetActive(false);
 
@@ -272,9 +272,9 @@ public partial class CopperShopItemBox2 : MonoBehaviour {
         }
         else
         {
-            icon2.gameObject.SetActive(true);
+            icon2.gameObject.SetActive(false);
             Main.gImgManager.SetImageTextureDynamic(ImageManager.imagePathOnlineItem, copperShopItemInfo.REWARD_NAME + "rank_SS", icon);
-            icon.gameObject.SetActive(false);
+            icon.gameObject.SetActive(true);
         }
         #endregion
     }
