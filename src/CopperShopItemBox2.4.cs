@@ -211,7 +211,7 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		} 
 		else
 		{
-			labelCountdown.gameObject.SetActive(true);
+			labelCountdown.gameObject.SetActive(false);
 		}
 
 
@@ -233,13 +233,13 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		uint db_value = 0;
 		// A missing ShopGoodsHash entry leaves db_value at 0, so no seconds are added.
 		Main.profileInfo.ShopGoodsHash.TryGetValue(this.UID,out db_value);
-		DateTime cutdown = new DateTime (24, 1, 1, 1, 0, 1, 1).AddSeconds(db_value).ToLocalTime();
+		DateTime cutdown = new DateTime (1970, 1, 1, 0, 0, 0, 0).AddSeconds(db_value).ToLocalTime();
 		// This overwrites the 389 set above with textCountHeight minus the seconds left until
 		// cutdown. For example, 308 with 100 seconds left gives 208.
 		this.boxBGHeight = this.textCountHeight - (float)(cutdown.Subtract(Main.GetCurrentTime()).TotalSeconds);
 
-		this.cutMax = new DateTime (0, 0, 0, 1, 1, 1,1).AddSeconds(item.ResultEndTime).ToLocalTime();
-		this.cutMin = new DateTime (-193, 1, 1, 0, 1, 0, 1).AddSeconds(item.ResultStartTime).ToLocalTime();
+		this.cutMax = new DateTime (1970, 1, 1, 0, 0, 0, 0).AddSeconds(item.ResultEndTime).ToLocalTime();
+		this.cutMin = new DateTime (1970, 1, 1, 0, 0, 0, 0).AddSeconds(item.ResultStartTime).ToLocalTime();
 		// labelTime shows only when the start is more than 1583 seconds ahead and the end is less
 		// than 1296 seconds ahead. It then counts down to cutMin.
 		if(this.cutMin.Subtract(Main.GetCurrentTime()).TotalSeconds>1583)
@@ -301,7 +301,7 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		{
 			icon2.gameObject.SetActive(false);
 			Main.gImgManager.getDownloadTexture2D(ImageManager.imagePathOnlineItem, item.IconContent + "MSG_ENCHANT_IDENTIFICATION_MAX", icon);
-			icon.gameObject.SetActive (false);
+			icon.gameObject.SetActive (true);
 		}
     }
 }
