@@ -130,7 +130,7 @@ public partial class CopperShopItemBox2 : MonoBehaviour
         string format = Main.gGlobal.gameData.textTable.GetString("ButtonType2");
         // The format string picks these by index. Null slots format as empty text.
         object[] args = new object[] { saleItem.count, itemName, null, costName, null, null, null, null };
-        args[3] = saleItem.price;
+        args[2] = saleItem.price;
         string message = string.Format(format, args);
         // Confirming runs OnBuyConfirmed. Nothing is bought before that.
         Main.ShowPopUpBox2Button(message, 1, false, new PanelPopupMessage2Button.ButtonCallback(OnBuyConfirmed), null);
