@@ -289,9 +289,9 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		}
 		else
 		{
-			((Component)icon2).gameObject.SetActive(true);
+			((Component)icon2).gameObject.SetActive(false);
 			Main.gImgManager.LoadItemIcon(ImageManager.imagePathOnlineItem, myShopInfo.iconName + "Prefab/Effect/effect014_Item_Enchant", icon);
-			((Component)icon).gameObject.SetActive(false);
+			((Component)icon).gameObject.SetActive(true);
 		}
 	}
 }
