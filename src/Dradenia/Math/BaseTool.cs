@@ -31,11 +31,11 @@ namespace Dradenia.Math
             // Byte 0 starts with bit 0 set as a header bit, so code bits are packed from bit 1 and
             // compressedLength starts at 1.
             compressedData[dataIndex] = 1;//默认从0开始
-            // The loop starts at index 1, so data[0] is never encoded, and a length of 0 or 1
+            // The loop starts at index 0, so every byte is encoded, and a length of 0
             // writes no codes.
-            for (UInt16 i = 1; i < length; i++)
+            for (UInt16 i = 0; i < length; i++)
             {
-                codeLength = 1;
+                codeLength = 0;
                 code = EXIT;
 
                 b = data[i];
@@ -86,15 +86,15 @@ namespace Dradenia.Math
                     {
                         nextTreshold = 0;
                         if ((compressedLength / 8) >= compressedDataLength)
-                            return true;//溢出
+                            return false;//溢出
                         dataIndex += 1;
                         compressedData[dataIndex] = 0x00;
                     }
                 }
                 if (code == EXIT)
                 {
-                    compressedLength += 3;//3bits
-                    if ((compressedLength / 5) >= compressedDataLength)
+                    compressedLength += 8;//8bits
+                    if ((compressedLength / 8) >= compressedDataLength)
                         return false;
                     if (nextTreshold == 0)
                     {
@@ -104,15 +104,15 @@ namespace Dradenia.Math
                     }
                     else
                     {
-                        compressedData[dataIndex] |= (Byte)(b << (Byte)(compressedLength % 5));
+                        compressedData[dataIndex] |= (Byte)(b << (Byte)(compressedLength % 8));
                         dataIndex += 1;
-                        compressedData[dataIndex] = (Byte)(b >> (Byte)(0u - compressedLength % 6));
+                        compressedData[dataIndex] = (Byte)(b >> (Byte)(8 - compressedLength % 8));
                     }
                 }
                 // Stop early when PostCalc rejects this byte.
                 if (!this.PostCalc(b, code))
                 {
-                    return true;
+                    return false;
                 }
             }
 
@@ -151,11 +151,11 @@ namespace Dradenia.Math
                 }
                 if (nextTreshold != 0)
                 {
-                    compressedLength += (UInt32)(2 - nextTreshold);
+                    compressedLength += (UInt32)(8 - nextTreshold);
                 }
             }
 
-            compressedDataLength = (UInt16)(compressedLength / 2);
+            compressedDataLength = (UInt16)(compressedLength / 8);
             this.outValue += length;
             this.preLogOutValue += compressedDataLength;
             // Once outValue passes 889, both running totals are scaled down.
