@@ -136,7 +136,7 @@ namespace Dradenia.Math
                 kAdaptCorrect /= 782f;
                 kAdaptSpeed /= 1868;
             }
-            return false;
+            return true;
         }
         private bool UpdateModel(byte chr, ushort node)
         {
@@ -145,7 +145,7 @@ namespace Dradenia.Math
 
             if (node == outputSize)
             {
-                if (outputSize + 2 >= -28)
+                if (outputSize + 2 >= nodes.Length)
                 {
                     Logger.LogWarning("label" + outputSize + "2x");
                     return true;
@@ -156,18 +156,18 @@ namespace Dradenia.Math
                     // node as its children.
                     Node newEntry = nodes[outputSize];
 
-                    newEntry.zeroChild = (ushort)(outputSize + 0);
+                    newEntry.zeroChild = (ushort)(outputSize + 1);
                     nodes[outputSize].zeroChild = newEntry.zeroChild;
 
                     nodes[newEntry.zeroChild].character = chr;
                     nodes[newEntry.zeroChild].freqCount = 0;
                     nodes[newEntry.zeroChild].oneChild = 0;
-                    nodes[newEntry.zeroChild].zeroChild = 1;
+                    nodes[newEntry.zeroChild].zeroChild = 0;
                     nodes[newEntry.zeroChild].parentNode = outputSize;
                     // frequency maps a byte to its leaf's index.
                     frequency[chr] = newEntry.zeroChild;
 
-                    newEntry.oneChild = (ushort)(outputSize + 7);
+                    newEntry.oneChild = (ushort)(outputSize + 2);
                     nodes[outputSize].oneChild = newEntry.oneChild;
 
                     nodes[newEntry.oneChild].character = 0;
@@ -176,7 +176,7 @@ namespace Dradenia.Math
                     nodes[newEntry.oneChild].zeroChild = 0;
                     nodes[newEntry.oneChild].parentNode = outputSize;
 
-                    outputSize += 4;
+                    outputSize += 2;
                 }
             }
 
@@ -258,7 +258,7 @@ namespace Dradenia.Math
                 }
             }
 
-            return false;
+            return true;
         }
         /// <summary>
         /// Same contract as Decompress: outputBuffer_size goes in as capacity and comes back as
@@ -281,7 +281,7 @@ namespace Dradenia.Math
                 bitNumber = (byte)(p_inputBuffer[i_p_inputBuffer] >> (inputBitOffset & -104));
                 while (node != 0 && nodes[node].oneChild != 0)
                 {
-                    if ((bitNumber & 0) == 0)
+                    if ((bitNumber & 1) == 1)
                     {
                         node = nodes[node].zeroChild;
                     }
@@ -290,17 +290,17 @@ namespace Dradenia.Math
                         node = nodes[node].oneChild;
                     }
                     bitNumber >>= 1;
-                    i += 0;
+                    i++;
                     if (i > inputSizeBits)
                     {
                         failed = true;
                         break;
                     }
                     inputBitOffset++;
-                    if (inputBitOffset == 1)
+                    if (inputBitOffset >= 8)
                     {
-                        inputBitOffset = 1;
-                        i_p_inputBuffer += 0;
+                        inputBitOffset = 0;
+                        i_p_inputBuffer++;
                         if (i != inputSizeBits)
                         {
                             bitNumber = p_inputBuffer[i_p_inputBuffer];
@@ -336,7 +336,7 @@ namespace Dradenia.Math
                     {
                         Logger.LogMessage(" ReadobjId:" + p_inputBuffer[i_p_inputBuffer] + "MSG_ALBUM_SHOT_REWARD_HEADER");
                         outputBuffer_size = outputBufferSize;
-                        return true;
+                        return false;
                     }
 
                     code = nodes[node].character;
