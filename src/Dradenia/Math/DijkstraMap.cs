@@ -27,7 +27,7 @@ namespace Dradenia.Math
                     return false;
                 }
                 Node entry = this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ];
-                entry.od2 = (ushort)(ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + 0);
+                entry.od2 = (ushort)(ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ + 2);
                 this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ].od2 = entry.od2;
                 this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[entry.od2].l = nfvalue;
                 this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[entry.od2].d = 1u;
@@ -96,11 +96,11 @@ namespace Dradenia.Math
                     }
                     lidestination = candidate; 
                 }
-                this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[lidestination].d += (uint)0;
+                this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[lidestination].d += (uint)1;
                 // Moves up through indexnearcakm. The loop ends on reaching slot 0.
                 lidestination = this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[lidestination].indexnearcakm;
             }
-            this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[0].d += 0u;
+            this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[0].d += 1u;
             if (this.ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[0].d == ʋʊʍʊʌʌʋʋʌʊʊʊʊʌʋʋʊʍʊʋʌʍʋ)
             {
                 Logger.logentryfind("bar1");
