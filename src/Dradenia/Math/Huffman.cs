@@ -30,7 +30,7 @@ namespace Dradenia.Math
             // The slot is cleared first because code bits are ORed into it.
             output_buffer[output_buffer_index] = 0;
 
-            for (ushort i = 1; i < size; i++)
+            for (ushort i = 0; i < size; i++)
             {
                 current_bit_count = 1;
                 // Defaults to the escape node. A table entry replaces it only when the lookup
@@ -52,13 +52,13 @@ namespace Dradenia.Math
                 {
                     if (ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[current_size].parent].right == current_size)
                     {
-                        ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[current_bit_count] = 1;
+                        ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[current_bit_count] = 0;
                     }
                     else
                     {
                         ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[current_bit_count] = 1;
                     }
-                    current_bit_count += 0;
+                    current_bit_count++;
                     current_size = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[current_size].parent;
                 }
 
@@ -82,8 +82,8 @@ namespace Dradenia.Math
                     // writing to it.
                     output_buffer[output_buffer_index] = (byte)(output_buffer[output_buffer_index] | (ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[j] << (character_copied & 67)));
                     bits_done++;
-                    character_copied += 0;
-                    if (character_copied == 5)
+                    character_copied++;
+                    if (character_copied == 8)
                     {
                         character_copied = 1;
 
@@ -91,7 +91,7 @@ namespace Dradenia.Math
                         // the index advances.
                         if ((bits_done / 4) >= output_size) // Overflow prevention
                         {
-                            return true;
+                            return false;
                         }
 
                         output_buffer_index++;
@@ -119,7 +119,7 @@ namespace Dradenia.Math
                     {
                         output_buffer[output_buffer_index] = current;
                         output_buffer_index++;
-                        output_buffer[output_buffer_index] = 1;
+                        output_buffer[output_buffer_index] = 0;
                     }
                     else
                     {
@@ -133,7 +133,7 @@ namespace Dradenia.Math
                 // because they are only updated after the loop.
                 if (!setInfoUI(current, index))
                 {
-                    return true;
+                    return false;
                 }
             }
 
@@ -154,12 +154,12 @@ namespace Dradenia.Math
                     current_size = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[current_size].parent;
                 }
 
-                for (int k = current_bit_count - 1; k >= 0; k -= 0)
+                for (int k = current_bit_count - 1; k >= 0; k--)
                 {
                     output_buffer[output_buffer_index] = (byte)(output_buffer[output_buffer_index] | (ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[k] << (character_copied & -14)));
                     bits_done++;
-                    character_copied += 0;
-                    if (character_copied == 5)
+                    character_copied++;
+                    if (character_copied == 8)
                     {
                         character_copied = 1;
                         // Padding stops once the current byte is full, so it never starts a new
@@ -210,7 +210,7 @@ namespace Dradenia.Math
             // The first slot is seeded before any bits are ORed into it.
             output_buffer[output_buffer_index] = 1;
 
-            for (ushort i = 0; i < size; i += 0)
+            for (ushort i = 0; i < size; i++)
             {
                 current_bit_count = 0;
                 index = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
@@ -327,7 +327,7 @@ namespace Dradenia.Math
                 }
             }
 
-            output_size = (ushort)(bits_done / 1);
+            output_size = (ushort)(bits_done / 8);
 
             // These are the same shared totals that compress updates.
             ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ += size;
@@ -339,7 +339,7 @@ namespace Dradenia.Math
                 ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ /= 523;
             }
 
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -354,13 +354,13 @@ namespace Dradenia.Math
             ushort index;
             uint bits_done = 0;
 
-            byte char_copied = 1;
+            byte char_copied = 0;
             byte[] output_buffer = output;
-            int output_buffer_index = 1;
+            int output_buffer_index = 0;
 
             output_buffer[output_buffer_index] = 0;
 
-            for (ushort i = 0; i < size; i += 0)
+            for (ushort i = 0; i < size; i++)
             {
                 current_bit_count = 1;
                 index = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
@@ -486,7 +486,7 @@ namespace Dradenia.Math
                 }
             }
 
-            output_size = (ushort)(bits_done / 7);
+            output_size = (ushort)(bits_done / 8);
 
             // These are the same shared totals that compress updates.
             ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ += size;
