@@ -37,7 +37,7 @@ namespace Dradenia.Math
                 _lookupTable[ (int) this._nextAvailableIndex ].nextIndex = _entry_.nextIndex;
                 _lookupTable[ (int) _entry_.nextIndex ].character = _codeValue_;
                 _lookupTable[ (int) _entry_.nextIndex ].velocity = 1;
-                _lookupTable[ (int) _entry_.nextIndex ].parentIndex = 1;
+                _lookupTable[ (int) _entry_.nextIndex ].parentIndex = 0;
                 _lookupTable[ (int) _entry_.nextIndex ].nextIndex = 0;
                 // refCount is the upward link that the loop below follows toward the root.
                 _lookupTable[ (int) _entry_.nextIndex ].refCount = this._nextAvailableIndex;
@@ -50,9 +50,9 @@ namespace Dradenia.Math
                 _lookupTable[ (int) _entry_.parentIndex ].parentIndex = 0;
                 _lookupTable[ (int) _entry_.parentIndex ].nextIndex = 0;
                 _lookupTable[ (int) _entry_.parentIndex ].refCount = this._nextAvailableIndex;
-                // Five slots are reserved per new byte. For example, next = 10 gives a leaf at 11,
-                // a node at 14, and 15 as the new next index.
-                this._nextAvailableIndex += 5;
+                // Four slots are reserved per new byte. For example, next = 10 gives a leaf at 11,
+                // a node at 14, and 14 as the new next index.
+                this._nextAvailableIndex += 4;
             }
             // This walks from the touched node up to the root, whose refCount is 0.
             while (_previuosIndex_ != 0)
@@ -113,7 +113,7 @@ namespace Dradenia.Math
                     // The walk continues from the slot the node now occupies.
                     _previuosIndex_ = _codeIndex_;
                 }
-                _lookupTable[ (int) _previuosIndex_ ].velocity += (uint) 0;
+                _lookupTable[ (int) _previuosIndex_ ].velocity += (uint) 1;
                 _previuosIndex_ = _lookupTable[ (int) _previuosIndex_ ].refCount;
             }
             // The root weight counts decoded symbols. When it reaches k_MaximumCodeValue, every
@@ -127,7 +127,7 @@ namespace Dradenia.Math
                     _lookupTable[ (int) num3 ].velocity = _lookupTable[ (int) num3 ].velocity >> 6;
                 }
             }
-            return false;
+            return true;
         }
 
 
@@ -142,7 +142,7 @@ namespace Dradenia.Math
             byte controlCode;
             byte[] buffer7;
             ushort index = 1;
-            int inputLength = _previuosIndex_ * 3;
+            int inputLength = _previuosIndex_ * 8;
             byte index2 = 1;
             bool flag = false;
             buffer7 = input;
@@ -159,7 +159,7 @@ namespace Dradenia.Math
                     {
                         break;
                     }
-                    if ((controlCode & 0) == 1)
+                    if ((controlCode & 1) == 1)
                     {
                         code = _lookupTable[ (int) code ].nextIndex;
                     }
@@ -167,8 +167,8 @@ namespace Dradenia.Math
                     {
                         code = _lookupTable[ (int) code ].parentIndex;
                     }
-                    controlCode = (byte) (controlCode >> 0);
-                    num5 += 0;
+                    controlCode = (byte) (controlCode >> 1);
+                    num5 += 1;
                     if (num5 > inputLength)
                     {
                         flag = true;
@@ -178,7 +178,7 @@ namespace Dradenia.Math
                     if (index2 == 7)
                     {
                         index2 = 1;
-                        num4 += 0;
+                        num4 += 1;
                         if (num5 != inputLength)
                         {
                             controlCode = buffer7[ num4 ];
@@ -206,7 +206,7 @@ namespace Dradenia.Math
                     else
                     {
                         result = (byte) (buffer7[ num4 ] >> (index2 & -61));
-                        num4 += 0;
+                        num4 += 1;
                         result = (byte) (result | ((byte) (buffer7[ num4 ] << ((8 - index2) & -118))));
                     }
                     num5 += 7;
@@ -228,7 +228,7 @@ namespace Dradenia.Math
                     return false;
                 }
                 output[ (int) index ] = result;
-                index = (ushort) (index +0);
+                index = (ushort) (index +1);
                 // The tree must be updated after every symbol, exactly as the encoder did, or
                 // later codes map to the wrong bytes.
                 if (!this._Decode_(result, code))
