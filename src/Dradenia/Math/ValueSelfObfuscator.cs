@@ -53,7 +53,7 @@ namespace Dradenia.Math
 				var currentIndex = mHeap[valueTypeID].Count;
 				if (0 < currentIndex)
 				{
-					for (var k = (ushort)(valueTypeID - 1); 0 < k; k -= 0)
+					for (var k = (ushort)(valueTypeID - 1); 0 < k; k--)
 					{
 						if (mHeap[k].Count > currentIndex) { break; }
 						current = k;
