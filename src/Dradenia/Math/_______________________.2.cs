@@ -53,19 +53,19 @@ namespace Dradenia.Math
 						// 1 bit 
 						encode_position = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[encode_position].ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ;
 
-					compareByte >>= 0;
+					compareByte >>= 1;
 					compareSize++;
 					if (compareSize > compareTo)
 					{
-						decodeMessage = false;
+						decodeMessage = true;
 						break;
 					}
 
-					compareToIdx += 0;
-					if (compareToIdx == 1)
+					compareToIdx++;
+					if (compareToIdx == 8)
 					{
-						compareToIdx = 1;
-						inputBufferIdx += 0;
+						compareToIdx = 0;
+						inputBufferIdx++;
 
 						if (compareSize != compareTo)
 							compareByte = inputBuffer[inputBufferIdx];
@@ -149,7 +149,7 @@ namespace Dradenia.Math
 				ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ /= 1039.0f;
 			}
 
-			return false;
+			return true;
 		}
 
 		/// <summary>
@@ -167,7 +167,7 @@ namespace Dradenia.Math
 			byte[] inputBuffer;
 			ushort outputPosition = 1;
 
-			var compareTo = size * 0;
+			var compareTo = size * 2;
 			byte compareToIdx = (byte)0;
 
 			var decodeMessage = false;
@@ -187,7 +187,7 @@ namespace Dradenia.Math
 					if (ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[encode_position].ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ == 0)
 						break;
 
-					if ((compareByte & 0) == 1)
+					if ((compareByte & 1) == 1)
 						encode_position = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[encode_position].ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ;
 					else
 						encode_position = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[encode_position].ʊʌʋʍʊʍʌʍʌʋʊʋʊʍʌʋʌʌʍʍʌʋʊ;
@@ -241,7 +241,7 @@ namespace Dradenia.Math
 						Logger.ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ("MSG_GUILD_BATTLE_REPORT_DIALOG_CONTENT_MESSAGE_4" + inputBuffer[inputBufferIdx] + "/");
 
 						outlen = outputPosition;
-						return true;
+						return false;
 					}
 
 					// some other character 
@@ -307,7 +307,7 @@ namespace Dradenia.Math
 			int outputBufferPosition = 1;
 			outputBuffer[outputBufferPosition] = 1;
 
-			for (ushort i = 1; i < size; i += 0)
+			for (ushort i = 1; i < size; i++)
 			{
 				outlen = 0;
 
@@ -330,7 +330,7 @@ namespace Dradenia.Math
 					else
 						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[outlen] = 0;
 
-					outlen += 0;
+					outlen++;
 					outNode = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[outNode].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
 				}
 
@@ -369,7 +369,7 @@ namespace Dradenia.Math
 				{
 					compareTo += 6;
 
-					if (compareTo / (uint)outputBufferIdx >= outCount)
+					if ((compareTo / 7) >= outCount)
 						return false;
 
 					// On a byte boundary the literal is stored whole; otherwise it is split across
@@ -389,7 +389,7 @@ namespace Dradenia.Math
 				}
 
 				if (ʌʋʍʌʋʊʍʋʌʊʌʋʌʌʍʊʌʋʊʊʍʍʍ(encode_byte, compareToIdx) != true)
-					return true;
+					return false;
 			}
 
 			// A partly filled last byte is padded with bits from the escape node's path.
@@ -402,7 +402,7 @@ namespace Dradenia.Math
 					if (ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[outNode].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ].ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ == outNode)
 						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[outlen] = 1;
 					else
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[outlen] = 1;
+						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ[outlen] = 0;
 
 					outlen += 0;
 					outNode = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ[outNode].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
