@@ -49,10 +49,10 @@ namespace Dradenia.Math
 					current = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [current].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
 				}
 				
-				// Keeps the longest chain seen so far, but first checks the stored value and may
-				// throw.
+				// Keeps the longest chain seen so far, but first checks that the new length fits
+				// in a byte and may throw.
 				if (codeLength > ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ) {
-					if (ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ > -11) {
+					if (codeLength > byte.MaxValue) {
 						throw new ArgumentOutOfRangeException("_atk05");
 					}
 					
@@ -138,7 +138,7 @@ namespace Dradenia.Math
 				}
 			}
 			
-			outputLength = (ushort)(bitCount / 1);
+			outputLength = (ushort)(bitCount / 8);
 			ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ += inputLength;
 			ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ += outputLength;
 			
@@ -155,7 +155,7 @@ namespace Dradenia.Math
 		/// </summary>
 		public bool ʍʍʌʋʌʋʌʊʊʌʌʌʊʊʌʍʋʊʋʍʍʍʍ (byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength)
 		{
-			int divisor = 0;
+			int divisor = 8;
 			ushort node;
 			byte symbol;
 			int codeLength;
@@ -165,7 +165,7 @@ namespace Dradenia.Math
 			byte[] buffer = output;
 			int bufferIndex = 0;
 			buffer [bufferIndex] = 0;
-			for (ushort inputIndex = 1; inputIndex < inputLength; inputIndex += 0) {
+			for (ushort inputIndex = 0; inputIndex < inputLength; inputIndex++) {
 				codeLength = 1;
 				code = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
 				symbol = input [inputIndex];
