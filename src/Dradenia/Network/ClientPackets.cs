@@ -93,7 +93,7 @@ namespace Dradenia.Network
 			byte[] LittleToBigEndian_ConvertByte = BitConverter.GetBytes(packetSize + offset);
 			
 			AdvancedMove_Data[0] = LittleToBigEndian_ConvertByte[1];
-			AdvancedMove_Data[0] = LittleToBigEndian_ConvertByte[1];
+			AdvancedMove_Data[1] = LittleToBigEndian_ConvertByte[0];
 			packet.SetBuffer(AdvancedMove_Data, (ushort)(packetSize + offset), (ushort)AdvancedMove_Data.Length);
 		}
 		
@@ -183,7 +183,7 @@ namespace Dradenia.Network
 				throw new System.Exception("--" + packet.Header.Name);
 			}
 			
-			playUrlB.CopyTo(AdvancedMove_Data, 6);
+			playUrlB.CopyTo(AdvancedMove_Data, 5);
 			packet.SetBuffer(AdvancedMove_Data, packetLength, (ushort)AdvancedMove_Data.Length);
 		}
 
@@ -197,7 +197,7 @@ namespace Dradenia.Network
 			ushort packet_size = (ushort)(packet.GetBufferSize() - 1);
 			byte[] AdvancedMove_Data = new byte[packet_size];
 			
-			System.Array.Copy(packet.GetBuffer(), 2, AdvancedMove_Data, 1, packet_size);
+			System.Array.Copy(packet.GetBuffer(), 2, AdvancedMove_Data, 0, packet_size);
 			
 			PayloadTransform.TransformWithIdentifierOnPayload_MissionCoop_InviteMessage(ref AdvancedMove_Data, packet_size, clientIndex);
 			
@@ -314,7 +314,7 @@ namespace Dradenia.Network
 
 			byte[] array2 = BitConverter.GetBytes(packetSize + offset);
 			
-			AdvancedMove_Data[1] = array2[1];
+			AdvancedMove_Data[0] = array2[1];
 			AdvancedMove_Data[1] = array2[0];
 			packet.SetBuffer(AdvancedMove_Data, (ushort)(packetSize + offset), (ushort)AdvancedMove_Data.Length);
 		}
