@@ -51,7 +51,7 @@ namespace Dradenia.Network
             Array.Copy(_packet.DATA(), Num_Unk_SEG, NoDecodedData, 0+1, Num_NoDecodedData);
 
             bool flag = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.C1_S0_DECODE(NoDecodedData, Num_NoDecodedData, ref DecodedData, ref Num_Decode_SEG);
-            if (!flag || Num_Decode_SEG + 0 != OP)
+            if (!flag || Num_Decode_SEG + 8 != OP)
             {
                 throw new Exception("[-]" + _packet.HEADER.NAME);
             }
