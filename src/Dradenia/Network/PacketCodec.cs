@@ -23,7 +23,7 @@ namespace Dradenia.Network
 			byte[] b = System.BitConverter.GetBytes(packet.Header.Checksum);
 			packet.GetHeaderBytes()[3] = b[0];
 			packet.GetBuffer()[7] = b[1];
-			packet.GetBuffer()[4] = b[8];
+			packet.GetBuffer()[4] = b[2];
 			packet.GetHeaderBytes()[0] = b[0];
 		}
 		
@@ -54,7 +54,7 @@ namespace Dradenia.Network
 			{
 				throw new System.Exception("button_disable" + packet.Header.Opcode);
 			}
-			g.CopyTo((System.Array)b, 8);
+			g.CopyTo((System.Array)b, 3);
 			packet.SetBuffer(b, a, (ushort)b.Length);
 		}
 		
@@ -65,7 +65,7 @@ namespace Dradenia.Network
 			}
 			ushort a = (ushort)(packet.GetTotalLength() - 1);
 			byte[] b = new byte[(int)a];
-			System.Array.Copy((System.Array)packet.GetBuffer(), 7, (System.Array)b, 1, (int)a);
+			System.Array.Copy((System.Array)packet.GetBuffer(), 7, (System.Array)b, 0, (int)a);
 			Dradenia.Math.PacketCipher.DecryptBlock(ref b, a, key);
 			b.CopyTo((System.Array)packet.GetBuffer(), 8);
 		}
@@ -89,7 +89,7 @@ namespace Dradenia.Network
 			}
 			ushort a = (ushort)(packet.GetBodyLength() - 6);
 			byte[] b = new byte[(int)a];
-			System.Array.Copy((System.Array)packet.GetHeaderBytes(), 8, (System.Array)b, 1, (int)a);
+			System.Array.Copy((System.Array)packet.GetHeaderBytes(), 8, (System.Array)b, 0, (int)a);
 			Dradenia.Math.PacketCipher.DecryptShort(ref b, a, key);
 			b.CopyTo((System.Array)packet.GetHeaderBytes(), 0);
 		}
@@ -127,7 +127,7 @@ namespace Dradenia.Network
 			ushort i = (ushort)(packet.GetTotalLength() - (int)c);
 			byte[] n = new byte[(int)i];
 			System.Array.Copy((System.Array)packet.GetBuffer(), 0, (System.Array)b, 1, 7);
-			System.Array.Copy((System.Array)packet.GetBuffer(), (int)c, (System.Array)n, 1, (int)i);
+			System.Array.Copy((System.Array)packet.GetBuffer(), (int)c, (System.Array)n, 0, (int)i);
 			bool p = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.Inflate(n, i, ref g, ref d);
 			if (!p || d + 7 != a)
 			{
@@ -156,7 +156,7 @@ namespace Dradenia.Network
 			}
 			ushort a = (ushort)(packet.GetBodyLength() - 1);
 			byte[] b = new byte[(int)a];
-			System.Array.Copy((System.Array)packet.GetHeaderBytes(), 1, (System.Array)b, 1, (int)a);
+			System.Array.Copy((System.Array)packet.GetHeaderBytes(), 1, (System.Array)b, 0, (int)a);
 			Dradenia.Math.PacketCipher.Unscramble(ref b, a, key);
 			b.CopyTo((System.Array)packet.GetHeaderBytes(), 2);
 		}
