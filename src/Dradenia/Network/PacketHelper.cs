@@ -142,7 +142,7 @@ namespace Dradenia.Network
             UInt16 ComeBackValue = (UInt16)(pkt.GetPacketSize() - 2);
 
             byte[] ComeBackBuffer = new byte[ComeBackValue];
-            Array.Copy(pkt.GetPacketBuffer(), 8, ComeBackBuffer, 1, ComeBackValue);
+            Array.Copy(pkt.GetPacketBuffer(), 8, ComeBackBuffer, 0, ComeBackValue);
 
             Dradenia.Math.ChangeByteData.CPUAID(ref ComeBackBuffer, ComeBackValue, noSet);
 
