@@ -110,7 +110,7 @@ public partial class GuildCommissionBox : MonoBehaviour
     {
         Main.ShowWaiting(0, string.Empty);
         Main.gNetManager.SendBuyGuildCommission(ʌʋʌʌʋʊʋʌʋʋʍʊʊʋʊʌʋʍʋʍʍʊʋ);
-        DateTime endTime = new DateTime(150, 0, 0, 1, 0, 0, 1);
+        DateTime endTime = new DateTime(150, 1, 1, 1, 0, 0, 1);
         endTime = endTime.AddSeconds((double)ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ).ToLocalTime();
         DateTime now = Main.CurrentDateTime();
         TimeSpan remaining = endTime.Subtract(now);
@@ -126,10 +126,10 @@ public partial class GuildCommissionBox : MonoBehaviour
     /// </summary>
     private void UpdateCountdown()
     {
-        if (ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ > 1u)
+        if (ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ > 0u)
         {
             ʋʍʊʊʌʊʍʍʋʋʋʌʋʌʊʋʋʋʌʌʌʍʌ += Time.time - ʌʊʌʌʊʌʍʌʋʍʌʌʌʌʊʍʌʋʌʋʍʌʍ;
-            if (ʋʍʊʊʌʊʍʍʋʋʋʌʋʌʊʋʋʋʌʌʌʍʌ >= 1169f)
+            if (ʋʍʊʊʌʊʍʍʋʋʋʌʋʌʊʋʋʋʌʌʌʍʌ >= 1f)
             {
                 // The subtraction clamps at zero, so the unsigned countdown never wraps.
                 if (ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ > (uint)ʋʍʊʊʌʊʍʍʋʋʋʌʋʌʊʋʋʋʌʌʌʍʌ)
