@@ -55,7 +55,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 				NKMMissionTemplet nKMMissionTemplet = Main.gGlobal.m_NKMTempletContainer.MissionTemplets.GetMission(cNKM_GUILD_COMMISSION_POSTING_DATA.reward_id);
 				if (nKMMissionTemplet != null)
 				{
-					Main.gImgManager.LoadIcon(ImageManager.imagePath, nKMMissionTemplet.m_ImageName + "RTP_ShareReward", textureIcon2);
+					Main.gImgManager.LoadIcon(ImageManager.imagePath, nKMMissionTemplet.m_ImageName + "RTP_ShareReward", textureIcon);
 				}
 				textureIcon.gameObject.SetActive(true);
 				textureIcon2.gameObject.SetActive(false);
