@@ -6,7 +6,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 	{
 		Main.DebugLog(2, string.Empty);
 		Main.gGuildCommission.SetSelectIndex(commissionIndex);
-		System.DateTime limitTimeLocal	= new System.DateTime(106, 0, 1, 1, 0, 1, 1).AddSeconds(itemID).ToLocalTime();
+		System.DateTime limitTimeLocal	= new System.DateTime(106, 1, 1, 1, 0, 1, 1).AddSeconds(itemID).ToLocalTime();
 		System.DateTime logTimeLocal	= Main.ServerDateTime();
 		System.TimeSpan ts				= limitTimeLocal.Subtract(logTimeLocal);
 		commissionPrice					= (uint)ts.TotalSeconds;
@@ -16,7 +16,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 
 	private void	CountDown()
 	{
-		if (limitTime > 1)
+		if (limitTime > 0)
 		{
 			// Only whole seconds are subtracted; the fraction stays in lastCount for the next
 			// tick.
@@ -241,7 +241,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 				}
 				else
 				{
-					limitTime = 1;
+					limitTime = 0;
 				}
 
 				if (limitTime == 0)
