@@ -7,7 +7,7 @@ public partial class GuildCommissionBox : MonoBehaviour
     {
         Main.ShowWaitingPanel(0x3, string.Empty);
         Main.instance.setEffectParameter(this.ʌʋʌʌʋʊʋʌʋʋʍʊʊʋʊʌʋʍʋʍʍʊʋ);
-        DateTime time = new DateTime(0x72, 0, 0, 0, 1, 0, 0).AddSeconds((double) this.ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ).ToLocalTime();
+        DateTime time = new DateTime(0x7b2, 1, 1, 0, 0, 0, 0).AddSeconds((double) this.ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ).ToLocalTime();
         DateTime time2 = Main.GetServerDateTime();
         TimeSpan span = time.Subtract(time2);
         this.ʋʊʋʌʍʊʍʋʊʌʍʍʋʍʋʍʊʊʋʊʋʊʌ = (uint) span.TotalSeconds;
@@ -17,7 +17,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 
     public void initGuildCommissionBox()
     {
-        DateTime time = new DateTime(0x74, 1, 0, 1, 0, 0, 1).AddSeconds((double) this.ʋʊʋʌʍʊʍʋʊʌʍʍʋʍʋʍʊʊʋʊʋʊʌ).ToLocalTime();
+        DateTime time = new DateTime(0x7b2, 1, 1, 0, 0, 0, 0).AddSeconds((double) this.ʋʊʋʌʍʊʍʋʊʌʍʍʋʍʋʍʊʊʋʊʋʊʌ).ToLocalTime();
         DateTime time2 = Main.CurrentDateTime();
         if (time2 >= time)
         {
@@ -111,7 +111,7 @@ public partial class GuildCommissionBox : MonoBehaviour
                 }
                 else
                 {
-                    this.ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = 1;
+                    this.ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = 0;
                 }
                 if (this.ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ == 0)
                 {
