@@ -218,7 +218,7 @@ public partial class GuildCommissionBox : MonoBehaviour
         DateTime now = Main.CurrentDateTime();
         if (now >= expire)
         {
-            ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = 1u;
+            ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = 0u;
         }
         else
         {
