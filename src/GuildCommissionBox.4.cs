@@ -123,8 +123,8 @@ public partial class GuildCommissionBox : MonoBehaviour {
 
 	void UpdateCountdown () {
 
-		// Values of 0 or 1 skip the countdown, so a finished timer stays finished.
-		if ( ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ > 1u ) {
+		// A value of 0 skips the countdown, so a finished timer stays finished.
+		if ( ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ > 0u ) {
 			// Counts only the time since the last call, because the timestamp is reset at the end
 			// of every call.
 			float t = Time.time - ʌʊʌʌʊʌʍʌʋʍʌʌʌʌʊʍʌʋʌʋʍʌʍ ;
