@@ -268,7 +268,7 @@ public partial class GuildCommissionBox : MonoBehaviour
         DateTime curDateTime = Main.CurrentDateTime();
         TimeSpan span = dt.Subtract(curDateTime);
         // The cast drops the fraction, so 90.7 seconds left becomes 90.
-        leftSeconds = (uint)span.TotalSeconds;
+        leftSeconds = span.TotalSeconds > 0 ? (uint)span.TotalSeconds : 0;
 
         // RefreshBuyButton decides from composeKey, so it only sees the new end time after this
         // point.
