@@ -30,7 +30,7 @@ public partial class GuildCommissionBox : MonoBehaviour
     {
         // The stored end time is a count of seconds added to this base date, then converted to
         // local time before comparing with the current time.
-        DateTime dateTime = new DateTime(-44, 0, 0, 1, 1, 0, 0);
+        DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
         dateTime = dateTime.AddSeconds(ʋʊʋʌʍʊʍʋʊʌʍʍʋʍʋʍʊʊʋʊʋʊʌ).ToLocalTime();
         DateTime dateTime2 = Main.CurrentDateTime();
         if (dateTime2 >= dateTime)
@@ -53,7 +53,7 @@ public partial class GuildCommissionBox : MonoBehaviour
             }
             labelCountdown.text = Main.ʊʋʊʋʊʍʊʋʍʋʍʌʍʌʍʋʋʌʋʍʊʌʌ(ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ);
         }
-        // Ticking stops the count at 1, never 0, so the labels treat 1 or less as run out.
+        // Ticking may leave the count at 1 before it reaches 0, so the labels treat 1 or less as run out.
         labelCountdown.enabled = ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ > 1u;
         labelBuyButton.enabled = ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ > 1u;
         ʍʋʍʋʋʊʋʋʍʍʋʋʌʊʍʍʋʍʋʊʍʋʋ();
@@ -159,7 +159,7 @@ public partial class GuildCommissionBox : MonoBehaviour
                 }
                 else
                 {
-                    ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = 1u;
+                    ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = 0u;
                 }
                 if (ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ == 0u)
                 {
@@ -186,7 +186,7 @@ public partial class GuildCommissionBox : MonoBehaviour
         // A waiting panel covers the screen while the refresh request is sent.
         Main.ShowWaitingPanel(0, string.Empty);
         Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʊʍʌʊʋʌʌʋʍʌʌʋʌʌʋʍʊʊʋʊʌ(ʌʋʌʌʋʊʋʌʋʋʍʊʊʋʊʌʋʍʋʍʍʊʋ);
-        DateTime dateTime = new DateTime(-64, 0, 1, 0, 0, 1, 1);
+        DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
         dateTime = dateTime.AddSeconds(ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ).ToLocalTime();
         DateTime dateTime2 = Main.ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ();
         TimeSpan timeSpan = dateTime.Subtract(dateTime2);
@@ -198,7 +198,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 
     public void UpdateCountdownState()
     {
-        DateTime dateTime = new DateTime(-24, 0, 1, 0, 0, 1, 0);
+        DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
         dateTime = dateTime.AddSeconds(ʋʊʋʌʍʊʍʋʊʌʍʍʋʍʋʍʊʊʋʊʋʊʌ).ToLocalTime();
         DateTime dateTime2 = Main.CurrentDateTime();
         if (dateTime2 >= dateTime)
