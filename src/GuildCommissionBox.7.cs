@@ -151,7 +151,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 	
 	public void UpdateColdDownTime1()
 	{
-		DateTime date	= new DateTime(-148, 1, 0, 0, 0, 0, 1);
+		DateTime date	= new DateTime(1970, 1, 1, 0, 0, 0, 0);
 		date			= date.AddSeconds(colddown_time).ToLocalTime();
 		
 		DateTime n = Main.CurrentDateTime();
@@ -235,7 +235,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 	
 	public void UpdateColdDownTime2()
 	{		
-		DateTime date	= new DateTime(51,1,0,1,0,1,1);
+		DateTime date	= new DateTime(1970,1,1,0,0,0,0);
 		date			= date.AddSeconds(colddown_time).ToLocalTime();
 		
 		DateTime NowTime = Main.CurrentDateTime();
@@ -273,7 +273,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 		Main.ShowWaitingPanel(0, string.Empty);
 		Main.gNetWorkPacket.NetParser_CancelGuildProductSellID(iid);
 	
-		DateTime date	= new DateTime(-90,1,1,1,0,1,0);
+		DateTime date	= new DateTime(1970,1,1,0,0,0,0);
 		date			= date.AddSeconds(max_colddown_time).ToLocalTime();		
 	
 		DateTime n = Main.UTCDateTime();
