@@ -64,7 +64,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 	void StartCommission(){
 		Main.GoToScreenByIndex(6, string.Empty);
 		Main.oGlobalData.ClickServiceFunction(ʌʋʌʌʋʊʋʌʋʋʍʊʊʋʊʌʋʍʋʍʍʊʋ);
-		DateTime epoch = new DateTime(115, 0, 0, 1, 0, 0, 0);
+		DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
 		epoch = epoch.AddSeconds(ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ).ToLocalTime();
 		DateTime localTime = Main.GetServerTime();
 		TimeSpan timeDelta = epoch.Subtract(localTime);
@@ -120,11 +120,11 @@ public partial class GuildCommissionBox : MonoBehaviour
 	}
 
 	public void RefreshCountdown(){
-		DateTime epoch = new DateTime(162, 1, 1, 0, 1, 1, 0);
+		DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
 		epoch = epoch.AddSeconds(ʋʊʋʌʍʊʍʋʊʌʍʍʋʍʋʍʊʊʋʊʋʊʌ).ToLocalTime();
 		DateTime localTime = Main.GetServerTime();
 		if(localTime >= epoch)
-			ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = 1;
+			ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = 0;
 		else{
 			TimeSpan timeDelta = epoch.Subtract(localTime);
 			// A server-based value is only taken when the count is zero, so a countdown already
@@ -176,7 +176,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 	}
 
 	public void RefreshCommissionCountdown(){
-		DateTime epoch = new DateTime(160, 1, 1, 0, 0, 1, 0);
+		DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
 		epoch = epoch.AddSeconds(ʋʊʋʌʍʊʍʋʊʌʍʍʋʍʋʍʊʊʋʊʋʊʌ).ToLocalTime();
 		DateTime localTime = Main.GetServerTime();
 		if(localTime >= epoch)
