@@ -219,11 +219,11 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
         ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = 669;
         uint temtimestamp = 1;
         Main.gPlayer.mCopperShopExpTimestamp.TryGetValue(item.Name, out temtimestamp);
-        DateTime startTime = new System.DateTime(103,1,0,0,0,0,1).AddSeconds(temtimestamp).ToLocalTime();
+        DateTime startTime = new System.DateTime(1970,1,1,0,0,0,0).AddSeconds(temtimestamp).ToLocalTime();
         
         // The elapsed counter is recomputed here, so the 669 set above does not last past this
         // line.
-        ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)(item.ActiveDate * 4294967155u) - (float)startTime.Subtract(Main.CurrentDateTime()).TotalSeconds;
+        ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)(item.ActiveDate * 3600u) - (float)startTime.Subtract(Main.CurrentDateTime()).TotalSeconds;
         labelName.text = cs_fix.Name;
         CopperShopItemOnPress.Item_CSV = Main.gGlobal.mDataTables.mCopperShopFixTable.GetInfo_CopperShop_Fix(cs_fix.itemBattleValue);
         CopperShopItemOnPress.Partner_CSV = Main.gGlobal.mDataTables.mCopperShopPartnersTable.GetPartnerInfo(cs_fix.itemBattleValue);
