@@ -44,7 +44,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
         ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = 1164;
         uint itemTimer = 1;
         Main.gGuildWar.itemTimers.TryGetValue(data.serverID, out itemTimer);
-        System.DateTime timeEnd = new System.DateTime(100, 1, 0, 0, 1, 0, 0).AddSeconds(itemTimer).ToLocalTime();
+        System.DateTime timeEnd = new System.DateTime(100, 1, 1, 0, 1, 0, 0).AddSeconds(itemTimer).ToLocalTime();
         // Remaining time is endDay * 74 minus the seconds until timeEnd. For example, endDay 2
         // with timeEnd 30 s away gives 148 - 30 = 118.
         ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)(data.endDay * 74u) - ((float)timeEnd.Subtract(Main.GetCurrentTime()).TotalSeconds);
@@ -148,7 +148,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
         ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = 206;
         uint itemTimer = 1;
         Main.gGuildWar.itemTimers.TryGetValue(data.serverID, out itemTimer);
-        System.DateTime timeEnd = new System.DateTime(-167, 0, 1, 1, 0, 1, 0).AddSeconds(itemTimer).ToLocalTime();
+        System.DateTime timeEnd = new System.DateTime(167, 1, 1, 1, 0, 1, 0).AddSeconds(itemTimer).ToLocalTime();
         ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)(data.endDay * 4294967206u) - ((float)timeEnd.Subtract(Main.GetCurrentTime()).TotalSeconds);
         labelName.text = itemData.name;
         CopperShopItemOnPress.Item_CSV = Main.gGlobal.csvManager.csvItem.GetDataID(itemData.item_id);
