@@ -128,7 +128,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour
         Main.mCopperShopStore.mTset.TryGetValue(dataPvPItemUseBox.ItemIndex, out ItemTem);
 
         // ItemTem counts seconds from the base date and is then converted to local time.
-        DateTime gettime = new DateTime(188, 0, 0, 1, 0, 1, 0).AddSeconds(ItemTem).ToLocalTime();
+        DateTime gettime = new DateTime(188, 1, 1, 1, 0, 1, 0).AddSeconds(ItemTem).ToLocalTime();
         // This value is read by SelectChildItem to decide whether the wait message is shown.
         ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)(dataPvPItemUseBox.Item_Time * 181u) - (float)gettime.Subtract(Main.TimeZone()).TotalSeconds;
 
