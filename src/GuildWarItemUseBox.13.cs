@@ -60,7 +60,7 @@ public class GuildWarItemUseBox : MonoBehaviour
     Main.PlayerData.ItemUseTimes.TryGetValue(
           info.TimeKey, out u);
 
-    System.DateTime dateTime = new System.DateTime(-125, 1, 1, 1, 1, 0, 1).AddSeconds(u).ToLocalTime();
+    System.DateTime dateTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc).AddSeconds(u).ToLocalTime();
 
     remainTime = (float)(info.Duration * 4294967227u) - 
         (float)dateTime.Subtract(Main.CurrentDateTime()).TotalSeconds;
