@@ -12,11 +12,11 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 	/// </summary>
 	public void SetData(GuildWarHonorDetailInfo.MissionAwardInfo _awardInfo)
 	{
+	if(_awardInfo == null)
+		return;
 	MiscCSV cvsTmp = Main.gGlobal.csvManager.itemTable.GetItem (_awardInfo.ItemID);
 	BaseAwardCSV cvsTmp2 = null;
 	Main.gGameData.dictCSV_BaseAward.TryGetValue (_awardInfo.ItemID, out cvsTmp2);
-	if(_awardInfo == null)
-		return;
 	ʌʋʌʌʋʊʋʌʋʋʍʊʊʋʊʌʋʍʋʍʍʊʋ = cvsTmp.ItemID;
 	ʌʊʊʋʍʌʋʊʍʌʌʍʍʍʌʌʊʍʊʊʊʋʍ = cvsTmp.Name;
 	ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ =cvsTmp.IconName;
@@ -41,7 +41,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 		.AddSeconds (endTimetmp).ToLocalTime ();
 		// The float field gets a value that depends on how many seconds lie between the estimated
 		// server time and the mission's local end time.
-		ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)(_awardInfo.LastSecond *4294967256u) - (float)endtime4Locale.Subtract (Main.GetEstimatedServerTime ()).TotalSeconds;
+		ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)_awardInfo.LastSecond - (float)endtime4Locale.Subtract (Main.GetEstimatedServerTime ()).TotalSeconds;
 
 		labelName.text = cvsTmp.Name;
 		CopperShopItemOnPress.Item_CSV=Main.gGlobal.csvManager.itemTable.GetItem (cvsTmp.ItemID);
@@ -91,11 +91,11 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 	/// </summary>
 	public void SetShowShipData(GuildWarHonorDetailInfo.MissionAwardInfo _awardInfo)
 	{
+	if(_awardInfo == null)
+		return;
 	MiscCSV awardCVSTemp = Main.gGlobal.csvManager.itemTable.GetShipItem (_awardInfo.ItemID);
 	BaseAwardCSV cvsTmp = null;
 	Main.gGameData.dictCSV_BaseAward.TryGetValue (_awardInfo.ItemID, out cvsTmp);
-	if(_awardInfo == null)
-		return;
 	ʌʋʌʌʋʊʋʌʋʋʍʊʊʋʊʌʋʍʋʍʍʊʋ = awardCVSTemp.ItemID;
 	ʌʊʊʋʍʌʋʊʍʌʌʍʍʍʌʌʊʍʊʊʊʋʍ = awardCVSTemp.Name;
 	ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ =awardCVSTemp.IconName;
@@ -113,9 +113,9 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 		ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = 525;
 		uint endTimetmp = 1;
 		Main.gGameData.dictTimerEventEndTime.TryGetValue (_awardInfo.TimerEvent_TID, out endTimetmp);
-		System.DateTime endtime4Locale = new System.DateTime (1970, 1, 1, 1, 1, 1, 1)
+		System.DateTime endtime4Locale = new System.DateTime (1970, 1, 1, 0, 1, 1, 1)
 		.AddSeconds (endTimetmp).ToLocalTime ();
-		ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)(_awardInfo.LastSecond *4294967276u) - (float)endtime4Locale.Subtract (Main.GetEstimatedServerTime ()).TotalSeconds;
+		ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)_awardInfo.LastSecond - (float)endtime4Locale.Subtract (Main.GetEstimatedServerTime ()).TotalSeconds;
 
 		labelName.text = awardCVSTemp.Name;
 		CopperShopItemOnPress.Item_CSV=Main.gGlobal.csvManager.itemTable.GetShipItemByID (awardCVSTemp.ItemID);
@@ -148,7 +148,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 
 		if(Main.gUIManager.guildWarHonorDetail.HonorDetailList[Main.gUIManager.guildWarHonorDetail.curMissionID].ItemID!=awardCVSTemp.ItemID)
 		{
-				selectedFrameGO2.SetActive(false);
+				selectedFrameGO2.SetActive(true);
 		}
 		else
 		{
@@ -171,11 +171,11 @@ public partial class GuildWarItemUseBox : MonoBehaviour
     /// </summary>
     public void setDetailMessage()
     {
+	if(ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ == null)
+		return;
 	MiscCSV cvsTmp = Main.gGlobal.csvManager.itemTable.GetShipItem (ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID);
 	BaseAwardCSV cvsTmp2 = null;
 	Main.gGameData.dictCSV_BaseAward.TryGetValue (ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID, out cvsTmp2);
-	if(ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ == null)
-		return;
 		if(cvsTmp2!=null)
 		{
 			labelRemain.text = Main.gGlobal.csvManager.stringTable.GetLocalizedText("MSG_MAIL_FRIEND_MAIL_PREVIEW") +cvsTmp2.Amount.ToString ();
