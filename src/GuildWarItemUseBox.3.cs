@@ -69,6 +69,10 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 
 	public void SetItemData(cTourInfo pTourInfo)
 	{
+		if (pTourInfo == null)
+		{
+			return;
+		}
 		cTourStage cTourStage = Main.gGlobal.gameData.itemTable.GetTourStage(pTourInfo.TourID);
 		cMapStruct cMapStruct = null;
 		Main.tourData.strMapInfo.TryGetValue(pTourInfo.TourID, out cMapStruct);
@@ -117,7 +121,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 		this.icon.gameObject.SetActive(true);
 		if (Main.gUIManager.hBoundBox.HonorDetailList[Main.gUIManager.hBoundBox.curMissionID].ItemID == cTourStage.ItemID)
 		{
-			this.selectedFrameGO2.SetActive(false);
+			this.selectedFrameGO2.SetActive(true);
 		}
 		else
 		{
