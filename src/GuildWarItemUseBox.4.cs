@@ -93,9 +93,8 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 
 	private void AccumulateDeltaTime()
 	{
-		// Dividing by timeScale counts time as if unscaled. If timeScale is 0, float division
-		// gives Infinity or NaN rather than throwing.
-		this._deltaTimeCoin += Time.deltaTime / Time.timeScale;
+		// Counts time as if unscaled, including while timeScale is 0.
+		this._deltaTimeCoin += Time.unscaledDeltaTime;
 	}
 
 	public static GuildWarItemUseBox CreateGuildWarInfoUIItem(GameObject _parentGameObj)
