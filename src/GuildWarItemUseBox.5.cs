@@ -90,7 +90,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
                     }
                     else
                     {
-                        Main.gUIManager.guildWarMission.ApplyItem(1);
+                        Main.gUIManager.guildWarMission.ApplyItem(0);
                         Main.gUIManager.guildWarItemUse.ResetPanel();
                     }
 
@@ -130,13 +130,13 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
 
     public void RefreshRemain()
     {
-        ItemInfo itemInfo = Main.gGlobal.Tables.ItemTable.GetItem(this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID);
-        StarTowerData tdata = null;
-        Main.gdata.List_StarTowerData.TryGetValue(this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID, out tdata);
         if (this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ == null)
         {
             return;
         }
+        ItemInfo itemInfo = Main.gGlobal.Tables.ItemTable.GetItem(this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID);
+        StarTowerData tdata = null;
+        Main.gdata.List_StarTowerData.TryGetValue(this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID, out tdata);
 
         // Shows the owned count, or 0 when the item has no record.
         if (tdata != null)
@@ -179,13 +179,13 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
 
     public void RefreshRemainAlt()
     {
-        ItemInfo itemInfo = Main.gGlobal.Tables.ItemTable.FindItem(this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID);
-        StarTowerData tdata = null;
-        Main.gdata.List_StarTowerData.TryGetValue(this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID, out tdata);
         if (this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ == null)
         {
             return;
         }
+        ItemInfo itemInfo = Main.gGlobal.Tables.ItemTable.FindItem(this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID);
+        StarTowerData tdata = null;
+        Main.gdata.List_StarTowerData.TryGetValue(this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemID, out tdata);
 
         if (tdata != null)
         {
@@ -195,7 +195,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
         else
         {
             labelRemain.text = Main.gGlobal.Tables.StringTable.LookupString("0|") +
-                1.ToString();
+                0.ToString();
         }
     }
 }
