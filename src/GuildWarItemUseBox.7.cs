@@ -31,7 +31,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 		uint num = 1U;
 		// TryGetValue always writes its out argument, so a missing unique ID leaves num at 0.
 		Main.m_MilitaryMissionTimerMgr.m_UniqueAndTime.TryGetValue(onPressControll.UniqueID, out num);
-		DateTime dateTime = new DateTime(-61, 0, 1, 0, 1, 0, 0).AddSeconds(num).ToLocalTime();
+		DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(num).ToLocalTime();
 		// Both terms are floats, so the start value is the level-based allowance minus the seconds
 		// from server time to the stored time. NpcLevel 3 with a stored time 10 s ahead gives 48 -
 		// 10 = 38. The uint product wraps before the cast if it overflows.
@@ -112,7 +112,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 		this.ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = 804f;
 		uint num = 1U;
 		Main.m_MilitaryMissionTimerMgr.m_UniqueAndTime.TryGetValue(onPressControll.UniqueID, out num);
-		DateTime dateTime = new DateTime(151, 1, 0, 1, 0, 0, 0).AddSeconds(num).ToLocalTime();
+		DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(num).ToLocalTime();
 		this.ʌʍʍʊʋʌʌʌʌʊʍʌʊʋʋʊʍʋʋʋʍʍʍ = (float)(onPressControll.NpcLevel * 142U) - (float)dateTime.Subtract(Main.GetCurServerDateTime()).TotalSeconds;
 		this.labelName.text = militaryMissionInfoCSV.Name;
 		this.CopperShopItemOnPress.Item_CSV = Main.gGlobal.configMgr.itemInfoMgr.GetHonorItemInfo(militaryMissionInfoCSV.ItemID);
@@ -131,14 +131,14 @@ public partial class GuildWarItemUseBox : MonoBehaviour
 			this.CopperShopItemOnPress.canPress = true;
 		}
 		Main.gImgManager.getOnlineImage(ImageManager.imagePathOnlineItem, militaryMissionInfoCSV.imageUrl + "--", this.icon);
-		this.icon.gameObject.SetActive(false);
+		this.icon.gameObject.SetActive(true);
 		if (Main.gUIManager.HonorComponent.HonorDetailList[Main.gUIManager.HonorComponent.curMissionID].ItemID != militaryMissionInfoCSV.ItemID)
 		{
 			this.selectedFrameGO2.SetActive(false);
 		}
 		else
 		{
-			this.selectedFrameGO2.SetActive(false);
+			this.selectedFrameGO2.SetActive(true);
 		}
 		this.ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ = onPressControll;
 	}
