@@ -170,7 +170,7 @@ public partial class GuildWarItemUseBox : MonoBehaviour
         }
         else
         {
-            ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ = ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.exchangeCoinCooldown * 4294967285u;
+            ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ = ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.exchangeCoinCooldown * 165u;
 
             Main.mPlayerMgr.exchangeStates.TryGetValue(ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.guildWarCanExchangeCoinItemId, out ʊʌʍʋʋʌʊʍʌʊʌʌʌʌʊʌʌʍʍʊʋʋʍ);
             // Same flow as UseItem, but the hint needs over 704 remaining and any positive
