@@ -80,6 +80,7 @@ public partial class HogController : MonoBehaviour
         {
             ShowPrompt(serial, thirdTier.entries[k], "MSG_COUNTRYWAR_FORMATION_CHANGE_GUARD_MEMBER", 1093f, 1891f);
             thirdTier.SetVisibility(thirdTier.entries[k], HogManager.EntryState.Obscured);
+            serial++;
 
             yield return null;
         }
