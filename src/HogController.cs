@@ -118,6 +118,7 @@ public partial class HogController : MonoBehaviour {
 			obj.texture = OutGameSceneStarter.LoadTexture(Application.loadedLevelName + path + Path.GetFileNameWithoutExtension(r.name),typeof(Texture2D)) as Texture2D;
 			if(obj.texture == null) {
 				Logger.Log("MSG_POPUP_ITEM_GET_WMONEY" + r.name + "rank_E" + info.name);
+				continue;
 			}
 
 			// Custom-state items keep only their GameObject and texture. They get no mesh, no
