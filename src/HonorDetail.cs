@@ -683,7 +683,7 @@ public class HonorDetail : MonoBehaviour
     /// <summary>
     /// The build cooldown is recomputed from the session end time each time the panel is enabled,
     /// because Update does not run while it is inactive. A cooldown that has expired in the
-    /// meantime leaves countDownTime unchanged here.
+    /// meantime ends at the next Update.
     /// </summary>
     void OnEnable()
     {
@@ -701,6 +701,12 @@ public class HonorDetail : MonoBehaviour
             {
                 countDownTime = (uint)timeSpan.TotalSeconds;
                 timeCount.text = Main.SecondToTimeString(countDownTime);
+            }
+            else if (countDownTime > 0)
+            {
+                // The next Update ends the cooldown and resets the item slot.
+                countDownTime = 1;
+                deltaTime = 1f;
             }
         }
     }
@@ -845,7 +851,7 @@ public class HonorDetail : MonoBehaviour
         if (canDo)
         {
             doMission.isEnabled = true;
-            buttonDoQuest.enabled = true;
+            buttonDoQuest.isEnabled = true;
             doMissionSprite.color = Color.white;
             buttonBlock.SetActive(false);
         }

@@ -94,6 +94,23 @@ public class GuildWarPopupTests
 	}
 
 	[Fact]
+	public void ACooldownThatEndsWhileTheTownPageIsHiddenIsOverWhenItShowsAgain()
+	{
+		Open(35);
+		ChooseTheOnlyItem("Mason's Hammer");
+		Host.Execute("click " + Missions + "#1/buttonDoQuest");
+		Host.Execute("click Main/PanelPopupMessage/OK");
+		Host.Execute("frames 3");
+		Host.Execute("wait 10");
+		Host.Execute("click " + Popup + "tag_Info");
+		Host.Execute("wait 25");
+		Host.Execute("click " + Popup + "tag_Town");
+		Host.Execute("frames 2");
+		Assert.Equal(0u, Mission(0).countDownTime);
+		Assert.True(Mission(0).buttonDoQuest.isEnabled);
+	}
+
+	[Fact]
 	public void AFightMissionStrikesWithTheRamAndTheWarPageShowsAgainOnTheReply()
 	{
 		Open(105);
