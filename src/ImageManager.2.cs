@@ -22,7 +22,7 @@ public partial class ImageManager : MonoBehaviour
 		yield return www;
 		// Unity's == counts a destroyed slot as null, so nothing is cached, shown or saved if the
 		// slot went away during the wait.
-		if(pic != null)
+		if(pic != null && string.IsNullOrEmpty(www.error))
 		{
 			// Only the first texture stored under a key is kept; later downloads still update the
 			// slot and the file.

@@ -16,7 +16,7 @@ public class PictureTests
 	}
 
 	[Fact]
-	public void PictureComesFromItsFileThenFromTheCacheAndAMissingOneIsTheBlank()
+	public void PictureComesFromItsFileThenFromTheCacheAndAMissingOneIsNotShown()
 	{
 		Host.Start();
 		string folder = Application.persistentDataPath + ImageManager.imagePath;
@@ -34,8 +34,9 @@ public class PictureTests
 		UITexture missing = new GameObject("Missing").AddComponent<UITexture>();
 		Main.gImgManager.LoadImage(ImageManager.imagePath, "nothing.png", missing);
 		PlayerLoop.Step();
-		Assert.Equal(2, missing.mainTexture.width);
-		File.Delete(folder + "nothing.png");
+		// A failed download is neither shown nor saved as the picture.
+		Assert.Null(missing.mainTexture);
+		Assert.False(File.Exists(folder + "nothing.png"));
 	}
 
 	[Fact]
