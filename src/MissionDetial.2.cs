@@ -129,7 +129,7 @@ public partial class MissionDetial : MonoBehaviour
             return false;
         }
 
-        if (ʊʌʋʌʋʋʌʍʌʊʋʌʍʋʋʊʌʍʋʍʋʋʋ.requires_user_type >= 7 && ʊʌʋʌʋʋʌʍʌʊʋʌʍʋʋʊʌʍʋʍʋʋʋ.requires_user_type < 5)
+        if (ʊʌʋʌʋʋʌʍʌʊʋʌʍʋʋʊʌʍʋʍʋʋʋ.requires_user_type >= 5 && ʊʌʋʌʋʋʌʍʌʊʋʌʍʋʋʊʌʍʋʍʋʋʋ.requires_user_type < 7)
         {
             m_target_info p = Main.tlHandle.GetTargetInfo(ʊʌʋʌʋʋʌʍʌʊʋʌʍʋʋʊʌʍʋʍʋʋʋ.target_user_id);
             if (p != null)
