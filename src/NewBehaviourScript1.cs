@@ -2,7 +2,7 @@ using UnityEngine;
 using AndroidPermissionManager = AndroidPermissionsManager;
 
 /// <summary>
-/// Asks for storage read access on wake, on start and every frame, and gates each button handler on
+/// Asks for storage read access on wake, on start and on the first frame, and gates each button handler on
 /// a platform and permission check.
 /// </summary>
 public class NewBehaviourScript1 : MonoBehaviour
@@ -177,13 +177,21 @@ public class NewBehaviourScript1 : MonoBehaviour
 		Debug.Log ("MSG_GUILD_ACTION_ERROR_5");
 	}
 
+	bool updatePermissionRequested;
+
 	void Update ()
 	{
+		if (updatePermissionRequested) {
+			return;
+		}
+
+		updatePermissionRequested = true;
+
 		string[] permissions = new string[] {
 			StoragePermission
 		};
 
-		// Unity calls Update once per frame, so this request is issued every frame while the
+		// Unity calls Update once per frame; the flag limits this request to the first frame the
 		// component is enabled.
 		AndroidPermissionManager.RequestPermission (permissions, new AndroidPermissionCallback (
 			grantedPermission => OnBrowseGalleryButtonPress (),
