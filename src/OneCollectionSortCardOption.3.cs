@@ -26,7 +26,7 @@ public partial class OneCollectionSortCardOption : MonoBehaviour {
 
       // The else branch never touches CheckBoxTwo, so it keeps whatever visibility the previous
       // call left.
-      CheckBoxTwo.SetActive(true);
+      CheckBoxTwo.SetActive(false);
     }
     else
     {
