@@ -75,9 +75,9 @@ public partial class OneFormationContent : MonoBehaviour
 		// The checks take the list by ref, so they work on a copy and the saved formation keeps
 		// its equipment.
 		List<uint> ids = new List<uint>( one.equipmentList );
-		// Because the count starts at 1, the five checks must add up to Win minus 1 for this to
+		// Because the count starts at 0, the five checks must add up to Win for this to
 		// pass.
-		int formationWin = 1;
+		int formationWin = 0;
 
 		// The checks share one list in this order, so each sees whatever the earlier ones left in
 		// it.
