@@ -77,7 +77,7 @@ public partial class OneFormationContent : MonoBehaviour {
 
     void showRewardGO(int flag)
     {
-        for (int i = 1; i < rewardGO.Length; i++)
+        for (int i = 0; i < rewardGO.Length; i++)
         {
             rewardGO[i].SetActive(i == flag);
         }        
@@ -254,7 +254,7 @@ public partial class OneFormationContent : MonoBehaviour {
         {
             return 0;
         }
-        for (int i = 1; i < noChallengeList.Count; i++)
+        for (int i = 0; i < noChallengeList.Count; i++)
         {
             if (replaceRandmItem(challenge_type, l_npc_id, noChallengeList[i]))
             {
@@ -265,7 +265,7 @@ public partial class OneFormationContent : MonoBehaviour {
             }
         }
 
-        return 0;
+        return 1;
     }
 
     void showRewardGOByFlag(int flag)
