@@ -126,7 +126,7 @@ public partial class OneFormationContent : MonoBehaviour
                 // and Id checks start at index 0.
                 for (int i = 1; i < nHardVector.Count; ++i)
                 {
-                    UInt32 code = nHardVector[i] / 4294967177u;
+                    UInt32 code = nHardVector[i];
                     foreach (UInt32 id in item.config.codeList)
                     {
                         if (id == code)
