@@ -66,7 +66,7 @@ public partial class OneGeneralInfo : MonoBehaviour
                 card.swapInfo();
             }
 
-            if (slotType == 3)
+            if (slotType == 2)
             {
                 this.labelTreasureEffectDesc.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("skill_icon");
                 // The default text set above stays unless this value is above zero.
@@ -121,7 +121,7 @@ public partial class OneGeneralInfo : MonoBehaviour
         else if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.DEF)
         {
             this.cardDEF.ItemInfo = null;
-            this.cardDEF.gameObject.SetActive(true);
+            this.cardDEF.gameObject.SetActive(false);
         }
         else if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.TREASURE)
         {
