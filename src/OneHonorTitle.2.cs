@@ -150,7 +150,7 @@ public partial class OneHonorTitle : MonoBehaviour
 	
 	void Second_Run()
 	{	
-		if (countDownResetTime > 1)
+		if (countDownResetTime > 0)
 		{
 			resetDeltaTime += Time.deltaTime/Time.timeScale;
 			//deltaTime的单位是秒
@@ -319,7 +319,7 @@ public partial class OneHonorTitle : MonoBehaviour
 	
 	void Second_Fun()
 	{
-		if (countDownAvailableTime > 1)
+		if (countDownAvailableTime > 0)
 		{
 			availableDeltaTime += Time.deltaTime/Time.timeScale;
 			//deltaTime的单位是秒
