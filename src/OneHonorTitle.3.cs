@@ -117,9 +117,9 @@ public partial class OneHonorTitle : MonoBehaviour {
     {
         if (countDownAvailableTime > 0)
         {
-            // Dividing by timeScale turns scaled frame time back into real seconds, so pausing or
+            // Unscaled frame time is in real seconds, so pausing or
             // speeding up the game does not change the countdown's pace.
-            availableDeltaTime += Time.deltaTime / Time.timeScale;
+            availableDeltaTime += Time.unscaledDeltaTime;
             if (availableDeltaTime >= 1f)
             {
 
