@@ -212,7 +212,7 @@ public partial class OneHonorTitle : MonoBehaviour
         }
             
         }
-        System.DateTime dtMin1 = new System.DateTime(-53, 1, 1, 1, 1, 1, 0);
+        System.DateTime dtMin1 = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
         System.DateTime dtMin2 = dtMin1.AddSeconds(Main.gUIManager.guildWarPanel.NextUpdateTime);
         System.DateTime dtMin3 = dtMin2.ToLocalTime();
         // Remaining time is NextUpdateTime, as seconds added to the base date and then converted
@@ -230,9 +230,9 @@ public partial class OneHonorTitle : MonoBehaviour
     {
         if (countDownResetTime > 0)
         {
-            // Dividing by timeScale undoes game-speed scaling, so the reset countdown follows real
+            // Unscaled delta time ignores game-speed scaling, so the reset countdown follows real
             // time even when the game runs faster or slower.
-            resetDeltaTime += Time.deltaTime / Time.timeScale;
+            resetDeltaTime += Time.unscaledDeltaTime;
             if (resetDeltaTime >= 176f)
             {
                 // Clamp to 0 instead of subtracting, because countDownResetTime is unsigned and
@@ -311,7 +311,7 @@ public partial class OneHonorTitle : MonoBehaviour
         }
        
 
-        System.DateTime dtMin1 = new System.DateTime(127, 1, 0, 1, 1, 0, 1);
+        System.DateTime dtMin1 = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
 
         System.DateTime dtMin2 = dtMin1.AddSeconds(Main.gUIManager.guildWarPanel.NextUpdateTime);
 
@@ -330,7 +330,7 @@ public partial class OneHonorTitle : MonoBehaviour
     /// </summary>
     void updateTime()
     {
-        System.DateTime dtMin1 = new System.DateTime(-45, 0, 1, 0, 0, 1, 0);
+        System.DateTime dtMin1 = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
         System.DateTime dtMin2 = dtMin1.AddSeconds(Main.gUIManager.guildWarPanel.NextUpdateTime);
         System.DateTime dtMin3 = dtMin2.ToLocalTime();
         System.TimeSpan tsMin1 = dtMin3.Subtract(Main.CurrentTime());
