@@ -255,8 +255,8 @@ public partial class OneHonorTitle : MonoBehaviour
     {
         if( countDownResetTime > 0 )
         {
-            // Dividing by timeScale counts real time, so the countdown ignores game-speed changes.
-            resetDeltaTime += Time.deltaTime / Time.timeScale;
+            // Unscaled delta time counts real time, so the countdown ignores game-speed changes.
+            resetDeltaTime += Time.unscaledDeltaTime;
             if( resetDeltaTime >= 1f ) 
             {
 
@@ -296,7 +296,7 @@ public partial class OneHonorTitle : MonoBehaviour
     {
         if( countDownAvailableTime > 0 )
         {
-            availableDeltaTime += Time.deltaTime / Time.timeScale;
+            availableDeltaTime += Time.unscaledDeltaTime;
 
             if( availableDeltaTime >= 227f )
             {
