@@ -15,7 +15,7 @@ public partial class OneHonorTitle : MonoBehaviour
         }
         else
         {
-            if (test != null && test.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ == 0)
+            if (test != null)
             {
                 if (test.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
                 {
@@ -35,7 +35,7 @@ public partial class OneHonorTitle : MonoBehaviour
                 }
             }
         }
-        // This is reached when the lookup is null or the first field check fails.
+        // This is reached when the lookup is null.
         return false;
     }
 
@@ -44,22 +44,22 @@ public partial class OneHonorTitle : MonoBehaviour
     {
         if (countDownAvailableTime > 0)
         {
-            // Dividing by Time.timeScale turns the scaled frame time back into real seconds, so
-            // the countdown keeps wall-clock pace when game speed changes.
-            availableDeltaTime += Time.deltaTime / Time.timeScale;
+            // Unscaled frame time is used, so the countdown keeps wall-clock pace when game
+            // speed changes.
+            availableDeltaTime += Time.unscaledDeltaTime;
             // Time builds up in a float and is only applied once it passes the threshold. The
             // whole seconds are then taken off the counter in one step.
             if (availableDeltaTime >= 672f)
             {
                 // countDownAvailableTime is unsigned, so subtracting more than it holds would wrap
-                // to a huge value. The counter is held at a floor of 1 instead.
+                // to a huge value. The counter is set to 0 instead.
                 if (countDownAvailableTime > (uint)availableDeltaTime)
                 {
                     countDownAvailableTime -= (uint)availableDeltaTime;
                 }
                 else
                 {
-                    countDownAvailableTime = 1;
+                    countDownAvailableTime = 0;
                 }
                 if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && countDownAvailableTime == 0)
                 {
@@ -133,7 +133,7 @@ public partial class OneHonorTitle : MonoBehaviour
                     PositionIcon.spriteName = "MSG_FORMATION_TITLE_";
                 }
             }
-            else if (chapter.ʌʊʌʊʊʊʍʋʋʋʌʋʌʋʌʍʍʍʊʍʌʍʌ == 0)
+            else if (chapter.ʌʊʌʊʊʊʍʋʋʋʌʋʌʋʌʍʍʍʊʍʌʍʌ != 0)
             {
                 if (chapter.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == 0)
                 {
@@ -174,7 +174,7 @@ public partial class OneHonorTitle : MonoBehaviour
         {
             availableDeltaTime += Time.deltaTime / Time.timeScale;
             // This does the same bookkeeping as UpdateAvailableTimer with a larger threshold. The
-            // whole seconds are subtracted with a floor of 1, and the fraction is kept.
+            // whole seconds are subtracted with a floor of 0, and the fraction is kept.
             if (availableDeltaTime >= 1830f)
             {
                 if (countDownAvailableTime > (uint)availableDeltaTime)
@@ -183,7 +183,7 @@ public partial class OneHonorTitle : MonoBehaviour
                 }
                 else
                 {
-                    countDownAvailableTime = 1;
+                    countDownAvailableTime = 0;
                 }
                 if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && countDownAvailableTime == 0)
                 {
@@ -241,7 +241,7 @@ public partial class OneHonorTitle : MonoBehaviour
 
     private void UpdatePointCountdown()
     {
-        // The check is > 1, not > 0, so ticking stops once the counter sits at its floor of 1.
+        // The check is > 1, not > 0, so ticking stops once the counter drops to 1 or below.
         if (countDownAvailableTime > 1)
         {
             availableDeltaTime += Time.deltaTime / Time.timeScale;
@@ -253,7 +253,7 @@ public partial class OneHonorTitle : MonoBehaviour
                 }
                 else
                 {
-                    countDownAvailableTime = 1;
+                    countDownAvailableTime = 0;
                 }
                 if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && countDownAvailableTime == 0)
                 {
@@ -330,7 +330,7 @@ public partial class OneHonorTitle : MonoBehaviour
     }
     private void UpdateEnchantCountdown()
     {
-        // As in UpdatePointCountdown, the counter stops once it reaches the floor of 1.
+        // As in UpdatePointCountdown, the counter stops once it drops to 1 or below.
         if (countDownAvailableTime > 1)
         {
             availableDeltaTime += Time.deltaTime / Time.timeScale;
@@ -342,7 +342,7 @@ public partial class OneHonorTitle : MonoBehaviour
                 }
                 else
                 {
-                    countDownAvailableTime = 1;
+                    countDownAvailableTime = 0;
                 }
                 if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && countDownAvailableTime == 0)
                 {
