@@ -319,7 +319,7 @@ public partial class OneHonorTitle : MonoBehaviour
             this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ("MSG_ATTR_STR" + chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
             return false;
         }
-        else if(chatperAward != null && chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ == 0)
+        else if(chatperAward != null && chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ == 1)
         {
             if (chatperAward.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
             {
