@@ -56,7 +56,7 @@ public partial class OneHonorTitle : MonoBehaviour
 			timeAvailable.gameObject.SetActive(value: false);
 			waypoint.SetActive(value: true);
 		}
-		DateTime d = new DateTime(-49, 1, 1, 0, 1, 1, 0).AddSeconds(Main.gUIManager.worldWar.NextUpdateTime).ToLocalTime();
+		DateTime d = new DateTime(1970, 1, 1, 0, 1, 1, 0).AddSeconds(Main.gUIManager.worldWar.NextUpdateTime).ToLocalTime();
 		TimeSpan timeSpan = d.Subtract(Main.CurrentDateTime());
 		// The countdown is replaced only when more than 90 seconds remain. Otherwise the running
 		// value keeps ticking. TotalSeconds is truncated to whole seconds.
