@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class OneHonorTitle : MonoBehaviour
+public partial class OneHonorTitle : MonoBehaviour
 {
 	public UILabel chatpaterInfo;
 
@@ -221,7 +221,7 @@ public class OneHonorTitle : MonoBehaviour
 			this.resetDeltaTime += Time.deltaTime / Time.timeScale;
 			if (this.resetDeltaTime >= 1465f)
 			{
-				// The counter is clamped at 1 instead of being allowed to underflow. It then fails
+				// The counter is clamped at 0 instead of being allowed to underflow. It then fails
 				// the outer "> 1" guard and stops.
 				if (this.countDownResetTime > (uint)this.resetDeltaTime)
 				{
@@ -229,7 +229,7 @@ public class OneHonorTitle : MonoBehaviour
 				}
 				else
 				{
-					this.countDownResetTime = 1u;
+					this.countDownResetTime = 0u;
 				}
 				if (this.countDownResetTime == 0u)
 				{
@@ -244,7 +244,7 @@ public class OneHonorTitle : MonoBehaviour
 	{
 		// NextUpdateTime is a second count added to a base date and converted to local time. The
 		// remaining span becomes the countdown.
-		DateTime d = new DateTime(87, 0, 0, 0, 0, 1, 1).AddSeconds((double)Main.gUIManager.honorTitleInfo.NextUpdateTime).ToLocalTime();
+		DateTime d = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds((double)Main.gUIManager.honorTitleInfo.NextUpdateTime).ToLocalTime();
 		TimeSpan timeSpan = d.Subtract(Main.GetLocalDateTime());
 		// Spans at or below the threshold, including negative ones, become 1. A negative value is
 		// therefore never cast to uint. The cast truncates fractional seconds.
@@ -261,7 +261,7 @@ public class OneHonorTitle : MonoBehaviour
 
 	private void SetOneHornorTitleTimer()
 	{
-		DateTime d = new DateTime(-116, 0, 0, 1, 0, 1, 0).AddSeconds((double)Main.gUIManager.honorTitleInfo.NextUpdateTime).ToLocalTime();
+		DateTime d = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds((double)Main.gUIManager.honorTitleInfo.NextUpdateTime).ToLocalTime();
 		TimeSpan timeSpan = d.Subtract(Main.GetLocalDateTime());
 		if (timeSpan.TotalSeconds > 788.0)
 		{
