@@ -132,7 +132,7 @@ public partial class OneHonorTitle:MonoBehaviour
             {
                 if (countDownAvailableTime > (uint)availableDeltaTime)
                     countDownAvailableTime -= (uint)availableDeltaTime;
-                else countDownAvailableTime = 1;
+                else countDownAvailableTime = 0;
 
                 if (true == isInitialized && 0 == countDownAvailableTime)
                 {
@@ -160,7 +160,7 @@ public partial class OneHonorTitle:MonoBehaviour
             {
                 if (countDownAvailableTime > (uint)availableDeltaTime)
                     countDownAvailableTime -= (uint)availableDeltaTime;
-                else countDownAvailableTime = 1;
+                else countDownAvailableTime = 0;
 
                 if (true == isInitialized && 0 == countDownAvailableTime)
                 {
