@@ -24,8 +24,8 @@ public class OneRankingInfo : MonoBehaviour
 	private uint labelUserId_ ;                    // cur user id
 	private byte curType_ ;                        // cur type
 	/// <summary>
-	/// Indexed by rank minus one. initFirstRanking uses slots 0 to 2, initSecondRanking uses 1 to
-	/// 3, so this array needs at least four entries.
+	/// Indexed by rank minus one. initFirstRanking and initSecondRanking both use slots 0 to 2, so
+	/// this array needs at least three entries.
 	/// </summary>
 	public GameObject[] rankImageGO ;              // daily ranking goArr
 
@@ -173,10 +173,9 @@ public class OneRankingInfo : MonoBehaviour
 	public void initSecondRanking ( byte rowType , uint rank , StructRankingResult.bossRankingUser info , ModelScoreInfo totalUserData)
 	{
 		// only 1位2位3位
-		for( int i=1 ; i<4 ; i++ )
+		for( int i=0 ; i<3 ; i++ )
 		{
-			// This loop starts at 1, so ranks 2 to 4 light slots 1 to 3, and rank 1 lights none.
-			// Slot 0 keeps whatever state it had before.
+			// Ranks 1 to 3 light slot rank-1. Any other rank hides all three.
 			rankImageGO[i].SetActive( i == (rank-1) ? true : false ) ; 
 		}
 		
