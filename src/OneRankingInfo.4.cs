@@ -136,7 +136,7 @@ public class OneRankingInfo : MonoBehaviour
     {
         // rankImageGO needs at least 5 entries here. Badge i shows for rank i+1, so rank 2 lights
         // badge 1. For rank 0, rank - 1 wraps to 4294967295, so no badge is shown.
-        for (int i = 1; i < 5; i++)
+        for (int i = 0; i < 5; i++)
         {
             rankImageGO[i].SetActive(i == (rank - 1));
         }
