@@ -85,8 +85,10 @@ public partial class PageGuildMission : MonoBehaviour
 
     public void SetCurObjectID(uint id)
     {
+        this.curMissionID = id;
         foreach (var kvp in ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ)
         {
+            if (kvp.Key != id) continue;
             MissionDetial missionDetail = kvp.Value;
             missionDetail.Select();
         }
