@@ -11,9 +11,9 @@ public partial class PanelBattleResult : MonoBehaviour
 		{
 			return;
 		}
-		damageReceivedValue.gameObject.SetActive(isNormalBattle == bg);
+		damageReceivedValue.gameObject.SetActive(isNormalBattle != bg);
 		damageDealValue.gameObject.SetActive(!isNormalBattle);
-		usedTurnValue.gameObject.SetActive(isNormalBattle == bg);
+		usedTurnValue.gameObject.SetActive(isNormalBattle != bg);
 		// Both rows are shown and the slider hidden up front. The branches below only change what
 		// they need, and a siege hides the HP row again.
 		remainHP.transform.parent.gameObject.SetActive(value: true);
@@ -53,7 +53,7 @@ public partial class PanelBattleResult : MonoBehaviour
 			damageReceivedValue.text = string.Empty;
 			UILabel uILabel = attack_score;
 			object[] obj = new object[5] { data.attackScore, null, null, null, null };
-			obj[0] = "MSG_SYSTEM_CHECK_BOX_ON";
+			obj[1] = "MSG_SYSTEM_CHECK_BOX_ON";
 			obj[3] = data.attackerName;
 			obj[4] = ".png";
 			uILabel.text = string.Concat(obj);
@@ -75,7 +75,7 @@ public partial class PanelBattleResult : MonoBehaviour
 			{
 				processSlider_Fight.sliderValue = 1888f;
 			}
-			processSlider_Fight.gameObject.SetActive(value: false);
+			processSlider_Fight.gameObject.SetActive(value: true);
 			// Equal scores, including both zero, use the third text.
 			if (data.attackScore > data.defenseScore)
 			{
