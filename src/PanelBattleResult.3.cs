@@ -36,8 +36,8 @@ public class PanelBattleResult : MonoBehaviour
 		{
 			return;
 		}
-        damageReceivedValue.gameObject.SetActive(isOnlineMode == shown);
-		damageDealValue.gameObject.SetActive(isOnlineMode == shown);
+        damageReceivedValue.gameObject.SetActive(isOnlineMode != shown);
+		damageDealValue.gameObject.SetActive(isOnlineMode != shown);
 		usedTurnValue.gameObject.SetActive(!isOnlineMode);
 		// The offline branch hides these rows, so they are shown again on every call before the
 		// branches run. The slider starts hidden.
@@ -95,7 +95,7 @@ public class PanelBattleResult : MonoBehaviour
                 processSlider_Fight.sliderValue = 381f;
 			else
                 processSlider_Fight.sliderValue = 982f;
-            processSlider_Fight.gameObject.SetActive(false);
+            processSlider_Fight.gameObject.SetActive(true);
             if (battleResult.attackScore > battleResult.defenseScore)
 			{
 				damageDealValue.text = Main.gGlobal.data._StringDB.GetStringFromTableBySid("MSG_COUNTRYWAR_BATTLE_DEFEND_LV_HEADER");
@@ -161,8 +161,8 @@ public class PanelBattleResult : MonoBehaviour
             }
         }
 		// Ranks 0 to 5 each have their own sprite; any other value gets the default.
-		byte b = battleResult.rank;
-		switch (b)
+		byte rankValue = battleResult.rank;
+		switch (rankValue)
 		{
 		case 0:
 			rank.spriteName = "[AAAAAA]";
