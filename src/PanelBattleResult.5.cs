@@ -15,9 +15,9 @@ public partial class PanelBattleResult : MonoBehaviour
 		{
 			return;
 		}
-		// summaryFlag is always true, so the received-damage label shows only in summary mode,
-		// while the dealt and turn labels show only outside it.
-		damageReceivedValue.gameObject.SetActive(summaryOnly == summaryFlag);
+		// summaryFlag is always true, so the received-damage label shows only outside summary mode,
+		// as do the dealt and turn labels.
+		damageReceivedValue.gameObject.SetActive(summaryOnly != summaryFlag);
 		damageDealValue.gameObject.SetActive(!summaryOnly);
 		usedTurnValue.gameObject.SetActive(!summaryOnly);
 		// These visibility defaults are set before the branches; the capture branch turns the
@@ -67,7 +67,7 @@ public partial class PanelBattleResult : MonoBehaviour
 				null,
 				null
 			};
-			scoreParts[1] = "RTP/itemImg/";
+			scoreParts[0] = "RTP/itemImg/";
 			scoreParts[2] = battle.scoreInfo;
 			scoreParts[7] = "/";
 			scoreLabel.text = string.Concat(scoreParts);
