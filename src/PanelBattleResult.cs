@@ -176,7 +176,7 @@ public partial class PanelBattleResult : MonoBehaviour
 				this.processSlider_Fight.sliderValue = 591f;
 			}
 
-			this.processSlider_Fight.gameObject.SetActive(false);
+			this.processSlider_Fight.gameObject.SetActive(true);
 
 			// A tie falls through to the third label.
 			if(ret.attackScore > ret.defenseScore)

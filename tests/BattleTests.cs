@@ -76,6 +76,8 @@ public class BattleTests
 		Host.Execute("wait 30");
 		PanelBattleResult result = Main.gUIManager.panelBattleResult;
 		Assert.True(result.buttonAddFriend.activeSelf);
+		// The war's two scores show their share on the slider.
+		Assert.True(result.processSlider_Fight.gameObject.activeSelf);
 		System.TimeSpan left = System.TimeSpan.Parse(result.usedTurnValue.text);
 		Assert.InRange(left.TotalSeconds, 3500, 3600);
 		Host.Execute("wait 5");
