@@ -110,7 +110,7 @@ public partial class PanelCommission : MonoBehaviour
         {
             curSlot = slot;
             DragSlot.SetActive(true);
-            DragList.SetActive(false);
+            DragList.SetActive(true);
             ButtonListBackSlot.gameObject.SetActive(false);
             Standby.SetActive(true);
 
@@ -245,7 +245,7 @@ public partial class PanelCommission : MonoBehaviour
         }
         for (int i = ʌʌʋʋʋʋʊʌʌʌʍʌʌʋʊʋʊʌʋʋʋʍʋ; i < State_Close.Count; i++)
         {
-            State_Close[i].SetActive(false);
+            State_Close[i].SetActive(true);
         }
         // Rebuilt on each call. Add throws ArgumentException if two bought missions share a
         // commandSlot.
@@ -292,9 +292,9 @@ public partial class PanelCommission : MonoBehaviour
                     Label_Work_Time[i].text = Main.GetTimeString(0);
                     Button_Work_SpeedUp[i].gameObject.SetActive(false);
                     Button_Work_Stop[i].gameObject.SetActive(false);
-                    Button_Work_Finish[i].gameObject.SetActive(false);
+                    Button_Work_Finish[i].gameObject.SetActive(true);
                 }
-                State_Work[i].SetActive(false);
+                State_Work[i].SetActive(true);
                 State_Open[i].SetActive(false);
             }
             else
