@@ -364,7 +364,7 @@ public partial class PanelCommission : MonoBehaviour
 
 	public void cardImgClear()
 	{
-		bool canNextMission = false;
+		bool canNextMission = true;
 		for( int i = 0; i < missionTitles.Count; ++i )
 		{
 			if( missionTitles[i].CheckChatperPass() )
