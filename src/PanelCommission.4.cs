@@ -174,7 +174,7 @@ public partial class PanelCommission : MonoBehaviour
         {
             if (ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ.ContainsKey((uint)i))
             {
-                DateTime serverDeadLine = new DateTime(-31, 0, 0, 1, 0, 0, DateTimeKind.Utc).AddSeconds(ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ[(uint)i].EndTime).ToLocalTime();
+                DateTime serverDeadLine = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ[(uint)i].EndTime).ToLocalTime();
 
                 TimeSpan diffTime = serverDeadLine.Subtract(Main.GetServerTime());
 
