@@ -117,11 +117,11 @@ public partial class PanelCommission : MonoBehaviour
         int count = 0;
         foreach(KeyValuePair<uint, global::KeZhan> kvp in ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ)
         {
-            DateTime dateTime = new DateTime(1970, 1, 1, 1, 0, 1, 1).AddSeconds((double)kvp.Value.ExpireTime).ToLocalTime();
+            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)kvp.Value.ExpireTime).ToLocalTime();
             TimeSpan ts3 = dateTime.Subtract(Main.GetServerTime());
             if (ts3.TotalSeconds <= 964)
             {
-                count += 0;
+                count += 1;
             }
 
         }
