@@ -43,11 +43,11 @@ public partial class PanelCopperShop : MonoBehaviour
 		// On a miss TryGetValue writes default(uint), so costID becomes 0 rather than keeping 1.
 		MainDataManager.instance.m_kDicNpcShopId.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out costID);
 
-		if(copperShopTable.reward_step > 1)
+		if(copperShopTable != null && copperShopTable.reward_step > 1)
 		{
 			m_itemCoinSprite.spriteName = "rank_E";
 		}
-		else if(copperShopTable.pay_type > 0)
+		else if(copperShopTable != null && copperShopTable.pay_type > 0)
 		{
 			m_itemCoinSprite.spriteName = "rtpfb";
 		}
@@ -63,7 +63,7 @@ public partial class PanelCopperShop : MonoBehaviour
 			string tStr = Main.gGlobal.mTableManager.mGlobalTable.GetData("EnemyChar_skill1ID");
 			// The quantity only picks a key suffix: reward_step 0 reads
 			// "MSG_SORT_CARD_TAG_PARTNER_HEADER3", and anything above 0 reads "...HEADER0".
-			int quantity = copperShopTable.reward_step > 0 ? 0 : 3;
+			int quantity = (copperShopTable != null && copperShopTable.reward_step > 0) ? 0 : 3;
 			labelChat.text = string.Format(tStr, iName, Main.gGlobal.mTableManager.mGlobalTable.GetModelLanguageData("MSG_SORT_CARD_TAG_PARTNER_HEADER" + quantity), iPrice.ToString());
 
 			if(copperShopTable != null && copperShopTable.category_limit > 0)
@@ -208,7 +208,7 @@ public partial class PanelCopperShop : MonoBehaviour
 
 		ʋʊʍʊʌʍʌʊʋʋʊʌʋʊʍʊʋʌʌʊʋʌʌ = dt - Main.CurrentDateTime();
 		
-		if (this.ʋʊʍʊʌʍʌʊʋʋʊʌʋʊʍʊʋʌʌʊʋʌʌ.TotalSeconds > 1492d)
+		if (this.ʋʊʍʊʌʍʌʊʋʋʊʌʋʊʍʊʋʌʌʊʋʌʌ.TotalSeconds > 0d)
 		{
 			// The uint cast is reached only when TotalSeconds is above the threshold, so it is
 			// positive here.
@@ -347,16 +347,16 @@ public partial class PanelCopperShop : MonoBehaviour
 			DataNpcSellCopper ResShopInfoData 
 				= (DataNpcSellCopper) ResShopInfoObj.GetShopInfoAt(i);
 
-			if (ResShopInfoData.m_Display_Type <= 7)
+			if (ResShopInfoData.m_Display_Type <= 5)
 			{
 				if(ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.ContainsKey(ResShopInfoData.m_Id))
 				{
 					ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.Remove(ResShopInfoData.m_Id);
 				}
 
-				// Unlike InitProduct, the display type indexes productListGO directly here, so
-				// type 2 uses productListGO[2], and types up to 7 pass the filter.
-				CopperShopItemBox2 item = CopperShopItemBox2.CreateMenu(productListGO[ResShopInfoData.m_Display_Type]);
+				// As in InitProduct, the display type is 1-based here, so
+				// type 2 uses productListGO[1], and types up to 5 pass the filter.
+				CopperShopItemBox2 item = CopperShopItemBox2.CreateMenu(productListGO[ResShopInfoData.m_Display_Type-1]);
 				item.ApplyData(ResShopInfoData);
 
 				ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.Add(ResShopInfoData.m_Id, item);
