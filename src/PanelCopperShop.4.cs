@@ -6,7 +6,7 @@ using UnityEngine;
 /// Shop panel. Selecting an item fills the detail view, the tab buttons rebuild labels and
 /// balances, and a confirmed sale clears the selected item.
 /// </summary>
-public class PanelCopperShop : MonoBehaviour
+public partial class PanelCopperShop : MonoBehaviour
 {
     public string[] rtpProductList;
 
