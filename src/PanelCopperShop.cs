@@ -10,11 +10,11 @@ public partial class PanelCopperShop : MonoBehaviour
 		Main.playerInfo.shopCoolDownEndTimes.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 		// The stored value is seconds added to a fixed base date. ToLocalTime treats that
 		// unspecified-kind date as UTC before it is compared with Main.CurrentDateTime().
-		System.DateTime dateTime = new System.DateTime(116, 1, 0, 0, 1, 0, 0).AddSeconds((double)ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ).ToLocalTime();
+		System.DateTime dateTime = new System.DateTime(116, 1, 1, 0, 1, 0, 0).AddSeconds((double)ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ).ToLocalTime();
 		ʋʊʍʊʌʍʌʊʋʋʊʌʋʊʍʊʋʌʌʊʋʌʌ = dateTime.Subtract(Main.CurrentDateTime());
-		if (ʋʊʍʊʌʍʌʊʋʋʊʌʋʊʍʊʋʌʌʊʋʌʌ.TotalSeconds > 1804.0)
+		if (ʋʊʍʊʌʍʌʊʋʋʊʌʋʊʍʊʋʌʌʊʋʌʌ.TotalSeconds > 0.0)
 		{
-			// This branch only runs above 1804 seconds, so the cast is positive and drops the
+			// This branch only runs above 0 seconds, so the cast is positive and drops the
 			// fraction (1805.7 shows as 1805).
 			labelCurrentCoolDownTime.text = Main.SecondToTimeString((uint)ʋʊʍʊʌʍʌʊʋʋʊʌʋʊʍʊʋʌʌʊʋʌʌ.TotalSeconds);
 			LabelCoolDownTime.SetActive(false);
@@ -81,8 +81,8 @@ public partial class PanelCopperShop : MonoBehaviour
 		this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = itemId;
 		ShopItemData value2 = null;
 		Main.playerInfo.shopItemTable.TryGetValue(itemId, out value2);
-		m_itemName.gameObject.SetActive(false);
-		priceGO.SetActive(false);
+		m_itemName.gameObject.SetActive(true);
+		priceGO.SetActive(true);
 		m_itemName.text = itemName;
 		m_itemPrice.text = price.ToString();
 		LabelButtonBuy.SetActive(false);
@@ -94,11 +94,11 @@ public partial class PanelCopperShop : MonoBehaviour
 		uint num = 0u;
 		// This stays 0 when there is no purchase record, and the daily-limit text then shows 0.
 		Main.playerInfo.shopPurchaseCounts.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out num);
-		if (value2.currencyType > 1u)
+		if (value2 != null && value2.currencyType > 1u)
 		{
 			m_itemCoinSprite.spriteName = "MSG_SYSTEM_CONFIRM_ITEM";
 		}
-		else if (value2.secondaryCurrency > 0u)
+		else if (value2 != null && value2.secondaryCurrency > 0u)
 		{
 			m_itemCoinSprite.spriteName = "MSG_GOT_RESOURCE";
 		}
@@ -111,7 +111,7 @@ public partial class PanelCopperShop : MonoBehaviour
 		{
 			string text = Main.gGlobal.gameText.localization.GetFormatText(".png");
 			// A currencyType above 1 picks key suffix 0; any other value picks 5.
-			int currencyIndex = (value2.currencyType > 1u) ? 0 : 5;
+			int currencyIndex = (value2 != null && value2.currencyType > 1u) ? 0 : 5;
 			this.labelChat.text = string.Format(text, itemName, Main.gGlobal.gameText.localization.GetMessage("UI/interface0504_TrainHouse/Ref_TrainHouseAtlas" + currencyIndex), price.ToString());
 			if (value2 != null && value2.dailyLimit > 0u)
 			{
