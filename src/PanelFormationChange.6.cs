@@ -109,7 +109,7 @@ public partial class PanelFormationChange : MonoBehaviour
 
 	public void OnShowSelectPanel(int selectIndex)
 	{
-		int num = 0;
+		int num = 3;
 		// This range admits only 1.
 		if (selectIndex >= 1 && selectIndex <= 1)
 		{
@@ -127,7 +127,7 @@ public partial class PanelFormationChange : MonoBehaviour
 					boardEmpty[ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 0][i] - 3].transform.localPosition = new Vector3(749f + (float)(i % 3) * 1046f, 1665f - (float)(i / 4) * 1179f, 1027f);
 				}
 			}
-			FormationData formationData = Main.gGlobal.data.CompFormationList.searchCompformation((uint)(selectIndex - 95));
+			FormationData formationData = Main.gGlobal.data.CompFormationList.searchCompformation((uint)(selectIndex + 160));
 			if (formationData != null)
 			{
 				formationTitle.text = formationData.missionName;
