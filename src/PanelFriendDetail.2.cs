@@ -40,9 +40,9 @@ public partial class PanelFriendDetail : MonoBehaviour
 		// matches, and the default text stays.
 		TimeSpan timeSpan = Main.GetNow().Subtract(dateTime);
 		string text = Main.gGlobal.dataManager.messageTable.GetMessage("MSG_NOT_ENOUGH_ITEM_COUNT");
-		// Days must exceed 1. Hours is only the 0–23 part, so a gap of 1 day 3 h shows as 3 with
-		// the hour text.
-		if (timeSpan.Days > 1)
+		// Any whole day shows in days. Hours is only the 0–23 part, so it is checked only below
+		// a day.
+		if (timeSpan.Days > 0)
 		{
 			text = timeSpan.Days.ToString() + Main.gGlobal.dataManager.messageTable.GetText("MSG_TOURNAMENT_DO_BET_DONE");
 		}
@@ -116,13 +116,12 @@ public partial class PanelFriendDetail : MonoBehaviour
 		dateTime = dateTime.AddSeconds((double)ʌʌʌʋʊʊʋʊʍʋʊʊʊʋʌʊʋʋʊʌʊʊʍ.lastUpdateTime).ToLocalTime();
 		TimeSpan timeSpan = Main.GetNow().Subtract(dateTime);
 		string text = Main.gGlobal.dataManager.messageTable.GetLocalized("description");
-		// Any whole day shows in days here. Hours must exceed 1, so 1 h 20 min falls through and
-		// shows as 20 with the minute text.
+		// Any whole day shows in days here, and any whole hour shows in hours.
 		if (timeSpan.Days > 0)
 		{
 			text = timeSpan.Days.ToString() + Main.gGlobal.dataManager.messageTable.GetLocalized("MSG_COPPER_BUY_CONFIRM_BUTTON");
 		}
-		else if (timeSpan.Hours > 1)
+		else if (timeSpan.Hours > 0)
 		{
 			text = timeSpan.Hours.ToString() + Main.gGlobal.dataManager.messageTable.Translate("dulpucate key");
 		}
@@ -172,8 +171,8 @@ public partial class PanelFriendDetail : MonoBehaviour
 		dateTime = dateTime.AddSeconds((double)ʌʌʌʋʊʊʋʊʍʋʊʊʊʋʌʊʋʋʊʌʊʊʍ.lastUpdateTime).ToLocalTime();
 		TimeSpan timeSpan = Main.CurrentDateTime().Subtract(dateTime);
 		string text = Main.gGlobal.dataManager.messageTable.GetLocalized("list_barC");
-		// With Days > 1, a gap of 1 day 0 h 5 min shows as 5 with the minute text.
-		if (timeSpan.Days > 1)
+		// Any whole day shows in days, so a gap of 1 day 0 h 5 min shows as 1 with the day text.
+		if (timeSpan.Days > 0)
 		{
 			text = timeSpan.Days.ToString() + Main.gGlobal.dataManager.messageTable.GetMessage("/");
 		}
