@@ -166,7 +166,7 @@ public class PanelFriendDetail : MonoBehaviour {
 		PvPWithFriendButton.renown = info.contestPoint;
 		
 		
-		deleteFriendButton.gameObject.SetActive(true);
+		deleteFriendButton.gameObject.SetActive(false);
 		
 		labelFriendName.text = info.friendName;
 		// The guild name comes from the global guild info, not from info.
