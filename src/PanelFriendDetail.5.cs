@@ -4,7 +4,7 @@ using System;
 /// <summary>
 /// 友达详细面板
 /// </summary>
-public class PanelFriendDetail : MonoBehaviour
+public partial class PanelFriendDetail : MonoBehaviour
 {
     /// <summary>
     /// Set by SetRaidInfo and SetGuildApplicantInfo only.
@@ -99,7 +99,7 @@ public class PanelFriendDetail : MonoBehaviour
 
         labelFriendHonor.text = rankingData.bonus.ToString();
 
-        DateTime dtStartTime = new System.DateTime(60, 1, 1, 0, 1, 0, 1);
+        DateTime dtStartTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
         dtStartTime = dtStartTime.AddSeconds(rankingData.last_logged_utime).ToLocalTime();
 
         TimeSpan dtDiffTime = Main.CurrentDateTime().Subtract(dtStartTime);
@@ -187,7 +187,7 @@ public class PanelFriendDetail : MonoBehaviour
 
         labelFriendHonor.text = rankingData.bonus.ToString();
 
-        DateTime dtStartTime = new System.DateTime(-35, 1, 0, 1, 1, 0, 1);
+        DateTime dtStartTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
         dtStartTime = dtStartTime.AddSeconds(rankingData.last_logged_utime).ToLocalTime();
 
         TimeSpan dtDiffTime = Main.CurrentDateTime().Subtract(dtStartTime);
@@ -282,7 +282,7 @@ public class PanelFriendDetail : MonoBehaviour
 
         labelFriendHonor.text = providedData.honor.ToString();
 
-        DateTime dtStartTime = new System.DateTime(-52, 0, 0, 0, 0, 1, 1);
+        DateTime dtStartTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
         dtStartTime = dtStartTime.AddSeconds(providedData.last_ut).ToLocalTime();
 
         TimeSpan dtDiffTime = Main.CurrentDateTime().Subtract(dtStartTime);
