@@ -41,10 +41,10 @@ public partial class PanelFriendDetail : MonoBehaviour
 		sendFriendMailButton.friendName = ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.name;
 		
 		fightWithFriendButton.friendID = ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.uid;
-		fightWithFriendButton.isGuild = true;
+		fightWithFriendButton.isGuild = false;
 		
 		PvPWithFriendButton.friendID = ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.uid;
-		PvPWithFriendButton.isGuild = true;
+		PvPWithFriendButton.isGuild = false;
 		PvPWithFriendButton.name = ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.name;
 		// The head icon uses avatar only when portraitOverride is 0 and avatar is set. Otherwise
 		// it uses avatar2.
