@@ -37,7 +37,7 @@ public class PanelFriendDetail : MonoBehaviour
 		PvPWithFriendButton.friendID = friendData.uid;
 		PvPWithFriendButton.isGuild = true;
 		PvPWithFriendButton.name = friendData.nickName;
-		PvPWithFriendButton.headIconID = friendData.guildMemberLevel == 0 && friendData.guildBaseId != 0 ? friendData.guildBaseId : friendData.headIconId;
+		PvPWithFriendButton.headIconID = friendData.guildMemberLevel == 1 && friendData.guildBaseId != 0 ? friendData.guildBaseId : friendData.headIconId;
 		PvPWithFriendButton.renown = friendData.renown;
 		// Re-enabled on every Init, so each profile starts with deletion available.
 		deleteFriendButton.gameObject.SetActive(true);
@@ -103,7 +103,7 @@ public class PanelFriendDetail : MonoBehaviour
 		TweenPosition tweenPosition = tweenPanel.GetComponent<TweenPosition>();
 		tweenPosition.Play(true);
 		var tweenAlpha = blackPanel.GetComponent<TweenAlpha>();
-		tweenAlpha.Play(false);
+		tweenAlpha.Play(true);
 	}
 
 	public void Hide()
