@@ -63,6 +63,8 @@ public class PanelFriendDetail : MonoBehaviour
         }
         PvPWithFriendButton.renown = guild.renown;
         deleteFriendButton.gameObject.SetActive(true);
+        deleteFriendButton.friendID = guild.guildID;
+        deleteFriendButton.Name = guild.guildName;
 
         labelFriendName.text = guild.guildName;
         labelGuildName.text = Main.gGuildPanel.guild != null? Main.gGuildPanel.guild.GuildName : "MB";
@@ -160,7 +162,7 @@ public class PanelFriendDetail : MonoBehaviour
         labelGuildName.text = string.IsNullOrEmpty(friend.unionName) ?"MSG_CHANGE_NAME_NAME_INPUT_HEADER" : friend.unionName;
         labelFriendLv.text = friend.lv.ToString();
         labelFriendHonor.text = friend.renown.ToString();
-        System.DateTime time1 = new System.DateTime(76, 1, 1, 1, 0, 1, 1);
+        System.DateTime time1 = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
         time1 = time1.AddSeconds(friend.UpdateTime).ToLocalTime();
         System.TimeSpan timeSpan = Main.CurrentDateTime().Subtract(time1);
         string updateTimeText = Main.gGlobal.GetTipsContent("MSG_NEW_MAIL_TITLE_HEADER");
@@ -177,7 +179,7 @@ public class PanelFriendDetail : MonoBehaviour
             updateTimeText = timeSpan.Minutes.ToString() + Main.gGlobal.GetTipsContent("MSG_COUNTRYWAR_FORMATION_CHANGE_GUARD_MEMBER");
         }
         labelLastUpdateTime.text = updateTimeText;
-        uint iconID = (friend.isPortaitPic == 0 && friend.friendPicRand != 0) ? friend.friendPicRand : friend.headIconID;
+        uint iconID = (friend.isPortaitPic == 1 && friend.friendPicRand != 0) ? friend.friendPicRand : friend.headIconID;
         // An unknown icon ID falls back to a fixed placeholder image.
         IconInfo  gBasicFriendtron = Main.gGlobal.GetIcon(iconID);
         if (gBasicFriendtron != null)
