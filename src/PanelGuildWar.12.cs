@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public class PanelGuildWar : MonoBehaviour
+public partial class PanelGuildWar : MonoBehaviour
 {
     public IEnumerator PanelFade(GameObject panel, bool active, float fadeTime)
     {
