@@ -20,8 +20,8 @@ public partial class PanelGuildWar : MonoBehaviour
 		Main.gUIManager.panelGuildGO.SetActive(true);
 		Main.gUIManager.panelGuild.InitInfo();
 		Main.gUIManager.panelGuild.Reset();
-		Main.gUIManager.panelGuild.ShowInfoPanel(false);
-		Main.gUIManager.panelGuild.Checkbox_Info.isChecked = false;
+		Main.gUIManager.panelGuild.ShowInfoPanel(true);
+		Main.gUIManager.panelGuild.Checkbox_Info.isChecked = true;
 		Main.gUIManager.panelGuild.SwapInfoPage(
 				Main.gUIManager.panelGuild.page_Info_GO);
 
