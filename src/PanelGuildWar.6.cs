@@ -310,7 +310,8 @@ public partial class PanelGuildWar : MonoBehaviour
 				Main.gUIManager.PopupWarAnim.Set_AnimationState(1,Main.player.guildWarData.warRecorddata.war_result_desc 
 				                                          + Main.player.guildWarData.warRecorddata.connectString,
 				                                          Main.player.guildWarData.warRecorddata.warEndMsg);
-				ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = true;
+				ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = false;
+				ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ = 0f;
 			}
 		}
 		
