@@ -64,14 +64,14 @@ public partial class PanelGuildWar : MonoBehaviour
         // chapter opened.
         if (GuildWarState == GUILD_WAR_STATE.GW_STATE_BUILD_END || GuildWarState == GUILD_WAR_STATE.GW_STATE_IDLE || GuildWarState == GUILD_WAR_STATE.GW_STATE_BUILD)
         {
-            if(Main.gUIManager.GuildWarPanel_Info.honorTitleList[3] != null)
+            if(Main.gUIManager.GuildWarPanel_Info.honorTitleList[5] != null)
             {
                 Main.gUIManager.GuildWarPanel_Info.OpenDefendChapter(Main.gUIManager.GuildWarPanel_Info.honorTitleList[5].chapterID);
             }
         }
         else if (GuildWarState == GUILD_WAR_STATE.GW_STATE_FIGHT_END || GuildWarState == GUILD_WAR_STATE.GW_STATE_FIGHT)
         {
-            if (Main.gUIManager.GuildWarPanel_Info.honorTitleList[1] != null)
+            if (Main.gUIManager.GuildWarPanel_Info.honorTitleList[0] != null)
             {
                 Main.gUIManager.GuildWarPanel_Info.OpenDefendEndChapter(Main.gUIManager.GuildWarPanel_Info.honorTitleList[0].chapterID);
             }
@@ -164,15 +164,15 @@ public partial class PanelGuildWar : MonoBehaviour
         // Only the listed phases open a chapter. Any other state leaves the town page without one.
         if (GuildWarState == GUILD_WAR_STATE.GW_STATE_FIGHT || GuildWarState == GUILD_WAR_STATE.GW_STATE_IDLE || GuildWarState == GUILD_WAR_STATE.GW_STATE_READY)
         {
-            // honorTitleList must have at least eight entries here, or indexing throws.
-            if (Main.gUIManager.GuildWarPanel_Info.honorTitleList[7] != null)
+            // honorTitleList must have at least two entries here, or indexing throws.
+            if (Main.gUIManager.GuildWarPanel_Info.honorTitleList[1] != null)
             {
                 Main.gUIManager.GuildWarPanel_Info.OpenTownChapter(Main.gUIManager.GuildWarPanel_Info.honorTitleList[1].chapterID);
             }
         }
         else if (GuildWarState == GUILD_WAR_STATE.GW_STATE_FIGHT_END || GuildWarState == GUILD_WAR_STATE.GW_STATE_END)
         {
-            if (Main.gUIManager.GuildWarPanel_Info.honorTitleList[2] != null)
+            if (Main.gUIManager.GuildWarPanel_Info.honorTitleList[0] != null)
             {
                 Main.gUIManager.GuildWarPanel_Info.OpenTownEndChapter(Main.gUIManager.GuildWarPanel_Info.honorTitleList[0].chapterID);
             }
@@ -263,7 +263,7 @@ public partial class PanelGuildWar : MonoBehaviour
     private void UnregisterNetEvents()
     {
 
-        MyNet.OnGuildWarEvent -= new Action<uint>(OnGuildWarInfoEvent);
+        MyNet.OnGuildWarEvent -= new Action<uint>(OnGuildWarNetEvent);
         MyNet.OnNetEvent -= new Action<uint>(GuildWarUpdateEvent);
         // Normal BGM is restored only when no alert popup is open, so the alert keeps its own
         // audio.
