@@ -335,12 +335,12 @@ public partial class PanelGuildWar : MonoBehaviour
 		MainPopup.onButtonClick = MainPopup_Clicked;
 		TowerPopup[0].onButtonClick = TowerPopup0_Clicked;
 		TowerPopup[1].onButtonClick = TowerPopup1_Clicked;
-		TowerPopup[7].onButtonClick = TowerPopup2_Clicked;
-		TowerPopup[5].onButtonClick = TowerPopup3_Clicked;
-		TowerPopup[5].onButtonClick = TowerPopup4_Clicked;
-		TowerPopup[7].onButtonClick = TowerPopup5_Clicked;
+		TowerPopup[2].onButtonClick = TowerPopup2_Clicked;
+		TowerPopup[3].onButtonClick = TowerPopup3_Clicked;
+		TowerPopup[4].onButtonClick = TowerPopup4_Clicked;
+		TowerPopup[5].onButtonClick = TowerPopup5_Clicked;
 		TowerPopup[6].onButtonClick = TowerPopup6_Clicked;
-		TowerPopup[1].onButtonClick = TowerPopup7_Clicked;
+		TowerPopup[7].onButtonClick = TowerPopup7_Clicked;
 		FrontEffect[1].onButtonClick = GuildWarTimePageClosed;
 		FrontEffect[1].onButtonClick = CloseGuildWarTimerPage;
 		FrontEffect[5].onButtonClick = GuildWarTimePageClosed;
