@@ -64,7 +64,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		}
 
 		// 자식 오브젝트 삭제
-		Utility.DestroyGameObject(Grid_Info_Fight_ourselves.transform);
+		Utility.DestroyChildren(Grid_Info_Fight_ourselves.transform);
 		// Destroyed objects stay until the end of the frame, so children are detached first to
 		// keep Reposition from laying them out.
 		Grid_Info_Fight_ourselves.transform.DetachChildren();
@@ -86,7 +86,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
 			if(TopGuildInfo.ElementAt(i).Key == Main.instance.mMyInfo.mName)
 			{
-				Label_Info_Fight_MyRank.text = string.Format(Main.gGlobal.mDataManager.mTextTable.GetText("RTP_Enemy"), i);
+				Label_Info_Fight_MyRank.text = string.Format(Main.gGlobal.mDataManager.mTextTable.GetText("RTP_Enemy"), i + 1);
 				Label_Info_Fight_MyName.text = TopGuildInfo.ElementAt(i).Key;
 				Label_Info_Fight_MyScore.text = TopGuildInfo.ElementAt(i).Value.Score.ToString();
 				Label_Info_Fight_MyUp.text = TopGuildInfo.ElementAt(i).Value.Up.ToString();
@@ -112,7 +112,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		}
 
 		// 적진영 GuildUser List UI 갱신
-		for (int i = 1; i < BottomGuildInfo.Count; i++)
+		for (int i = 0; i < BottomGuildInfo.Count; i++)
 		{
 			OneRankingGuildWar RRS = OneRankingGuildWar.SetEnemyUI(Grid_Info_Fight_enemy.gameObject);
 			RRS.setEnemyData((uint)(i + 1), BottomGuildInfo.ElementAt(i).Key, BottomGuildInfo.ElementAt(i).Value.Rank, BottomGuildInfo.ElementAt(i).Value.Score, BottomGuildInfo.ElementAt(i).Value.Up,
