@@ -212,7 +212,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
                     // uuNum counts the town row plus its matching items and sets the height of the
                     // base. With two items uuNum is 3, so the height is 109*3-2 = 325.
                     int uuNum = 1;
-                    for (int i = 1; i < list1.Count; i++)
+                    for (int i = 0; i < list1.Count; i++)
                     {
                         if (list1[i] == item.Value.MegerID)
                         {
@@ -231,7 +231,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
                     int uuNum = 1;
                     for (int i = 0; i < list1.Count; i++)
                     {
-                        if (list1[i] == item.Value.MegerID + 1)
+                        if (list1[i] == item.Value.MegerID)
                         {
                             GuildWarInfoBuildItem oneInfoItem = GuildWarInfoBuildItem.InitEnemyMenu(this.Grid_Info_Build_enemy.gameObject, new Vector3(101f, 361f, 809f));
                             oneInfoItem.SetEnemyData(list2[i], list3[i]);
