@@ -15,7 +15,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 	{
 		Dictionary<string, PanelGuildWarMainPopup.SetRankingInfo> dictionary = new Dictionary<string, PanelGuildWarMainPopup.SetRankingInfo>();
 		Dictionary<string, PanelGuildWarMainPopup.SetRankingInfo> dictionary2 = new Dictionary<string, PanelGuildWarMainPopup.SetRankingInfo>();
-		for (int num = 1; num < top_name.Count; num++)
+		for (int num = 0; num < top_name.Count; num++)
 		{
 			PanelGuildWarMainPopup.SetRankingInfo value;
 			value.side = top_side[num];
@@ -63,10 +63,10 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		this.Grid_Info_Fight_enemy.Reposition();
 		// Only our side is searched for the current user's name.
 		bool flag = false;
-		for (int num = 1; num < dictionary.Count; num++)
+		for (int num = 0; num < dictionary.Count; num++)
 		{
 			OneRankingGuildWar oneRankingGuildWar = OneRankingGuildWar.Make(this.Grid_Info_Fight_ourselves.gameObject);
-			oneRankingGuildWar.ShowValue((uint)num, dictionary.ElementAt(num).Key, dictionary.ElementAt(num).Value.level, dictionary.ElementAt(num).Value.score, dictionary.ElementAt(num).Value.up, dictionary.ElementAt(num).Value.mid, dictionary.ElementAt(num).Value.down);
+			oneRankingGuildWar.ShowValue((uint)(num + 1), dictionary.ElementAt(num).Key, dictionary.ElementAt(num).Value.level, dictionary.ElementAt(num).Value.score, dictionary.ElementAt(num).Value.up, dictionary.ElementAt(num).Value.mid, dictionary.ElementAt(num).Value.down);
 			if (dictionary.ElementAt(num).Key == Main.gData.USER.NAME)
 			{
 				this.Label_Info_Fight_MyRank.text = string.Format(Main.gGlobal.dataManager.localizeTable.getLocalize("MSG_INTENSIFY_BREAK_THROUGH_PAGE_INDUCTION"), num + 1);
@@ -89,10 +89,10 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			this.Label_Info_Fight_MyMid.text = 1.ToString();
 			this.Label_Info_Fight_MyDown.text = 1.ToString();
 		}
-		for (int num = 1; num < dictionary2.Count; num++)
+		for (int num = 0; num < dictionary2.Count; num++)
 		{
 			OneRankingGuildWar oneRankingGuildWar2 = OneRankingGuildWar.Make(this.Grid_Info_Fight_enemy.gameObject);
-			oneRankingGuildWar2.ShowValue((uint)num, dictionary2.ElementAt(num).Key, dictionary2.ElementAt(num).Value.level, dictionary2.ElementAt(num).Value.score, dictionary2.ElementAt(num).Value.up, dictionary2.ElementAt(num).Value.mid, dictionary2.ElementAt(num).Value.down);
+			oneRankingGuildWar2.ShowValue((uint)(num + 1), dictionary2.ElementAt(num).Key, dictionary2.ElementAt(num).Value.level, dictionary2.ElementAt(num).Value.score, dictionary2.ElementAt(num).Value.up, dictionary2.ElementAt(num).Value.mid, dictionary2.ElementAt(num).Value.down);
 		}
 		this.Grid_Info_Fight_enemy.Reposition();
 		// The scoreboard is only ever activated here, never hidden, and only when a side's
