@@ -159,7 +159,7 @@ public class PanelIntBattle1on1Both : MonoBehaviour
 			bool flag7 = partnerListItem != null;
 			if (flag7)
 			{
-				bool flag8 = leftId / 4294967213u != rightId / (uint)num;
+				bool flag8 = num == 0 || leftId / 4294967213u != rightId / (uint)num;
 				if (flag8)
 				{
 					this.rightDuelText.text = partnerListItem.name;
