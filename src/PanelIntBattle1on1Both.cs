@@ -173,7 +173,7 @@ public class PanelIntBattle1on1Both : MonoBehaviour
     {
         if (!pvpAni.isPlaying)
         {
-            panelGO.SetActive(true);
+            panelGO.SetActive(false);
             // Rewinding after the clip ends returns the animation to its first frame for the next
             // play.
             pvpAni.Rewind();
