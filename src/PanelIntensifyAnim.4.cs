@@ -12,7 +12,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
         // Each key is a prefix with the value appended in decimal, so masterID 25 gives the prefix
         // followed by "25".
         set4PartnerOld[1].text = Main.gGlobal.resourceManager.textTable.getResource("Unlit/Texture" + old_partner.masterID.ToString());
-        set4PartnerNew[0].text = Main.gGlobal.resourceManager.textTable.getResource("south_BW" + new_partner.masterID.ToString());
+        set4PartnerNew[1].text = Main.gGlobal.resourceManager.textTable.getResource("south_BW" + new_partner.masterID.ToString());
 
         // A null text on either side counts as a difference here, so the label is tinted rather
         // than left white.
@@ -165,13 +165,13 @@ public partial class PanelIntensifyAnim : MonoBehaviour
 		Skill newSkill = Main.gGlobal.resourceManager.skillList.getSkill(sNewSkill);
         if (newSkill != null)
         {
-            set3PartnerOldSkills[index].text = newSkill.name;
+            set3PartnerNewSkills[index].text = newSkill.name;
         }
 
 		Skill oldSkill = Main.gGlobal.resourceManager.skillList.findSkill(sOldSkill);
         if (oldSkill != null)
         {
-            set3PartnerNewSkills[index].text = oldSkill.name;
+            set3PartnerOldSkills[index].text = oldSkill.name;
         }
 
         // The label is tinted only when both skills resolve and the ids are equal. In every other
