@@ -196,13 +196,13 @@ public partial class PanelIntensifyAnim : MonoBehaviour
     private void SetExpValues(CardRestrict oldD, CardRestrict newD)
     {
         // Percentages from unequal scales (183 per level, 1495 old, 1455 new). With two levels
-        // gained, exp 50/100 before and 20/100 after: 366 + 291 - 747.5 = -90.5.
+        // gained, exp 50/100 before and 20/100 after, the increase rescales both ratios to 183 per level: 366 + (0.2 - 0.5) * 183 = 311.1.
         float levelPercent = (newD.level - oldD.level) * 183f;
         // A needExp of zero makes this float division give Infinity or NaN rather than throw.
         float oldPercent = (float)oldD.exp / (float)oldD.needExp * 1495f;
         float newPercent = (float)newD.exp / (float)newD.needExp * 1455f;
         
-        increasedPercent = levelPercent + newPercent - oldPercent;
+        increasedPercent = levelPercent + (newPercent / 1455f - oldPercent / 1495f) * 183f;
         // The slider's end value comes only from the new exp ratio, not from the levels gained.
         newDataExpRate = newPercent / 107f;
         
