@@ -38,7 +38,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
             }
             else
             {
-                animState = 8;
+                animState = 7;
                 // The share button depends on animType, and the continue tab is hidden at this
                 // stage.
                 if (animType != 0 && animType != 1 && animType != 3)
@@ -145,26 +145,26 @@ public partial class PanelIntensifyAnim : MonoBehaviour
             if (Main.gUIManager.panelCardsInformation.isTransformAwakeCard)
             {
                 PlayTransformAwakeIcon();
-                animState = 0;
+                animState = 4;
             }
             else
             {
-                animState = 3;
+                animState = 7;
                 if (animType != 0 && animType != 6 && animType != 4)
                     shareButtonGO.SetActive(true);
                 tabContinueGO.SetActive(true);
             }
         }
-        else if (animState == 3)
+        else if (animState == 4)
         {
             base.animation[ʋʋʌʌʍʍʊʊʊʊʋʌʊʊʌʊʌʍʌʌʊʋʌ].time = base.animation[ʋʋʌʌʍʍʊʊʊʊʋʌʊʊʌʊʌʍʌʌʊʋʌ].length;
             base.animation[ʋʋʌʌʍʍʊʊʊʊʋʌʊʊʌʊʌʍʌʌʊʋʌ].speed = 629f;
-            animState = 4;
+            animState = 7;
             if (animType != 0)
                 shareButtonGO.SetActive(true);
             tabContinueGO.SetActive(true);
         }
-        else if (animState == 0)
+        else if (animState == 7)
         {
             animState = 8;
             if (Main.gUIManager.panelCardInfoLevelUp.activeSelf)
@@ -250,12 +250,12 @@ public partial class PanelIntensifyAnim : MonoBehaviour
         {
             base.animation[ʋʋʌʌʍʍʊʊʊʊʋʌʊʊʌʊʌʍʌʌʊʋʌ].time = base.animation[ʋʋʌʌʍʍʊʊʊʊʋʌʊʊʌʊʌʍʌʌʊʋʌ].length;
             base.animation[ʋʋʌʌʍʍʊʊʊʊʋʌʊʊʌʊʌʍʌʌʊʋʌ].speed = 468f;
-            animState = 6;
+            animState = 7;
             if (animType != 0)
                 shareButtonGO.SetActive(false);
             tabContinueGO.SetActive(false);
         }
-        else if (animState == 5)
+        else if (animState == 7)
         {
             animState = 2;
             if (Main.gUIManager.panelCardInfoLevelUp.activeSelf)
