@@ -84,7 +84,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
 		{
 			if (animType == 0)
 			{
-				animState = 0;
+				animState = 1;
 				tabContinueActive = false;
 				StartCoroutine(PlaySE());
 			}
