@@ -268,6 +268,7 @@ public partial class PanelIntensity : MonoBehaviour
 	{
 		Protocol.AddBeginListener(new System.Action<uint>(this.OnProtocolBegin));
 		Protocol.End -= new System.Action<uint>(this.OnProtocolEnd);
+		Protocol.End += new System.Action<uint>(this.OnProtocolEnd);
 	}
 
 	/// <summary>
