@@ -390,6 +390,7 @@ public partial class PanelIntensity : MonoBehaviour
 
         if (!string.IsNullOrEmpty(info.trainGetSuppress))
         {
+            i_desc.gameObject.SetActive(true);
             i_desc.text = Main.gGlobal.mBaseDataMgr.mLocalization.GetErrorText("MSG_TRAIN_HOUSE_START_TRAIN_ERROR_NO_ARMY_TRAIN_ID") + "/" + info.trainGetSuppress;
             // Skills start below the description: its preferred height plus a fixed gap. When the
             // description is hidden, they start at its old position.
