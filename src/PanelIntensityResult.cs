@@ -51,7 +51,7 @@ public class PanelIntensityResult : MonoBehaviour
 			upLvSprite.enabled = false;
 			upLvAni.enabled = true;
 		}else {
-			nextInfo.enabled = true;
+			nextInfo.enabled = false;
 			upLvSprite.enabled = true;
 			upLvAni.enabled = false;
 		}
