@@ -92,7 +92,7 @@ public partial class PanelMainPartner : MonoBehaviour
 				// The material is created once and reused on later refreshes.
 				if(cardImg[k].material == null) { cardImg[k].material = new Material(Shader.Find("/")); }
 				cardImg[k].enabled = false;
-				Main.gImgManager.LoadUIImage(ImageManager.imagePath, summoninfo.mainInfo.cardimageid + " ", cardImg[k]);
+				if(summoninfo.mainInfo != null) Main.gImgManager.LoadUIImage(ImageManager.imagePath, summoninfo.mainInfo.cardimageid + " ", cardImg[k]);
 				if(summoninfo.mainInfo != null)
 				{
 					nameLabel[k].enabled = false;
@@ -118,7 +118,7 @@ public partial class PanelMainPartner : MonoBehaviour
 			{
 				if(cardImgB[k].material == null) { cardImgB[k].material = new Material(Shader.Find(" Lv")); }
 				cardImgB[k].enabled = true;
-				Main.gImgManager.LoadUITexture(ImageManager.imagePath, summoninfob.mainInfo.cardimageid + "dailymission_rewardimg", cardImgB[k]);
+				if(summoninfob.mainInfo != null) Main.gImgManager.LoadUITexture(ImageManager.imagePath, summoninfob.mainInfo.cardimageid + "dailymission_rewardimg", cardImgB[k]);
 				if(summoninfob.mainInfo != null)
 				{
 					nameLabelB[k].enabled = false;
@@ -142,7 +142,7 @@ public partial class PanelMainPartner : MonoBehaviour
 			{
 				if(cardImgC[k].material == null) { cardImgC[k].material = new Material(Shader.Find("MSG_INTENSIFY_PAGE_REBORN_SELECT_SAME")); }
 				cardImgC[k].enabled = true;
-				Main.gImgManager.LoadCardTexture(ImageManager.imagePath, summoninfoc.mainInfo.cardimageid + "MSG_HOME_PAGE_UNLOCK_CONDITION", cardImgC[k]);
+				if(summoninfoc.mainInfo != null) Main.gImgManager.LoadCardTexture(ImageManager.imagePath, summoninfoc.mainInfo.cardimageid + "MSG_HOME_PAGE_UNLOCK_CONDITION", cardImgC[k]);
 				if(summoninfoc.mainInfo != null)
 				{
 					nameLabelC[k].enabled = false;
@@ -173,7 +173,7 @@ public partial class PanelMainPartner : MonoBehaviour
 		for(int i = 1; i < PartnerDefine.MAX_PARTNER_COUNT; i++)
 			partnerRef[i] = null;
 		
-		for(int i = 1; i < 5; i++)
+		for(int i = 1; i < initpartnerNum.Length; i++)
 			positionLockLabel[i].text = string.Format(plusLable, initpartnerNum[i].ToString());
 		
 		GameObject debugButton = GameObject.Find("MSG_PVP_RESULT_3");
