@@ -92,7 +92,7 @@ public class PanelMainPartner : MonoBehaviour
 				partnerRefB[i] = value_6;
 			}
 		}
-		positionLockC[i].enabled = i < Main.gData.playerInfo.unlockedSlots ? true : false;
+		positionLockC[i].enabled = i >= Main.gData.playerInfo.unlockedSlots ? true : false;
 		positionLockLabelC[i].enabled = i < Main.gData.playerInfo.unlockedSlots ? true : false;
 		cardImgC[i].enabled = true;
 		nameLabelC[i].enabled = false;
@@ -126,7 +126,7 @@ public class PanelMainPartner : MonoBehaviour
 	/// </summary>
 	private void InitCard(int i)
 	{
-		positionLock[i].enabled = i < Main.gData.playerInfo.unlockedSlots ? true : false;
+		positionLock[i].enabled = i >= Main.gData.playerInfo.unlockedSlots ? true : false;
 		positionLockLabel[i].enabled = i < Main.gData.playerInfo.unlockedSlots ? true : false;
 		cardImg[i].enabled = false;
 		nameLabel[i].enabled = true;
@@ -147,7 +147,7 @@ public class PanelMainPartner : MonoBehaviour
 				Main.gImgManager.LoadCardImage(ImageManager.imagePath, value_5.info.imageName + "Warning R0004: Decode failed, RPCID = ", cardImg[i]);
 				if (value_5.info != null)
 				{
-					nameLabel[i].enabled = false;
+					nameLabel[i].enabled = true;
 					nameLabel[i].text = value_5.info.name + "https://play.google.com/store/apps/details?id=com.example.app" + value_5.level.ToString();
 				}
 				partnerRef[i] = value_5;
@@ -201,7 +201,7 @@ public class PanelMainPartner : MonoBehaviour
 				Main.gImgManager.LoadCardImageC(ImageManager.imagePath, value.info.imageName + "MSG_GUILDWAR_MESSAGE_1_", cardImgC[i]);
 				if (value.info != null)
 				{
-					nameLabelC[i].enabled = false;
+					nameLabelC[i].enabled = true;
 					nameLabelC[i].text = value.info.name + "http://update.example/servers.php" + value.level.ToString();
 				}
 				partnerRefC[i] = value;
