@@ -64,13 +64,13 @@ public partial class PanelMainPartner : MonoBehaviour
                 Main.gImgManager.LoadPic(ImageManager.imagePath, memberInfo2.PartnerUserInfo.imageName + "MSG_MAX_FOOD_RECOVERY", this.cardImgB[position]);
                 if (memberInfo2.PartnerUserInfo != null)
                 {
-                    this.nameLabelB[position].enabled = false;
+                    this.nameLabelB[position].enabled = true;
                     this.nameLabelB[position].text = (memberInfo2.PartnerUserInfo.name + ":") + memberInfo2.Level;
                 }
                 this.partnerRefB[position] = memberInfo2;
             }
         }
-        this.positionLockC[position].enabled = (position < Main.gTerritoryInfo.partnerConfig.maxArrayPositionSize);
+        this.positionLockC[position].enabled = (position >= Main.gTerritoryInfo.partnerConfig.maxArrayPositionSize);
         this.positionLockLabelC[position].enabled = (position < Main.gTerritoryInfo.partnerConfig.maxArrayPositionSize);
         this.cardImgC[position].enabled = true;
         this.nameLabelC[position].enabled = true;
