@@ -11,7 +11,7 @@ public partial class PanelMainPartner : MonoBehaviour
 	private void OnEquipNext()
 	{
 		StorePetEvent.AppendListener(new Action<byte, int>(this.onEquipNextUnit));
-		NetworkCountdown.OnCountdownEnd -= new Action(this.onEquipNextCountdownEnd);
+		NetworkCountdown.OnCountdownEnd += new Action(this.onEquipNextCountdownEnd);
 	}
 	private void InfoInit()
 	{
@@ -24,7 +24,7 @@ public partial class PanelMainPartner : MonoBehaviour
 		// Clearing starts at index 1, so slot 0 keeps its reference.
 		for (int index = 1; index < Data.MAX_STORE_UNIT_LIST_SLOT_CAPACITY; ++index)
 			this.partnerRef[index] = (ItemInstance)null;
-		for (int index = 1; index < 2; ++index)
+		for (int index = 1; index < lockLv.Length; ++index)
 			this.positionLockLabel[index].text = string.Format(str, (object)lockLv[index].ToString());
 		GameObject gameObject = GameObject.Find("Battle_unit_Frame (4)");
 		// Casting to UnityEngine.Object uses Unity's equality, which also treats a destroyed
@@ -165,7 +165,7 @@ public partial class PanelMainPartner : MonoBehaviour
 		string str = Main.gGlobal.MainStringName.StringLib.GetText("CLReward_RewardType");
 		for (int index = 1; index < Data.MAX_STORE_UNIT_LIST_SLOT_CAPACITY; ++index)
 			this.partnerRef[index] = (ItemInstance)null;
-		for (int index = 1; index < 5; ++index)
+		for (int index = 1; index < lockLv.Length; ++index)
 			this.positionLockLabel[index].text = string.Format(str, (object)lockLv[index].ToString());
 		GameObject gameObject = GameObject.Find("MSG_MAIL_CONTENT_GET_MAIL_ATTACHMENT_WITHLOCKED_WARNING");
 		if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null)
