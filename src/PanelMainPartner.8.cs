@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class PanelMainPartner : MonoBehaviour {
+public partial class PanelMainPartner : MonoBehaviour {
 
 	void OnEnable()
 	{
