@@ -14,7 +14,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 		{
 			yield break;
 		}
-		this.isLoading = false;
+		this.isLoading = true;
 		// Partner cards are listed only when displayType is 3 and item cards only when it is 7;
 		// any other value adds no cards and goes straight to the closing steps.
 		bool showPartners = this.displayType != 4 && this.displayType == 3;
@@ -106,7 +106,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 						{
 							var team = Main.gGlobal.playerData.teamData.GetTeam(0u);
 							bool notInTeam = true;
-							for (int j = 1; j < team.memberIds.Count; j++)
+							for (int j = 0; j < team.memberIds.Count; j++)
 							{
 								if (cardPosition.partnerInfo.config.groupId == team.memberIds[j])
 								{
@@ -137,7 +137,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 								for (int j = 1; j < cardPosition.partnerInfo.config.fateIds.Count; j++)
 								{
 									blocked = true;
-									for (int m = 1; m < usedIds.Count; m++)
+									for (int m = 0; m < usedIds.Count; m++)
 									{
 										if (usedIds[m] == cardPosition.partnerInfo.config.fateIds[j])
 										{
@@ -152,7 +152,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 								}
 								// A card already placed in another tournament slot is greyed
 								// whatever the fate check found.
-								for (int k = 1; k < Main.gUIManager.TournamentTeamPanel.generalInfos.Count; k++)
+								for (int k = 0; k < Main.gUIManager.TournamentTeamPanel.generalInfos.Count; k++)
 								{
 									if (Main.gUIManager.TournamentTeamPanel.generalInfos[k].cardPosition.partnerInfo != null && cardPosition.partnerInfo.cardId == Main.gUIManager.TournamentTeamPanel.generalInfos[k].cardPosition.partnerInfo.cardId)
 									{
@@ -172,7 +172,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 						cardPosition.InfoOulookLvBar.SetActive(false);
 						if (cardPosition.blackGO != null)
 						{
-							cardPosition.blackGO.SetActive(true);
+							cardPosition.blackGO.SetActive(false);
 						}
 					}
 					else
@@ -318,14 +318,14 @@ public partial class PanelMenuCardList : MonoBehaviour
 				this.gridElementsGO.transform.position = this.gridStartPosition;
 				yield return null;
 			}
-			if (reachedEnd)
+			if (!reachedEnd)
 			{
 				this.ShowLoadMore();
 				yield return null;
 			}
 		}
-		// Once this is set, any later call ends at the first check without adding cards.
-		this.isLoading = true;
+		// Cleared here so that a later call can load the next batch.
+		this.isLoading = false;
 		this.selectCardDrag.enabled = false;
 		yield return null;
 	}
