@@ -82,7 +82,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 						newCard.InfoOulookLvBar.SetActive(false);
 						if (newCard.blackGO != null)
 						{
-							newCard.blackGO.SetActive(true);
+							newCard.blackGO.SetActive(false);
 						}
 						if (newCard.blackGO != null && entry.info.quality >= 8)
 						{
@@ -120,7 +120,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 								for (int j = 0; j < newCard.partnerInfo.partnerSqlInfo.oulooks.Count; j++)
 								{
 									selectable = true;
-									for (int k = 1; k < usedOulooks.Count; k++)
+									for (int k = 0; k < usedOulooks.Count; k++)
 									{
 										if (usedOulooks[k] == newCard.partnerInfo.partnerSqlInfo.oulooks[j])
 										{
@@ -134,7 +134,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 									}
 								}
 
-								for (int j = 1; j < Main.gUIManager.tournamentTeam.generalInfos.Count; j++)
+								for (int j = 0; j < Main.gUIManager.tournamentTeam.generalInfos.Count; j++)
 								{
 									if (Main.gUIManager.tournamentTeam.generalInfos[j].cardPosition.partnerInfo != null
 										&& newCard.partnerInfo.masterPartnerTemplateID == Main.gUIManager.tournamentTeam.generalInfos[j].cardPosition.partnerInfo.masterPartnerTemplateID)
@@ -144,9 +144,9 @@ public partial class PanelMenuCardList : MonoBehaviour
 									}
 								}
 
-								if (newCard.blackGO != null && selectable)
+								if (newCard.blackGO != null && !selectable)
 								{
-									newCard.blackGO.SetActive(false);
+									newCard.blackGO.SetActive(true);
 								}
 							}
 						}
@@ -197,7 +197,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 					{
 						newCard.InfoOulookLvBar.SetActive(false);
 						bool isSkillPartner = false;
-						for (int j = 1; j < Main.skillManager.skillInfo.Count; j++)
+						for (int j = 0; j < Main.skillManager.skillInfo.Count; j++)
 						{
 							if (entry.info.masterPartnerTemplateID == Main.skillManager.skillInfo[j])
 							{
