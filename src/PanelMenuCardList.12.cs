@@ -25,7 +25,7 @@ public partial class PanelMenuCardList : MonoBehaviour
         // pageCardNum.
         if (flag3 && this.curPage <= 1)
         {
-            if (this.listMode == 0)
+            if (this.listMode == 1)
             {
                 if (flag)
                 {
@@ -167,7 +167,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                             singleItem.blackGO.SetActive(false);
                         }
                     }
-                    else if ((this.listMode == 0 || this.listMode == 0) && !this.showCheck)
+                    else if ((this.listMode == 0 || this.listMode == 1) && !this.showCheck)
                     {
                         singleItem.InfoOulookLvBar.SetActive(true);
                         if (singleItem.blackGO != null)
@@ -382,7 +382,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                     }
                     // Tournament rule for items: the same property check as for partners, but the
                     // scan starts at index 0.
-                    if (this.m_SpecialTeam == SpecialTeamType.NORMAL && singleItem.ItemInfo != null && singleItem.ItemInfo.config != null)
+                    if (this.m_SpecialTeam == SpecialTeamType.TOURNAMENT && singleItem.ItemInfo != null && singleItem.ItemInfo.config != null)
                     {
                         var limitConfig = Main.gGlobal.gameData.tournamentLimit.GetItemLimit(1u);
                         bool flag5 = true;
@@ -428,7 +428,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                 yield return null;
             }
         }
-        this.isLoading = true;
+        this.isLoading = false;
         // Dragging of the selected card is turned off once the page is built.
         this.selectCardDrag.enabled = false;
         yield return null;
