@@ -197,7 +197,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                                 var _setting = Main.gGlobal.dataMgr.settingData
                                     .GetPartnerBonusSetting(1u);
                                 bool _isFound = false;
-                                int _i = 1;
+                                int _i = 0;
 
                                 while (_i < _setting.bonusAttributes.Count)
                                 {
@@ -252,7 +252,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                                     // If the requireIds loop body never runs, _isFound stays false
                                     // and blackGO is left shown.
                                     _isFound = false;
-                                    int _k = 1;
+                                    int _k = 0;
                                     while (_k < _newType.partnerInfo.config.requireIds.Count)
                                     {
                                         _isFound = true;
@@ -355,7 +355,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                         _newType.InfoOulookLvBar.SetActive(false);
 
                         bool _isFind = false;
-                        for (int j = 1; j < Main.gPlayerData.teamPartnerIds.Count; j++)
+                        for (int j = 0; j < Main.gPlayerData.teamPartnerIds.Count; j++)
                         {
                             if (cardBigInfo.info.partnerId ==
                                 Main.gPlayerData.teamPartnerIds[j])
