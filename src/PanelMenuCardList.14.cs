@@ -391,7 +391,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 					card.SetLocked(entry.isLocked);
 					card.SetItemCheckBoxEnable(showCheck);
 					card.InfoOulookLvBar.SetActive(true);
-					if (selCardNumLimit > 1 && showCheck && !card.checkBox.isChecked)
+					if (selCardNumLimit > 0 && showCheck && !card.checkBox.isChecked)
 					{
 						card.SetItemCheckBoxActive(curSelectCardNum < selCardNumLimit);
 					}
