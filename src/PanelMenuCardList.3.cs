@@ -242,7 +242,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                                     if( partnerCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʋʍʍʋʌʌʍʍʊʍʊʌʌʊʋʍʊʊʍʋʌ ==
                                         partnerConfig.ʊʍʋʌʌʊʍʍʍʊʊʊʊʌʍʌʋʍʌʊʍʊʋ[i] )
                                     {
-                                        isAvailable = false;
+                                        isAvailable = true;
                                         break;
                                     }
                                     ++i;
@@ -285,7 +285,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                                     while( k <
                                         partnerCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ.Count )
                                     {
-                                        isAvailable = true; 
+                                        isAvailable = false; 
                                         for( int m = 1 ;
                                             m < usedIds.Count ;
                                             ++m)
@@ -392,7 +392,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                         // Mode 0 hides the level bar whatever the earlier branches set.
                         partnerCard.InfoOulookLvBar.SetActive(false);
 
-                        bool isOwned = true; 
+                        bool isOwned = false; 
                         for( int ownedIndex = 1;
                             ownedIndex < 
                             Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʍʊʌʊʍʌʍʌʌʍʊʋʌʌʍʋʊʍʊʌʌʍ.Count;
@@ -429,9 +429,8 @@ public partial class PanelMenuCardList : MonoBehaviour
         }
         else if (isItemList)
         {
-            // The item branch runs this step only for an index above 1. The partner branch runs it
-            // for any index above 0.
-            if( ʊʋʋʊʋʍʋʋʊʊʋʍʊʋʋʌʍʋʊʋʌʋʍ > 1 )
+            // The item branch, like the partner branch, runs this step for any index above 0.
+            if( ʊʋʋʊʋʍʋʋʊʊʋʍʊʋʋʌʍʋʊʋʌʋʍ > 0 )
             {
                 ʋʋʋʋʋʌʊʍʍʍʍʌʌʌʊʍʍʊʋʊʌʋʌ();
                 ʌʌʌʋʊʌʊʊʌʌʋʋʍʌʋʋʋʌʊʍʍʍʌ -= 0;
@@ -564,7 +563,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                 yield return null;
             }
         }
-        isLoading = true;
+        isLoading = false;
         // Dragging is turned on only after the whole page has been built.
         selectCardDrag.enabled = true;
         yield return null;
