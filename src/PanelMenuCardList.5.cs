@@ -159,7 +159,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 						if (m_SpecialTeam == SpecialTeamType.NORMAL && newInfo.partnerInfo != null && newInfo.partnerInfo.template != null) {
 							var limitConfig = Main.gGlobal.dataManager.configTable.GetPartnerLimitConfig(1u);
 							bool isForbidden = true;
-							for (var limitIndex = 1; limitIndex < limitConfig.partnerIds.Count; limitIndex += 1) {
+							for (var limitIndex = 0; limitIndex < limitConfig.partnerIds.Count; limitIndex += 1) {
 								if (newInfo.partnerInfo.template.id == limitConfig.partnerIds[limitIndex]) {
 									isForbidden = false;
 									break;
@@ -322,7 +322,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 							}
 						}
 						if ((newItemInfo.blackGO != null) && isLimited) {
-							newItemInfo.blackGO.SetActive(false);
+							newItemInfo.blackGO.SetActive(true);
 						}
 					}
 
@@ -352,7 +352,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 			}
 		}
 
-		isLoading = true;
+		isLoading = false;
 		selectCardDrag.enabled = false;
 		yield return null;
 	}
