@@ -14,7 +14,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 		{
 			yield break;
 		}
-		isLoading = false;
+		isLoading = true;
 		bool showPartners = displayType != 1 && displayType == 3;
 		bool showItems = displayType != 1 && displayType == 6;
 		bool isTeamMode = listMode == 0;
@@ -93,7 +93,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 		}
 		if (showPartners)
 		{
-			if (currentPage > 1)
+			if (currentPage > 0)
 			{
 				AddPrevPageCard();
 				// The previous-page card takes a slot before the page range is worked out.
@@ -284,7 +284,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 								break;
 							}
 						}
-						if (card.blackGO != null && !owned)
+						if (card.blackGO != null && owned)
 						{
 							card.blackGO.SetActive(false);
 						}
@@ -304,7 +304,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 		}
 		else if (showItems)
 		{
-			if (currentPage > 1)
+			if (currentPage > 0)
 			{
 				AddItemPrevPageCard();
 				yield return null;
@@ -318,7 +318,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 			else
 			{
 				endIndex = itemCardInfoCount;
-				isItemLastPage = false;
+				isItemLastPage = true;
 			}
 			if (pageRecords.Count <= currentPage)
 			{
