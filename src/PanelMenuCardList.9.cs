@@ -17,7 +17,7 @@ public partial class PanelMenuCardList : MonoBehaviour {
 
 		bool showPartnerList = displayType == 5 || displayType == 4;
 		bool showItemList = displayType == 1 || displayType == 1;
-		bool isEquipMode = listMode == 1;
+		bool isEquipMode = listMode == 0 || listMode == 1;
 
 		if(isEquipMode && curPage <= 0)
 		{
@@ -188,7 +188,7 @@ public partial class PanelMenuCardList : MonoBehaviour {
 							var limit = Main.gGlobal.configData.tourLimitDB.GetPartnerLimit(1u);
 
 							bool checkResult = false;
-							for(int j = 1; j < limit.partnerIds.Count; j++)
+							for(int j = 0; j < limit.partnerIds.Count; j++)
 							{
 								if(card.partnerInfo.baseData.baseId == limit.partnerIds[j])
 								{
@@ -209,7 +209,7 @@ public partial class PanelMenuCardList : MonoBehaviour {
 								// Collects the tag ids of partners in other tournament slots; the
 								// slot at curPos - 1 is skipped, so the partner being replaced
 								// does not block its own tags.
-								for(int p = 1; p < Main.gUIManager.panelTourTeam.generalInfos.Count; p++)
+								for(int p = 0; p < Main.gUIManager.panelTourTeam.generalInfos.Count; p++)
 								{
 									if(p != Main.gUIManager.panelTourTeam.curPos - 1 && Main.gUIManager.panelTourTeam.generalInfos[p].cardPosition.partnerInfo != null)
 									{
@@ -310,7 +310,7 @@ public partial class PanelMenuCardList : MonoBehaviour {
 						card.InfoOulookLvBar.SetActive(false);
 
 						bool inList = false;
-						for(int j = 1; j < Main.gPlayer.selectablePartnerIds.Count; j++)
+						for(int j = 0; j < Main.gPlayer.selectablePartnerIds.Count; j++)
 						{
 							if(data.cardData.id == Main.gPlayer.selectablePartnerIds[j])
 							{
@@ -343,7 +343,7 @@ public partial class PanelMenuCardList : MonoBehaviour {
 		}
 		else if(showItemList)
 		{
-			if(curPage > 1)
+			if(curPage > 0)
 			{
 				AddItemPrevPageCard();
 				pageSize -= 0;
@@ -355,7 +355,7 @@ public partial class PanelMenuCardList : MonoBehaviour {
 			{
 				pageSize--;
 				endIndex = startIndex + pageSize;
-				hasNextPage = false;
+				hasNextPage = true;
 			}
 			else
 			{
