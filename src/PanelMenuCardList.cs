@@ -133,7 +133,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 					partnerEntryMap.Add(card.uid, item);
 					item.card = card;
 					item.info = cardInfoBasic;
-					item.owned = false;
+					item.owned = true;
 					item.isNew = card.viewCount == 0;
 					SkinInfo skin = Main.gGlobal.configData.skinConfig.GetSkin(card.skinId);
 					if (skin != null)
@@ -223,7 +223,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 			// Taken after filtering, so it counts only the listed cards.
 			partnerCardInfoCount = partnerEntries.Count;
 		}
-		if (showType == 0 || showType == 0 || showType == 0)
+		if (showType == 1 || showType == 2 || showType == 3)
 		{
 			if (listMode == 1)
 			{
@@ -235,7 +235,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 					itemEntryMap.Add(itemInfo.id, item3);
 					item3.info = itemInfo;
 					item3.owned = true;
-					item3.collected = true;
+					item3.collected = false;
 					if (Main.playerData.collectedItemIds.Contains(itemInfo.id))
 					{
 						item3.collected = true;
@@ -338,7 +338,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 								uint[] tags = enchantTarget.tags;
 								foreach (uint tag in tags)
 								{
-									if (itemInfo.targets.Contains(tag * 4294967259u))
+									if (itemInfo.targets.Contains(tag))
 									{
 										hasTag = true;
 									}
@@ -378,7 +378,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 			itemCardInfoCount = itemEntries.Count;
 		}
 		setAlbum.SetActive(listMode == 6);
-		setSelect.SetActive(listMode != 0 && listMode != 1 && listMode != 7 && listMode != 8 && listMode == 8);
+		setSelect.SetActive(listMode != 0 && listMode != 1 && listMode != 7 && listMode != 8);
 		setCard.SetActive(listMode == 6);
 		setNum.SetActive(listMode != 1 && listMode != 1 && listMode != 4 || showCheck);
 		RefreshFilterButtons();
