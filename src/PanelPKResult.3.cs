@@ -139,7 +139,7 @@ public partial class PanelPKResult : MonoBehaviour
 		}
 		btnCancelGO.SetActive(canFightAgain);
 		btnFightGO.SetActive(canFightAgain);
-		btnConfirmGO.SetActive(canFightAgain == flag);
+		btnConfirmGO.SetActive(canFightAgain != flag);
 		if (canFightAgain)
 		{
 			if (isWin)
