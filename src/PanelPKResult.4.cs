@@ -4,7 +4,7 @@ using UnityEngine;
 /// Fills the PK result panel's labels and buttons. The localized text key depends on battle type
 /// and win or loss.
 /// </summary>
-public class PanelPKResult : MonoBehaviour
+public partial class PanelPKResult : MonoBehaviour
 {
     /// <summary>
     /// Note the parameter order. extraB comes before extraA here, but the win text formats them as
@@ -149,7 +149,7 @@ public class PanelPKResult : MonoBehaviour
         }
         this.btnCancelGO.SetActive(canFightAgain);
         this.btnFightGO.SetActive(canFightAgain);
-        this.btnConfirmGO.SetActive(canFightAgain == flag);
+        this.btnConfirmGO.SetActive(canFightAgain != flag);
         if (canFightAgain)
         {
             if (isWin)
