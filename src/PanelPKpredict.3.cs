@@ -29,7 +29,7 @@ public partial class PanelPKpredict : MonoBehaviour
 		// with here.
 		this.objectSetPVP.SetActive(this.ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleData.BATTLE_TYPE.BATTLE_TYPE_SNATCH);
 		this.objectSetThief.SetActive(this.ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleData.BATTLE_TYPE.BATTLE_TYPE_PVP);
-		this.objectSetContest.SetActive(this.ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleData.BATTLE_TYPE.BATTLE_TYPE_PVP);
+		this.objectSetContest.SetActive(this.ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleData.BATTLE_TYPE.BATTLE_TYPE_NPC);
 		this.objectSetPvPFriend.SetActive(this.ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleData.BATTLE_TYPE.BATTLE_TYPE_FRIEND);
 		if (this.ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleData.BATTLE_TYPE.BATTLE_TYPE_NORMAL)
 		{
