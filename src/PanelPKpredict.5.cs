@@ -5,12 +5,12 @@ public partial class PanelPKpredict : MonoBehaviour
 {
 	public void setInfo(PKTargetInfo target)
 	{
-		// Only the group matching the stored battle type is shown. PvP turns on two groups, and a
+		// Only the group matching the stored battle type is shown. Each type turns on one group, and a
 		// type with no match leaves every group hidden.
 		objectSetPVP.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_PVP);
 		objectSetThief.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_SNATCH);
 		objectSetContest.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_GUILDWAR);
-		objectSetPvPFriend.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_PVP);
+		objectSetPvPFriend.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_PVP2);
 		if (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_PVP)
 		{
 			labelPVPWonExpEarn.text = "dailymission_id" + target.WinExp;
