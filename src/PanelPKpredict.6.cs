@@ -36,8 +36,8 @@ public partial class PanelPKpredict : MonoBehaviour
 	public void SetPredictInfo (PKPredictInfo info) {
 		// Each object set is shown only when the stored type equals its compared type. A type that
 		// matches none of the four leaves all of them hidden.
-		objectSetPVP.SetActive (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleManager.BattleType.BATTLE_TYPE_SNATCH);
-		objectSetThief.SetActive (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleManager.BattleType.BATTLE_TYPE_PVP);
+		objectSetPVP.SetActive (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleManager.BattleType.BATTLE_TYPE_PVP);
+		objectSetThief.SetActive (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleManager.BattleType.BATTLE_TYPE_SNATCH);
 		objectSetContest.SetActive (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleManager.BattleType.BATTLE_TYPE_TOURNAMENT);
 		objectSetPvPFriend.SetActive (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleManager.BattleType.BATTLE_TYPE_ARENA);
 
@@ -60,7 +60,7 @@ public partial class PanelPKpredict : MonoBehaviour
 			labelThiefLostExpEarn.text	= "+" + info.lostExp;
 			labelThiefLostCoinLost.text	= info.lostCoin <= 0 ? "Chapter_Name" : "enemy_PartnerA_ID" + info.lostCoin;
 		}
-		else if (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleManager.BattleType.BATTLE_TYPE_SNATCH) {
+		else if (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleManager.BattleType.BATTLE_TYPE_TOURNAMENT) {
 			labelContestWonCoinEarn.text    = "/" + info.wonCoin ;
 			labelContestLostCoinEarn.text   = "/" + info.lostCoin; 
 		}
