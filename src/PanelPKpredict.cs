@@ -10,9 +10,9 @@ public partial class PanelPKpredict : MonoBehaviour {
 	{
 
 		objectSetPVP.SetActive( ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == ConfigLogging.BattleType.BATTLE_TYPE_PVP );
-		objectSetThief.SetActive( ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == ConfigLogging.BattleType.BATTLE_TYPE_PVP );
+		objectSetThief.SetActive( ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == ConfigLogging.BattleType.BATTLE_TYPE_SNATCH );
 		
-		objectSetContest.SetActive( ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == ConfigLogging.BattleType.BATTLE_TYPE_PVP );
+		objectSetContest.SetActive( ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == ConfigLogging.BattleType.BATTLE_TYPE_GUILD_CONTEST );
 
 		objectSetPvPFriend.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == ConfigLogging.BattleType.BATTLE_TYPE_PVP_FRIEND);
 
@@ -134,7 +134,7 @@ public partial class PanelPKpredict : MonoBehaviour {
 			// A healingPoint of 0 shows fixed text, and 1 or more shows the prefix plus the value.
 			labelPVPLostCoinLost.text = pPKpredict.healingPoint <= 0 ? "rank_SS" : "MSG_MAIL_LOCK_ERROR_"+ pPKpredict.healingPoint.ToString();
 		}
-		else if(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == ConfigLogging.BattleType.BATTLE_TYPE_PVP)
+		else if(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == ConfigLogging.BattleType.BATTLE_TYPE_SNATCH)
 		{
 			CsvCardGroup	data = Main.gGlobal.cardGroupMaster.getCardGroup( Main.getWindowManager().getGateControl().entryClickedCharacterId );
 
