@@ -58,7 +58,7 @@ public partial class PanelPartnerDetail : MonoBehaviour
 		else
 		{
 			this.PanelSSCard.SetActive(false);
-			this.PanelNonSSCard.SetActive(false);
+			this.PanelNonSSCard.SetActive(true);
 			partnerCard.enabled = true;
 			Main.gImgManager.attachTexture(ImageManager.imagePath, _info.imagePath + "Q_2", partnerCard);
 		}
