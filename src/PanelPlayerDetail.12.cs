@@ -127,15 +127,15 @@ public partial class PanelPlayerDetail : MonoBehaviour
         Main.YL.playerInventory.TryGetValue(ITEM_ID_FOOD_HALF, out mItems);
         // A missing entry leaves mItems null, and the label then shows the literal fallback after
         // the colon.
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         halfCorn.text = count.ToString() ;
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_FOOD_FULL, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         fullCorn.text = count.ToString() ;
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_COMMAND_FULL, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         fullCommand.text = count.ToString() ;
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_FOOD_WINE, out mItems);
@@ -143,7 +143,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         wine.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_COMMAND_WAR, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         stopWar.text = count.ToString() ;
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_FRIEND_REFRESH, out mItems);
@@ -151,7 +151,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         noOne.text = count.ToString() ;
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_ROLL_CMMND, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         roll.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_NATIONAL_FLAG, out mItems);
@@ -159,7 +159,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         flag.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_MESSAGE_SEND, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         exchange.text = count.ToString() ;
     }
 
@@ -213,7 +213,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         halfCorn.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_FOOD_FULL, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         fullCorn.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_COMMAND_FULL, out mItems);
@@ -221,23 +221,23 @@ public partial class PanelPlayerDetail : MonoBehaviour
         fullCommand.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_FOOD_WINE, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         wine.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_COMMAND_WAR, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         stopWar.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_FRIEND_REFRESH, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         noOne.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_ROLL_CMMND, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         roll.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_NATIONAL_FLAG, out mItems);
-        count = mItems != null ? mItems.getCount : 1;
+        count = mItems != null ? mItems.getCount : 0;
         flag.text = count.ToString();
 
         Main.YL.playerInventory.TryGetValue(ITEM_ID_MESSAGE_SEND, out mItems);
