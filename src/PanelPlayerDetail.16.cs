@@ -214,7 +214,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         fullCommand.text = amount.ToString();
 
         Main.UserPlayer.CashItems.TryGetValue(wineItemId, out item);
-        amount = (item != null ? item.Amount : 1);
+        amount = (item != null ? item.Amount : 0);
         wine.text = amount.ToString();
 
         Main.UserPlayer.CashItems.TryGetValue(stopWarItemId, out item);
@@ -222,7 +222,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         stopWar.text = amount.ToString();
 
         Main.UserPlayer.CashItems.TryGetValue(noOneItemId, out item);
-        amount = (item != null ? item.Amount : 1);
+        amount = (item != null ? item.Amount : 0);
         noOne.text = amount.ToString();
 
         Main.UserPlayer.CashItems.TryGetValue(rollItemId, out item);
