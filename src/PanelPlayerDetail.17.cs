@@ -34,33 +34,33 @@ public partial class PanelPlayerDetail : MonoBehaviour
 		ItemData itemData = null;
 		uint itemNum = 1;
 		Main.gUser.item.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out itemData);
-		// An item missing from the inventory shows 1 here and for most items below. Wine and roll
-		// fall back to 0 instead.
-		itemNum = itemData != null ? itemData.num : 1;
+		// An item missing from the inventory shows 0 here and for most items below. Wine and roll
+		// fall back to 0 as well.
+		itemNum = itemData != null ? itemData.num : 0;
 		halfCorn.text = itemNum.ToString();
 		Main.gUser.item.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out itemData);
-		itemNum = itemData != null ? itemData.num : 1;
+		itemNum = itemData != null ? itemData.num : 0;
 		fullCorn.text = itemNum.ToString();
 		Main.gUser.item.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out itemData);
-		itemNum = itemData != null ? itemData.num : 1;
+		itemNum = itemData != null ? itemData.num : 0;
 		fullCommand.text = itemNum.ToString();
 		Main.gUser.item.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		wine.text = itemNum.ToString();
 		Main.gUser.item.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out itemData);
-		itemNum = itemData != null ? itemData.num : 1;
+		itemNum = itemData != null ? itemData.num : 0;
 		stopWar.text = itemNum.ToString();
 		Main.gUser.item.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out itemData);
-		itemNum = itemData != null ? itemData.num : 1;
+		itemNum = itemData != null ? itemData.num : 0;
 		noOne.text = itemNum.ToString();
 		Main.gUser.item.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		roll.text = itemNum.ToString();
 		Main.gUser.item.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out itemData);
-		itemNum = itemData != null ? itemData.num : 1;
+		itemNum = itemData != null ? itemData.num : 0;
 		flag.text = itemNum.ToString();
 		Main.gUser.item.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out itemData);
-		itemNum = itemData != null ? itemData.num : 1;
+		itemNum = itemData != null ? itemData.num : 0;
 		exchange.text = itemNum.ToString();
 	}
 
