@@ -37,7 +37,7 @@ public partial class PanelPlayerDetail : MonoBehaviour {
         Main.gPlayer.fBagItems.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out data);
         // The null check gives a count even when the bag has no entry for that item type, instead
         // of reading ItemCount from nothing.
-        itemCount = (data != null) ? data.ItemCount : 1;
+        itemCount = (data != null) ? data.ItemCount : 0;
         halfCorn.text = itemCount.ToString();
         Main.gPlayer.fBagItems.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
@@ -46,7 +46,7 @@ public partial class PanelPlayerDetail : MonoBehaviour {
         itemCount = (data != null) ? data.ItemCount : 0;
         fullCommand.text = itemCount.ToString();
         Main.gPlayer.fBagItems.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out data);
-        itemCount = (data != null) ? data.ItemCount : 1;
+        itemCount = (data != null) ? data.ItemCount : 0;
         wine.text = itemCount.ToString();
         Main.gPlayer.fBagItems.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
@@ -58,7 +58,7 @@ public partial class PanelPlayerDetail : MonoBehaviour {
         itemCount = (data != null) ? data.ItemCount : 0;
         roll.text = itemCount.ToString();
         Main.gPlayer.fBagItems.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out data);
-        itemCount = (data != null) ? data.ItemCount : 1;
+        itemCount = (data != null) ? data.ItemCount : 0;
         flag.text = itemCount.ToString();
         Main.gPlayer.fBagItems.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
@@ -94,8 +94,11 @@ public partial class PanelPlayerDetail : MonoBehaviour {
         // Uses the same item type key as the exchange count in setLabelContent, so the icon,
         // header and count all describe one item.
         BagItem item = Main.gBagManager.FindItemWithItemTypeAndVisible(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ);
-        Main.gImgManager.LoadOnlineImage(ImageManager.imagePathOnlineItem, item.fImgAtlas + "MSG_CARD_DETAIL_CONFIRM_BUTTON", TextureExchange);
-        labelExchangeHeader.text = item.fName + "MSG_GUILD_PAGE_ONE_STRONGHOLD_OCCUPIED";
+        if (item != null)
+        {
+            Main.gImgManager.LoadOnlineImage(ImageManager.imagePathOnlineItem, item.fImgAtlas + "MSG_CARD_DETAIL_CONFIRM_BUTTON", TextureExchange);
+            labelExchangeHeader.text = item.fName + "MSG_GUILD_PAGE_ONE_STRONGHOLD_OCCUPIED";
+        }
         // The handlers are assigned with =, not +=. Calling this method again replaces each
         // handler rather than stacking a second one.
         backPage1Btn.onButtonClick = OnBackPage1BtnClick;    
