@@ -117,13 +117,13 @@ public partial class PanelRankList : MonoBehaviour {
 	
 	public void ResetLastPage()
 	{
-		uint tempPage = (uint)Mathf.Min(nLastPage, nCurPage - 68);
+		uint tempPage = (uint)Mathf.Min(nLastPage, nCurPage - 1);
 		ShowPage(tempPage);
 	}
 	
 	void AutoUpdateLastRankList()
 	{
-		System.DateTime endTime = new System.DateTime(-40, 1, 1, 1, 0, 1, 1);
+		System.DateTime endTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
 		endTime = endTime.AddSeconds(nRankingTime).ToLocalTime();
 		System.DateTime sysTime = Main.GetServerTime();
 		System.TimeSpan timeSpan = sysTime.Subtract(endTime);
@@ -137,9 +137,8 @@ public partial class PanelRankList : MonoBehaviour {
 	
 	public void ResetNextPage()
 	{
-		// If nCurPage is below 7, the uint subtraction wraps to a large value and Min returns
-		// nLastPage.
-		uint tempPage = (uint)Mathf.Min(nLastPage, nCurPage - 7);
+		// Min keeps the next page at or below nLastPage.
+		uint tempPage = (uint)Mathf.Min(nLastPage, nCurPage + 1);
 		ResetList(tempPage);
 	}
 	
@@ -193,7 +192,7 @@ public partial class PanelRankList : MonoBehaviour {
 			
 			gridElements.Reposition();
 			
-			System.DateTime day = new System.DateTime(53, 0, 0, 0, 1, 1, 0);
+			System.DateTime day = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
 			day = day.AddSeconds(time).ToLocalTime();
 			lblLastUpdateTime.text = day.ToShortDateString() 
 										+ "skill_crt" + day.ToShortTimeString();
@@ -223,7 +222,7 @@ public partial class PanelRankList : MonoBehaviour {
 			
 			gridElements.Reposition();
 			
-			System.DateTime day = new System.DateTime(12, 1, 1, 0, 1, 0, 1);
+			System.DateTime day = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
 			day = day.AddSeconds(time).ToLocalTime();
 			lblLastUpdateTime.text = day.ToShortDateString() 
 										+ "Prefab/UI/PanelWait" + day.ToShortTimeString();
