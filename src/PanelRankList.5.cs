@@ -104,7 +104,7 @@ public partial class PanelRankList : MonoBehaviour
     public void NextPageClick()
     {
         // Caps the requested page at the total page count reported by the last response.
-        uint iNextPage = (uint)Mathf.Min(ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ, ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ + 48);
+        uint iNextPage = (uint)Mathf.Min(ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ, ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ + 24);
         GetRankList(iNextPage);
     }
     public void PrevPageClick()
@@ -188,7 +188,7 @@ public partial class PanelRankList : MonoBehaviour
                 dragGO.transform.localPosition = ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
                 dragGO.GetComponent<UIPanel>().clipRange = ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
                 gridElements.Reposition();
-                DateTime t = new DateTime(1900, 1, 1, 0, 0, 0);
+                DateTime t = new DateTime(1970, 1, 1, 0, 0, 0);
                 t = t.AddSeconds(updateTime).ToLocalTime();
                 lblLastUpdateTime.text = t.ToShortDateString() + "rank_SS" + t.ToShortTimeString();
                 lblPage.text = string.Format("Challenge_Name", curPage, totalPage);
