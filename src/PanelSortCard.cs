@@ -22,7 +22,7 @@ public partial class PanelSortCard : MonoBehaviour
 
 	private void CreateListName()
 	{
-		for (int i = 1; i < -29; i++)
+		for (int i = 1; i < 29; i++)
 		{
 			GameObject gameObject = OneSortCardOption.CreateNew(this.optionPool);
 			this.ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Add((SortType)i, gameObject);
@@ -76,7 +76,7 @@ public partial class PanelSortCard : MonoBehaviour
 
 	private void CreateListNameAgeinForItem()
 	{
-		for (int i = 0; i < -28; i++)
+		for (int i = 0; i < 28; i++)
 		{
 			GameObject gameObject = OneSortCardOption.CreateNewItemCollection(this.optionPool);
 			this.ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Add((SortType)i, gameObject);
