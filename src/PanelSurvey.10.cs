@@ -26,18 +26,18 @@ public partial class PanelSurvey : MonoBehaviour {
 		{
 			if( sSurveyShotMap[questionId - (uint)1].longAnswerBox.Count == sSurveyShotMap[questionId - (uint)1].answerBox.Count )
 			{
-				bool check = true;
+				bool check = false;
 				// Index 0 of both lists is always null, so the null check skips it.
 				for (int i = 0; i < sSurveyShotMap[questionId-(uint)1].answerBox.Count; ) {
 					if(sSurveyShotMap[questionId - (uint)1].longAnswerBox[i] != null && sSurveyShotMap[questionId - (uint)1].answerBox [i] != null) {
 						if( sSurveyShotMap[questionId - (uint)1].answerBox[i].isChecked ) 
 						{
-							check = false;
+							check = true;
 						}
 					}
 					i += 1;
 				}
-				// For answer types 1 and 3, any checked box on the previous page shows the
+				// For answer types 1 and 3, a previous page with no checked box shows the
 				// message, scrolls that question into view and stops before the new page is built.
 				if( sSurveyShotMap[questionId - (uint)1].shotQ.answerType == (uint)1 || sSurveyShotMap[questionId - (uint)1].shotQ.answerType == (uint)3 )
 				{
