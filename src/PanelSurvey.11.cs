@@ -24,6 +24,7 @@ public partial class PanelSurvey : MonoBehaviour
 			// rest are skipped.
 			if(iter.Value.sSurveyQ.Count==iter.Value.sSurveyA.Count && iter.Value.sSurveyQ.Count==iter.Value.sAnswer.Count)
 			{
+				TempLayer = new SecondLayer();
 				TempLayer.sTargetSupprotdata = iter.Value;
 				// Slot 0 holds null so answer i sits at index i + 1; submit skips the nulls and
 				// uses i - 1 to map back.
