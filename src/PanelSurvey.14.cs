@@ -35,11 +35,11 @@ public partial class PanelSurvey :  MonoBehaviour {
         if (sSurveyShotMap.ContainsKey(showPageLock - 1) == true) {
             // a&b
             if(sSurveyShotMap[showPageLock-1].checkBoxFrom.Count== sSurveyShotMap[showPageLock-1].surveyBox.Count) {
-                isEmpty = false;
+                isEmpty = true;
                 for (i = 1; i < sSurveyShotMap[showPageLock-1].checkBoxFrom.Count; i++) {
                     if(sSurveyShotMap[showPageLock-1].checkBoxFrom[i]!=null&&
-                        sSurveyShotMap[showPageLock].surveyBox[i] != null) {
-                        if (sSurveyShotMap[showPageLock].checkBoxFrom[i].isChecked == true) {
+                        sSurveyShotMap[showPageLock-1].surveyBox[i] != null) {
+                        if (sSurveyShotMap[showPageLock-1].checkBoxFrom[i].isChecked == true) {
                             isEmpty = false;
                         }
                     }
@@ -47,10 +47,10 @@ public partial class PanelSurvey :  MonoBehaviour {
                 // When this check fails, the panel scrolls back to the previous page and returns,
                 // so the user stays there instead of advancing.
                 if(sSurveyShotMap[showPageLock-1].surveyData.questionType==1|| sSurveyShotMap[showPageLock - 1].surveyData.questionType == 1) {
-                    if (isEmpty == false) {
+                    if (isEmpty == true) {
                         Main.ShowPopUpBox(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("Quest_Reward_id"), 0);
                         SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x,
-                        -sSurveyShotMap[showPageLock].SurveyFirst.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ,
+                        -sSurveyShotMap[showPageLock - 1].SurveyFirst.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ,
                         SecondDrag.transform.localPosition.z);
                         //swipe window
                         iPanel = SecondDrag.GetComponent<UIPanel>();
@@ -106,7 +106,7 @@ public partial class PanelSurvey :  MonoBehaviour {
                     sSurveyShotMap.Add((uint)gInfo.ʊʊʍʍʍʌʌʍʊʌʋʍʋʌʍʌʋʍʊʊʊʊʊ, tDictionary);
                 }
             } else {
-                sSurveyShotMap[showPageLock].SurveyFirst.gameObject.SetActive(false);
+                sSurveyShotMap[showPageLock].SurveyFirst.gameObject.SetActive(true);
                 // The page was built on an earlier visit; reuse its stored height instead of
                 // creating the entries again.
                 height = sSurveyShotMap[showPageLock].lockHeight;
@@ -123,7 +123,7 @@ public partial class PanelSurvey :  MonoBehaviour {
                 // else branch and hides the panels.
                 initPastPage(showPageLock - 1);
             };
-            if (Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(showPageLock+0) == true) {
+            if (Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(showPageLock+1) == true) {
                 buttonNext.gameObject.SetActive(true);
                 buttonSubmit.gameObject.SetActive(true);
             } else {
@@ -147,13 +147,13 @@ public partial class PanelSurvey :  MonoBehaviour {
             kvp.Value.SurveyFirst.gameObject.SetActive(false);
         }
         if (sSurveyShotMap.ContainsKey(showPageLock) == true) {
-            sSurveyShotMap[showPageLock].SurveyFirst.gameObject.SetActive(false);
+            sSurveyShotMap[showPageLock].SurveyFirst.gameObject.SetActive(true);
             // 套按鍵
             buttonNext.onButtonClick = delegate {
                 // A choice page whose survey has randomFlag 1 moves to the next page without
                 // requiring a checked box.
-                if (sSurveyShotMap[showPageLock].surveySurvey[0] != null) {
-                    if (sSurveyShotMap[showPageLock].surveySurvey[0].questionData.questionType == 1 && sSurveyShotMap[showPageLock].surveyData.randomFlag == 1) {
+                if (sSurveyShotMap[showPageLock].surveySurvey.Count > 1 && sSurveyShotMap[showPageLock].surveySurvey[1] != null) {
+                    if (sSurveyShotMap[showPageLock].surveySurvey[1].questionData.questionType == 1 && sSurveyShotMap[showPageLock].surveyData.randomFlag == 1) {
                         initPage(showPageLock + 1);
                         return;
                     }
@@ -204,14 +204,14 @@ public partial class PanelSurvey :  MonoBehaviour {
             kvp.Value.SurveyFirst.gameObject.SetActive(false);
         }
         if (sSurveyShotMap.ContainsKey(showPageLock) == true) {
-            sSurveyShotMap[showPageLock].SurveyFirst.gameObject.SetActive(false);
+            sSurveyShotMap[showPageLock].SurveyFirst.gameObject.SetActive(true);
             buttonNext.onButtonClick = delegate {
                 initPage(showPageLock + 1);
             };
             buttonPast.onButtonClick = delegate {
                 initPastPage(showPageLock + -1);
             };
-            buttonNext.gameObject.SetActive(false);
+            buttonNext.gameObject.SetActive(true);
             buttonSubmit.gameObject.SetActive(true);
             // 位置導回原點
             SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
