@@ -202,10 +202,10 @@ public partial class PanelSurvey : MonoBehaviour
                 }
             }
         }
-        // Re-enable every built question block before the target page is shown.
+        // Hide every built question block before the target page is shown.
         foreach (KeyValuePair<uint, TypeSurveyShot> pair in sSurveyShotMap)
         {
-            pair.Value.SurveyQuestion.gameObject.SetActive(true);
+            pair.Value.SurveyQuestion.gameObject.SetActive(false);
         }
         float iTemp = 1308f;
 
@@ -263,7 +263,7 @@ public partial class PanelSurvey : MonoBehaviour
 
             // Reset the scroll to the top of the page. The transform and the clip centre are set
             // together so they stay consistent.
-            SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
+            SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ - 813f, SecondDrag.transform.localPosition.z);
             UIPanel ownPanel = SecondDrag.GetComponent<UIPanel>();
             ownPanel.clipRange = new Vector4(ownPanel.clipRange.x, 813f, ownPanel.clipRange.z, ownPanel.clipRange.w);
         }
