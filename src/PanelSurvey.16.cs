@@ -38,22 +38,22 @@ public partial class PanelSurvey : MonoBehaviour
 		// view scrolls back to it and the new page is not shown.
 		if (this.sSurveyShotMap.ContainsKey(shotId - 1U))
 		{
-			if (this.sSurveyShotMap[shotId - 1U].surveyTable.Count == this.sSurveyShotMap[shotId].surveyObjSet.Count)
+			if (this.sSurveyShotMap[shotId - 1U].surveyTable.Count == this.sSurveyShotMap[shotId - 1U].surveyObjSet.Count)
 			{
 				bool flag = false;
 				for (int i = 1; i < this.sSurveyShotMap[shotId - 1U].surveyTable.Count; i++)
 				{
-					if (!(this.sSurveyShotMap[shotId - 1U].surveyTable[i] == null) && this.sSurveyShotMap[shotId - 1U].surveyObjSet[i] != null && this.sSurveyShotMap[shotId].surveyTable[i].isChecked)
+					if (!(this.sSurveyShotMap[shotId - 1U].surveyTable[i] == null) && this.sSurveyShotMap[shotId - 1U].surveyObjSet[i] != null && this.sSurveyShotMap[shotId - 1U].surveyTable[i].isChecked)
 					{
 						flag = true;
 					}
 				}
-				if (this.sSurveyShotMap[shotId - 1U].surveySet.answerType == 0 || this.sSurveyShotMap[shotId].surveySet.answerType == 1)
+				if (this.sSurveyShotMap[shotId - 1U].surveySet.answerType == 0 || this.sSurveyShotMap[shotId - 1U].surveySet.answerType == 3)
 				{
 					if (!flag)
 					{
 						Main.ShowPopUpBox(Main.gGlobal.gameData.texts.GetText("MSG_RANKING_OUT_OF_RANGE"), 1, null);
-						this.SecondDrag.transform.localPosition = new Vector3(this.SecondDrag.transform.localPosition.x, -this.sSurveyShotMap[shotId].gameObj.transform.localPosition.y + this.ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + this.ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, this.SecondDrag.transform.localPosition.z);
+						this.SecondDrag.transform.localPosition = new Vector3(this.SecondDrag.transform.localPosition.x, -this.sSurveyShotMap[shotId - 1U].gameObj.transform.localPosition.y + this.ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + this.ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, this.SecondDrag.transform.localPosition.z);
 						UIPanel component = this.SecondDrag.GetComponent<UIPanel>();
 						component.clipRange = new Vector4(component.clipRange.x, this.sSurveyShotMap[shotId - 1U].gameObj.transform.localPosition.y - this.ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ, component.clipRange.z, component.clipRange.w);
 						return;
@@ -145,7 +145,7 @@ public partial class PanelSurvey : MonoBehaviour
 
 	private void SurveyPastClick(uint shotId)
 	{
-		// All pages are hidden first; the one for shotId stays hidden below.
+		// All pages are hidden first; the one for shotId is shown again below.
 		using (Dictionary<uint, PanelSurvey.surveyShot>.Enumerator enumerator = this.sSurveyShotMap.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -156,7 +156,7 @@ public partial class PanelSurvey : MonoBehaviour
 		}
 		if (this.sSurveyShotMap.ContainsKey(shotId))
 		{
-			this.sSurveyShotMap[shotId].gameObj.gameObject.SetActive(false);
+			this.sSurveyShotMap[shotId].gameObj.gameObject.SetActive(true);
 			this.buttonNext.onButtonClick = delegate(UIButton go)
 			{
 				this.SurveyNextClick(shotId);
@@ -198,7 +198,7 @@ public partial class PanelSurvey : MonoBehaviour
 				{
 					// These three lists stay parallel: one entry each per checked row, across all
 					// pages.
-					list.Add(keyValuePair.Value.surveySet.surveys[i]);
+					list.Add(keyValuePair.Value.surveySet.surveys[i - 1]);
 					list2.Add(keyValuePair.Value.surveySet.SurveySetId);
 					list3.Add(keyValuePair.Value.surveyObjSet[i].text);
 					flag = true;
