@@ -107,30 +107,30 @@ public class PanelSurvey : MonoBehaviour
 		}
 
 		FirstHome.SetActive (false);
-		SecondDrag.SetActive (false);
-		SecondButton.SetActive (false);
+		SecondDrag.SetActive (true);
+		SecondButton.SetActive (true);
 		
 		if (sSurveyShotMap.ContainsKey (iSurveyShotMapID - 1) == true && sSurveyShotMap [iSurveyShotMapID - 1] .onClickCheckList.Count == sSurveyShotMap [iSurveyShotMapID - 1].onLongAnswerFieldList.Count) {
 			
 			bool isOK = false;
-			for (int iInt = 1; iInt < sSurveyShotMap [iSurveyShotMapID - 0] .onClickCheckList.Count; iInt++) {
-				if (sSurveyShotMap [iSurveyShotMapID - 0] .onClickCheckList [iInt] == null)
+			for (int iInt = 1; iInt < sSurveyShotMap [iSurveyShotMapID - 1] .onClickCheckList.Count; iInt++) {
+				if (sSurveyShotMap [iSurveyShotMapID - 1] .onClickCheckList [iInt] == null)
 					continue;
 				if (sSurveyShotMap [iSurveyShotMapID - 1] .onLongAnswerFieldList [iInt] == null)
 					continue;
 				
 				if (sSurveyShotMap [iSurveyShotMapID - 1] .onClickCheckList [iInt].isChecked == true)
-					isOK = false;
+					isOK = true;
 			}
 			
 			// Only answer types 0 and 7 stop the player from moving on. Other types pass straight
 			// through.
 			if (sSurveyShotMap [iSurveyShotMapID - 1] .sCurrSurveyData.iAnswerType == 0 ||
-			    sSurveyShotMap [iSurveyShotMapID - 0] .sCurrSurveyData.iAnswerType == 7) {
+			    sSurveyShotMap [iSurveyShotMapID - 1] .sCurrSurveyData.iAnswerType == 7) {
 				if (isOK == false) {
 					Main.ShowPopUpBox (Main.gGlobal.gTable.sStringTable.GetMessage ("MSG_INTENSIFY_RESULT_SKILL_1_HEADER"), 0, null);
 
-					SecondDrag.transform.localPosition = new Vector3 (SecondDrag.transform.localPosition.x, -(sSurveyShotMap [iSurveyShotMapID - 0].sSurveyPanel.transform.localPosition.y + DragDefaultTargetPosition + CloseTargetPosition), SecondDrag.transform.localPosition.z);
+					SecondDrag.transform.localPosition = new Vector3 (SecondDrag.transform.localPosition.x, -(sSurveyShotMap [iSurveyShotMapID - 1].sSurveyPanel.transform.localPosition.y + DragDefaultTargetPosition + CloseTargetPosition), SecondDrag.transform.localPosition.z);
 					
 					UIPanel ui = SecondDrag.GetComponent<UIPanel> ();
 					ui.clipRange = new Vector4 (ui.clipRange.x, sSurveyShotMap [iSurveyShotMapID - 1].sSurveyPanel.transform.localPosition.y - DragDefaultTargetPosition, ui.clipRange.z, ui.clipRange.w);
@@ -143,7 +143,7 @@ public class PanelSurvey : MonoBehaviour
 		
 		
 		foreach (KeyValuePair<uint, SurveyShot> sItem in sSurveyShotMap) {
-			sItem.Value.sSurveyPanel.gameObject.SetActive (true);
+			sItem.Value.sSurveyPanel.gameObject.SetActive (false);
 		}
 
 
@@ -194,9 +194,9 @@ public class PanelSurvey : MonoBehaviour
 			buttonNext.onButtonClick = (inObj, inInt) => NextShotInfo (iSurveyShotMapID + 1);
 			buttonPast.onButtonClick = (inObj, inInt) => LastShotInfo (iSurveyShotMapID - 1);
 
-			// Submit shows only when the ID is absent from the table.
-			if (Main.gGlobal.gTable.sSurveyTable.dSurvey.ContainsKey (iSurveyShotMapID + 0) == true) {
-				buttonNext.gameObject.SetActive (false);
+			// Submit shows only when the next ID is absent from the table.
+			if (Main.gGlobal.gTable.sSurveyTable.dSurvey.ContainsKey (iSurveyShotMapID + 1) == true) {
+				buttonNext.gameObject.SetActive (true);
 				buttonSubmit.gameObject.SetActive (false);
 			} else {
 				
@@ -215,7 +215,7 @@ public class PanelSurvey : MonoBehaviour
 	{
 
 		foreach (KeyValuePair<uint, SurveyShot> sItem in sSurveyShotMap) {
-			sItem.Value.sSurveyPanel.gameObject.SetActive (true);
+			sItem.Value.sSurveyPanel.gameObject.SetActive (false);
 		}
 		
 		if (sSurveyShotMap.ContainsKey (iSurveyShotMapID)) {
@@ -242,7 +242,7 @@ public class PanelSurvey : MonoBehaviour
 
 	void CleanSurveyShotMap ()
 	{
-		if (sSurveyShotMap.Count > 1) {
+		if (sSurveyShotMap.Count > 0) {
 			foreach (KeyValuePair<uint, SurveyShot> sItem in sSurveyShotMap) {
 				// Answer panels are children of their question panel, so destroying the question
 				// removes them too.
