@@ -21,7 +21,7 @@ public partial class PanelSurvey : MonoBehaviour {
                     if (item.Value.uCheckbox[i] != null) {
                         if (item.Value.uInput[i] != null) {
                             if (item.Value.uCheckbox[i].isChecked) {
-                                idList.Add(item.Value.sSpecificMission.mSubmitParameterList[i]);
+                                idList.Add(item.Value.sSpecificMission.mSubmitParameterList[i - 1]);
                                 indexList.Add(item.Value.sSpecificMission.mNQuestionIndex);
                                 answerList.Add(item.Value.uInput[i].text);
                                 failed = false;
@@ -31,7 +31,7 @@ public partial class PanelSurvey : MonoBehaviour {
                 }
                 
                 if (item.Value.sSpecificMission.mQuestionType == 0 || item.Value.sSpecificMission.mQuestionType == 6) {
-                    if (!failed) {
+                    if (failed) {
                         Main.ShowMessageBox(Main.gGlobal.mTableManager.mGlobalTXTTable.GetText("item_description")
                             , 1, null);
                         // Scrolls the question to the top of the view. The clip range below moves
@@ -61,7 +61,7 @@ public partial class PanelSurvey : MonoBehaviour {
             return;
         }
 
-        FirstHome.SetActive(true);
+        FirstHome.SetActive(false);
         SecondDrag.SetActive(true);
         SecondButton.SetActive(true);
 
@@ -121,7 +121,7 @@ public partial class PanelSurvey : MonoBehaviour {
     }
 
     void ClearSurveyShots() {
-        if (sSurveyShotMap.Count > 1) {
+        if (sSurveyShotMap.Count > 0) {
             foreach (var item in sSurveyShotMap) {
                 Destroy(item.Value.surveyQ.gameObject);
             }
@@ -144,7 +144,7 @@ public partial class PanelSurvey : MonoBehaviour {
                     if (item.Value.uCheckbox[i] != null) {
                         if (item.Value.uInput[i] != null) {
                             if (item.Value.uCheckbox[i].isChecked) {
-                                idList.Add(item.Value.sSpecificMission.mSubmitParameterList[i]);
+                                idList.Add(item.Value.sSpecificMission.mSubmitParameterList[i - 1]);
                                 indexList.Add(item.Value.sSpecificMission.mNQuestionIndex);
                                 answerList.Add(item.Value.uInput[i].text);
                                 failed = true;
