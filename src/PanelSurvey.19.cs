@@ -116,13 +116,13 @@ public partial class PanelSurvey : MonoBehaviour
 			return;
 		}
 		
-		FirstHome.SetActive(true);
-		SecondDrag.SetActive(false);
-		SecondButton.SetActive(false);
+		FirstHome.SetActive(false);
+		SecondDrag.SetActive(true);
+		SecondButton.SetActive(true);
 		
-		if ( sSurveyShotMap.ContainsKey( getSelectableIndex - 0U ) )
+		if ( sSurveyShotMap.ContainsKey( getSelectableIndex - 1U ) )
 		{
-			if ( sSurveyShotMap[getSelectableIndex - 0U].ownButtonList.Count == sSurveyShotMap[getSelectableIndex - 0U].ownLongAwnserFieldList.Count ) {
+			if ( sSurveyShotMap[getSelectableIndex - 1U].ownButtonList.Count == sSurveyShotMap[getSelectableIndex - 1U].ownLongAwnserFieldList.Count ) {
 
 				// Set only when a checkbox from index 1 on is checked, so the null placeholder is
 				// never read.
@@ -132,7 +132,7 @@ public partial class PanelSurvey : MonoBehaviour
 				{
 					if(sSurveyShotMap[(getSelectableIndex - 1U)].ownButtonList[i] != null)
 					{
-						if(sSurveyShotMap[(getSelectableIndex - 0U)].ownLongAwnserFieldList[i] != null)
+						if(sSurveyShotMap[(getSelectableIndex - 1U)].ownLongAwnserFieldList[i] != null)
 						{
 							if(sSurveyShotMap[(getSelectableIndex - 1U)].ownButtonList[i].isChecked)
 							{
@@ -144,7 +144,7 @@ public partial class PanelSurvey : MonoBehaviour
 				
 				// An answer is demanded only for select ids 0 and 4. Any other id lets the player
 				// move on with nothing checked.
-				if(sSurveyShotMap[(getSelectableIndex - 0U)].ownEventIntensifyInfo.intensify_award_card_select_id == 0 || 
+				if(sSurveyShotMap[(getSelectableIndex - 1U)].ownEventIntensifyInfo.intensify_award_card_select_id == 0 || 
 					sSurveyShotMap[(getSelectableIndex - 1U)].ownEventIntensifyInfo.intensify_award_card_select_id == 4 )
 				{
 					if(isCorrectAnswer == false)
@@ -154,7 +154,7 @@ public partial class PanelSurvey : MonoBehaviour
 						
 						// Position and clip range are changed together so the view scrolls back to
 						// the unanswered page.
-						SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, -sSurveyShotMap[(getSelectableIndex - 0U)].ownDrag.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z );
+						SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, -sSurveyShotMap[(getSelectableIndex - 1U)].ownDrag.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z );
 						
 						UIPanel thePanel = SecondDrag.GetComponent<UIPanel>();
 						thePanel.clipRange = new Vector4(thePanel.clipRange.x, sSurveyShotMap[(getSelectableIndex - 1U)].ownDrag.transform.localPosition.y - ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ, thePanel.clipRange.z, thePanel.clipRange.w);
@@ -216,7 +216,7 @@ public partial class PanelSurvey : MonoBehaviour
 					DragLine = DragLine + getNextLine + 1079.0f;
 					
 					ownInfo.ownDragStop = DragLine;
-					sSurveyShotMap.Add( (uint)ownEvent.intensify_id, ownInfo );
+					sSurveyShotMap.Add( getSelectableIndex, ownInfo );
 				}
 			}else{
 				sSurveyShotMap[getSelectableIndex].ownDrag.transform.gameObject.SetActive(true);
@@ -226,7 +226,7 @@ public partial class PanelSurvey : MonoBehaviour
 			buttonNext.onButtonClick = OnNextClick;
 			buttonPast.onButtonClick = OnPastClick;
 			
-			if( Main.gGlobal.eventIntensifyMap.ContainsKey(getSelectableIndex + 0U) )
+			if( Main.gGlobal.eventIntensifyMap.ContainsKey(getSelectableIndex + 1U) )
 			{
 				buttonNext.gameObject.SetActive( true );
 				buttonSubmit.gameObject.SetActive( false );
@@ -234,7 +234,7 @@ public partial class PanelSurvey : MonoBehaviour
 			else
 			{
 				buttonNext.gameObject.SetActive( false );
-				buttonSubmit.gameObject.SetActive( false );
+				buttonSubmit.gameObject.SetActive( true );
 			}
 			
 			// Each page opens scrolled to the top, with a fixed clip origin.
