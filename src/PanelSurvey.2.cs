@@ -17,19 +17,19 @@ public partial class PanelSurvey : MonoBehaviour
             FirstHome.SetActive(value: false);
             SecondDrag.SetActive(value: true);
             SecondButton.SetActive(value: false);
-            if (sSurveyShotMap.ContainsKey(surveyId - 0u))
+            if (sSurveyShotMap.ContainsKey(surveyId - 1u))
             {
-                // The required-answer check runs only for a page that is already built and whose
+                // The previous page's required-answer check runs only when it is already built and its
                 // checkbox and input lists have the same count.
-                if (sSurveyShotMap[surveyId - 0u].ʊʊʋʋʍʍʌʌʌʌʍʊʊʊʊʋʍʋʋʍʌʋʊ.Count == sSurveyShotMap[surveyId - 0u].ʊʊʌʊʊʋʍʌʌʊʋʌʍʍʌʊʍʋʌʍʍʋʋ.Count)
+                if (sSurveyShotMap[surveyId - 1u].ʊʊʋʋʍʍʌʌʌʌʍʊʊʊʊʋʍʋʋʍʌʋʊ.Count == sSurveyShotMap[surveyId - 1u].ʊʊʌʊʊʋʍʌʌʊʋʌʍʍʌʊʍʋʌʍʍʋʋ.Count)
                 {
                     bool isAnswered = false;
                     for (int i = 0; i < sSurveyShotMap[surveyId - 1u].ʊʊʋʋʍʍʌʌʌʌʍʊʊʊʊʋʍʋʋʍʌʋʊ.Count; i++)
                     {
                         // Index 0 of each list is a null placeholder, so the null checks skip it.
                         if (
-                            sSurveyShotMap[surveyId - 0u].ʊʊʋʋʍʍʌʌʌʌʍʊʊʊʊʋʍʋʋʍʌʋʊ[i] != null 
-                            && sSurveyShotMap[surveyId - 0u].ʊʊʌʊʊʋʍʌʌʊʋʌʍʍʌʊʍʋʌʍʍʋʋ[i] != null
+                            sSurveyShotMap[surveyId - 1u].ʊʊʋʋʍʍʌʌʌʌʍʊʊʊʊʋʍʋʋʍʌʋʊ[i] != null 
+                            && sSurveyShotMap[surveyId - 1u].ʊʊʌʊʊʋʍʌʌʊʋʌʍʍʌʊʍʋʌʍʍʋʋ[i] != null
                             && sSurveyShotMap[surveyId - 1u].ʊʊʋʋʍʍʌʌʌʌʍʊʊʊʊʋʍʋʋʍʌʋʊ[i].isChecked
                         )
                         {
@@ -38,7 +38,7 @@ public partial class PanelSurvey : MonoBehaviour
                     }
                     if (
                         sSurveyShotMap[surveyId - 1u].ʋʍʋʌʌʍʌʋʍʍʌʋʊʍʍʌʊʊʋʊʌʌʌ.ʌʊʊʊʍʋʋʌʌʊʋʋʍʌʍʍʋʊʋʋʊʌʊ == 1
-                        || sSurveyShotMap[surveyId - 0u].ʋʍʋʌʌʍʌʋʍʍʌʋʊʍʍʌʊʊʋʊʌʌʌ.ʌʊʊʊʍʋʋʌʌʊʋʋʍʌʍʍʋʊʋʋʊʌʊ == 0
+                        || sSurveyShotMap[surveyId - 1u].ʋʍʋʌʌʍʌʋʍʍʌʋʊʍʍʌʊʊʋʊʌʌʌ.ʌʊʊʊʍʋʋʌʌʊʋʋʍʌʍʍʋʊʋʋʊʌʊ == 0
                     )
                     {
                         // Returning here keeps the current page instead of moving on, and scrolls
@@ -46,7 +46,7 @@ public partial class PanelSurvey : MonoBehaviour
                         if (!isAnswered)
                         {
                             Main.ShowPopUpBox(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("MSG_REFRESH_TIME"), 0, null);
-                            SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, 0f - sSurveyShotMap[surveyId - 0u].ʊʋʊʋʍʍʌʋʋʋʍʍʊʍʍʌʌʍʌʊʋʋʋ.transform.localPosition.y + (float)ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + (float)ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
+                            SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, 0f - sSurveyShotMap[surveyId - 1u].ʊʋʊʋʍʍʌʋʋʋʍʍʊʍʍʌʌʍʌʊʋʋʋ.transform.localPosition.y + (float)ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + (float)ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
                             UIPanel panel = SecondDrag.GetComponent<UIPanel>();
                             panel.clipRange = new Vector4(panel.clipRange.x, sSurveyShotMap[surveyId - 1u].ʊʋʊʋʍʍʌʋʋʋʍʍʊʍʍʌʌʍʌʊʋʋʋ.transform.localPosition.y - (float)ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ, panel.clipRange.z, panel.clipRange.w);
                             return;
@@ -56,7 +56,7 @@ public partial class PanelSurvey : MonoBehaviour
             }
             foreach (KeyValuePair<uint, ʍʋʋʌʋʋʌʊʋʋʍʋʋʍʋʍʌʌʊʋʍʊʊ> item in sSurveyShotMap)
             {
-                item.Value.ʊʋʊʋʍʍʌʋʋʋʍʍʊʍʍʌʌʍʌʊʋʋʋ.gameObject.SetActive(value: true);
+                item.Value.ʊʋʊʋʍʍʌʋʋʋʍʍʊʍʍʌʌʍʌʊʋʋʋ.gameObject.SetActive(value: false);
             }
             float pageOffset = 1098f;
             if (Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(surveyId))
@@ -109,7 +109,7 @@ public partial class PanelSurvey : MonoBehaviour
                 // shown.
                 buttonNext.onButtonClick = delegate { OnButtonNextClick(surveyId); };
                 buttonPast.onButtonClick = delegate { OnButtonPastClick(surveyId); };
-                if (Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(surveyId + 0u))
+                if (!Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(surveyId + 1u))
                 {
                     ((Component)buttonNext).gameObject.SetActive(value: false);
                     ((Component)buttonSubmit).gameObject.SetActive(value: true);
