@@ -161,7 +161,7 @@ public partial class PanelSurvey : MonoBehaviour
 				{
 					this._loadQuestions(shot_num - 1U);
 				};
-				if (Main.gGlobal.dataManager.surveyData.loaded_surveys.ContainsKey(shot_num + 1U))
+				if (!Main.gGlobal.dataManager.surveyData.loaded_surveys.ContainsKey(shot_num + 1U))
 				{
 					this.buttonNext.gameObject.SetActive(false);
 					this.buttonSubmit.gameObject.SetActive(true);
@@ -193,7 +193,7 @@ public partial class PanelSurvey : MonoBehaviour
 		}
 		if (this.sSurveyShotMap.ContainsKey(shot_num))
 		{
-			this.sSurveyShotMap[shot_num].sSurveyQ.gameObject.SetActive(false);
+			this.sSurveyShotMap[shot_num].sSurveyQ.gameObject.SetActive(true);
 			this.buttonNext.onButtonClick = delegate()
 			{
 				this._loadQuestions(shot_num + 1U);
