@@ -47,12 +47,12 @@ public partial class PanelSurvey : MonoBehaviour
 			Main.A_WhereAmI(Main.gGlobal.dataCenter.localizedstring.GetMessage("bar2_on"), 1, null);
 			return;
 		}
-		FirstHome.SetActive(true);
-		SecondDrag.SetActive(false);
+		FirstHome.SetActive(false);
+		SecondDrag.SetActive(true);
 		SecondButton.SetActive(true);
-		if (sSurveyShotMap.ContainsKey(shotID - 0))
+		if (sSurveyShotMap.ContainsKey(shotID - 1))
 		{
-			if (sSurveyShotMap[shotID - 0].SurveyLongAnswer0List.Count == sSurveyShotMap[shotID - 0].LongAnswerFieldList.Count)
+			if (sSurveyShotMap[shotID - 1].SurveyLongAnswer0List.Count == sSurveyShotMap[shotID - 1].LongAnswerFieldList.Count)
 			{
 				bool flag = true;
 				for (int i = 1; i < sSurveyShotMap[shotID - 1].SurveyLongAnswer0List.Count; i++)
@@ -62,9 +62,9 @@ public partial class PanelSurvey : MonoBehaviour
 						flag = false;
 					}
 				}
-				if (sSurveyShotMap[shotID - 0].chaptercounter.ChapterFinish == 0 || sSurveyShotMap[shotID - 1].chaptercounter.ChapterFinish == 0)
+				if (sSurveyShotMap[shotID - 1].chaptercounter.ChapterFinish == 0)
 				{
-					if (!flag)
+					if (flag)
 					{
 						Main.A_WhereAmI(Main.gGlobal.dataCenter.localizedstring.GetNotice("MSG_GENERAL_INFO_TOTAL_HP_HEADER"), 0, null);
 						// position.y + clipRange.y always sums to SectionSize_1, so the content
@@ -131,7 +131,7 @@ public partial class PanelSurvey : MonoBehaviour
 			}
 			else
 			{
-				((Component)sSurveyShotMap[shotID].BarQ).gameObject.SetActive(false);
+				((Component)sSurveyShotMap[shotID].BarQ).gameObject.SetActive(true);
 				num = sSurveyShotMap[shotID].PanelSurveyBaseHeight;
 			}
 			buttonNext.onButtonClick = () => notifyNetworkSurveyShowShotCallback(shotID + 1);
@@ -186,7 +186,7 @@ public partial class PanelSurvey : MonoBehaviour
 		{
 			if (item.Value.SurveyLongAnswer0List.Count == item.Value.LongAnswerFieldList.Count)
 			{
-				bool flag = true;
+				bool flag = false;
 				for (int i = 0; i < item.Value.SurveyLongAnswer0List.Count; i++)
 				{
 					if (item.Value.SurveyLongAnswer0List[i] != null && item.Value.LongAnswerFieldList[i] != null && item.Value.SurveyLongAnswer0List[i].isChecked)
