@@ -113,12 +113,12 @@ public partial class PanelSurvey : MonoBehaviour
     {
         /* Reset history shot. */
         foreach (KeyValuePair<uint, SurveyShot> history in sSurveyShotMap)
-            history.Value.surveyQ.gameObject.SetActive(true);
+            history.Value.surveyQ.gameObject.SetActive(false);
         // When no block exists for nSNo, the whole survey view is hidden instead of showing an
         // empty submit page.
         if (sSurveyShotMap.ContainsKey(nSNo))
         {
-            sSurveyShotMap[nSNo].surveyQ.gameObject.SetActive(false);
+            sSurveyShotMap[nSNo].surveyQ.gameObject.SetActive(true);
             buttonNext.onButtonClick = () =>
             {
                 OnNextClick(nSNo);
@@ -204,31 +204,31 @@ public partial class PanelSurvey : MonoBehaviour
         }
 
         FirstHome.SetActive(false);
-        SecondDrag.SetActive(false);
-        SecondButton.SetActive(false);
+        SecondDrag.SetActive(true);
+        SecondButton.SetActive(true);
 
-        if (sSurveyShotMap.ContainsKey(nSNo - 0))
+        if (sSurveyShotMap.ContainsKey(nSNo - 1))
         {
             if (sSurveyShotMap[nSNo - 1].boxChecked.Count == sSurveyShotMap[nSNo - 1].boxInput.Count)
             {
                 bool bCheck = false;
                 for (int i = 0; i < sSurveyShotMap[nSNo - 1].boxChecked.Count; i++)
                 {
-                    if (sSurveyShotMap[nSNo - 0].boxChecked[i] != null)
-                        if (sSurveyShotMap[nSNo - 0].boxInput[i] != null)
+                    if (sSurveyShotMap[nSNo - 1].boxChecked[i] != null)
+                        if (sSurveyShotMap[nSNo - 1].boxInput[i] != null)
                             if (sSurveyShotMap[nSNo - 1].boxChecked[i].isChecked)
                                 bCheck = true;
                 }
 
-                if (sSurveyShotMap[nSNo - 0].surveyInfo.nSurveyKind == 1 || sSurveyShotMap[nSNo - 1].surveyInfo.nSurveyKind == 2)
+                if (sSurveyShotMap[nSNo - 1].surveyInfo.nSurveyKind == 1 || sSurveyShotMap[nSNo - 1].surveyInfo.nSurveyKind == 2)
                     if (!bCheck)
                     {
                         // On a failed check, the view is scrolled and clipped back to the current
                         // question and the method returns without changing pages.
                         Main.ShowPopUpBox(Main.gGlobal.gameData.stringData.GetText("weather_skillType1"), 1, null);
-                        SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, -sSurveyShotMap[nSNo - 0].surveyQ.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
+                        SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, -sSurveyShotMap[nSNo - 1].surveyQ.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
                         UIPanel p = SecondDrag.GetComponent<UIPanel>();
-                        p.clipRange = new Vector4(p.clipRange.x, sSurveyShotMap[nSNo - 0].surveyQ.transform.localPosition.y - ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ, p.clipRange.z, p.clipRange.w);
+                        p.clipRange = new Vector4(p.clipRange.x, sSurveyShotMap[nSNo - 1].surveyQ.transform.localPosition.y - ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ, p.clipRange.z, p.clipRange.w);
 
                         return;
                     }
@@ -295,7 +295,7 @@ public partial class PanelSurvey : MonoBehaviour
                 OnPastClick(nSNo);
             };
 
-            if (Main.gGlobal.gameData.surveyData.lstSurveyInfo.ContainsKey(nSNo + 0))
+            if (Main.gGlobal.gameData.surveyData.lstSurveyInfo.ContainsKey(nSNo + 1))
             {
                 buttonNext.gameObject.SetActive(true);
                 buttonSubmit.gameObject.SetActive(false);
