@@ -103,7 +103,7 @@ public partial class PanelSurvey : MonoBehaviour
 				buttonSubmit.gameObject.SetActive (false);
 			} else {
 				buttonNext.gameObject.SetActive (false);
-				buttonSubmit.gameObject.SetActive (false);
+				buttonSubmit.gameObject.SetActive (true);
 			}
 			//调节横向相机窗口位置
 			SecondDrag.transform.localPosition = new Vector3 (SecondDrag.transform.localPosition.x, ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
