@@ -44,6 +44,7 @@ public partial class PanelSurvey : MonoBehaviour
 			// sSurveyShotMap.
 			if (pair.Value.mQID.Count  == pair.Value.mRule.Count && pair.Value.mQID.Count  == pair.Value.mDes.Count)
 			{
+				newShot = new PanelSurvey.SurveyShot();
 				newShot.surveyNow = pair.Value;
 				
 				newShot.toggleList = new List<UICheckbox>();
@@ -93,7 +94,7 @@ public partial class PanelSurvey : MonoBehaviour
 		}
 
 		FirstHome.SetActive(false);
-		SecondDrag.SetActive(false);
+		SecondDrag.SetActive(true);
 		SecondButton.SetActive(false);
 
 		// Checks the previous page before moving on; with shotId 0 the uint subtraction wraps, the
@@ -119,7 +120,7 @@ public partial class PanelSurvey : MonoBehaviour
 				// or button is updated.
 				if (sSurveyShotMap[shotId - 1].surveyNow.Type == 0 || sSurveyShotMap[shotId - 1].surveyNow.Type == 5)
 				{
-					if (!isAllNoChecked)
+					if (isAllNoChecked)
 					{
 						Main.ShowPopUpBox(Main.gGlobal.mTables.mTable2700.GetText("      > "), 1, null);
 						SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, 
@@ -139,7 +140,7 @@ public partial class PanelSurvey : MonoBehaviour
 
 		foreach (KeyValuePair<uint, SurveyShot> pair in sSurveyShotMap)
 		{
-			pair.Value.surveyQ.gameObject.SetActive(true);
+			pair.Value.surveyQ.gameObject.SetActive(false);
 		}
 
 		float startPosY = 182.0f;
@@ -185,7 +186,7 @@ public partial class PanelSurvey : MonoBehaviour
 
 			else
 			{
-				sSurveyShotMap[shotId].surveyQ.gameObject.SetActive(false);
+				sSurveyShotMap[shotId].surveyQ.gameObject.SetActive(true);
 				startPosY = sSurveyShotMap[shotId].clipPanelY;
 			}
 			
