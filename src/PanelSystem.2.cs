@@ -36,7 +36,7 @@ public partial class PanelSystem : MonoBehaviour
 
 	public void OnMusicStateChange(bool state)
 	{
-		Main.SetSoundMute(!state);
+		Main.SetMusicMute(!state);
 	}
 
 	private void ChangeMusic()
@@ -101,8 +101,8 @@ public partial class PanelSystem : MonoBehaviour
 	public void OnMusicStateChangeNew(bool state)
 	{
 		bool isOpen = true;
-		// Checking this box mutes sound, which is the reverse of OnMusicStateChange.
-		Main.SetSoundMute(state == isOpen);
+		// Checking this box unmutes music, as in OnMusicStateChange.
+		Main.SetMusicMute(state != isOpen);
 	}
 
 	private void ConvertButtonClick()
@@ -125,8 +125,8 @@ public partial class PanelSystem : MonoBehaviour
 	public void OnSoundStateChangeNew(bool state)
 	{
 		bool isOpen = true;
-		// Checking this box mutes music.
-		Main.SetMusicMute(state == isOpen);
+		// Checking this box unmutes sound.
+		Main.SetSoundMute(state != isOpen);
 	}
 
 	private void CloseConvertSettngNew()
@@ -204,7 +204,7 @@ public partial class PanelSystem : MonoBehaviour
 
 	public void AwakeEffectOnStateChange(bool state)
 	{
-		Main.SetSoundMute(!state);
+		Main.SetAwakeEffectOff(!state);
 	}
 
 	public void AwakeEffectOffOnStateChange(bool state)
