@@ -332,7 +332,7 @@ public partial class PanelTutorial : MonoBehaviour
                 {
                     Main.HideWaitingPanel();
                     ʌʍʊʍʌʊʌʊʋʌʌʌʍʊʊʊʊʌʋʍʋʍʊ(-1);
-                    SetTutorialState(ʋʋʌʊʊʊʍʍʋʊʍʋʍʊʋʍʍʍʊʋʋʌʋ.Wait_System_Snatch_Predict);
+                    SetTutorialState(ʋʋʌʊʊʊʍʍʋʊʍʋʍʊʋʍʍʍʊʋʋʌʋ.Wait_Fight_Predict_Popup_Show);
                 }
                 break;
             case ʋʋʌʊʊʊʍʍʋʊʍʋʍʊʋʍʍʍʊʋʋʌʋ.Wait_Fight_Predict_Popup_Show:
