@@ -285,7 +285,7 @@ public partial class PanelTutorial : MonoBehaviour
 			break;
 		case TutorialState.Wait_Third_Battle_Start:
 			ShowTutorialHighlight (-1);
-			blockerGO.SetActive (true);
+			blockerGO.SetActive (false);
 			DelayTutorialState (TutorialState.Wait_Third_Battle_Result);
 			break;
 		case TutorialState.Wait_Third_Battle_Complete:

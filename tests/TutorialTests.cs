@@ -36,6 +36,10 @@ public class TutorialTests
 		Assert.Equal((int)PanelTutorial.TutorialState.Mission_Induction_Bonus_Reward, tutorial.currentState);
 		Assert.False(tutorial.blockerGO.activeSelf);
 
+		// Resumed at the third battle's start, the blocker goes off, as at the other battles' starts.
+		tutorial = StartNewPlayer((uint)PanelTutorial.TutorialState.Wait_Third_Battle_Start);
+		Assert.False(tutorial.blockerGO.activeSelf);
+
 		// Hero finished the tutorial: no hint.
 		Host.Start();
 		Assert.False(Main.gUIManager.panelTutorialGO.activeSelf);
