@@ -311,7 +311,7 @@ public partial class PanelTutorial : MonoBehaviour
 			this.OnTutorialComplete();
 			if (Main.gUIManager.pendingPanel != null)
 			{
-				Main.gUIManager.ShowPanel(Main.gUIManager.lastPanel);
+				Main.gUIManager.ShowPanel(Main.gUIManager.pendingPanel);
 			}
 			Main.gameClient.isTutorialMode = false;
 			// A daily reward that came in during the tutorial was held back. It is shown now, and
