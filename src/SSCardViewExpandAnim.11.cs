@@ -165,7 +165,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
-            return true;
+            return false;
         }
 
         private object CurrentValue5()
