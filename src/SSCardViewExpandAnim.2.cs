@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public class SSCardViewExpandAnim : MonoBehaviour {
+public partial class SSCardViewExpandAnim : MonoBehaviour {
 
         /// <summary>
         /// Serialized fields are filled in after a MonoBehaviour is constructed, so a delay set on
