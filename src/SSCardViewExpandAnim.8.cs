@@ -143,8 +143,8 @@ public partial class SSCardViewExpandAnim : MonoBehaviour {
             {
                 case 0u:
                     this.current = new WaitForSeconds(this.delay);
-                    this.state = 0;
-                    return false;
+                    this.state = 1;
+                    return true;
                 case 1u:
             		// Same lookup as the expand step, with the collapse resources. Only the first
             		// matching branch runs per id.
