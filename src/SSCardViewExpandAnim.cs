@@ -24,7 +24,8 @@ public partial class SSCardViewExpandAnim : MonoBehaviour {
 			}else if(effectID == (uint)CardEffectList.Snow){
 				effect.Add((GameObject)Instantiate(Resources.Load("Prefab/Effect/CardEffect/SnowEffect") as GameObject, new Vector3(0, 0, 0), Quaternion.identity));
 			}else if(effectID == (uint)CardEffectList.Fog_Rainning){
-				effect.Add((GameObject)Instantiate(Resources.Load("Prefab/UI/LineEffect") as GameObject, new Vector3(0, 0, 0), Quaternion.identity));
+				effect.Add((GameObject)Instantiate(Resources.Load("Prefab/Effect/CardEffect/FogEffect") as GameObject, new Vector3(0, 0, 0), Quaternion.identity));
+				effect.Add((GameObject)Instantiate(Resources.Load("Prefab/Effect/CardEffect/RainingHeavyEffect") as GameObject, new Vector3(0, 0, 0), Quaternion.identity));
 			}else if(effectID == (uint)CardEffectList.Billow){
 				effect.Add((GameObject)Instantiate(Resources.Load("Prefab/Effect/CardEffect/BillowEffect") as GameObject, new Vector3(0, 0, 0), Quaternion.identity));
 			}else if(effectID == (uint)CardEffectList.Sparkling){
