@@ -226,9 +226,9 @@ public partial class SelectCardDrag : MonoBehaviour
                         else if (menuType == 4)
                         {
                             uint selDetailID = 0;
-                            // Starts true, so the partner list is used even without a partner
-                            // card. partnerCharId then falls back to 0.
-                            bool bNormalShow = true;
+                            // Starts false, so the other card list is used unless the character is
+                            // resting.
+                            bool bNormalShow = false;
                             uint targetId = 1;
 
                             FormationMenu.CardShowType show = FormationMenu.CardShowType.SHOW_TYPE_ITEM_ALL;
