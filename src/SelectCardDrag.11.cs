@@ -114,7 +114,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         Main.gUIManager.selectCardPanel.preUIPanel = Main.gUIManager.secondCardDetailPanel; //从合体panel过来的
                         Main.gUIManager.HideUI(Main.gUIManager.UIorder_page_num);
 
-                        if (isshow)
+                        if (isshow && Main.gUIManager.firstCardDetailPanel.mainCard.partnerInfo != null)
                         {
                             Main.gUIManager.selectCardPanel.showCardPanel(false, partner_index,
                                 Main.gUIManager.firstCardDetailPanel.mainCard.partnerInfo.posIndex,
@@ -162,7 +162,7 @@ public partial class SelectCardDrag : MonoBehaviour
 
                          Main.gUIManager.selectCardPanel.preUIPanel = Main.gUIManager.favoriteM2Panel;
                          Main.gUIManager.HidePreUI(Main.gUIManager.UIorder_page_num);
-                         if (isshow)
+                         if (isshow && Main.gUIManager.Collect_DetialPanel.mainCard.partnerInfo != null)
                          {
                              Main.gUIManager.selectCardPanel.showCardPanel(false, partner_index,
                                  Main.gUIManager.Collect_DetialPanel.mainCard.partnerInfo.posIndex, 8,
@@ -292,7 +292,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         Main.gUIManager.selectCardPanel.preUIPanel = Main.gUIManager.secondCardDetailPanel; //从合体panel过来的
                         Main.gUIManager.HideCurrentUI(Main.gUIManager.UIorder_page_num);
 
-                        if (isshow)
+                        if (isshow && Main.gUIManager.firstCardDetailPanel.mainCard.partnerInfo != null)
                         {
                             Main.gUIManager.selectCardPanel.SetupCardList(false, partner_index,
                                 Main.gUIManager.firstCardDetailPanel.mainCard.partnerInfo.posIndex,
