@@ -57,8 +57,8 @@ public partial class SelectCardDrag : MonoBehaviour {
 							seriNum = Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.seriNum;
 							mainCardCamp = Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.seriNum;
 							
-							if(Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.iGrade == Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.cardInfo.maxGrade)
-								isForecastUp = false;
+							if(Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.iGrade != Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.cardInfo.maxGrade)
+								isForecastUp = true;
 						}
 						else if(Main.gUIManager.ItemDetailPopup.mainCard.ItemInfo != null)	
 						{
@@ -107,7 +107,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 					else if(menuType == 4)
 					{
 						uint seriNum = 1;
-						bool isForecastUp = true;
+						bool isForecastUp = false;
 						uint mainCardCamp = 1;
 						ItemCard.SHOW_TYPE showType = ItemCard.SHOW_TYPE.SHOW_TYPE_CHAR_NOWAR;
 						TYPE_ITEM itemType = TYPE_ITEM.ITEM_REST;
@@ -119,7 +119,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 							seriNum = Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.seriNum;
 							mainCardCamp = Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.seriNum;
 							
-							if(Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.iGrade == Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.iMaxGrade)
+							if(Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.iGrade != Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.iMaxGrade)
 								isForecastUp = true;
 						}
 					
@@ -209,7 +209,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 					else if(menuType == 1)
 					{
 						uint seriNum = 0;
-						bool isForecastUp = true;
+						bool isForecastUp = false;
 						uint mainCardCamp = 0;
 						ItemCard.SHOW_TYPE showType = ItemCard.SHOW_TYPE.SHOW_TYPE_ITEM_ALL;
 						TYPE_ITEM itemType = TYPE_ITEM.ITEM_REST;
@@ -220,7 +220,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 							seriNum = Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.seriNum;
 							mainCardCamp = Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.seriNum;
 							
-							if(Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.iGrade == Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.cardInfo.maxGrade)
+							if(Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.iGrade != Main.gUIManager.ItemDetailPopup.mainCard.partnerInfo.cardInfo.maxGrade)
 								isForecastUp = true;
 						}
 						else if(Main.gUIManager.ItemDetailPopup.mainCard.ItemInfo != null)	
@@ -264,7 +264,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 					else if(menuType == 2)
 					{
 						uint seriNum = 1;
-						bool isForecastUp = true;
+						bool isForecastUp = false;
 						uint mainCardCamp = 1;
 						ItemCard.SHOW_TYPE showType = ItemCard.SHOW_TYPE.SHOW_TYPE_CHAR_ALL;
 						TYPE_ITEM itemType = TYPE_ITEM.ITEM_SOLDIER;
@@ -273,8 +273,8 @@ public partial class SelectCardDrag : MonoBehaviour {
 							seriNum = Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.seriNum;
 							mainCardCamp = Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.seriNum;
 							
-							if(Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.iGrade == Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.iMaxGrade)
-								isForecastUp = false;
+							if(Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.iGrade != Main.gUIManager.partnerManagementPanel.mainCard.partnerInfo.iMaxGrade)
+								isForecastUp = true;
 						}
 						
 						Main.gUIManager.selectCardPanel.preUIPanel = Main.gUIManager.lastUIPanel;
