@@ -107,7 +107,7 @@ public partial class SelectCardDrag : MonoBehaviour
 
                         if (useCardList)
                         {
-                            Main.gUIManager.cardSelectMenu.SetupCardList(false, cardID, Main.gUIManager.cardInfoMenu.mainCard.partnerInfo.friendID, 4, SHOW_SELECT_TYPE.INTENSIFY, showType, itemCategory, SELECT_EQUIP_ITEM_TYPE.NORMAL, teamCardID);
+                            Main.gUIManager.cardSelectMenu.SetupCardList(false, cardID, Main.gUIManager.cardInfoMenu.mainCard.partnerInfo != null ? Main.gUIManager.cardInfoMenu.mainCard.partnerInfo.friendID : default, 4, SHOW_SELECT_TYPE.INTENSIFY, showType, itemCategory, SELECT_EQUIP_ITEM_TYPE.NORMAL, teamCardID);
                         }
                         else
                         {
@@ -215,7 +215,7 @@ public partial class SelectCardDrag : MonoBehaviour
                     {
                         Main.gUIManager.cardSelectMenu.SelectCard(i);
                     }
-                    else if (menuType == 0)
+                    else if (menuType == 1)
                     {
                         uint cardID = 1;
                         bool useCardList = true;
@@ -304,7 +304,7 @@ public partial class SelectCardDrag : MonoBehaviour
 
                         if (useCardList)
                         {
-                            Main.gUIManager.cardSelectMenu.SetupCardList(false, cardID, Main.gUIManager.cardDetailMenu.mainCard.partnerInfo.friendID, 6, SHOW_SELECT_TYPE.COMMISSION, showType, itemCategory, SELECT_EQUIP_ITEM_TYPE.NORMAL, teamCardID);
+                            Main.gUIManager.cardSelectMenu.SetupCardList(false, cardID, Main.gUIManager.cardDetailMenu.mainCard.partnerInfo != null ? Main.gUIManager.cardDetailMenu.mainCard.partnerInfo.friendID : default, 6, SHOW_SELECT_TYPE.COMMISSION, showType, itemCategory, SELECT_EQUIP_ITEM_TYPE.NORMAL, teamCardID);
                         }
                         else
                         {
