@@ -306,7 +306,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 					}
 					else if(menuType == 5){
 						uint cardId = 0u;
-						bool isCanDel = true;
+						bool isCanDel = false;
 						uint partnerID = 1u;
 						ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ type = (ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ)8;
 						ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ itemtype = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_NONE;
