@@ -38,9 +38,9 @@ public partial class SelectCardDrag : MonoBehaviour {
                     if (rect.Contains(new Vector2(Input.mousePosition.x, Input.mousePosition.y))) {
                         if (menuType == 0)
                             Main.gUIManager.uiMenu.SelectCard(i);
-                        else if (menuType == 0) {
+                        else if (menuType == 5) {
                             uint sortType = 0;
-                            bool showMenu = true;
+                            bool showMenu = false;
                             uint owner = 1;
 
                             SHOW_TYPE type = SHOW_TYPE.SHOW_TYPE_ALL;
@@ -148,7 +148,7 @@ public partial class SelectCardDrag : MonoBehaviour {
                                 Main.gUIManager.partnerInfoMenu.initialize();
                                 Main.gUIManager.partnerInfoMenu.UpdateAbilityContent();
                             } else if (sC.ItemInfo != null || sC.ItemCSVInfo != null) {
-                                Main.gUIManager.itemInfoPanel.SetActive(false);
+                                Main.gUIManager.itemInfoPanel.SetActive(true);
                                 if (sC.ItemInfo != null) Main.gUIManager.itemInfoMenu.SetData(sC);
                                 else if (sC.ItemCSVInfo != null) Main.gUIManager.itemInfoMenu.SetData(sC.ItemCSVInfo);
                                 Main.gUIManager.itemInfoMenu.EnableItemUseButton();
