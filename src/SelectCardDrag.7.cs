@@ -124,8 +124,8 @@ public partial class SelectCardDrag : MonoBehaviour {
             SingleCard sc = unitys[i].GetComponent<SingleCard>();
             if (sc != null) {
                 if (sc.partnerInfo != null || sc.partnerCSVInfo != null) {
-                    // Unlike Update, this shows teamNewCardPropertyPanel and hides
-                    // longPressItemDetailObject before filling the panels.
+                    // Unlike Update, this shows teamNewCardPropertyPanel before filling the
+                    // panels.
                     Main.gUIManager.teamNewCardPropertyPanel.SetActive(true);
                     if (sc.partnerInfo != null) {
                         Main.gUIManager.partnerOtherPropertyPanel.SetCardData(sc.partnerInfo.dwCardID);
@@ -136,7 +136,7 @@ public partial class SelectCardDrag : MonoBehaviour {
                     Main.gUIManager.partnerOtherPropertyPanel.ShowPanel();
                 }
                 else if (sc.ItemInfo != null || sc.ItemCSVInfo != null) {
-                    Main.gUIManager.longPressItemDetailObject.SetActive(false);
+                    Main.gUIManager.longPressItemDetailObject.SetActive(true);
                     if (sc.ItemInfo != null) {
                         Main.gUIManager.longPressItemDetailPanel.SetData(sc);
                     } else if (sc.ItemCSVInfo != null) {
@@ -232,7 +232,7 @@ public partial class SelectCardDrag : MonoBehaviour {
                         Main.gUIManager.longPressCardSelectMenuPanel.preUIPanel = Main.gUIManager.selectCardMenuUIPanel;
                         Main.gUIManager.OpenUIPanelAdditive(Main.gUIManager.teamNewCardFunctionPanel);
                         if (isPartner) {
-                            Main.gUIManager.longPressCardSelectMenuPanel.SetupCardList(false, iSelectedCard, Main.gUIManager.selectCardMenuPanel.mainCard.partnerInfo.dwPartnerCardID, 1, SelectCardMenu.EXPAND_CARD.INTENSIFY, type, itemType, TOURNAMENT_TEAM_INDEX.NORMAL, iValue);
+                            Main.gUIManager.longPressCardSelectMenuPanel.SetupCardList(false, iSelectedCard, Main.gUIManager.selectCardMenuPanel.mainCard.partnerInfo != null ? Main.gUIManager.selectCardMenuPanel.mainCard.partnerInfo.dwPartnerCardID : 0, 1, SelectCardMenu.EXPAND_CARD.INTENSIFY, type, itemType, TOURNAMENT_TEAM_INDEX.NORMAL, iValue);
                         } else {
                             Main.gUIManager.longPressCardSelectMenuPanel.SetupCardList(false, iSelectedCard, 0, SelectCardMenu.CARD_LIST_MODE.DEFAULT, SelectCardMenu.EXPAND_CARD.INTENSIFY, type, itemType, TOURNAMENT_TEAM_INDEX.TOURNAMENT, iValue);
                         }
@@ -266,7 +266,7 @@ public partial class SelectCardDrag : MonoBehaviour {
                         // OpenUIPanelAdditive.
                         Main.gUIManager.OpenUIPanelOverlay(Main.gUIManager.teamNewCardFunctionPanel);
                         if (isPartner) {
-                            Main.gUIManager.longPressCardSelectMenuPanel.SetupCardList(false, iSelectedCard, Main.gUIManager.organizationEditMenuPanel.mainCard.partnerInfo.dwPartnerCardID, 5, SelectCardMenu.EXPAND_CARD.FORMATION, type, itemType, TOURNAMENT_TEAM_INDEX.TOURNAMENT, iValue);
+                            Main.gUIManager.longPressCardSelectMenuPanel.SetupCardList(false, iSelectedCard, Main.gUIManager.organizationEditMenuPanel.mainCard.partnerInfo != null ? Main.gUIManager.organizationEditMenuPanel.mainCard.partnerInfo.dwPartnerCardID : 0, 5, SelectCardMenu.EXPAND_CARD.FORMATION, type, itemType, TOURNAMENT_TEAM_INDEX.TOURNAMENT, iValue);
                         }
                         else {
                             Main.gUIManager.longPressCardSelectMenuPanel.SetupCardList(false, iSelectedCard, 0, SelectCardMenu.CARD_LIST_MODE.DEFAULT, SelectCardMenu.EXPAND_CARD.NORMAL, type, itemType, TOURNAMENT_TEAM_INDEX.NORMAL, iValue);
