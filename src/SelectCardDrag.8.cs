@@ -213,7 +213,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 					Main.gUIManager.cardListUI.preUIPanel = Main.gUIManager.FormationPanel;
 					Main.gUIManager.ChangePanel ( Main.gUIManager.CardListPanel );
 					if( isCard)
-						Main.gUIManager.cardListUI.SetupCardList (false, teamPos, Main.gUIManager.formationUI.mainCard.partnerInfo.userIndex, 1, CardGridController.ListType.FORMATION, cardSelectTypeList, itemDetailKind, Defines.eTeamIndex.TOURNAMENT, heroUser);
+						Main.gUIManager.cardListUI.SetupCardList (false, teamPos, Main.gUIManager.formationUI.mainCard.partnerInfo != null ? Main.gUIManager.formationUI.mainCard.partnerInfo.userIndex : 0, 1, CardGridController.ListType.FORMATION, cardSelectTypeList, itemDetailKind, Defines.eTeamIndex.TOURNAMENT, heroUser);
 					else
 						Main.gUIManager.cardListUI.SetupCardList (true, teamPos, 0, DIYController.ListType.DIY, CardGridController.ListType.INTENSIFY, cardSelectTypeList, itemDetailKind, Defines.eTeamIndex.NORMAL, heroUser);
 					
