@@ -300,7 +300,7 @@ public partial class SelectCardDrag : MonoBehaviour
 							}
 							else if (component2.ItemInfo != null || component2.ItemCSVInfo != null)
 							{
-								Main.gUIManager.pNonPartnerItemInfoPanel.SetActive(false);
+								Main.gUIManager.pNonPartnerItemInfoPanel.SetActive(true);
 								if (component2.ItemInfo != null)
 								{
 									Main.gUIManager.pNonPartnerItemInfoPopPage.ValueApply(component2);
