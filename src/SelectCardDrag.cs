@@ -188,7 +188,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ;
                         Main.gUIManager.ʌʍʍʍʋʍʊʌʌʍʍʋʌʌʌʋʍʊʋʌʊʌʊ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
 
-                        if(partner)
+                        if(partner && Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null)
                         {
                             Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(true, defOwnerDbId, Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId); 
                         }
@@ -306,7 +306,7 @@ public partial class SelectCardDrag : MonoBehaviour
 
                         Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʊʊʋʊʌʊʋʋʌʋʌʊʍʌʌʌʊʍʊʊʊʍ;
                         Main.gUIManager.ʋʊʌʌʍʌʊʌʋʌʌʋʋʊʍʍʊʋʋʍʊʊʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
-                        if(partner)
+                        if(partner && Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo != null)
                         {
                             Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
@@ -332,7 +332,7 @@ public partial class SelectCardDrag : MonoBehaviour
 
 
                         // Without partnerInfo, partner stays true and the owner id stays 0. The
-                        // true branch then reads partnerInfo again.
+                        // partner list is then only opened when partnerInfo is present.
                         if (Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null)
                         {
                             defOwnerDbId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
@@ -348,7 +348,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ;
                         Main.gUIManager.ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
 
-                        if(partner)
+                        if(partner && Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null)
                         {
                             Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(false, defOwnerDbId, Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId); 
                         }
