@@ -106,7 +106,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 					// setup; otherwise zero is passed.
 					if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardTreasure)
 					{
-						if (infos[i].cardPosition.partnerInfo != null)
+						if ((UnityEngine.Object)infos[i].cardPosition != (UnityEngine.Object)null && infos[i].cardPosition.partnerInfo != null)
 						{
 							uint partnerCardId = infos[i].cardPosition.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
 							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.DEPUTY, partnerCardId);
@@ -241,7 +241,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 					Main.gUIManager.ʋʌʋʊʊʊʌʍʋʌʊʋʋʊʌʊʋʋʋʌʌʊʊ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
 					if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardTreasure)
 					{
-						if (infos[i].cardPosition.partnerInfo != null)
+						if ((UnityEngine.Object)infos[i].cardPosition != (UnityEngine.Object)null && infos[i].cardPosition.partnerInfo != null)
 						{
 							uint partnerCardId = infos[i].cardPosition.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
 							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.PVP, partnerCardId);
@@ -335,6 +335,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				{
 					infoIndex--;
 				}
+				infoIndex = Mathf.Clamp(infoIndex, 0, Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1);
 				// Target x is -cellWidth * infoIndex; with cellWidth 640 and index 2 that is
 				// -1280.
 				target = new Vector3(0f - (grid.cellWidth * (float)infoIndex), 1347f, 1856f);
