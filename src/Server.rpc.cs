@@ -14,7 +14,7 @@ public partial class PanelTutorial : MonoBehaviour {
         switch (Prepare) {
             case TutorialState.Select_Startup_General:
                 ShowMainTutorialPanel(1);
-                SetNextTutorialState(TutorialState.Select_Startup_General);   
+                SetNextTutorialState(TutorialState.To_Mission_Page);   
                 break;
             case TutorialState.To_Mission_Page:
                 ShowTargetTutorialPanel(1);
