@@ -179,7 +179,7 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
 			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 143f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1704f;
+				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 359f;
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.evolveParpetualInfoID != null)
 				{
 					Main.gUIManager.loadingIndicator.SetActive(false);
@@ -208,7 +208,7 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
 			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1586f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1588f;
+				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 511f;
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.evolveParpetualInfoID != null)
 				{
 					Main.gUIManager.loadingIndicator.SetActive(false);
