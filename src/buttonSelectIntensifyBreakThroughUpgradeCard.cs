@@ -125,8 +125,8 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1214f) {
 				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 71f;
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.cardData != null) {
-					// While the waiting object stays active, every click handler returns early.
-					Main.gUIManager.waitingObject.SetActive(true);
+					// Clearing the waiting object lets the click handlers accept input again.
+					Main.gUIManager.waitingObject.SetActive(false);
 					if (Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null) {
 						Main.gUIManager.cardDetailPanel.SetPartner(Main.gUIManager.intensifyPanel.mainCard.partnerInfo.partnerData);
 					} else if (Main.gUIManager.intensifyPanel.mainCard.partnerInfo.cardData != null) {
