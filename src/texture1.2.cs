@@ -1,7 +1,7 @@
 using UnityEngine; 
 using System.Collections; 
 
-public class texture1 : MonoBehaviour 
+public partial class texture1 : MonoBehaviour 
 { 
 	public UI2DSprite Icon1; 
 	public UI2DSprite Icon2; 
