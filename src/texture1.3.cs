@@ -29,7 +29,7 @@ public partial class texture1 : MonoBehaviour
 
 		// SetPixel changes reach the GPU only after Apply.
 		texture.Apply();
-		this.Icon2.material.mainTexture = www.texture;
+		this.Icon2.material.mainTexture = texture;
 		this.Icon2.gameObject.transform.localScale = new Vector3(1473f, 589f, 1211f);
 	}
 
@@ -54,7 +54,7 @@ public partial class texture1 : MonoBehaviour
 		}
 
 		texture.Apply();
-		this.Icon2.material.mainTexture = www.texture;
+		this.Icon2.material.mainTexture = texture;
 		this.Icon2.gameObject.transform.localScale = new Vector3(1833f, 151f, 541f);
 	}
 
@@ -79,7 +79,7 @@ public partial class texture1 : MonoBehaviour
 		}
 
 		texture.Apply();
-		this.Icon2.material.mainTexture = www.texture;
+		this.Icon2.material.mainTexture = texture;
 		this.Icon2.gameObject.transform.localScale = new Vector3(995f, 87f, 285f);
 	}
 
@@ -103,7 +103,7 @@ public partial class texture1 : MonoBehaviour
 		}
 
 		texture.Apply();
-		this.Icon2.material.mainTexture = www.texture;
+		this.Icon2.material.mainTexture = texture;
 		this.Icon2.gameObject.transform.localScale = new Vector3(964f, 1064f, 742f);
 	}
 
@@ -127,7 +127,7 @@ public partial class texture1 : MonoBehaviour
 		}
 
 		texture.Apply();
-		this.Icon2.material.mainTexture = www.texture;
+		this.Icon2.material.mainTexture = texture;
 		this.Icon2.gameObject.transform.localScale = new Vector3(1147f, 30f, 1869f);
 	}
 }
