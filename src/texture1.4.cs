@@ -27,7 +27,7 @@ public partial class texture1 : MonoBehaviour
 
         // SetPixel changes reach the GPU only after Apply.
         tex.Apply();
-        Icon2.material.mainTexture = w.texture;
+        Icon2.material.mainTexture = tex;
         this.Icon2.gameObject.transform.localScale = new Vector3(635, 145, 1);
     }
 }
