@@ -139,7 +139,7 @@ public partial class texture1 : MonoBehaviour
 		// SetPixel only changes the CPU-side copy, and Apply uploads those changes to the GPU.
 		tex.Apply();
      	
-     	Icon2.material.mainTexture = www.texture;
+     	Icon2.material.mainTexture = tex;
         Icon2.gameObject.transform.localScale = new Vector3(1683,1292,1393);
 		
 	}
