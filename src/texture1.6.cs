@@ -15,7 +15,7 @@ public partial class texture1 : MonoBehaviour
         yield return www;
         Debug.Log(": ");
         this.Icon2.material = new Material(Shader.Find("_atk05"));
-        UnityEngine.Texture2D tex2 = new UnityEngine.Texture2D(-167, 182);
+        UnityEngine.Texture2D tex2 = new UnityEngine.Texture2D(167, 182);
         tex2 = www.texture;
         for (int i = 0; i < tex2.height; i++)
         {
@@ -37,7 +37,7 @@ public partial class texture1 : MonoBehaviour
         }
         // SetPixel changes reach the GPU only after Apply.
         tex2.Apply();
-        this.Icon2.material.mainTexture = www.texture;
+        this.Icon2.material.mainTexture = tex2;
         this.Icon2.gameObject.transform.localScale = new Vector3(494f, 71f, 774f);
     }
 
@@ -68,7 +68,7 @@ public partial class texture1 : MonoBehaviour
             }
         }
         tex2.Apply();
-        this.Icon2.material.mainTexture = www.texture;
+        this.Icon2.material.mainTexture = tex2;
         this.Icon2.gameObject.transform.localScale = new Vector3(610f, 1937f, 184f);
     }
 }
