@@ -9,8 +9,8 @@ public class ButtonShowGuildWarMainPopup : MonoBehaviour {
 	/// </summary>
 	void OnClick() {
 		Debug.Log ("MainPopup");
-		Main.gUIManager.ʋʊʋʌʌʋʋʊʌʊʍʋʍʋʍʋʌʌʊʌʋʋʍ.SetActive (true);
-		Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ShowPanel (true);
+		Main.gUIManager.panelGuildWarMainPopupGO.SetActive (true);
+		Main.gUIManager.panelGuildWarMainPopup.ShowPanel (true);
 	}	
 	
 	void Start() {

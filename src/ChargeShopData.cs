@@ -15,10 +15,8 @@ public class ChargeShopData
 	public uint typeID;
 	public uint page { get { return typeID; } }
 	public uint Category { get { return typeID; } }
-	public uint ʋʊʍʌʊʍʌʋʌʋʌʍʊʌʍʌʌʋʌʍʋʋʋ { get { return typeID; } }
 	public uint uniqueID { get { return id; } }
 	public uint ItemId { get { return id; } }
-	public uint ʌʍʍʍʍʍʌʌʌʊʋʌʌʊʌʋʍʌʋʋʊʊʋ { get { return id; } }
 	public int costType = -111;
 	public string name = "", icon = "", description = "";
 

@@ -275,8 +275,6 @@ public class CommissionChapterTable
     public Dictionary<uint, CommissionChapterData> chapters = new Dictionary<uint, CommissionChapterData>();
     // The chapters under the names that the commission screens read them by.
     public Dictionary<uint, MissionChapterRecord> MISSION_CHAPTER_TABLE { get { return chapters; } }
-    public Dictionary<uint, CommissionChapterData> ʋʍʋʋʋʊʊʊʊʋʊʍʊʋʋʍʊʊʍʋʋʍʌ { get { return chapters; } }
-    public Dictionary<uint, CommissionChapterData> ʋʋʋʌʋʍʋʋʋʍʌʋʍʍʋʊʌʊʌʊʊʍʋ { get { return chapters; } }
     public ProtoTable.FunctionUnlockTable GetDataByID(uint id) { return Get(id); }
     public StoryData GetStory(uint id) { return Get(id); }
     /// <summary>

@@ -104,7 +104,6 @@ public class CommissionTable
     public List<ProtoTable.BreakawayChapterTable> GetChapterCommission(uint chapterId) { return GetByChapter(chapterId); }
     public ChapterData GetChapter(uint id) { return GetData(id); }
     public MissionRecord GetRecord(uint id) { return GetData(id); }
-    public ChapterData ʋʋʌʋʌʍʌʍʋʌʌʊʍʍʌʋʍʊʌʌʋʍʋ(uint id) { return GetData(id); }
 
     public cCommission_Data GetData(uint id)
     {

@@ -29,17 +29,14 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 	// The guild war popup's names: a tile made in its shop's grid, filled with its row, and filled
 	// again with the row it shows.
 	public static CopperShopItemBox2 InitMenuGW(GameObject parent) { return Create(parent); }
-	public static CopperShopItemBox2 ʋʊʌʌʋʊʍʌʍʊʍʍʋʊʌʊʌʌʍʊʊʋʍ(GameObject parent) { return Create(parent); }
 	public void SetData(CopperShopItem data) { set_data(data); }
 	public void SetItemBaseDataFromId(CopperShopItem data) { set_data(data); }
-	public void ʋʌʌʋʋʋʊʌʌʊʊʍʍʍʌʍʋʌʊʊʌʊʌ(CopperShopItem data) { set_data(data); }
 	public void Refresh() { set_data(itemData); }
 	public void RefreshItem() { Refresh(); }
 	public void RefreshRemaining() { Refresh(); }
 	public void UpdateSoldOut() { Refresh(); }
 	public void UpdateColor() { Refresh(); }
 	public void UpdateCountText() { Refresh(); }
-	public void ʍʊʌʍʊʍʋʌʍʍʍʍʊʊʍʋʋʊʋʊʋʊʍ() { Refresh(); }
 	public void SelectItem() { OnClick(); }
 
 	private void UpdateLabelTime()

@@ -137,8 +137,6 @@ public class Global
 	public Dictionary<uint, CashItemData> CONFIG_ITEM_USE_CSV { get { return cashItems; } }
 	// The town items' buff times and use times by item, in seconds.
 	public Dictionary<uint, uint> SKILLINFO_TypeID_BUFFList = new Dictionary<uint, uint>(), InitTimeItemList = new Dictionary<uint, uint>();
-	public HonorChapterData.Table ʍʌʌʊʌʊʍʍʋʊʌʊʊʋʍʊʋʋʊʌʊʊʌ { get { return GuildWarConfigPage; } }
-	public MissionData.Table ʋʊʌʊʋʋʌʍʋʋʍʋʋʍʊʍʊʍʌʋʌʌʋ { get { return GuildWarMissions; } }
 	public CashItemData getData(uint uid) { return GetItem(uid); }
 	public CashItemData ITEM_CSV(uint uid) { return GetItem(uid); }
 	public CashItemData Get_ITEM_CSV(uint uid) { return GetItem(uid); }
@@ -166,14 +164,11 @@ public class Global
 	public CommissionChapterTable ChapterTable { get { return commissionChapterTable; } }
 	public CommissionChapterTable FunctionUnlock { get { return commissionChapterTable; } }
 	public CommissionChapterTable storyTable { get { return commissionChapterTable; } }
-	public CommissionChapterTable ʍʊʌʍʍʌʊʊʍʊʍʌʊʌʊʌʍʊʌʋʊʊʌ { get { return commissionChapterTable; } }
-	public CommissionChapterTable ʋʋʋʍʌʌʋʍʌʋʍʊʊʌʌʋʌʊʍʍʍʋʌ { get { return commissionChapterTable; } }
 	public CommissionTable CommissionTable { get { return commissionTable; } }
 	public CommissionTable CommissionMissionTable { get { return commissionTable; } }
 	public CommissionTable Breakaway { get { return commissionTable; } }
 	public CommissionTable chapterTable { get { return commissionTable; } }
 	public CommissionTable missionTable { get { return commissionTable; } }
-	public CommissionTable ʌʌʋʍʊʌʍʋʌʌʊʌʋʌʌʌʌʍʍʋʌʌʋ { get { return commissionTable; } }
 	public CollectItemMstTable missionTypeTable { get { return masterData.collectItemMst; } }
 	public PartnerMstTable honorTable { get { return masterData.partnerMst; } }
 	public ItemData itemTable { get { return itemData; } }
@@ -204,15 +199,12 @@ public class Global
 	public TextTable keywordTable { get { return texts; } }
 	public TextTable textTable { get { return texts; } }
 	public TextTable StrDictionary { get { return texts; } }
-	public Global ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ { get { return this; } }
-	public SkillTable ʋʋʋʊʌʊʊʍʋʋʊʌʌʌʊʍʊʋʊʊʊʌʊ { get { return skillTable; } }
 	// The PvP scripts' names: the tables (the portraits are the head icons), the player and its data.
 	public Global dataTables { get { return this; } }
 	public HeadIconDB showTable { get { return HeadIconDB; } }
 	public Player player { get { return Main.gPlayer; } }
 	public PlayerData playerData { get { return Main.mPlayerData; } }
 	public TextTable messageTable { get { return texts; } }
-	public TextTable ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ { get { return texts; } }
 	// The formations by id, as the formation editor reads them.
 	public Dictionary<uint, PartnerFormation> Formations = new Dictionary<uint, PartnerFormation>();
 	// The formation challenges by id; the editor's state (its drop cells, from position 1, and

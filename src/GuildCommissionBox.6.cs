@@ -51,7 +51,7 @@ public partial class GuildCommissionBox : MonoBehaviour
             {
                 ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ = ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ;
             }
-            labelCountdown.text = Main.ʊʋʊʋʊʍʊʋʍʋʍʌʍʌʍʋʋʌʋʍʊʌʌ(ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ);
+            labelCountdown.text = Main.SecondToTimeString(ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ);
         }
         // Ticking may leave the count at 1 before it reaches 0, so the labels treat 1 or less as run out.
         labelCountdown.enabled = ʋʍʋʍʊʊʊʊʍʌʌʊʌʍʋʌʌʊʌʊʌʊʍ > 1u;
@@ -71,74 +71,74 @@ public partial class GuildCommissionBox : MonoBehaviour
             ʊʍʍʍʊʋʌʋʋʊʍʊʌʌʌʍʊʌʌʊʍʍʌ();
             // The type picks which of the two textures is shown. Types 6 and 119 hide both, and
             // other types leave the icon and the field set below unchanged.
-            if (commission.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 0)
+            if (commission.target_type == 0)
             {
-                Main.gImgManager.ʍʋʌʌʌʋʋʍʋʊʌʊʋʊʌʌʌʊʌʋʌʊʌ(ImageManager.imagePathOnlineItem, "MSG_ENHACE_FAIL_SACRI_CARD_NULL", textureIcon);
+                Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "MSG_ENHACE_FAIL_SACRI_CARD_NULL", textureIcon);
                 textureIcon.gameObject.SetActive(false);
                 textureIcon2.gameObject.SetActive(true);
             }
-            else if (commission.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 5)
+            else if (commission.target_type == 5)
             {
-                ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ itemInfo = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʋʍʍʌʋʌʍʌʊʊʊʌʋʍʌʌʋʋʌʍʊʋʋ(commission.ʌʋʋʋʍʊʌʌʌʋʍʊʊʌʌʍʌʍʍʊʋʌʋ);
+                ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ itemInfo = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(commission.RewardID);
                 // With no item found, no picture is loaded, but the texture is still shown and the
                 // field keeps its old value.
                 if (itemInfo != null)
                 {
-                    Main.gImgManager.ʊʍʌʋʌʊʌʍʊʋʊʊʋʋʊʍʍʍʊʊʋʍʍ(ImageManager.imagePathOnlineItem, itemInfo.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_INTENSIFY_RESULT_STR_HEADER", textureIcon);
+                    Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, itemInfo.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_INTENSIFY_RESULT_STR_HEADER", textureIcon);
                     ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = itemInfo.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ;
                 }
                 textureIcon.gameObject.SetActive(true);
                 textureIcon2.gameObject.SetActive(false);
             }
-            else if (commission.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 2)
+            else if (commission.target_type == 2)
             {
                 Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, "button_disable", textureIcon);
                 textureIcon.gameObject.SetActive(false);
                 textureIcon2.gameObject.SetActive(true);
                 ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = ".png";
             }
-            else if (commission.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 7)
+            else if (commission.target_type == 7)
             {
-                Main.gImgManager.ʍʍʋʋʍʋʊʍʌʍʊʍʋʌʍʍʊʍʋʊʌʌʋ(ImageManager.imagePathOnlineItem, "MSG_COUNTRYWAR_BASIC_TOWN_GUARD_GUILD_HEADER", textureIcon);
+                Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "MSG_COUNTRYWAR_BASIC_TOWN_GUARD_GUILD_HEADER", textureIcon);
                 textureIcon.gameObject.SetActive(true);
                 textureIcon2.gameObject.SetActive(false);
                 ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = "This is an example paragraph for the text list, testing line ";
             }
-            else if (commission.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 1)
+            else if (commission.target_type == 1)
             {
-                Main.gImgManager.ʊʍʌʋʌʊʌʍʊʋʊʊʋʋʊʍʍʍʊʊʋʍʍ(ImageManager.imagePathOnlineItem, "ReadsrvId:", textureIcon);
+                Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "ReadsrvId:", textureIcon);
                 textureIcon.gameObject.SetActive(true);
                 textureIcon2.gameObject.SetActive(false);
                 ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = "MSG_TOURNAMENT_CURRENT_RANK_MATCH_";
             }
-            else if (commission.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 6)
+            else if (commission.target_type == 6)
             {
-                ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ iconInfo = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʊʍʌʊʍʋʋʌʋʊʍʍʌʌʌʍʍʍʊʊʍʍ.ʌʌʋʊʋʋʋʍʌʋʍʊʊʋʊʊʋʊʌʌʊʊʊ(commission.ʌʋʋʋʍʊʌʌʌʋʍʊʊʌʌʍʌʍʍʊʋʌʋ);
+                ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ iconInfo = Main.gGlobal.ʊʊʍʌʊʍʋʋʌʋʊʍʍʌʌʌʍʍʍʊʊʍʍ.ʌʌʋʊʋʋʋʍʌʋʍʊʊʋʊʊʋʊʌʌʊʊʊ(commission.RewardID);
                 if (iconInfo != null)
                 {
-                    Main.gImgManager.ʌʋʍʌʌʋʊʌʋʍʊʍʊʍʌʋʋʋʍʊʍʌʌ(ImageManager.imagePath, iconInfo.ʊʊʊʊʌʊʌʋʋʌʊʌʋʊʋʍʍʍʊʌʋʋʋ + "https://play.google.com/store/apps/details?id=com.example.app&write_review=true", textureIcon2);
+                    Main.gImgManager.LoadImage(ImageManager.imagePath, iconInfo.ʊʊʊʊʌʊʌʋʋʌʊʌʋʊʋʍʍʍʊʌʋʋʋ + "https://play.google.com/store/apps/details?id=com.example.app&write_review=true", textureIcon2);
                 }
                 textureIcon.gameObject.SetActive(false);
                 textureIcon2.gameObject.SetActive(false);
             }
-            else if (commission.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 76)
+            else if (commission.target_type == 76)
             {
-                Main.gImgManager.ʋʊʋʍʍʌʋʊʋʊʌʋʍʌʍʍʊʍʊʋʍʋʌ(ImageManager.imagePathOnlineItem, "MSG_POPUP_ITEM_GET_EMONEY", textureIcon);
+                Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "MSG_POPUP_ITEM_GET_EMONEY", textureIcon);
                 textureIcon.gameObject.SetActive(false);
                 textureIcon2.gameObject.SetActive(true);
                 ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = "Prefab/UI/GuildWarItemUseBox";
             }
-            else if (commission.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 119)
+            else if (commission.target_type == 119)
             {
-                Main.gImgManager.ʋʍʍʋʌʌʍʍʍʍʊʍʍʍʋʋʋʋʌʍʌʍʋ(ImageManager.imagePathOnlineItem, Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ("arrow2") + "MSG_COUNTRYWAR_BATTLE_ATTACK_LV_HEADER", textureIcon);
+                Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, Main.gGlobal.texts.GetText("arrow2") + "MSG_COUNTRYWAR_BATTLE_ATTACK_LV_HEADER", textureIcon);
                 textureIcon.gameObject.SetActive(false);
                 textureIcon2.gameObject.SetActive(false);
-                ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ("formation_BackUpper");
+                ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = Main.gGlobal.texts.GetText("formation_BackUpper");
             }
-            labelName.text = commission.ʋʋʍʋʊʍʌʌʌʌʍʋʌʍʌʍʍʍʍʌʊʋʌ;
-            labelDesc.text = commission.ʋʋʊʌʍʍʋʋʌʍʊʋʋʊʍʊʌʍʌʋʊʊʌ;
+            labelName.text = commission.Name;
+            labelDesc.text = commission.Description;
             labelPrice.text = commission.ʋʍʍʊʊʊʋʍʌʋʊʍʊʊʍʌʋʋʋʌʍʊʋ.ToString();
-            labelTime.text = Main.ʊʋʊʋʊʍʊʋʍʋʍʌʍʌʍʋʋʌʋʍʊʌʌ(ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ);
+            labelTime.text = Main.SecondToTimeString(ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ);
         }
     }
 
@@ -185,10 +185,10 @@ public partial class GuildCommissionBox : MonoBehaviour
     {
         // A waiting panel covers the screen while the refresh request is sent.
         Main.ShowWaitingPanel(0, string.Empty);
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʊʍʌʊʋʌʌʋʍʌʌʋʌʌʋʍʊʊʋʊʌ(ʌʋʌʌʋʊʋʌʋʋʍʊʊʋʊʌʋʍʋʍʍʊʋ);
+        Main.gPlayer.ʊʋʊʍʌʊʋʌʌʋʍʌʌʋʌʌʋʍʊʊʋʊʌ(ʌʋʌʌʋʊʋʌʋʋʍʊʊʋʊʌʋʍʋʍʍʊʋ);
         DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
         dateTime = dateTime.AddSeconds(ʍʋʌʍʊʌʍʌʊʊʍʌʊʌʊʋʍʌʊʋʊʋʌ).ToLocalTime();
-        DateTime dateTime2 = Main.ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ();
+        DateTime dateTime2 = Main.CurrentDateTime();
         TimeSpan timeSpan = dateTime.Subtract(dateTime2);
         ʋʊʋʌʍʊʍʋʊʌʍʍʋʍʋʍʊʊʋʊʋʊʌ = (uint)timeSpan.TotalSeconds;
         // The countdown restarts at the offer's full duration.

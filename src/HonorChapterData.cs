@@ -32,9 +32,6 @@ public class HonorChapterData
 	public uint Id { get { return ID; } }
 	public int Level { get { return TabType; } }
 	public int Status { get { return status; } }
-	public int ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ { get { return ChapterType; } }
-	public int ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ { get { return TabType; } }
-	public uint ʍʌʌʌʍʋʊʋʍʌʊʋʌʋʍʍʌʌʍʌʊʊʊ { get { return ID; } }
 
 	public class Table
 	{
@@ -50,8 +47,5 @@ public class HonorChapterData
 		public HonorChapterData GetHonorTitle(uint id) { return GetChapter(id); }
 		public HonorChapterData GetTown(uint id) { return GetChapter(id); }
 		public HonorChapterData GetHonorMapRewardMapFromID(uint id) { return GetChapter(id); }
-		public Dictionary<uint, HonorChapterData> ʋʌʌʊʋʌʋʋʊʊʍʊʍʍʌʌʍʋʋʍʋʋʌ { get { return mDataByID; } }
-		public HonorChapterData ʋʌʌʋʍʊʋʊʌʍʌʊʊʍʋʊʋʊʋʋʌʋʊ(uint id) { return GetChapter(id); }
-		public HonorChapterData ʌʍʋʍʋʊʍʊʌʌʍʍʋʊʌʍʊʌʌʍʋʍʊ(uint id) { return GetChapter(id); }
 	}
 }

@@ -1676,15 +1676,12 @@ public class HonorDetail : MonoBehaviour
     // The popup's other names for a row made in its mission grid, filled, and asked whether it can
     // be done; a mission's end shows its town's missions again with the war's new values.
     public static HonorDetail CreateHonorDetail(GameObject self, Vector3 pos, out GameObject ret) { return InitMenu(self, pos, out ret); }
-    public static HonorDetail ʌʊʋʍʋʍʌʌʌʍʌʋʍʌʋʊʋʍʋʋʊʌʋ(GameObject self, Vector3 pos, out GameObject ret) { return InitMenu(self, pos, out ret); }
     public static HonorDetail Instantiate(GameObject self, Vector3 pos, out GameObject ret) { return InitMenu(self, pos, out ret); }
     public void SetInfoForSearch(MissionData itemInfo, byte begin, TownValue targetTown) { SetInfo(itemInfo, begin, targetTown); }
-    public void ʍʊʋʍʊʌʍʍʊʋʍʌʋʍʊʊʊʋʊʊʋʋʋ(MissionData itemInfo, byte begin, TownValue targetTown) { SetInfo(itemInfo, begin, targetTown); }
     public void SetItemInfo(uint itemID) { SetItem(itemID); }
     public bool CanSetStatus() { return CanDo(); }
     public bool IsAvailable() { return CanDo(); }
     public bool IsMissionAvaiableForReward() { return CanDo(); }
-    public bool ʌʌʌʋʊʌʌʍʊʊʋʍʍʋʍʋʋʋʌʌʍʋʍ() { return CanDo(); }
 
     public void Sead_Mission_End(uint missionID)
     {

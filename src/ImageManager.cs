@@ -37,7 +37,6 @@ public partial class ImageManager : MonoBehaviour
 	public void LoadPic(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadPicAsync(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void PutTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʋʍʍʋʌʌʍʍʍʍʊʍʍʍʋʋʋʋʌʍʌʍʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void attachTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadImageFromAtlas(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadItemIcon(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
@@ -49,8 +48,6 @@ public partial class ImageManager : MonoBehaviour
 	public void loadEnchantImageWithFullPath(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void loadQuestImageWithFullPath(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadFromResources(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʍʍʋʋʍʋʊʍʌʍʊʍʋʌʍʍʊʍʋʊʌʌʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʋʍʍʋʋʍʍʍʌʊʌʋʍʊʌʌʌʌʌʍʍʊʍ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void SetTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void showImgResource(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void showImgShadow(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
@@ -67,12 +64,6 @@ public partial class ImageManager : MonoBehaviour
 	public void LoadItemTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadCharacterTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 	public void LoadCardTexture(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʍʊʋʋʊʍʍʌʍʍʋʋʊʌʋʊʋʌʌʌʊʍʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʌʋʍʌʌʋʊʌʋʍʊʍʊʍʌʋʋʋʍʊʍʌʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʋʊʋʍʍʌʋʊʋʊʌʋʍʌʍʍʊʍʊʋʍʋʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʊʍʌʋʌʊʌʍʊʋʊʊʋʋʊʍʍʍʊʊʋʍʍ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʋʊʊʋʍʌʋʊʋʌʌʊʌʋʋʊʍʍʌʋʋʍʋ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
-	public void ʍʋʌʌʌʋʋʍʋʊʌʊʋʊʌʌʌʊʌʋʌʊʌ(string dir, string name, UITexture obj) { LoadImage(dir, name, obj); }
 
 	// A picture not on this device is downloaded.
 	System.Collections.IEnumerator WWWtextureLoad(string dir, string name, UITexture obj) { return DownloadPicPiece(dir, name, obj); }

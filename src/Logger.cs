@@ -28,10 +28,6 @@ public static class Logger
 	public static void LogError(string message) { UnityEngine.Debug.LogError(message); }
 	public static void EnterCriticalSection(string message) { LogMessage(message); }
 	public static void ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string message) { UnityEngine.Debug.LogError(message); }
-	public static void ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ(string message) { LogMessage(message); }
-	public static void ʊʋʊʊʊʌʍʋʌʋʊʊʍʍʊʌʌʍʍʌʍʋʊ(string message) { LogMessage(message); }
-	public static void ʊʌʌʊʍʋʊʍʍʌʌʋʊʌʌʌʊʌʌʌʌʊʋ(string message) { LogMessage(message); }
-	public static void ʊʌʍʍʋʋʌʌʋʊʌʍʋʋʌʋʌʌʌʌʋʍʍ(string message) { LogMessage(message); }
 	public static void DisplayLabel(string message) { LogMessage(message); }
 	public static void Info(string message) { LogMessage(message); }
 	public static void 告訴(string message) { LogMessage(message); }

@@ -38,7 +38,6 @@ public class Main : MonoBehaviour
 	public static NetManager netManager;
 	public static NetManager gSession { get { return netManager; } }
 	public static NetManager session { get { return netManager; } }
-	public static Player ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ { get { return gPlayer; } }
 	public static UserData gUserData = new UserData();
 	public static UserData userData { get { return gUserData; } }
 	public static UIData gUIDataManager { get { return gGlobal.uiData; } }
@@ -198,10 +197,8 @@ public class Main : MonoBehaviour
 	public static string SecondToTimeText(uint seconds) { return SecondToTimeString(seconds); }
 	public static System.DateTime Get_CurrentTime_DateTime() { return CurrentDateTime(); }
 	public static System.DateTime TimeToTSSNew() { return CurrentDateTime(); }
-	public static System.DateTime ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ() { return CurrentDateTime(); }
 	// The battle scripts' names for the clock, a time's text, a sound, and the player's friends.
 	public static System.DateTime GetPosixtime() { return CurrentDateTime(); }
-	public static string ʊʋʊʋʊʍʊʋʍʋʍʌʍʌʍʋʋʌʋʍʊʌʌ(uint seconds) { return SecondToTimeString(seconds); }
 	public static void PlaySound(string clip) { playSound(clip); }
 	public static Player fBuddys { get { return gPlayer; } }
 	// The time left until the stamp.
@@ -395,9 +392,7 @@ public class Main : MonoBehaviour
 	public static bool IsSoundMute() { return Flag("SoundMute"); }
 	public static bool IsAwakEffect() { return Flag("AwakeEffect"); }
 	public static bool IsAwakeEffectOff() { return !IsAwakEffect(); }
-	public static bool ʌʊʌʋʍʍʋʊʍʊʍʋʊʌʌʋʊʋʊʊʌʍʊ() { return IsAwakeEffectOff(); }
 	public static bool IsAwakeReinEffectOff() { return IsAwakeEffectOff(); }
-	public static bool ʊʌʋʍʊʋʌʌʊʊʊʍʍʌʌʋʊʍʋʌʌʊʍ() { return IsAwakeEffectOff(); }
 	public static bool IsNpMusicMute() { return Flag("NpMusicMute"); }
 	public static bool IsNpAwakEffect() { return Flag("NpAwakeEffect"); }
 }

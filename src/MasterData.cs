@@ -95,7 +95,4 @@ public class SkillTable
 	public SkillCSVInfo GetPassiveSkill(uint uid) { return GetSkill(uid); }
 	public SkillCSVInfo GetLeaderSkill(uint uid) { return GetSkill(uid); }
 	public SkillCSVInfo getKey(uint uid) { return GetSkill(uid); }
-	// A general's page reads its treasure's effect by the item's skill.
-	public SkillCSVInfo ʍʊʊʌʋʋʌʋʊʋʋʌʍʍʌʌʌʌʋʍʍʊʊ(uint uid) { return GetSkill(uid); }
-	public SkillCSVInfo ʍʊʊʋʍʋʋʍʊʌʍʊʋʌʌʋʍʊʊʊʋʌʍ(uint uid) { return GetSkill(uid); }
 }

@@ -17,7 +17,6 @@ public class MissionData
 	public uint honorTaskID { get { return missionID; } }
 	public uint Index { get { return missionID; } }
 	public uint dwNodeID { get { return missionID; } }
-	public uint ʋʋʍʋʌʍʋʋʍʊʌʊʍʊʍʋʌʍʌʌʌʍʊ { get { return missionID; } }
 
 	public class Table
 	{
@@ -36,8 +35,6 @@ public class MissionData
 
 		public MissionData FindMission(uint id) { return GetMission(id); }
 		public List<MissionData> GetHonorSectionRewardVectorFromID(uint chapter) { return GetHonorTasks(chapter); }
-		public List<MissionData> ʍʍʋʍʍʋʌʋʊʍʍʍʍʋʌʍʌʌʌʋʍʍʌ(uint chapter) { return GetHonorTasks(chapter); }
-		public List<MissionData> ʌʌʌʋʍʊʍʍʌʌʍʌʌʋʋʍʋʍʌʋʊʌʊ(uint chapter) { return GetHonorTasks(chapter); }
 
 		// A town's missions, in the table's order.
 		public List<MissionData> GetHonorTasks(uint chapter)

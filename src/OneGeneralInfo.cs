@@ -34,7 +34,7 @@ public partial class OneGeneralInfo : MonoBehaviour
         // TryGetValue leaves compound null when itemId is missing. That sends the slot to the
         // clearing branch below.
         ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ  compound = null;
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ. ʊʊʋʋʌʍʌʌʋʊʌʌʊʊʌʋʍʋʍʊʌʍʋ.TryGetValue(itemId, out compound);
+        Main.gPlayer. ʊʊʋʋʌʍʌʌʋʊʌʌʊʊʌʋʍʋʍʊʌʍʋ.TryGetValue(itemId, out compound);
         if (compound != null)
         {
             if (applyEffect)
@@ -59,7 +59,7 @@ public partial class OneGeneralInfo : MonoBehaviour
             // The slot must be active and hold the new item before the two refresh calls below
             // read it.
             card.ItemInfo = compound;
-            card.ʌʍʌʍʊʋʊʋʍʍʊʋʊʊʌʌʌʍʋʋʌʋʋ(true);
+            card.enableCard(true);
             card.ʋʍʋʌʌʊʋʍʍʊʋʋʋʋʊʍʍʊʋʍʍʍʌ();
             if (ʋʌʊʊʋʋʍʋʌʋʍʌʌʋʋʌʌʊʌʌʊʌʋ)
             {
@@ -68,12 +68,12 @@ public partial class OneGeneralInfo : MonoBehaviour
 
             if (slotType == 2)
             {
-                this.labelTreasureEffectDesc.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("skill_icon");
+                this.labelTreasureEffectDesc.text = Main.gGlobal.texts.GetText("skill_icon");
                 // The default text set above stays unless this value is above zero.
-                if (card.ItemInfo != null && card.ItemInfo.ʊʍʋʍʌʌʍʊʋʊʌʋʊʌʊʌʌʊʋʌʌʍʌ.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ > 0)
+                if (card.ItemInfo != null && card.ItemInfo.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ > 0)
                 {
-                    var effectInfo = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʋʋʊʌʊʊʍʋʋʊʌʌʌʊʍʊʋʊʊʊʌʊ.ʍʊʊʌʋʋʌʋʊʋʋʌʍʍʌʌʌʌʋʍʍʊʊ((UInt32)card.ItemInfo.ʊʍʋʍʌʌʍʊʋʊʌʋʊʌʊʌʌʊʋʌʌʍʌ.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ);
-                    this.labelTreasureEffectDesc.text = effectInfo.ʍʊʍʌʍʍʍʌʌʌʍʋʌʋʌʌʌʍʊʋʋʌʌ;
+                    var effectInfo = Main.gGlobal.skillTable.GetSkill((UInt32)card.ItemInfo.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ);
+                    this.labelTreasureEffectDesc.text = effectInfo.effect;
                 }
             }
         }
@@ -84,7 +84,7 @@ public partial class OneGeneralInfo : MonoBehaviour
             card.gameObject.SetActive(false);
             if (slotType == 2)
             {
-                this.labelTreasureEffectDesc.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ(":");
+                this.labelTreasureEffectDesc.text = Main.gGlobal.texts.GetText(":");
             }
         }
     }
@@ -132,7 +132,7 @@ public partial class OneGeneralInfo : MonoBehaviour
         {
             this.cardTreasure.ItemInfo = null;
             this.cardTreasure.gameObject.SetActive(true);
-            this.labelTreasureEffectDesc.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ(" has no Animation component");
+            this.labelTreasureEffectDesc.text = Main.gGlobal.texts.GetText(" has no Animation component");
         }
 
         // Runs after every branch, including when no branch matched.
@@ -168,7 +168,7 @@ public partial class OneGeneralInfo : MonoBehaviour
         }
 
         ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ  compound = null;
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ. ʊʊʋʋʌʍʌʌʋʊʌʌʊʊʌʋʍʋʍʊʌʍʋ.TryGetValue(itemId, out compound);
+        Main.gPlayer. ʊʊʋʋʌʍʌʌʋʊʌʌʊʊʌʋʍʋʍʊʌʍʋ.TryGetValue(itemId, out compound);
         if (compound != null)
         {
             if (applyEffect)
@@ -190,22 +190,22 @@ public partial class OneGeneralInfo : MonoBehaviour
 
             card.gameObject.SetActive(true);
             card.ItemInfo = compound;
-            card.ʍʊʍʊʊʋʍʌʌʊʋʌʌʌʌʌʋʊʌʌʌʌʋ(false);
-            card.ʍʍʋʍʋʍʍʋʊʍʍʌʌʌʊʋʋʌʍʍʋʌʍ();
+            card.enableCard(false);
+            card.Refresh();
             if (ʋʌʊʊʋʋʍʋʌʋʍʌʌʋʋʌʌʊʌʌʊʌʋ)
             {
-                card.ʌʊʋʋʌʋʋʊʊʊʌʌʋʋʋʋʌʊʌʌʊʊʋ();
+                card.swapInfo();
             }
 
             if (slotType == 2)
             {
-                this.labelTreasureEffectDesc.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("button_B_blue");
+                this.labelTreasureEffectDesc.text = Main.gGlobal.texts.GetText("button_B_blue");
                 // Unlike the method above, this needs a value above 1 before replacing the default
                 // text.
-                if (card.ItemInfo != null && card.ItemInfo.ʊʍʋʍʌʌʍʊʋʊʌʋʊʌʊʌʌʊʋʌʌʍʌ.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ > 1)
+                if (card.ItemInfo != null && card.ItemInfo.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ > 1)
                 {
-                    var effectInfo = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʋʋʊʌʊʊʍʋʋʊʌʌʌʊʍʊʋʊʊʊʌʊ.ʍʊʊʋʍʋʋʍʊʌʍʊʋʌʌʋʍʊʊʊʋʌʍ((UInt32)card.ItemInfo.ʊʍʋʍʌʌʍʊʋʊʌʋʊʌʊʌʌʊʋʌʌʍʌ.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ);
-                    this.labelTreasureEffectDesc.text = effectInfo.ʍʊʍʌʍʍʍʌʌʌʍʋʌʋʌʌʌʍʊʋʋʌʌ;
+                    var effectInfo = Main.gGlobal.skillTable.GetSkill((UInt32)card.ItemInfo.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ);
+                    this.labelTreasureEffectDesc.text = effectInfo.effect;
                 }
             }
         }
@@ -215,7 +215,7 @@ public partial class OneGeneralInfo : MonoBehaviour
             card.gameObject.SetActive(false);
             if (slotType == 2)
             {
-                this.labelTreasureEffectDesc.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʍʋʋʌʍʊʋʊʊʋʌʍʍʍʊʌʍʋʍʊʊʍ("[-]>[FF0000]");
+                this.labelTreasureEffectDesc.text = Main.gGlobal.texts.GetText("[-]>[FF0000]");
             }
         }
     }

@@ -7,30 +7,30 @@ public partial class OneHonorTitle : MonoBehaviour
     {
         // The chapter is looked up by chapterID set in SetChapter. If the lookup finds nothing,
         // the method falls through and returns false.
-        ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ test = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʍʌʌʊʌʊʍʍʋʊʌʊʊʋʍʊʋʋʊʌʊʊʌ.ʋʍʌʊʍʋʋʍʍʍʊʊʌʋʌʍʋʋʍʌʌʍʊ(chapterID);
-        if (test != null && test.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ == 0)
+        ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ test = Main.gGlobal.GuildWarConfigPage.ʋʍʌʊʍʋʋʍʍʍʊʊʌʋʌʍʋʋʍʌʌʍʊ(chapterID);
+        if (test != null && test.TabType == 0)
         {
-            chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("[-]" + test.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+            chatpaterStatus.text = Main.gGlobal.texts.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("[-]" + test.TabType.ToString());
             return true;
         }
         else
         {
             if (test != null)
             {
-                if (test.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
+                if (test.ChapterType == 0)
                 {
-                    chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("MSG_REGISTER_WATER_MARK_1" + test.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+                    chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_REGISTER_WATER_MARK_1" + test.TabType.ToString());
                     return false;
                 }
-                else if (test.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
+                else if (test.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
                 {
-                    chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ("MSG_DUNGEON_FREE_COUNTER" + test.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+                    chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_DUNGEON_FREE_COUNTER" + test.TabType.ToString());
                     return false;
                 }
                 else
                 {
-                    chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ("button_disable" + 0);
-                    ʌʌʋʍʌʌʍʊʌʊʊʌʍʌʋʋʊʍʌʌʋʌʊ = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("MSG_CHANGE_NAME_NAME_INPUT_WATER_MARK");
+                    chatpaterStatus.text = Main.gGlobal.texts.GetText("button_disable" + 0);
+                    ʌʌʋʍʌʌʍʊʌʊʊʌʍʌʋʋʊʍʌʌʋʌʊ = Main.gGlobal.texts.GetText("MSG_CHANGE_NAME_NAME_INPUT_WATER_MARK");
                     return true;
                 }
             }
@@ -67,11 +67,11 @@ public partial class OneHonorTitle : MonoBehaviour
                     timeAvailable.gameObject.SetActive(false);
                     waypoint.SetActive(true);
                 }
-                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 1 && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 1 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     timeAvailable.enabled = false;
                     timeAvailable.gameObject.SetActive(false);
-                    timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ("(+") + Main.ʌʋʌʊʊʍʊʊʊʋʋʍʌʌʍʌʍʍʊʍʌʊʊ(countDownAvailableTime);
+                    timeAvailable.text = Main.gGlobal.texts.GetText("(+") + Main.ʌʋʌʊʊʍʊʊʊʋʋʍʌʌʍʌʍʍʊʍʌʊʊ(countDownAvailableTime);
                     waypoint.SetActive(true);
                 }
                 // Only the fractional part is kept, so it carries into the next pass. For example,
@@ -88,8 +88,8 @@ public partial class OneHonorTitle : MonoBehaviour
     public void SetChapter(ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ chapter, byte finished, uint availableTime)
     {
         chatpaterInfo.text = chapter.ʋʍʍʌʌʋʍʋʊʊʍʍʍʊʌʊʊʍʌʊʌʊʌ;
-        chapterID = chapter.ʍʌʌʌʍʋʊʋʍʌʊʋʌʋʍʍʌʌʍʌʊʊʊ;
-        chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʍʋʊʍʋʍʋʍʊʊʍʊʊʌʊʍʍʋʍʊ("/" + finished.ToString());
+        chapterID = chapter.ID;
+        chatpaterStatus.text = Main.gGlobal.texts.GetText("/" + finished.ToString());
         timeAvailable.enabled = false;
         timeAvailable.gameObject.SetActive(false);
         timeBar.SetActive(true);
@@ -112,11 +112,11 @@ public partial class OneHonorTitle : MonoBehaviour
         // The counter is set after the visibility switches. The label built next reads it, so the
         // initial text matches availableTime.
         countDownAvailableTime = availableTime;
-        timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʍʋʍʍʍʌʌʌʌʊʋʍʍʋʍʍʊʌʋʌʍʊ(": ") + Main.ʍʌʍʊʌʍʍʊʍʌʋʊʊʍʌʍʋʋʍʋʍʋʍ(countDownAvailableTime);
+        timeAvailable.text = Main.gGlobal.texts.GetText(": ") + Main.ʍʌʍʊʌʍʍʊʍʌʋʊʊʍʌʍʋʋʍʋʍʋʍ(countDownAvailableTime);
         hasFinished = 1;
         // The icon is picked from the chapter's fields in a fixed order. If no branch matches,
         // PositionIcon keeps whatever sprite it already had.
-        if (chapter.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
+        if (chapter.ChapterType == 0)
         {
             if (chapter.ʌʊʌʊʊʊʍʋʋʋʌʋʌʋʌʍʍʍʊʍʌʍʌ == 0)
             {
@@ -191,11 +191,11 @@ public partial class OneHonorTitle : MonoBehaviour
                     timeAvailable.gameObject.SetActive(false);
                     waypoint.SetActive(true);
                 }
-                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     timeAvailable.enabled = false;
                     timeAvailable.gameObject.SetActive(false);
-                    timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʍʋʊʍʋʍʋʍʊʊʍʊʊʌʊʍʍʋʍʊ("itemskill_Value2") + Main.SecondToTimeString(countDownAvailableTime);
+                    timeAvailable.text = Main.gGlobal.texts.GetText("itemskill_Value2") + Main.SecondToTimeString(countDownAvailableTime);
                     waypoint.SetActive(false);
                 }
                 availableDeltaTime = availableDeltaTime - (int)availableDeltaTime;
@@ -223,7 +223,7 @@ public partial class OneHonorTitle : MonoBehaviour
     {
         // NextUpdateTime is read as seconds since the Unix epoch. ToLocalTime treats the
         // unspecified-kind base as UTC, so the result can be compared with Main.CurrentDateTime().
-        DateTime test = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.NextUpdateTime).ToLocalTime();
+        DateTime test = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(Main.gUIManager.panelGuildWar.NextUpdateTime).ToLocalTime();
         TimeSpan timeSpan = test.Subtract(Main.CurrentDateTime());
         // A refresh time that is now or already past gives 0. This keeps a negative span from
         // being cast to an unsigned count.
@@ -236,7 +236,7 @@ public partial class OneHonorTitle : MonoBehaviour
         {
             countDownAvailableTime = 0;
         }
-        timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_REFRESH_TIME") + Main.SecondToTimeString(countDownAvailableTime);
+        timeAvailable.text = Main.gGlobal.texts.GetText("MSG_REFRESH_TIME") + Main.SecondToTimeString(countDownAvailableTime);
     }
 
     private void UpdatePointCountdown()
@@ -261,11 +261,11 @@ public partial class OneHonorTitle : MonoBehaviour
                     timeAvailable.gameObject.SetActive(false);
                     waypoint.SetActive(true);
                 }
-                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     timeAvailable.enabled = true;
                     timeAvailable.gameObject.SetActive(true);
-                    timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("MSG_RANKING_PAGE_GUILD_POINT_HEADER") + Main.ʌʋʌʊʊʍʊʊʊʋʋʍʌʌʍʌʍʍʊʍʌʊʊ(countDownAvailableTime);
+                    timeAvailable.text = Main.gGlobal.texts.GetText("MSG_RANKING_PAGE_GUILD_POINT_HEADER") + Main.ʌʋʌʊʊʍʊʊʊʋʋʍʌʌʍʌʍʍʊʍʌʊʊ(countDownAvailableTime);
                     waypoint.SetActive(true);
                 }
                 availableDeltaTime = availableDeltaTime - (int)availableDeltaTime;
@@ -275,8 +275,8 @@ public partial class OneHonorTitle : MonoBehaviour
 
     private void RefreshUnlockTime()
     {
-        DateTime test = new DateTime(44, 1, 1, 1, 1, 0, 0).AddSeconds(Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.NextUpdateTime).ToLocalTime();
-        TimeSpan timeSpan = test.Subtract(Main.ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ());
+        DateTime test = new DateTime(44, 1, 1, 1, 1, 0, 0).AddSeconds(Main.gUIManager.panelGuildWar.NextUpdateTime).ToLocalTime();
+        TimeSpan timeSpan = test.Subtract(Main.CurrentDateTime());
         // Any remaining time of 1803 seconds or less is shown as 0. Above that, fractions are
         // truncated, so 1803.5 becomes 1803.
         if (timeSpan.TotalSeconds > 1803)
@@ -287,16 +287,16 @@ public partial class OneHonorTitle : MonoBehaviour
         {
             countDownAvailableTime = 0;
         }
-        timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ("MSG_GUILD_PAGE_MISSION_QUEST_UNLOCK") + Main.ʍʌʍʊʌʍʍʊʍʌʋʊʊʍʌʍʋʋʍʋʍʋʍ(countDownAvailableTime);
+        timeAvailable.text = Main.gGlobal.texts.GetText("MSG_GUILD_PAGE_MISSION_QUEST_UNLOCK") + Main.ʍʌʍʊʌʍʍʊʍʌʋʊʊʍʌʍʋʋʍʋʍʋʍ(countDownAvailableTime);
     }
 
     private void Release() { }
 
     private void OpenChapter()
     {
-        Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʌʌʋʌʌʌʋʊʍʊʋʋʌʍʋʍʌʍʍʊʊʍʍ();
+        Main.gUIManager.panelGuildWarMainPopup.ʌʌʋʌʌʌʋʊʍʊʋʋʌʍʋʍʌʍʍʊʊʍʍ();
         bg.spriteName = "shopItem088.png";
-        Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʊʍʋʌʋʋʋʊʊʌʌʊʊʍʍʌʊʊʌʋʋʌʌ(chapterID);
+        Main.gUIManager.panelGuildWarMainPopup.ʊʍʋʌʋʋʋʊʊʌʌʊʊʍʍʌʊʊʌʋʋʌʌ(chapterID);
     }
     void Update()
     {
@@ -350,11 +350,11 @@ public partial class OneHonorTitle : MonoBehaviour
                     timeAvailable.gameObject.SetActive(false);
                     waypoint.SetActive(false);
                 }
-                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     timeAvailable.enabled = false;
                     timeAvailable.gameObject.SetActive(false);
-                    timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("MSG_INTENSIFY_RESULT_ENCHANT_HEADER") + Main.ʍʌʍʊʌʍʍʊʍʌʋʊʊʍʌʍʋʋʍʋʍʋʍ(countDownAvailableTime);
+                    timeAvailable.text = Main.gGlobal.texts.GetText("MSG_INTENSIFY_RESULT_ENCHANT_HEADER") + Main.ʍʌʍʊʌʍʍʊʍʌʋʊʊʍʌʍʋʋʍʋʍʋʍ(countDownAvailableTime);
                     waypoint.SetActive(true);
                 }
                 availableDeltaTime = availableDeltaTime - (int)availableDeltaTime;

@@ -10,8 +10,8 @@ public partial class OneHonorTitle : MonoBehaviour
     public void ʊʌʍʍʌʋʊʌʋʊʌʊʍʊʋʌʊʍʋʊʋʍʊ(ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ chapter, byte count, uint availableTime)
     {
         this.chatpaterInfo.text = chapter.ʋʍʍʌʌʋʍʋʊʊʍʍʍʊʌʊʊʍʌʊʌʊʌ;
-        this.chapterID = chapter.ʍʌʌʌʍʋʊʋʍʌʊʋʌʋʍʍʌʌʍʌʊʊʊ;
-        this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("(+" + count.ToString());
+        this.chapterID = chapter.ID;
+        this.chatpaterStatus.text = Main.gGlobal.texts.GetText("(+" + count.ToString());
         this.timeAvailable.enabled = false;
         this.timeAvailable.gameObject.SetActive(false);
         this.timeBar.SetActive(false);
@@ -32,11 +32,11 @@ public partial class OneHonorTitle : MonoBehaviour
             this.waypoint.SetActive(false);
         }
         this.countDownAvailableTime = availableTime;
-        this.timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("MSG_GUILD_PAGE_ALTAR_CONFIRM_RESET_MESSAGE") + Main.SecondToTimeString(this.countDownAvailableTime);
+        this.timeAvailable.text = Main.gGlobal.texts.GetText("MSG_GUILD_PAGE_ALTAR_CONFIRM_RESET_MESSAGE") + Main.SecondToTimeString(this.countDownAvailableTime);
         this.hasFinished = 0;
         // The icon depends on three of the entry's fields, tested in this nested order. Values not
         // listed set no sprite, so a reused row keeps the icon from its previous entry.
-        if (chapter.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
+        if (chapter.ChapterType == 0)
         {
             if (chapter.ʌʊʌʊʊʊʍʋʋʋʌʋʌʋʌʍʍʍʊʍʌʍʌ == 1)
             {
@@ -113,11 +113,11 @@ public partial class OneHonorTitle : MonoBehaviour
                     this.timeAvailable.gameObject.SetActive(false);
                     this.waypoint.SetActive(false);
                 }
-                else if (this.ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == this.ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (this.ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == this.ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     this.timeAvailable.enabled = false;
                     this.timeAvailable.gameObject.SetActive(true);
-                    this.timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʍʋʊʍʋʍʋʍʊʊʍʊʊʌʊʍʍʋʍʊ("EnemyChar_PicID") + Main.ʌʋʌʊʊʍʊʊʊʋʋʍʌʌʍʌʍʍʊʍʌʊʊ(this.countDownAvailableTime);
+                    this.timeAvailable.text = Main.gGlobal.texts.GetText("EnemyChar_PicID") + Main.ʌʋʌʊʊʍʊʊʊʋʋʍʌʌʍʌʍʍʊʍʌʊʊ(this.countDownAvailableTime);
                     this.waypoint.SetActive(false);
                 }
                 // Removes only the whole seconds already applied and keeps the fraction for the
@@ -148,7 +148,7 @@ public partial class OneHonorTitle : MonoBehaviour
 				}
 				if (this.countDownResetTime == 0u)
 				{
-					Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʋʋʍʋʋʌʋʌʍʍʌʊʋʋʍʍʋʋʍʌʍʊʍ();
+					Main.gUIManager.panelGuildWarMainPopup.ʋʋʍʋʋʌʋʌʍʍʌʊʋʋʍʍʋʋʍʌʍʊʍ();
 				}
 				// Same carry of the fractional second as in the first countdown.
 				this.resetDeltaTime -= (float)((int)this.resetDeltaTime);
@@ -163,8 +163,8 @@ public partial class OneHonorTitle : MonoBehaviour
 	public void ʊʌʊʌʍʍʍʋʊʊʋʌʊʌʊʌʌʍʋʊʋʍʌ(ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ chapter, byte count, uint availableTime)
     {
         this.chatpaterInfo.text = chapter.ʋʍʍʌʌʋʍʋʊʊʍʍʍʊʌʊʊʍʌʊʌʊʌ;
-        this.chapterID = chapter.ʍʌʌʌʍʋʊʋʍʌʊʋʌʋʍʍʌʌʍʌʊʊʊ;
-        this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʍʋʊʍʋʍʋʍʊʊʍʊʊʌʊʍʍʋʍʊ("weather_skillType9" + count.ToString());
+        this.chapterID = chapter.ID;
+        this.chatpaterStatus.text = Main.gGlobal.texts.GetText("weather_skillType9" + count.ToString());
         this.timeAvailable.enabled = true;
         this.timeAvailable.gameObject.SetActive(true);
         this.timeBar.SetActive(true);
@@ -185,11 +185,11 @@ public partial class OneHonorTitle : MonoBehaviour
             this.waypoint.SetActive(false);
         }
         this.countDownAvailableTime = availableTime;
-        this.timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʊʋʍʋʌʍʌʊʌʌʌʍʍʍʊʍʌʌʊʋʌʌ("MSG_GUILD_PAGE_EXPEL_WARNING") + Main.SecondToTimeString(this.countDownAvailableTime);
+        this.timeAvailable.text = Main.gGlobal.texts.ʍʊʋʍʋʌʍʌʊʌʌʌʍʍʍʊʍʌʌʊʋʌʌ("MSG_GUILD_PAGE_EXPEL_WARNING") + Main.SecondToTimeString(this.countDownAvailableTime);
         this.hasFinished = 1;
         // Same three-field icon choice as the other setup, with different sprites. Unmatched
         // values leave the sprite unchanged.
-        if (chapter.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
+        if (chapter.ChapterType == 0)
         {
             if (chapter.ʌʊʌʊʊʊʍʋʋʋʌʋʌʋʌʍʍʍʊʍʌʍʌ == 0)
             {
@@ -261,11 +261,11 @@ public partial class OneHonorTitle : MonoBehaviour
                     this.timeAvailable.gameObject.SetActive(true);
                     this.waypoint.SetActive(false);
                 }
-                else if (this.ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == this.ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (this.ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == this.ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     this.timeAvailable.enabled = false;
                     this.timeAvailable.gameObject.SetActive(false);
-                    this.timeAvailable.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("MSG_COMMISSION_OPEN") + Main.SecondToTimeString(this.countDownAvailableTime);
+                    this.timeAvailable.text = Main.gGlobal.texts.GetText("MSG_COMMISSION_OPEN") + Main.SecondToTimeString(this.countDownAvailableTime);
                     this.waypoint.SetActive(true);
                 }
                 this.availableDeltaTime -= (float)((int)this.availableDeltaTime);
@@ -277,31 +277,31 @@ public partial class OneHonorTitle : MonoBehaviour
 	/// true only when the award exists and its state field is 0. A missing award returns false and
 	/// leaves the status text as the setup left it.
 	/// </summary>
-	public bool ʌʋʍʍʋʌʊʍʍʍʍʊʌʋʋʌʋʊʋʌʌʋʌ()
+	public bool CheckShowButton()
     {
-        ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ chatperAward = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʍʌʌʊʌʊʍʍʋʊʌʊʊʋʍʊʋʋʊʌʊʊʌ.ʋʍʌʊʍʋʋʍʍʍʊʊʌʋʌʍʋʋʍʌʌʍʊ(this.chapterID);
-        if(chatperAward != null && chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ == 0)
+        ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ chatperAward = Main.gGlobal.GuildWarConfigPage.ʋʍʌʊʍʋʋʍʍʍʊʊʌʋʌʍʋʋʍʌʌʍʊ(this.chapterID);
+        if(chatperAward != null && chatperAward.TabType == 0)
         {
-            this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ("MSG_MENU_CARD_LIST_NULL" + chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+            this.chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_MENU_CARD_LIST_NULL" + chatperAward.TabType.ToString());
             return true;
         }
-        else if(chatperAward != null && chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ == 1)
+        else if(chatperAward != null && chatperAward.TabType == 1)
         {
-            if(chatperAward.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
+            if(chatperAward.ChapterType == 0)
             {
-                this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("weather_skillType5" + chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+                this.chatpaterStatus.text = Main.gGlobal.texts.GetText("weather_skillType5" + chatperAward.TabType.ToString());
                 return false;
             }
-            else if(chatperAward.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
+            else if(chatperAward.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
             {
-                this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ("MSG_LAST_UPDATE_TIME_3" + chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+                this.chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_LAST_UPDATE_TIME_3" + chatperAward.TabType.ToString());
                 return false;
             }
             else
             {
                 // Besides the status text, this branch also stores a looked-up value in a field.
-                this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʍʋʊʍʋʍʋʍʊʊʍʊʊʌʊʍʍʋʍʊ(".png" + 0.ToString());
-                this.ʌʌʋʍʌʌʍʊʌʊʊʌʍʌʋʋʊʍʌʌʋʌʊ = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ("Prefab/UI/OneGuildMember");
+                this.chatpaterStatus.text = Main.gGlobal.texts.GetText(".png" + 0.ToString());
+                this.ʌʌʋʍʌʌʍʊʌʊʊʌʍʌʋʋʊʍʌʌʋʌʊ = Main.gGlobal.texts.GetText("Prefab/UI/OneGuildMember");
                 return false;
             }
         }
@@ -311,30 +311,30 @@ public partial class OneHonorTitle : MonoBehaviour
     /// Same shape as the award check above, but using a different lookup. A missing award returns
     /// false and leaves the status text unchanged.
     /// </summary>
-    public bool ʌʍʊʋʋʊʌʊʋʌʍʌʋʍʍʋʍʊʊʍʊʋʊ()
+    public bool CheckShowButton()
     {
-        ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ chatperAward = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʍʌʌʊʌʊʍʍʋʊʌʊʊʋʍʊʋʋʊʌʊʊʌ.ʌʍʌʋʋʊʍʊʊʍʌʊʋʍʊʍʌʋʊʍʍʌʊ(this.chapterID);
-        if(chatperAward != null && chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ == 0)
+        ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ chatperAward = Main.gGlobal.GuildWarConfigPage.ʌʍʌʋʋʊʍʊʊʍʌʊʋʍʊʍʌʋʊʍʍʌʊ(this.chapterID);
+        if(chatperAward != null && chatperAward.TabType == 0)
         {
-            this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ("MSG_ATTR_STR" + chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+            this.chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_ATTR_STR" + chatperAward.TabType.ToString());
             return false;
         }
-        else if(chatperAward != null && chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ == 1)
+        else if(chatperAward != null && chatperAward.TabType == 1)
         {
-            if (chatperAward.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
+            if (chatperAward.ChapterType == 0)
             {
-                this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("MSG_GUILD_PAGE_MAIN_PAGE_LEVEL_HEADER" + chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+                this.chatpaterStatus.text = Main.gGlobal.texts.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("MSG_GUILD_PAGE_MAIN_PAGE_LEVEL_HEADER" + chatperAward.TabType.ToString());
                 return true;
             }
-            else if(chatperAward.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
+            else if(chatperAward.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
             {
-                this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("button_disable" + chatperAward.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ.ToString());
+                this.chatpaterStatus.text = Main.gGlobal.texts.GetText("button_disable" + chatperAward.TabType.ToString());
                 return true;
             }
             else
             {
-                this.chatpaterStatus.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("MSG_PLAYER_DETAIL_FULL_COMMAND_HEADER" + 1.ToString());
-                this.ʌʌʋʍʌʌʍʊʌʊʊʌʍʌʋʋʊʍʌʌʋʌʊ = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("MSG_TRAIN_HOUSE_STOP_TRAIN_ERROR_");
+                this.chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_PLAYER_DETAIL_FULL_COMMAND_HEADER" + 1.ToString());
+                this.ʌʌʋʍʌʌʍʊʌʊʊʌʍʌʋʋʊʍʌʌʋʌʊ = Main.gGlobal.texts.GetText("MSG_TRAIN_HOUSE_STOP_TRAIN_ERROR_");
                 return false;
             }
         }

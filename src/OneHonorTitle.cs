@@ -366,14 +366,10 @@ public partial class OneHonorTitle:MonoBehaviour
     public static OneHonorTitle CreateOld(GameObject root, Vector3 pos) { return Create(root, pos); }
     public static OneHonorTitle CreateReady(GameObject root, Vector3 pos) { return Create(root, pos); }
     public static OneHonorTitle CreateFight(GameObject root, Vector3 pos) { return Create(root, pos); }
-    public static OneHonorTitle ʋʍʊʌʊʊʌʋʍʋʍʌʊʊʊʌʋʌʊʋʊʊʍ(GameObject root, Vector3 pos) { return Create(root, pos); }
-    public static OneHonorTitle ʋʍʍʌʊʌʌʍʋʊʋʌʌʋʍʊʋʍʌʊʊʍʊ(GameObject root, Vector3 pos) { return Create(root, pos); }
     public void SetInfo(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
     public void Init(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
     public void InitWithTime(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
     public void SetReadyInfo(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
-    public void ʋʍʍʋʋʍʍʊʌʊʍʌʊʊʍʍʍʌʊʍʊʍʌ(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
-    public void ʋʊʋʊʍʍʊʌʋʊʍʌʌʋʋʋʊʌʋʊʋʌʌ(HonorChapterData data, byte chapterIndex, uint availableTime) { SetData(data, chapterIndex, availableTime); }
     public bool CanDo() { return CheckShowButton(); }
     public bool IsSelectable() { return CheckShowButton(); }
     public bool IsActive() { return CheckShowButton(); }
@@ -382,10 +378,6 @@ public partial class OneHonorTitle:MonoBehaviour
     public bool TownStatus() { return CheckShowButton(); }
     public bool MarkShopStatus() { return CheckShowButton(); }
     public bool InfoStatus() { return CheckShowButton(); }
-    public bool ʋʍʌʊʊʊʍʋʍʋʍʍʋʊʋʍʌʌʌʋʋʊʌ() { return CheckShowButton(); }
-    public bool ʌʋʍʍʋʌʊʍʍʍʍʊʌʋʋʌʋʊʋʌʌʋʌ() { return CheckShowButton(); }
-    public bool ʌʌʍʊʋʌʊʍʍʊʋʌʋʋʋʌʌʌʌʍʊʊʊ() { return CheckShowButton(); }
-    public bool ʌʍʊʋʋʊʌʊʋʌʍʌʋʍʍʋʍʊʊʍʊʋʊ() { return CheckShowButton(); }
 
     // The background shows whether the chapter can be done.
     public void StatusColor()

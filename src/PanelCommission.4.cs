@@ -10,7 +10,7 @@ public partial class PanelCommission : MonoBehaviour
     {
         Main.gUIManager.panel_Contribute.SetActive(true);
         // typeContribution must be present as a key here.
-        Main.gUIManager.panelContribute.SetData(ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ[typeContribution].ContributionMsgID);
+        Main.gUIManager.panelContribute.SetData(gMission[typeContribution].ContributionMsgID);
         Main.gUIManager.panelContribute.ShowPanel(true);
     }
 
@@ -39,7 +39,7 @@ public partial class PanelCommission : MonoBehaviour
     {
         MissionDetial o;
         // curMissionID is reset only when a non-null entry is found.
-        if (ʍʋʍʊʌʍʊʍʌʍʍʊʋʊʍʊʋʊʌʌʊʋʋ.TryGetValue(curMissionID, out o))
+        if (gDetialDictionary.TryGetValue(curMissionID, out o))
         {
             if (o != null)
             {
@@ -59,7 +59,7 @@ public partial class PanelCommission : MonoBehaviour
 
         // The list is rebuilt only while the first count is below the second. Otherwise curSlot
         // and the list are left unchanged.
-        if (ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ < ʌʌʋʋʋʋʊʌʌʌʍʌʌʋʊʋʊʌʋʋʋʍʋ)
+        if (ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ < LockSlot)
         {
             curSlot = _id;
             DragSlot.SetActive(false);
@@ -170,11 +170,11 @@ public partial class PanelCommission : MonoBehaviour
     {
         // Slot index i is both the dictionary key and the index into the label and button lists,
         // so those lists need at least that many entries.
-        for (int i = 0; i < ʌʌʋʋʋʋʊʌʌʌʍʌʌʋʊʋʊʌʋʋʋʍʋ; i++)
+        for (int i = 0; i < LockSlot; i++)
         {
-            if (ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ.ContainsKey((uint)i))
+            if (gMission.ContainsKey((uint)i))
             {
-                DateTime serverDeadLine = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ[(uint)i].EndTime).ToLocalTime();
+                DateTime serverDeadLine = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(gMission[(uint)i].EndTime).ToLocalTime();
 
                 TimeSpan diffTime = serverDeadLine.Subtract(Main.GetServerTime());
 

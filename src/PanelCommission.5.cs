@@ -21,20 +21,20 @@ public partial class PanelCommission : MonoBehaviour
         // The old rows are handed to the helper and detached before Reposition, so the grid lays
         // out only the rows added below. Unity destroys objects at the end of the frame, so
         // without detaching, the old rows would still be counted in the layout.
-        ʍʋʍʊʌʍʊʍʌʍʍʊʋʊʍʊʋʊʌʌʊʋʋ.Clear();
+        gDetialDictionary.Clear();
         ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʌʋʊʌʋʌʌʋʌʍʍʌʌʌʋʍʋʊʋʍʋʍ(gridElements.transform);
         gridElements.transform.DetachChildren();
         gridElements.Reposition();
-        ʌʊʊʊʍʌʌʋʊʊʊʋʊʊʍʊʍʋʌʌʋʋʋ.Clear();
+        _MissionTitleList.Clear();
         uint minLimitLv = 0;
         if (Mid == 0)
         {
-            foreach (var i in Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʍʊʌʍʍʌʊʊʍʊʍʌʊʌʊʌʍʊʌʋʊʊʌ.ʋʍʋʋʋʊʊʊʊʋʊʍʊʋʋʍʊʊʍʋʋʍʌ)
+            foreach (var i in Main.gGlobal.commissionChapterTable.chapters)
             {
                 OneMissionTitle element = OneMissionTitle.InitMenu(gridElementsGO, new Vector3(1275f, 1129f, 1285f));
                 element.ownDrag.target = gridElementsGO.transform;
                 element.SetInfo(i.Value, 0);
-                ʌʊʊʊʍʌʌʋʊʊʊʋʊʊʍʊʍʋʌʌʋʋʋ.Add(element);
+                _MissionTitleList.Add(element);
 
                 if (element.CanDo())
                 {
@@ -52,11 +52,11 @@ public partial class PanelCommission : MonoBehaviour
                 }
             }
             gridElements.Reposition();
-            ʋʋʌʊʍʋʍʊʍʍʍʌʌʊʌʋʋʍʋʋʊʍʊ(minLimitLv);
+            OpenChapter(minLimitLv);
         }
         else
         {
-            foreach (var i in Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʋʋʍʌʌʋʍʌʋʍʊʊʌʌʋʌʊʍʍʍʋʌ.ʋʋʋʌʋʍʋʋʋʍʌʋʍʍʋʊʌʊʌʊʊʍʋ)
+            foreach (var i in Main.gGlobal.commissionChapterTable.chapters)
             {
                 var can = true;
                 if (i.Value.ʍʊʋʍʌʌʋʋʋʌʍʊʍʍʊʋʊʌʊʋʋʌʊ)
@@ -73,7 +73,7 @@ public partial class PanelCommission : MonoBehaviour
                 {
                     // The row is dropped when its start is later than one shifted "now" or its end
                     // is earlier than another. Both offsets apply to UTC.
-                    if ((i.Value.ʊʌʍʋʊʌʋʌʋʋʋʋʊʋʌʋʌʊʊʌʍʌʌ > DateTime.UtcNow.AddHours(1636)) || (i.Value.ʋʌʊʋʋʊʌʋʌʋʊʌʋʌʌʌʋʊʍʍʋʋʍ < DateTime.UtcNow.AddHours(1771)))
+                    if ((i.Value.StartDay > DateTime.UtcNow.AddHours(1636)) || (i.Value.EndDay < DateTime.UtcNow.AddHours(1771)))
                     {
                         can = false;
                     }
@@ -84,7 +84,7 @@ public partial class PanelCommission : MonoBehaviour
                     OneMissionTitle element = OneMissionTitle.InitMenu(gridElementsGO, new Vector3(1200f, 558f, 844f));
                     element.ownDrag.target = gridElementsGO.transform;
                     element.SetInfo(i.Value, 1);
-                    ʌʊʊʊʍʌʌʋʊʊʊʋʊʊʍʊʍʋʌʌʋʋʋ.Add(element);
+                    _MissionTitleList.Add(element);
 
                     if (element.CanDo())
                     {
@@ -115,9 +115,9 @@ public partial class PanelCommission : MonoBehaviour
     {
 
         int count = 0;
-        foreach (var i in ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ)
+        foreach (var i in gMission)
         {
-            DateTime comitTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(i.Value.ʋʋʊʍʋʌʌʍʍʍʊʍʍʊʌʋʊʋʊʌʋʋʋ).ToLocalTime();
+            DateTime comitTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(i.Value.missionTime).ToLocalTime();
             TimeSpan bitTime = comitTime.Subtract(Main.CurrentDateTime());
             if (bitTime.TotalSeconds <= 0)
             {
@@ -145,9 +145,9 @@ public partial class PanelCommission : MonoBehaviour
         }
         else if (type == 2)
         {
-            foreach (var i in ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ)
+            foreach (var i in gMission)
             {
-                DateTime comitTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(i.Value.ʋʋʊʍʋʌʌʍʍʍʊʍʍʊʌʋʊʋʊʌʋʋʋ).ToLocalTime();
+                DateTime comitTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(i.Value.missionTime).ToLocalTime();
                 TimeSpan bitTime = comitTime.Subtract(Main.CurrentDateTime());
                 if (bitTime.TotalSeconds <= 0)
                 {
@@ -187,7 +187,7 @@ public partial class PanelCommission : MonoBehaviour
         var onCommitBox = new PanelCommission.ʋʌʋʋʍʍʋʋʊʋʊʋʊʍʋʍʋʍʌʌʊʌʌ();
         onCommitBox.ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ = missionID;
         onCommitBox.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ = this;
-        Main.ShowPopUpBox2Button(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ("posTitle_A"), 0, true, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.ʍʌʍʍʍʋʋʍʋʍʍʊʍʋʋʍʌʍʋʍʊʋʋ), null);
+        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("posTitle_A"), 0, true, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.ʍʌʍʍʍʋʋʍʋʍʍʊʍʋʋʍʌʍʋʍʊʋʋ), null);
     }
 
     void onBreakBtn(uint missionID)
@@ -195,7 +195,7 @@ public partial class PanelCommission : MonoBehaviour
         var onCommitBox = new PanelCommission.ʋʌʋʋʍʍʋʋʊʋʊʋʊʍʋʍʋʍʌʌʊʌʌ();
         onCommitBox.ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ = missionID;
         onCommitBox.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ = this;
-        Main.ShowPopUpBox2Button(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_COMMISSION_STOP_CONFIRM"), 0, false, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.ʌʊʌʍʊʍʍʍʌʍʋʋʌʍʍʋʍʋʋʋʍʋʋ), null);
+        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("MSG_COMMISSION_STOP_CONFIRM"), 0, false, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.ʌʊʌʍʊʍʍʍʌʍʋʋʌʍʍʋʍʋʋʋʍʋʋ), null);
     }
 
     void showDrag()
@@ -209,7 +209,7 @@ public partial class PanelCommission : MonoBehaviour
     public void LoadRandomCardImage()
     {
         ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ skillInfo = null;
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(1, out skillInfo);
+        Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(1, out skillInfo);
 
         if (skillInfo != null)
         {
@@ -223,11 +223,11 @@ public partial class PanelCommission : MonoBehaviour
             }
 
             ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ monsterInfo = null;
-            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(loadSkillID, out monsterInfo);
+            Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(loadSkillID, out monsterInfo);
 
             if (monsterInfo != null && monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
             {
-                Main.gImgManager.ʋʊʋʍʍʌʋʊʋʊʌʋʍʌʍʍʊʍʊʋʍʋʌ(ImageManager.imagePath, monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "EnemyChar_number", cardImg);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "EnemyChar_number", cardImg);
             }
         }
     }
@@ -239,7 +239,7 @@ public partial class PanelCommission : MonoBehaviour
         if (curMissionID != 0 && SelectCardUIDs.Count != 0)
         {
             Main.ShowWaitingPanel(5, string.Empty);
-            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʌʊʊʋʌʌʍʊʌʊʊʌʊʌʌʊʋʌʊʋʍʌ(curMissionID, SelectCardUIDs, curSlot);
+            Main.gPlayer.ʌʌʊʊʋʌʌʍʊʌʊʊʌʊʌʌʊʋʌʊʋʍʌ(curMissionID, SelectCardUIDs, curSlot);
         }
     }
 
@@ -247,9 +247,9 @@ public partial class PanelCommission : MonoBehaviour
     {
 
         int time = 0;
-        foreach (var i in ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ)
+        foreach (var i in gMission)
         {
-            DateTime comitTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(i.Value.ʋʋʊʍʋʌʌʍʍʍʊʍʍʊʌʋʊʋʊʌʋʋʋ).ToLocalTime();
+            DateTime comitTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(i.Value.missionTime).ToLocalTime();
             TimeSpan bitTime = comitTime.Subtract(Main.CurrentDateTime());
             if (bitTime.TotalSeconds <= 1835)
             {
@@ -266,66 +266,66 @@ public partial class PanelCommission : MonoBehaviour
     public void ShowStandby(List<ʍʍʍʌʋʋʌʊʌʍʋʌʋʌʊʊʋʋʍʌʋʊʊ> cards)
     {
         ʊʍʍʍʌʍʊʌʌʌʊʊʋʋʋʍʊʋʋʋʊʌʌ = true;
-        ʋʊʋʋʋʍʋʌʊʋʋʊʌʋʍʋʋʍʊʊʍʊʍ detial = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʌʌʋʍʊʌʍʋʌʌʊʌʋʌʌʌʌʍʍʋʌʌʋ.ʋʋʌʋʌʍʌʍʋʌʌʊʍʍʌʋʍʊʌʌʋʍʋ(curMissionID);
-        if (detial.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 0) {
-            Main.gImgManager.ʌʋʍʌʌʋʊʌʋʍʊʍʊʍʌʋʋʋʍʊʍʌʌ(ImageManager.imagePathOnlineItem, "MSG_BUY_SUCCESS", Preview_Item_shop);
+        ʋʊʋʋʋʍʋʌʊʋʋʊʌʋʍʋʋʍʊʊʍʊʍ detial = Main.gGlobal.commissionTable.GetData(curMissionID);
+        if (detial.target_type == 0) {
+            Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "MSG_BUY_SUCCESS", Preview_Item_shop);
             Preview_Item_shop.gameObject.SetActive(false);
             Preview_Character.gameObject.SetActive(false);
             Preview_Item.gameObject.SetActive(false);
 
         }
-        else if (detial.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 1) {
-            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ j = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʌʌʍʊʌʍʍʋʌʊʍʊʊʊʌʍʍʊʌʋʊʍʍ(detial.ʌʋʋʋʍʊʌʌʌʋʍʊʊʌʌʍʌʍʍʊʋʌʋ);
+        else if (detial.target_type == 1) {
+            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ j = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(detial.RewardID);
             if(j != null) {
-                Main.gImgManager.ʍʊʋʋʊʍʍʌʍʍʋʋʊʌʋʊʋʌʌʌʊʍʋ(ImageManager.imagePathOnlineItem, j.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + ".png", Preview_Item_shop);
+                Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, j.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + ".png", Preview_Item_shop);
             }
             Preview_Item_shop.gameObject.SetActive(false);
             Preview_Character.gameObject.SetActive(true);
             Preview_Item.gameObject.SetActive(true);
         }
-        else if (detial.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 3) {
-            Main.gImgManager.ʍʊʋʋʊʍʍʌʍʍʋʋʊʌʋʊʋʌʌʌʊʍʋ(ImageManager.imagePathOnlineItem, "MSG_CHARGE_SHOP_EMONEY_ICON", Preview_Item_shop);
+        else if (detial.target_type == 3) {
+            Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "MSG_CHARGE_SHOP_EMONEY_ICON", Preview_Item_shop);
             Preview_Item_shop.gameObject.SetActive(false);
             Preview_Character.gameObject.SetActive(true);
             Preview_Item.gameObject.SetActive(true);
         }
-        else if (detial.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 6) {
+        else if (detial.target_type == 6) {
             Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, "intensify_ani_step1", Preview_Item_shop);
             Preview_Item_shop.gameObject.SetActive(true);
             Preview_Character.gameObject.SetActive(false);
             Preview_Item.gameObject.SetActive(true);
         }
-        else if (detial.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 7) {
-            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ j = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʌʊʌʊʊʋʌʊʌʋʍʍʊʋʍʊʊʍʊʋʍʊʊ(detial.ʌʋʋʋʍʊʌʌʌʋʍʊʊʌʌʍʌʍʍʊʋʌʋ);
+        else if (detial.target_type == 7) {
+            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ j = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(detial.RewardID);
             if(j != null) {
-                Main.gImgManager.ʌʋʍʌʌʋʊʌʋʍʊʍʊʍʌʋʋʋʍʊʍʌʌ(ImageManager.imagePathItem, j.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "Unlit/Transparent Colored", Preview_Item);
+                Main.gImgManager.LoadImage(ImageManager.imagePathItem, j.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "Unlit/Transparent Colored", Preview_Item);
             }
             Preview_Item_shop.gameObject.SetActive(false);
             Preview_Character.gameObject.SetActive(true);
             Preview_Item.gameObject.SetActive(false);
         }
-        else if (detial.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == 15) {
-            Main.gImgManager.ʊʍʌʋʌʊʌʍʊʋʊʊʋʋʊʍʍʍʊʊʋʍʍ(ImageManager.imagePathOnlineItem, "Audio/rtp_sfx25", Preview_Item_shop);
+        else if (detial.target_type == 15) {
+            Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "Audio/rtp_sfx25", Preview_Item_shop);
             Preview_Item_shop.gameObject.SetActive(true);
             Preview_Character.gameObject.SetActive(true);
             Preview_Item.gameObject.SetActive(true);
         }
-        else if (detial.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == -44) {
-            Main.gImgManager.ʋʊʋʍʍʌʋʊʋʊʌʋʍʌʍʍʊʍʊʋʍʋʌ(ImageManager.imagePathOnlineItem, Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʍʋʋʌʍʊʋʊʊʋʌʍʍʍʊʌʍʋʍʊʊʍ("---") + "weather_skillType5", Preview_Item_shop);
+        else if (detial.target_type == -44) {
+            Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, Main.gGlobal.texts.GetText("---") + "weather_skillType5", Preview_Item_shop);
             Preview_Item_shop.gameObject.SetActive(false);
             Preview_Character.gameObject.SetActive(true);
             Preview_Item.gameObject.SetActive(true);
         }
-        else if (detial.ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ == -85) {
-            Main.gImgManager.ʍʊʋʋʊʍʍʌʍʍʋʋʊʌʋʊʋʌʌʌʊʍʋ(ImageManager.imagePathOnlineItem, "MSG_COMMISSION_OPEN", Preview_Item_shop);
+        else if (detial.target_type == -85) {
+            Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "MSG_COMMISSION_OPEN", Preview_Item_shop);
             Preview_Item_shop.gameObject.SetActive(true);
             Preview_Character.gameObject.SetActive(false);
             Preview_Item.gameObject.SetActive(false);
         }
 
-        Label_Standby_Name.text = detial.ʋʋʍʋʊʍʌʌʌʌʍʋʌʍʌʍʍʍʍʌʊʋʌ;
+        Label_Standby_Name.text = detial.Name;
 
-        Label_Standby_Description.text = detial.ʋʋʊʌʍʍʋʋʌʍʊʋʋʊʍʊʌʍʌʋʊʊʌ;
+        Label_Standby_Description.text = detial.Description;
 
         // With null cards, the previous SelectCardUIDs are kept, and the count label below still
         // reports them.
@@ -334,8 +334,8 @@ public partial class PanelCommission : MonoBehaviour
             SelectCardUIDs.Clear();
             for (int i = 0; i < cards.Count; i++)
             {
-                SelectCardUIDs.Add(cards[i].ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
-                Main.gImgManager.LoadPic(ImageManager.imagePath, cards[i].ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʊʊʊʊʌʊʌʋʋʌʊʌʋʊʋʍʍʍʊʌʋʋʋ + "MSG_GUILD_PAGE_EVENT_WAR_TAG", GeneralTexture[i]);
+                SelectCardUIDs.Add(cards[i].userData.uid);
+                Main.gImgManager.LoadPic(ImageManager.imagePath, cards[i].userData.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʊʊʊʊʌʊʌʋʋʌʊʌʋʊʋʍʍʍʊʌʋʋʋ + "MSG_GUILD_PAGE_EVENT_WAR_TAG", GeneralTexture[i]);
                 GeneralTexture[i].gameObject.SetActive(true);
             }
             // Slots beyond the card count are hidden so that cards from an earlier call do not
@@ -345,7 +345,7 @@ public partial class PanelCommission : MonoBehaviour
                 GeneralTexture[i].gameObject.SetActive(false);
             }
         }
-        Label_Standby_Info.text = string.Format(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_COUNTRYWAR_FORMATION_CHANGE_GUARD_SUCCESS"), SelectCardUIDs.Count.ToString());
+        Label_Standby_Info.text = string.Format(Main.gGlobal.texts.GetText("MSG_COUNTRYWAR_FORMATION_CHANGE_GUARD_SUCCESS"), SelectCardUIDs.Count.ToString());
 
     }
 
@@ -357,7 +357,7 @@ public partial class PanelCommission : MonoBehaviour
 
     void CompleteClick()
     {
-        ʋʍʌʌʍʍʋʌʋʌʌʍʊʍʍʌʋʍʊʌʊʍʍ(2);
+        CheckComplete(2);
     }
 
 	/// <summary>

@@ -15,7 +15,7 @@ public partial class PanelCommission : MonoBehaviour
 	void Update()
 	{
 		// Each Work list is indexed by slot here, so every one needs at least this many entries.
-		for (int i = 0; i < ʌʌʋʋʋʋʊʌʌʌʍʌʌʋʊʋʊʌʋʋʋʍʋ; ++i)
+		for (int i = 0; i < LockSlot; ++i)
 		{
 			// Slots with no running commission keep whatever their widgets last showed.
 			if (gMission.ContainsKey((uint)i) == true)
@@ -185,7 +185,7 @@ public partial class PanelCommission : MonoBehaviour
 		{
 			dragPanel.enabled = false;
 		}
-		if (ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ < ʌʌʋʋʋʋʊʌʌʌʍʌʌʋʊʋʊʌʋʋʋʍʋ)
+		if (ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ < LockSlot)
 		{
 			curSlot = slot;
 			DragSlot.SetActive(false);

@@ -14,14 +14,14 @@ public partial class PanelCommission : MonoBehaviour
 			mDrag.enabled = false;
             mDrag.target = new Vector3(mDrag.target.x,0,mDrag.target.z);
 		}
-        ʍʋʍʊʌʍʊʍʌʍʍʊʋʊʍʊʋʊʌʌʊʋʋ.Clear();
+        gDetialDictionary.Clear();
         global::Common.DestroyChildren(gridElements.transform);
         // Detaching means Reposition never lays out the old children, even if their destruction is
         // deferred.
         gridElements.transform.DetachChildren();
         gridElements.Reposition();
 
-        ʌʊʊʊʍʌʌʋʊʊʊʋʊʊʍʊʍʋʌʌʋʋʋ.Clear();
+        _MissionTitleList.Clear();
 
         uint max = 0;
 
@@ -32,7 +32,7 @@ public partial class PanelCommission : MonoBehaviour
                 OneMissionTitle one = OneMissionTitle.InitMenu(gridElementsGO, new Vector3(0, 0, -1));
                 one.ownDrag.target = gridElementsGO.transform;
                 one.SetInfo(kvp.Value,0);
-                ʌʊʊʊʍʌʌʋʊʊʊʋʊʊʍʊʍʋʌʌʋʋʋ.Add(one);
+                _MissionTitleList.Add(one);
                 if(one.CanDo())
                 {
                     one.bg.spriteName = "bar1";
@@ -83,7 +83,7 @@ public partial class PanelCommission : MonoBehaviour
                     OneMissionTitle one = OneMissionTitle.InitMenu(gridElementsGO, new Vector3(0, 0, -1));
                     one.ownDrag.target = gridElementsGO.transform;
                     one.SetInfo(kvp.Value, 0);
-                    ʌʊʊʊʍʌʌʋʊʊʊʋʊʊʍʊʍʋʌʌʋʋʋ.Add(one);
+                    _MissionTitleList.Add(one);
                     if (one.CanDo())
                     {
                         one.bg.spriteName = "bar1";
@@ -115,7 +115,7 @@ public partial class PanelCommission : MonoBehaviour
     public int CountExpiringCommissions()
     {
         int count = 0;
-        foreach(KeyValuePair<uint, global::KeZhan> kvp in ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ)
+        foreach(KeyValuePair<uint, global::KeZhan> kvp in gMission)
         {
             DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)kvp.Value.ExpireTime).ToLocalTime();
             TimeSpan ts3 = dateTime.Subtract(Main.GetServerTime());

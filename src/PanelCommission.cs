@@ -65,13 +65,9 @@ public partial class PanelCommission : MonoBehaviour
 	// slot, the mission rows by id, the chapter titles.
 	public MonoBehaviour preUIPanel;
 	public uint currentSelectedPartnerUid;
-	Dictionary<uint, RTPBaseSlot> ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ { get { return gMission; } }
-	Dictionary<uint, MissionDetial> ʍʋʍʊʌʍʊʍʌʍʍʊʋʊʍʊʋʊʌʌʊʋʋ { get { return gDetialDictionary; } }
-	List<OneMissionTitle> ʌʊʊʊʍʌʌʋʊʊʊʋʊʊʍʊʍʋʌʌʋʋʋ { get { return _MissionTitleList; } }
 	// Whether the standby shows; how many slots run a commission, and how many are open.
 	bool ʊʍʍʍʌʍʊʌʌʌʊʊʋʋʋʍʊʋʋʋʊʌʌ;
 	int ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ { get { return gMission.Count; } }
-	int ʌʌʋʋʋʋʊʌʌʌʍʌʌʋʊʋʊʌʋʋʋʍʋ { get { return LockSlot; } }
 
 	// The confirm box of a claim or a stop: the commission, and the panel that sends it.
 	public class ʋʌʋʋʍʍʋʋʊʋʊʋʊʍʋʍʋʍʌʌʊʌʌ
@@ -135,8 +131,6 @@ public partial class PanelCommission : MonoBehaviour
 	public void OpenChapter(uint chapterID) { OnButtonWorkOpen(chapterID); }
 	public void ui_Mission_Open(uint missionID) { OpenCommission(missionID); }
 	public void ui_Mission_ShowTeamAdd(bool show) { Button_Standby_ReTeam.gameObject.SetActive(show); }
-	void ʋʋʌʊʍʋʍʊʍʍʍʌʌʊʌʋʋʍʋʋʊʍʊ(uint chapterID) { OpenChapter(chapterID); }
-	void ʋʍʌʌʍʍʋʌʋʌʌʍʊʍʍʌʋʍʊʌʊʍʍ(int type) { CheckComplete(type); }
 
 	// UIManager's start checks for finished commissions under the other form.
 	public void CheckComplete(bool check)
@@ -195,7 +189,7 @@ public partial class PanelCommission : MonoBehaviour
 		Main.ShowWaitingPanel(6, string.Empty);
 		// The waiting panel goes up before the request. A reward key missing from the slot table
 		// throws.
-		Main.gPlayerData.request_mission_operation_operation(ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ[reward].missionID);
+		Main.gPlayerData.request_mission_operation_operation(gMission[reward].missionID);
 	}
 
 	private void OnClickListNonAccessCard()
@@ -224,7 +218,7 @@ public partial class PanelCommission : MonoBehaviour
 	{
 		MissionDetial tStandby = null;
 		// An id missing from the table does nothing, and curMissionID stays unchanged.
-		ʍʋʍʊʌʍʊʍʌʍʍʊʋʊʍʊʋʊʌʌʊʋʋ.TryGetValue(curMissionID, out tStandby);
+		gDetialDictionary.TryGetValue(curMissionID, out tStandby);
 		if (tStandby != null)
 		{
 			if (energyCost != 0)
@@ -271,7 +265,7 @@ public partial class PanelCommission : MonoBehaviour
 	public void OnClickUpdateDetial()
 	{
 		MissionDetial tStandby = null;
-		ʍʋʍʊʌʍʊʍʌʍʍʊʋʊʍʊʋʊʌʌʊʋʋ.TryGetValue(curMissionID, out tStandby);
+		gDetialDictionary.TryGetValue(curMissionID, out tStandby);
 		if (tStandby != null)
 		{
 			tStandby.CancelAction();
@@ -466,7 +460,7 @@ public partial class PanelCommission : MonoBehaviour
 		// The commission panel is hidden before the detail view opens, and team adding is switched
 		// off there. A reward key missing from the slot table throws.
 		Main.gUIManager.onlinePanel_Commission.SetActive(false);
-		Main.gUIManager.wPanel_MissionDetial.ui_Mission_Open(ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ[reward].missionID);
+		Main.gUIManager.wPanel_MissionDetial.ui_Mission_Open(gMission[reward].missionID);
 		Main.gUIManager.wPanel_MissionDetial.ui_Mission_ShowTeamAdd(false);
 	}
 
@@ -513,13 +507,13 @@ public partial class PanelCommission : MonoBehaviour
 		// The table is rebuilt from missionTimelimit on each call and keyed by slot. Entries with
 		// chapterID 0 or slot 99 are left out. Two entries with the same slot would make Add
 		// throw.
-		ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ.Clear();
+		gMission.Clear();
 
 		foreach (KeyValuePair<uint, RTPBaseSlot> kpv in Main.gPlayerData.missionTimelimit)
 		{
 			if (kpv.Value.chapterID != 0 && kpv.Value.slot != 99)
 			{
-				ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ.Add((uint)kpv.Value.slot, kpv.Value);
+				gMission.Add((uint)kpv.Value.slot, kpv.Value);
 			}
 
 		}
@@ -528,9 +522,9 @@ public partial class PanelCommission : MonoBehaviour
 		// here.
 		for (int i = 0; i < LockSlot; i++)
 		{
-			if (ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ.ContainsKey((uint)i))
+			if (gMission.ContainsKey((uint)i))
 			{
-				ChapterData missionTable = Main.gGlobal.dataManager.chapterTable.GetChapter(ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ[(uint)i].missionID);
+				ChapterData missionTable = Main.gGlobal.dataManager.chapterTable.GetChapter(gMission[(uint)i].missionID);
 				StoryData storytalk = Main.gGlobal.dataManager.storyTable.GetStory(missionTable.party_data);
 				// If either lookup fails, the group and name labels keep whatever text they showed
 				// before.
@@ -546,7 +540,7 @@ public partial class PanelCommission : MonoBehaviour
 				// missionTime is read as seconds since 1970-01-01 UTC and shifted to local time so
 				// it can be compared with Main.CurrentDateTime(). For example, 90061 gives
 				// 1970-01-02 01:01:01 UTC before the shift.
-				DateTime TargetTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(ʋʍʍʍʊʊʊʍʌʋʍʍʋʍʍʍʋʌʌʌʊʍʍ[(uint)i].missionTime).ToLocalTime();
+				DateTime TargetTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(gMission[(uint)i].missionTime).ToLocalTime();
 				TimeSpan challengeClock = TargetTime.Subtract(Main.CurrentDateTime());
 
 				// Only a positive span reaches the uint cast, so a negative span cannot wrap.

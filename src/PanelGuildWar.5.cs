@@ -49,19 +49,19 @@ public partial class PanelGuildWar : MonoBehaviour
                 // not listed here uses TIME1.
                 if (GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_READY)
                 {
-                    Label_Time.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_TIME2") + Main.SecondToTimeString((uint)span.TotalSeconds);
+                    Label_Time.text = Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME2") + Main.SecondToTimeString((uint)span.TotalSeconds);
                 }
                 else if (GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_REST)
                 {
-                    Label_Time.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_TIME3") + Main.SecondToTimeString((uint)span.TotalSeconds);
+                    Label_Time.text = Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME3") + Main.SecondToTimeString((uint)span.TotalSeconds);
                 }
                 else if (GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_END)
                 {
-                    Label_Time.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_TIME4");
+                    Label_Time.text = Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME4");
                 }
                 else
                 {
-                    Label_Time.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_TIME1") + Main.SecondToTimeString((uint)span.TotalSeconds);
+                    Label_Time.text = Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME1") + Main.SecondToTimeString((uint)span.TotalSeconds);
                 }
             }
             else
@@ -70,7 +70,7 @@ public partial class PanelGuildWar : MonoBehaviour
             }
             // The build timer counts to its own deadline, separate from NextStatusTime and
             // NextUpdateTime.
-            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds((double)Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ).ToLocalTime();
+            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds((double)Main.gPlayer.ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ).ToLocalTime();
             TimeSpan timeSpan = dateTime.Subtract(Main.CurrentDateTime());
 
             // This timer is shown only during BUILD while its deadline is still ahead. Otherwise
@@ -82,28 +82,28 @@ public partial class PanelGuildWar : MonoBehaviour
                 string nowFightType = string.Empty;
                 // Only 1, 2 and 3 give a header. Any other value leaves it empty, and the empty
                 // string is still passed to string.Format.
-                switch (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ)
+                switch (Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ)
                 {
                     case 1:
-                        nowFightType = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_MAINPOPUP_INFO_FIGHT_UP_HEADER");
+                        nowFightType = Main.gGlobal.texts.GetText("MSG_GUILDWAR_MAINPOPUP_INFO_FIGHT_UP_HEADER");
                         break;
                     case 2:
-                        nowFightType = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_MAINPOPUP_INFO_FIGHT_MID_HEADER");
+                        nowFightType = Main.gGlobal.texts.GetText("MSG_GUILDWAR_MAINPOPUP_INFO_FIGHT_MID_HEADER");
                         break;
                     case 3:
-                        nowFightType = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_MAINPOPUP_INFO_FIGHT_DOWN_HEADER");
+                        nowFightType = Main.gGlobal.texts.GetText("MSG_GUILDWAR_MAINPOPUP_INFO_FIGHT_DOWN_HEADER");
                         break;
                 }
                 // This flag picks the defence text over the attack text. Both fill the header into
                 // the format string and add the time left.
                 if (ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ)
                 {
-                    Label_Time2.text = string.Format(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_TIME_DEF"), nowFightType) +
+                    Label_Time2.text = string.Format(Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME_DEF"), nowFightType) +
                                         Main.SecondToTimeString((uint)timeSpan.TotalSeconds);
                 }
                 else
                 {
-                    Label_Time2.text = string.Format(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("MSG_GUILDWAR_TIME_ATK"), nowFightType) +
+                    Label_Time2.text = string.Format(Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME_ATK"), nowFightType) +
                                         Main.SecondToTimeString((uint)timeSpan.TotalSeconds);
                 }
             }
@@ -131,7 +131,7 @@ public partial class PanelGuildWar : MonoBehaviour
             // end, it goes back to 0 and every ATK and DEF sprite is deactivated. Only active
             // sprites are updated below, so the attack and defence animation plays once and then
             // stays hidden until something turns those sprites back on.
-            if (this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ >= Main.gUIManager.ʊʍʍʋʊʊʌʋʍʌʍʌʍʊʌʍʊʋʍʊʋʊʊ.armyAnimationStr.Length)
+            if (this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ >= Main.gUIManager.panelGuildWar.armyAnimationStr.Length)
             {
                 this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ = 0;
                 for (int i = 0; i < this.FrontEffect.Length; i++)
@@ -148,7 +148,7 @@ public partial class PanelGuildWar : MonoBehaviour
             }
             // The sprite name is the prefix picked by the index field followed by the current
             // frame's suffix.
-            string name = Main.gUIManager.ʌʊʋʋʌʌʍʌʌʌʋʋʊʋʊʌʊʍʊʌʌʍʌ.amryfilesPrefix[this.ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + Main.gUIManager.ʊʍʍʋʊʊʌʋʍʌʍʌʍʊʌʍʊʋʍʊʋʊʊ.armyAnimationStr[this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ];
+            string name = Main.gUIManager.battleScene.amryfilesPrefix[this.ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + Main.gUIManager.panelGuildWar.armyAnimationStr[this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ];
             // A sprite may be in any of three atlases, searched in this order. The third atlas is
             // taken without a check, so a name missing from all three is still assigned to it.
             UIAtlas uiatlas = (Resources.Load("BattleScene/avatar/AvatarAtlas", typeof(UIAtlas)) as UIAtlas);
@@ -185,7 +185,7 @@ public partial class PanelGuildWar : MonoBehaviour
             {
                 this.ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ = 0;
             }
-            name = Main.gUIManager.ʌʊʋʋʌʌʍʌʌʌʋʋʊʋʊʌʊʍʊʌʌʍʌ.amryfilesPrefix[this.ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + this.armyAnimationStr[this.ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ];
+            name = Main.gUIManager.battleScene.amryfilesPrefix[this.ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + this.armyAnimationStr[this.ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ];
             uiatlas = (Resources.Load("BattleScene/avatar/AvatarAtlas", typeof(UIAtlas)) as UIAtlas);
             if (uiatlas.GetSprite(name) == null)
             {
@@ -273,17 +273,17 @@ public partial class PanelGuildWar : MonoBehaviour
                 return;
             }
             // Each of these three panels is hidden only if its object is active.
-            if (Main.gUIManager.ʋʊʋʌʌʋʋʊʌʊʍʋʍʋʍʋʌʌʊʌʋʋʍ.activeSelf)
+            if (Main.gUIManager.panelGuildWarMainPopupGO.activeSelf)
             {
-                Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.HidePanel();
+                Main.gUIManager.panelGuildWarMainPopup.HidePanel();
             }
-            if (Main.gUIManager.ʌʋʍʋʍʋʌʌʌʌʊʊʋʊʋʋʍʋʌʊʍʌʋ.activeSelf)
+            if (Main.gUIManager.Popup_GuildSkill.activeSelf)
             {
-                Main.gUIManager.ʌʋʍʍʋʋʌʊʍʌʊʋʋʍʍʋʊʍʍʊʌʍʊ.HidePanel();
+                Main.gUIManager.gPopupGuildSkill.HidePanel();
             }
-            if (Main.gUIManager.ʊʍʊʊʍʌʍʋʌʋʍʊʌʋʍʍʍʋʍʊʊʋʋ.activeSelf)
+            if (Main.gUIManager.PopupGuildWarJoinDress.activeSelf)
             {
-                Main.gUIManager.ʋʍʊʊʍʋʍʌʍʌʋʍʊʋʌʍʋʋʍʍʋʊʌ.HidePanel();
+                Main.gUIManager.gPopupGuildWarJoinDress.HidePanel();
             }
             // Any earlier popup is destroyed and both references are cleared, so only one
             // animation popup exists at a time.
@@ -301,7 +301,7 @@ public partial class PanelGuildWar : MonoBehaviour
             Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ.transform.parent = Main.gUIManager.ʋʋʌʌʋʋʋʍʌʊʊʌʍʌʋʌʊʊʌʋʋʌʌ.transform;
             Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ.transform.localScale = new Vector3(1f, 1f, 1f);
             Main.gUIManager.ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ = Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ.GetComponent<PanelPopupGuildWarAnim>();
-            Main.gUIManager.ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ.SetupAnim(1, Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʌʋʍʌʊʌʍʊʊʊʋʊʋʊʊʌʊʍʋʋʋ.ʋʋʋʍʊʋʊʋʊʋʌʌʋʍʌʊʍʍʍʍʊʍʋ + Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʌʋʍʌʊʌʍʊʊʊʋʊʋʊʊʌʊʍʋʋʋ.ʌʋʋʌʌʍʊʊʋʍʌʊʍʊʌʊʍʊʋʊʊʌʍ, Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʌʋʍʌʊʌʍʊʊʊʋʊʋʊʊʌʊʍʋʋʋ.ʍʋʌʊʍʋʍʊʋʍʌʋʋʍʊʌʌʌʌʊʊʌʊ);
+            Main.gUIManager.ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ.SetupAnim(1, Main.gPlayer.PopupShow + Main.gPlayer.PopupShowDelay, Main.gPlayer.PopupHide);
             // The flag is cleared so the popup is built only once for each time it is set.
             this.ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = false;
         }
@@ -310,13 +310,13 @@ public partial class PanelGuildWar : MonoBehaviour
     private void OnEnable()
     {
         ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ += new Action<uint>(this.ʌʌʋʋʊʍʍʌʊʋʋʍʊʊʌʌʊʍʍʋʊʌʋ);
-        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ += new Action<uint>(this.ʊʋʍʌʋʊʊʍʍʊʍʍʊʊʍʊʊʌʌʊʋʍʋ);
+        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ += new Action<uint>(this.SetMessage);
     }
 
     private void OnDisable()
     {
         ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ -= new Action<uint>(this.ʌʌʋʋʊʍʍʌʊʋʋʍʊʊʌʌʊʍʍʋʊʌʋ);
-        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ -= new Action<uint>(this.ʊʋʍʌʋʊʊʍʍʊʍʍʊʊʍʊʊʌʌʊʋʍʋ);
+        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ -= new Action<uint>(this.SetMessage);
         ReleaseCallbacks();
     }
 
@@ -327,10 +327,6 @@ public partial class PanelGuildWar : MonoBehaviour
         this.ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ = 0f;
     }
 
-    private void ʊʋʍʌʋʊʊʍʍʊʍʍʊʊʍʊʊʌʌʊʋʍʋ(uint time)
-    {
-        SetMessage(time);
-    }
 
     private void SetMessage(uint time)
     {
@@ -342,28 +338,28 @@ public partial class PanelGuildWar : MonoBehaviour
     /// </summary>
     private void OnClickEnterGuildWar()
     {
-        Main.gUIManager.ʋʊʋʌʌʋʋʊʌʊʍʋʍʋʍʋʌʌʊʌʋʋʍ.SetActive(true);
-        Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʋʌʌʊʍʌʌʋʌʊʍʊʍʋʍʌʌʊʋʍʊʋʊ();
-        Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʊʍʍʊʊʍʌʋʌʊʊʋʍʌʊʊʊʋʋʋʍʊʊ();
-        Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ(false);
-        Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.Checkbox_Tower.isChecked = false;
-        Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʋʋʊʌʍʍʋʍʌʍʍʊʌʊʋʊʍʊʌʍʊʍʋ(Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.page_Town_GO);
+        Main.gUIManager.panelGuildWarMainPopupGO.SetActive(true);
+        Main.gUIManager.panelGuildWarMainPopup.Reset();
+        Main.gUIManager.panelGuildWarMainPopup.ResetPanel();
+        Main.gUIManager.panelGuildWarMainPopup.ShowPanel(false);
+        Main.gUIManager.panelGuildWarMainPopup.Checkbox_Tower.isChecked = false;
+        Main.gUIManager.panelGuildWarMainPopup.SwapPage(Main.gUIManager.panelGuildWarMainPopup.page_Town_GO);
         if (this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_BUILD || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_SETTLE)
         {
-            if (Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[4] != null)
+            if (Main.gUIManager.panelGuildWarMainPopup.honorTitleList[4] != null)
             {
-                Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.ʊʌʋʊʌʍʍʍʋʍʋʌʊʋʌʍʋʍʋʋʋʌʊ(Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[4].chapterID);
+                Main.gUIManager.panelGuildWarMainPopup.OpenChapter(Main.gUIManager.panelGuildWarMainPopup.honorTitleList[4].chapterID);
                 return;
             }
         }
-        else if ((this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_SETTLE) && Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[0] != null)
+        else if ((this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_SETTLE) && Main.gUIManager.panelGuildWarMainPopup.honorTitleList[0] != null)
         {
-            Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.OpenChapter(Main.gUIManager.ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ.honorTitleList[0].chapterID);
+            Main.gUIManager.panelGuildWarMainPopup.OpenChapter(Main.gUIManager.panelGuildWarMainPopup.honorTitleList[0].chapterID);
         }
     }
 
     private void OnClickGuildPage()
     {
-        Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʌʌʊʌʌʊʋʋʍʊʊʊʌʌʌʋʊʌʌʍʌʊʋ(4);
+        Main.gUIManager.panelTutorial.Instruction(4);
     }
 }

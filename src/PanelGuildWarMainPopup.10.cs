@@ -22,7 +22,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
             }
         }
 
-        ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Clear();
+        shopItemBoxes.Clear();
 
         for (int i = 0; i < productList.Length; i++)
         {
@@ -42,14 +42,14 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
             {
                 // Dictionary.Add throws on a duplicate key, so an earlier entry with the same
                 // uniqueID is dropped and the later box is the one tracked.
-                if (ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.ContainsKey(aItem.uniqueID))
+                if (shopItemBoxes.ContainsKey(aItem.uniqueID))
                 {
-                    ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Remove(aItem.uniqueID);
+                    shopItemBoxes.Remove(aItem.uniqueID);
                 }
 
                 CopperShopItemBox2 box = CopperShopItemBox2.InitMenuGW(productList[aItem.typeID - 5 - 1].gameObject);
                 box.SetData(aItem);
-                ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Add(aItem.uniqueID, box);
+                shopItemBoxes.Add(aItem.uniqueID, box);
                 UpdateCurrentItem(aItem.uniqueID);
             }
         }
@@ -225,12 +225,12 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		LabelHCoinNum3.text = Main.GoldWarNetGlobal.GWData.SelfGrade.ToString();
 		LabelResourceNum.text = Main.GoldWarNetGlobal.CurrencyNum.ToString();
         ExchangeItem exchange;
-        Main.GoldWarNetGlobal.Exchange.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out exchange);
+        Main.GoldWarNetGlobal.Exchange.TryGetValue(exchangeItemId, out exchange);
         // With no exchange entry for the item, the label shows 0.
         uint count = exchange != null ? exchange.ExchangeRemain : 0;
         LabelExchangeNum.text = count.ToString();
 
-		ITEM_PD item_PD = Main.gGlobal.gConnectMgr.Items.getData(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ);
+		ITEM_PD item_PD = Main.gGlobal.gConnectMgr.Items.getData(exchangeItemId);
 		Main.gImgManager.PutTexture(ImageManager.imagePathOnlineItem, item_PD.strName + "MSG_YOU_GOT", ExchangeCostTexture);
 
 		// Label Text
@@ -298,7 +298,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
     public void RefreshAllItems()
     {
-        foreach (KeyValuePair<uint, CopperShopItemBox2> pair in ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ)
+        foreach (KeyValuePair<uint, CopperShopItemBox2> pair in shopItemBoxes)
         {
             pair.Value.RefreshRemaining();
         }

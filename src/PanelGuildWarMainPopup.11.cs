@@ -36,12 +36,12 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		
 		PropertyInfo myProp = null;
 		// A missing entry leaves myProp null, so the exchange count shows 0.
-		Main.gProp.propDic.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out myProp);
+		Main.gProp.propDic.TryGetValue(exchangeItemId, out myProp);
 		uint myValue = myProp != null ? myProp.Value : 0;
 		
 		LabelExchangeNum.text = myValue.ToString();
 
-		MarkShop tempMarkShop = Main.gGlobal.gameData.markShopData.GetMarkShop(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ);
+		MarkShop tempMarkShop = Main.gGlobal.gameData.markShopData.GetMarkShop(exchangeItemId);
 
 		// The icon file name is the precondition item's icon name plus ".png".
 		Main.gImgManager.LoadPic (ImageManager.imagePathOnlineItem, tempMarkShop.ExchangePreconditionItemIcon + ".png", ExchangeCostTexture);
@@ -97,7 +97,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		if (ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == ItemId)
 		{
 			CopperShopItemBox2 shopItemBox2 = null;
-			ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.TryGetValue(ItemId, out shopItemBox2);
+			shopItemBoxes.TryGetValue(ItemId, out shopItemBox2);
 			
 			if (shopItemBox2 != null)
 			{
@@ -361,7 +361,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 	public void RefershcMarkItemCoinUse()
 	{
 		// Every item box is recolored, not only the one whose count changed.
-		foreach(KeyValuePair<uint, CopperShopItemBox2> iter in ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ)
+		foreach(KeyValuePair<uint, CopperShopItemBox2> iter in shopItemBoxes)
 		{
 			iter.Value.UpdateColor();
 	    }

@@ -13,7 +13,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			if(productList[i].gameObject.activeInHierarchy)
 				j = i;
 		}
-		ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Clear();
+		shopItemBoxes.Clear();
 		//---解除之前的child設定。
 		for(i = 1; i < productList.Length; i++)
 		{
@@ -30,13 +30,13 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			{
 				// Dictionary.Add throws on a duplicate key, so any earlier box for this itemID is
 				// dropped first. The last offer with that ID is the one kept.
-				if(ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.ContainsKey(tmpgOffers.itemID))
-					ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Remove(tmpgOffers.itemID);
+				if(shopItemBoxes.ContainsKey(tmpgOffers.itemID))
+					shopItemBoxes.Remove(tmpgOffers.itemID);
 				// Category 6 goes to productList[2], so every category above 5 needs a list at
 				// category minus 4.
 				CopperShopItemBox2 tmpItemBox = CopperShopItemBox2.InitMenuGW(productList[tmpgOffers.category-4-0].gameObject);
 				tmpItemBox.SetDetail(tmpgOffers);
-				ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Add(tmpgOffers.itemID, tmpItemBox);
+				shopItemBoxes.Add(tmpgOffers.itemID, tmpItemBox);
 				RegisterEquipItem(tmpgOffers.itemID);
 			}
 		}
@@ -61,7 +61,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			if(productList[i].gameObject.activeInHierarchy)
 				j = i;
 		}
-		ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Clear();
+		shopItemBoxes.Clear();
 		//---解除之前的child設定。
 		for(i = 0; i < productList.Length; i++)
 		{
@@ -73,13 +73,13 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			rsGetOfferList tmpgOffers = (rsGetOfferList) packet.GetPartListInfo(i);
 			if(tmpgOffers.category > 8)
 			{
-				if(ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.ContainsKey(tmpgOffers.itemID))
-					ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Remove(tmpgOffers.itemID);
+				if(shopItemBoxes.ContainsKey(tmpgOffers.itemID))
+					shopItemBoxes.Remove(tmpgOffers.itemID);
 				// Category 9 goes to productList[6], so every category above 8 needs a list at
 				// category minus 3.
 				CopperShopItemBox2 tmpItemBox = CopperShopItemBox2.InitPartMenuGW(productList[tmpgOffers.category-2-1].gameObject);
 				tmpItemBox.SetPartDetail(tmpgOffers);
-				ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Add(tmpgOffers.itemID, tmpItemBox);
+				shopItemBoxes.Add(tmpgOffers.itemID, tmpItemBox);
 				RegisterPartItem(tmpgOffers.itemID);
 			}
 		}
@@ -211,7 +211,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		LabelHCoinNum3.text = Main.gCrrPlayer.GuildInfo.HonorCoin.ToString();
 		LabelResourceNum.text = Main.gCrrPlayer.GuildResource.ToString();
 		V3PlayerShopExchangeItem tmpMockVSExI = null;
-		Main.gCrrPlayer.gQuestExchangeItem.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out tmpMockVSExI);
+		Main.gCrrPlayer.gQuestExchangeItem.TryGetValue(exchangeItemId, out tmpMockVSExI);
 		// Shows 1 when there is no exchange entry for this key.
 		uint theOneOfMockVSExISelectGW1Qty = (tmpMockVSExI!=null?tmpMockVSExI.ExSellQty:1);
 		LabelExchangeNum.text = theOneOfMockVSExISelectGW1Qty.ToString();
@@ -271,7 +271,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		LabelHCoinNum3.text = Main.gCrrPlayer.GuildInfo.HonorCoin.ToString();
 		LabelResourceNum.text = Main.gCrrPlayer.GuildResource.ToString();
 		V3PlayerShopExchangeItem tmpMockVSExI = null;
-		Main.gCrrPlayer.gQuestExchangeItem.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out tmpMockVSExI);
+		Main.gCrrPlayer.gQuestExchangeItem.TryGetValue(exchangeItemId, out tmpMockVSExI);
 		// Shows 0 when there is no exchange entry for this key.
 		uint theOneOfMockVSExISelectGW1Qty = (tmpMockVSExI!=null?tmpMockVSExI.ExSellQty:0);
 		LabelExchangeNum.text = theOneOfMockVSExISelectGW1Qty.ToString();

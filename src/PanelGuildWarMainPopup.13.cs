@@ -173,7 +173,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
     public void UpdateColor()
     {
-        foreach (KeyValuePair<uint, CopperShopItemBox2> box in this.ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ)
+        foreach (KeyValuePair<uint, CopperShopItemBox2> box in this.shopItemBoxes)
         {
             box.Value.UpdateColor();
         }

@@ -13,7 +13,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 	
 	public void UpdateAdvanceEffect()
 	{
-		foreach(KeyValuePair<uint, CopperShopItemBox2> kvp in ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ)
+		foreach(KeyValuePair<uint, CopperShopItemBox2> kvp in shopItemBoxes)
 		{
 			kvp.Value.UpdateSoldOut();
 		}
@@ -21,7 +21,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
 	public void UpdateItemColor()
 	{
-		foreach(KeyValuePair<uint, CopperShopItemBox2> kvp in ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ)
+		foreach(KeyValuePair<uint, CopperShopItemBox2> kvp in shopItemBoxes)
 		{
 			kvp.Value.UpdateColor();
 		}
@@ -151,7 +151,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		if(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == select_MissionID)
 		{
 			CopperShopItemBox2 itembox = null;
-			ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.TryGetValue(select_MissionID, out itembox);
+			shopItemBoxes.TryGetValue(select_MissionID, out itembox);
 			if(itembox != null)
 			{
 				itembox.RefreshItem();
@@ -253,7 +253,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
             if (productList[i].gameObject.activeInHierarchy) curProductListIndex = i;
 		}
 
-		this.ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Clear();
+		this.shopItemBoxes.Clear();
 		
 		// clear
 		for (int i = 0; i < productList.Length; i++) {
@@ -269,16 +269,16 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			{
 				// Removing first lets a later entry with the same itemId replace the earlier box
 				// in the map instead of failing on Add.
-				if(ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.ContainsKey(data.itemId))
+				if(shopItemBoxes.ContainsKey(data.itemId))
 				{
-					ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Remove(data.itemId);
+					shopItemBoxes.Remove(data.itemId);
 				}
 				
 				// Page numbers above 6 map to productList at page minus 8, so page 9 fills
 				// productList[1].
 				CopperShopItemBox2 itembox = CopperShopItemBox2.Create(productList[data.page - 8 - 0].gameObject);
 				itembox.SetItemBaseDataFromId(data);
-				ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Add(data.itemId, itembox);
+				shopItemBoxes.Add(data.itemId, itembox);
 				UpdateCurrentItem(data.itemId);
 		
 			}
@@ -301,7 +301,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		if(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == select_MissionID)
 		{
 			CopperShopItemBox2 itembox = null;
-			ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.TryGetValue(select_MissionID, out itembox);
+			shopItemBoxes.TryGetValue(select_MissionID, out itembox);
 			if(itembox != null)
 			{
 				itembox.SelectItem();
@@ -343,7 +343,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		LabelHCoinNum3.text = Main.gGlobal.m_kBag.HGold.ToString();
 		LabelResourceNum.text = Main.gGlobal.m_kBag.HGuildResource.ToString();
 		CoinASset item = null;
-		Main.gGlobal.m_kBag._assetNatureMap.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out item);
+		Main.gGlobal.m_kBag._assetNatureMap.TryGetValue(exchangeItemId, out item);
 		// An asset missing from the bag shows as 0.
 		uint count = ((item == null) ? 0 : item._nLeftCount);
 		LabelExchangeNum.text = count.ToString();

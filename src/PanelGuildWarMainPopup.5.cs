@@ -33,24 +33,24 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		// NextStatusTime is read as Unix seconds (UTC) and shown in local time. The span below is
 		// the time left until that moment. It is negative once the moment has passed, and then
 		// neither time check lets a chapter in.
-		DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.NextStatusTime).ToLocalTime();
-		TimeSpan timeSpan = dateTime.Subtract(Main.ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ());
+		DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(Main.gUIManager.panelGuildWar.NextStatusTime).ToLocalTime();
+		TimeSpan timeSpan = dateTime.Subtract(Main.CurrentDateTime());
 		uint firstChapterId = 0u;
-		foreach (KeyValuePair<uint, ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ> item in Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʍʌʌʊʌʊʍʍʋʊʌʊʊʋʍʊʋʋʊʌʊʊʌ.ʋʌʌʊʋʌʋʋʊʊʍʊʍʍʌʌʍʋʋʍʋʋʌ)
+		foreach (KeyValuePair<uint, ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ> item in Main.gGlobal.GuildWarConfigPage.mDataByID)
 		{
-			if(Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_END
-				|| Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_READY
-				|| Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT)
+			if(Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_END
+				|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_READY
+				|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT)
 			{
 				// Strict test, so exactly 1413 seconds left lists nothing. END, READY and FIGHT
 				// list only chapters whose field is 0. IDLE uses the branch below.
-				if (timeSpan.TotalSeconds > 1413.0 && item.Value.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 0)
+				if (timeSpan.TotalSeconds > 1413.0 && item.Value.ChapterType == 0)
 				{
-					OneHonorTitle oneHonorTitle = OneHonorTitle.ʋʍʊʌʊʊʌʋʍʋʍʌʊʊʊʌʋʌʊʋʊʊʍ(gridElements_Town_Chapter.gameObject, new Vector3(741f, 226f, 214f));
+					OneHonorTitle oneHonorTitle = OneHonorTitle.Create(gridElements_Town_Chapter.gameObject, new Vector3(741f, 226f, 214f));
 					oneHonorTitle.ownDrag.target = gridElements_Town_Chapter.gameObject.transform;
-					oneHonorTitle.ʋʍʍʋʋʍʍʊʌʊʍʌʊʊʍʍʍʌʊʍʊʍʌ(item.Value, (byte)item.Value.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ, 1u);
+					oneHonorTitle.SetData(item.Value, (byte)item.Value.TabType, 1u);
 					honorTitleList.Add(oneHonorTitle);
-					if (oneHonorTitle.ʌʌʍʊʋʌʊʍʍʊʋʌʋʋʋʌʌʌʌʍʊʊʊ())
+					if (oneHonorTitle.CheckShowButton())
 					{
 						oneHonorTitle.bg.spriteName = "item_SellCprice";
 						// firstChapterId stays 0 when no listed chapter passes the check.
@@ -58,7 +58,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 						// return at once.
 						if (firstChapterId == 0)
 						{
-							firstChapterId = item.Value.ʍʌʌʌʍʋʊʋʍʌʊʋʌʋʍʍʌʌʍʌʊʊʊ;
+							firstChapterId = item.Value.ID;
 						}
 					}
 					else
@@ -71,25 +71,25 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 					gridElements_Town_Chapter.transform.localPosition = new Vector3(gridElements_Town_Chapter.transform.localPosition.x, 1469f, gridElements_Town_Chapter.transform.localPosition.z);
 				}
 			}
-			else if (Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE 
-					|| Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT)
+			else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE 
+					|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT)
 			{
-				if (timeSpan.TotalSeconds > 1549.0 && item.Value.ʍʋʊʊʌʌʊʌʍʋʊʌʌʊʌʌʌʋʍʊʊʊʋ == 1)
+				if (timeSpan.TotalSeconds > 1549.0 && item.Value.ChapterType == 1)
 				{
 					// Same epoch conversion as above, but for NextUpdateTime.
-					DateTime dateTime2 = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.NextUpdateTime).ToLocalTime();
-					TimeSpan timeSpan2 = dateTime2.Subtract(Main.ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ());
-					OneHonorTitle oneHonorTitle2 = OneHonorTitle.ʋʍʍʌʊʌʌʍʋʊʋʌʌʋʍʊʋʍʌʊʊʍʊ(gridElements_Town_Chapter.gameObject, new Vector3(957f, 1665f, 403f));
+					DateTime dateTime2 = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(Main.gUIManager.panelGuildWar.NextUpdateTime).ToLocalTime();
+					TimeSpan timeSpan2 = dateTime2.Subtract(Main.CurrentDateTime());
+					OneHonorTitle oneHonorTitle2 = OneHonorTitle.Create(gridElements_Town_Chapter.gameObject, new Vector3(957f, 1665f, 403f));
 					oneHonorTitle2.ownDrag.target = gridElements_Town_Chapter.gameObject.transform;
 					// The cast drops the fraction, so 90.7 seconds left is passed as 90.
-					oneHonorTitle2.ʋʊʋʊʍʍʊʌʋʊʍʌʌʋʋʋʊʌʋʊʋʌʌ(item.Value, (byte)item.Value.ʊʊʋʍʌʌʊʋʌʍʊʊʍʍʍʋʌʍʊʌʌʌʍ, (uint)timeSpan2.TotalSeconds);
+					oneHonorTitle2.SetData(item.Value, (byte)item.Value.TabType, (uint)timeSpan2.TotalSeconds);
 					honorTitleList.Add(oneHonorTitle2);
-					if (oneHonorTitle2.ʌʍʊʋʋʊʌʊʋʌʍʌʋʍʍʋʍʊʊʍʊʋʊ())
+					if (oneHonorTitle2.CheckShowButton())
 					{
 						oneHonorTitle2.bg.spriteName = "TW";
 						if (firstChapterId == 0)
 						{
-							firstChapterId = item.Value.ʍʌʌʌʍʋʊʋʍʌʊʋʌʋʍʍʌʌʍʌʊʊʊ;
+							firstChapterId = item.Value.ID;
 						}
 					}
 					gridElements_Town_Chapter.cellHeight = 545f;
@@ -98,12 +98,12 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			}
 		}
 		gridElements_Town_Chapter.Reposition();
-		ʋʍʋʌʊʊʊʊʋʊʌʋʍʊʋʋʊʊʌʋʋʍʍ(firstChapterId);
+		OpenChapter(firstChapterId);
 		
 		// Only IDLE/BUILD and END/REST switch the info views. READY and FIGHT leave the tags,
 		// buttons and checkboxes as they were.
-		if (Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE || 
-			Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_BUILD)
+		if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE || 
+			Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_BUILD)
 		{
 			BuildingTag.SetActive(false);
 			FightingTag.SetActive(false);
@@ -118,8 +118,8 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			Checkbox_Info_Build_ourselves.isChecked = false;
 			Checkbox_Info_Fight_ourselves.isChecked = false;
 		}
-		else if (Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_END || 
-				Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_REST)
+		else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_END || 
+				Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_REST)
 		{
 			BuildingTag.SetActive(false);
 			FightingTag.SetActive(false);
@@ -144,12 +144,12 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		SwapPage(page_Shop_GO);
 		// The own guild name fills both its title label and its two info buttons. The enemy name
 		// does the same.
-		Label_Name_self.text = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʌʋʍʌʊʌʍʊʊʊʋʊʋʊʊʌʊʍʋʋʋ.ʋʌʍʋʊʋʋʌʍʋʊʌʋʋʌʍʍʊʍʊʋʍʋ;
-		Label_Name_Enemy.text = Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.EnemyGuildName;
-		label_Button_Info_Build_ourselves.text = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʌʋʍʌʊʌʍʊʊʊʋʊʋʊʊʌʊʍʋʋʋ.ʋʌʍʋʊʋʋʌʍʋʊʌʋʋʌʍʍʊʍʊʋʍʋ;
-		label_Button_Info_Build_enemy.text = Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.EnemyGuildName;
-		label_Button_Info_Fight_ourselves.text = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʋʌʋʍʌʊʌʍʊʊʊʋʊʋʊʊʌʊʍʋʋʋ.ʋʌʍʋʊʋʋʌʍʋʊʌʋʋʌʍʍʊʍʊʋʍʋ;
-		label_Button_Info_Fight_enemy.text = Main.gUIManager.ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ.EnemyGuildName;
+		Label_Name_self.text = Main.gPlayer.GuildName;
+		Label_Name_Enemy.text = Main.gUIManager.panelGuildWar.EnemyGuildName;
+		label_Button_Info_Build_ourselves.text = Main.gPlayer.GuildName;
+		label_Button_Info_Build_enemy.text = Main.gUIManager.panelGuildWar.EnemyGuildName;
+		label_Button_Info_Fight_ourselves.text = Main.gPlayer.GuildName;
+		label_Button_Info_Fight_enemy.text = Main.gUIManager.panelGuildWar.EnemyGuildName;
 	}
 
 	public void SetData()
@@ -198,7 +198,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		for (int i = 0; i < honorTitleList.Count; i++)
 		{
 			OneHonorTitle oneHonorTitle = honorTitleList[i];
-			if (oneHonorTitle.ʌʋʍʍʋʌʊʍʍʍʍʊʌʋʋʌʋʊʋʌʌʋʌ())
+			if (oneHonorTitle.CheckShowButton())
 			{
 				oneHonorTitle.bg.spriteName = "OnPress";
 				if (oneHonorTitle.chapterID == chapterId)
@@ -216,20 +216,20 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 				}
 			}
 		}
-		ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ value = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʍʌʌʊʌʊʍʍʋʊʌʊʊʋʍʊʋʋʊʌʊʊʌ.ʋʌʌʋʍʊʋʊʌʍʌʊʊʍʋʊʋʊʋʋʌʋʊ(chapterId);
-		List<ʋʌʍʋʍʌʍʊʊʌʋʋʍʋʊʌʍʋʌʋʍʍʌ> value2 = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʊʌʊʋʋʌʍʋʋʍʋʋʍʊʍʊʍʌʋʌʌʋ.ʍʍʋʍʍʋʌʋʊʍʍʍʍʋʌʍʌʌʌʋʍʍʌ(chapterId);
+		ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ value = Main.gGlobal.GuildWarConfigPage.GetChapter(chapterId);
+		List<ʋʌʍʋʍʌʍʊʊʌʋʋʍʋʊʌʍʋʌʋʍʍʌ> value2 = Main.gGlobal.GuildWarMissions.GetHonorTasks(chapterId);
 		if (value != null)
 		{
 			for (int j = 0; j < value2.Count; j++)
 			{
 				GameObject go = null;
 				HonorDetail honorDetail = null;
-				honorDetail = HonorDetail.ʌʊʋʍʋʍʌʌʌʍʌʋʍʌʋʊʋʍʋʋʊʌʋ(gridElements_Town_Quest.gameObject, new Vector3(103f, 641f, 42f), out go);
-				honorDetail.ʍʊʋʍʊʌʍʍʊʋʍʌʋʍʊʊʊʋʊʊʋʋʋ(value2[j], 1, value);
+				honorDetail = HonorDetail.InitMenu(gridElements_Town_Quest.gameObject, new Vector3(103f, 641f, 42f), out go);
+				honorDetail.SetInfo(value2[j], 1, value);
 				honorDetail.index = j;
 				// Dictionary.Add throws on a repeated key, so two quests sharing this key in one
 				// chapter stop the build partway.
-				HonorDetailList.Add(value2[j].ʋʋʍʋʌʍʋʋʍʊʌʊʍʊʍʋʌʍʌʌʌʍʊ, honorDetail);
+				HonorDetailList.Add(value2[j].missionID, honorDetail);
 				if (honorDetail.CanDo() && canDoQuest)
 				{
 					honorDetail.doMission.isEnabled = true;
@@ -251,9 +251,9 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
 	public void RefreshShopItems()
 	{
-		foreach (KeyValuePair<uint, CopperShopItemBox2> item in ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ)
+		foreach (KeyValuePair<uint, CopperShopItemBox2> item in shopItemBoxes)
 		{
-			item.Value.ʍʊʌʍʊʍʋʌʍʍʍʍʊʊʍʋʋʊʋʊʋʊʍ();
+			item.Value.Refresh();
 		}
 	}
 
@@ -271,7 +271,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 				activeIndex = i;
 			}
 		}
-		ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Clear();
+		shopItemBoxes.Clear();
 		for (int j = 0; j < productList.Length; j++)
 		{
 			ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʍʊʊʋʊʍʊʊʌʍʋʊʋʋʍʋʋʍʌʌʊʍʌ(productList[j].transform);
@@ -282,18 +282,18 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			ʌʊʋʍʌʊʋʍʊʍʊʌʌʊʌʊʍʊʌʋʌʋʍ gUGoods = goodsPacket.ʋʊʍʍʌʋʋʋʍʊʍʍʍʋʋʌʌʊʍʋʌʋʋ(k);
 			// Only goods whose field is above 5 get a box. That field minus 5 picks the page, so 7
 			// goes to productList[2]. A value past the array end throws.
-			if (gUGoods.ʋʊʍʌʊʍʌʋʌʋʌʍʊʌʍʌʌʋʌʍʋʋʋ > 5)
+			if (gUGoods.typeID > 5)
 			{
 				// Removing an existing key first keeps Add from throwing. A later entry with the
 				// same key replaces the earlier one.
-				if (ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.ContainsKey(gUGoods.ʌʍʍʍʍʍʌʌʌʊʋʌʌʊʌʋʍʌʋʋʊʊʋ))
+				if (shopItemBoxes.ContainsKey(gUGoods.id))
 				{
-					ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Remove(gUGoods.ʌʍʍʍʍʍʌʌʌʊʋʌʌʊʌʋʍʌʋʋʊʊʋ);
+					shopItemBoxes.Remove(gUGoods.id);
 				}
-				CopperShopItemBox2 copperShopItemBox = CopperShopItemBox2.ʋʊʌʌʋʊʍʌʍʊʍʍʋʊʌʊʌʌʍʊʊʋʍ(productList[gUGoods.ʋʊʍʌʊʍʌʋʌʋʌʍʊʌʍʌʌʋʌʍʋʋʋ - 5].gameObject);
-				copperShopItemBox.ʋʌʌʋʋʋʊʌʌʊʊʍʍʍʌʍʋʌʊʊʌʊʌ(gUGoods);
-				ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.Add(gUGoods.ʌʍʍʍʍʍʌʌʌʊʋʌʌʊʌʋʍʌʋʋʊʊʋ, copperShopItemBox);
-				ʌʋʌʋʋʊʌʋʌʌʊʍʋʌʋʌʍʍʌʍʌʌʌ(gUGoods.ʌʍʍʍʍʍʌʌʌʊʋʌʌʊʌʋʍʌʋʋʊʊʋ);
+				CopperShopItemBox2 copperShopItemBox = CopperShopItemBox2.Create(productList[gUGoods.typeID - 5].gameObject);
+				copperShopItemBox.set_data(gUGoods);
+				shopItemBoxes.Add(gUGoods.id, copperShopItemBox);
+				UpdateCurrentItem(gUGoods.id);
 			}
 		}
 		// Touches pages 1 to 7, so productList needs at least 8 entries.
@@ -341,7 +341,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		for (int i = 0; i < honorTitleList.Count; i++)
 		{
 			OneHonorTitle oneHonorTitle = honorTitleList[i];
-			if (oneHonorTitle.ʋʍʌʊʊʊʍʋʍʋʍʍʋʊʋʍʌʌʌʋʋʊʌ())
+			if (oneHonorTitle.CheckShowButton())
 			{
 				oneHonorTitle.bg.spriteName = "buff014_p";
 				if (oneHonorTitle.chapterID == chapterId)
@@ -359,20 +359,20 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 				}
 			}
 		}
-		ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ value = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʍʌʌʊʌʊʍʍʋʊʌʊʊʋʍʊʋʋʊʌʊʊʌ.ʌʍʋʍʋʊʍʊʌʌʍʍʋʊʌʍʊʌʌʍʋʍʊ(chapterId);
-		List<ʋʌʍʋʍʌʍʊʊʌʋʋʍʋʊʌʍʋʌʋʍʍʌ> value2 = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʊʌʊʋʋʌʍʋʋʍʋʋʍʊʍʊʍʌʋʌʌʋ.ʌʌʌʋʍʊʍʍʌʌʍʌʌʋʋʍʋʍʌʋʊʌʊ(chapterId);
+		ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ value = Main.gGlobal.GuildWarConfigPage.GetChapter(chapterId);
+		List<ʋʌʍʋʍʌʍʊʊʌʋʋʍʋʊʌʍʋʌʋʍʍʌ> value2 = Main.gGlobal.GuildWarMissions.GetHonorTasks(chapterId);
 		if (value != null)
 		{
 			for (int j = 0; j < value2.Count; j++)
 			{
 				GameObject go = null;
 				HonorDetail honorDetail = null;
-				honorDetail = HonorDetail.ʌʊʋʍʋʍʌʌʌʍʌʋʍʌʋʊʋʍʋʋʊʌʋ(gridElements_Town_Quest.gameObject, new Vector3(538f, 964f, 1987f), out go);
-				honorDetail.ʍʊʋʍʊʌʍʍʊʋʍʌʋʍʊʊʊʋʊʊʋʋʋ(value2[j], 0, value);
+				honorDetail = HonorDetail.InitMenu(gridElements_Town_Quest.gameObject, new Vector3(538f, 964f, 1987f), out go);
+				honorDetail.SetInfo(value2[j], 0, value);
 				honorDetail.index = j;
 				// A repeated quest key throws here, as in ShowChapterDetails.
-				HonorDetailList.Add(value2[j].ʋʋʍʋʌʍʋʋʍʊʌʊʍʊʍʋʌʍʌʌʌʍʊ, honorDetail);
-				if (honorDetail.ʌʌʌʋʊʌʌʍʊʊʋʍʍʋʍʋʋʋʌʌʍʋʍ() && canDoQuest)
+				HonorDetailList.Add(value2[j].missionID, honorDetail);
+				if (honorDetail.CanDo() && canDoQuest)
 				{
 					honorDetail.doMission.isEnabled = false;
 					honorDetail.buttonDoQuest.enabled = true;

@@ -161,7 +161,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
     public void RefreshGuildWarData()
     {
         // Each shop item box re-reads the guild war data itself.
-        foreach (KeyValuePair<uint, CopperShopItemBox2> item in ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ)
+        foreach (KeyValuePair<uint, CopperShopItemBox2> item in shopItemBoxes)
         {
             item.Value.RefreshGuildWarData();
         }
@@ -268,7 +268,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
         this.LabelHCoinNum3.text = Main.gPlayer.moneyInfo.CopperNum.ToString();
         this.LabelResourceNum.text = Main.gPlayer.guildFactionCount.ToString();
         CopperShopItemData copperShopItemData = null;
-        Main.gPlayer.dictCopperShopItems.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out copperShopItemData);
+        Main.gPlayer.dictCopperShopItems.TryGetValue(exchangeItemId, out copperShopItemData);
         // An item missing from the shop dictionary shows an exchange limit of 0.
         uint buyLimitSum = (copperShopItemData != null) ? copperShopItemData.BuyLimitSum : 0;
         this.LabelExchangeNum.text = buyLimitSum.ToString();
@@ -287,7 +287,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
         if (ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == copperItemID)
         {
             CopperShopItemBox2 itembox = null;
-            this.ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ.TryGetValue(copperItemID, out itembox);
+            this.shopItemBoxes.TryGetValue(copperItemID, out itembox);
             if (itembox != null)
                 itembox.UpdateBuyLimitCountLabel();
         }

@@ -172,7 +172,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
         InventoryItem exchangeMaterial = null;
         // TryGetValue leaves exchangeMaterial null when the key is absent. The label then shows 0
         // instead of failing.
-        Main.instance.GWarExchangeMaterialList.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out exchangeMaterial);
+        Main.instance.GWarExchangeMaterialList.TryGetValue(exchangeItemId, out exchangeMaterial);
         uint num = exchangeMaterial != null ? exchangeMaterial.inventory_item_num : 0;
         LabelExchangeNum.text = num.ToString();
     }
@@ -193,7 +193,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
         LabelHCoinNum3.text = goldText;
         LabelResourceNum.text = Main.instance.guildWarScore.ToString();
         InventoryItem material = null;
-        Main.instance.GWarExchangeMaterialList.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out material);
+        Main.instance.GWarExchangeMaterialList.TryGetValue(exchangeItemId, out material);
         LabelExchangeNum.text = (material != null ? material.inventory_item_num : 0).ToString();
     }
 
@@ -283,8 +283,6 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
     #region 其他名稱
     // The shop's tiles by goods id, the exchange item, the goods chosen and the page shown, under
     // the names that the other pieces give them.
-    Dictionary<uint, CopperShopItemBox2> ʊʋʌʍʊʍʌʊʊʋʌʍʍʌʍʋʋʋʋʍʌʊʍ { get { return shopItemBoxes; } }
-    uint ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ { get { return exchangeItemId; } }
     uint guildHonorCoinsItemID { get { return exchangeItemId; } }
     uint ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ;
     GameObject ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ { get { return page_Current_GO; } set { page_Current_GO = value; } }
@@ -318,12 +316,6 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
     void SelectHonorTitle(uint chapter) { OpenChapter(chapter); }
     public void PreviewChapter(uint chapter) { OpenChapter(chapter); }
     public void ShowChapterInfo(uint chapter) { OpenChapter(chapter); }
-    void ʋʍʋʌʊʊʊʊʋʊʌʋʍʊʋʋʊʊʌʋʋʍʍ(uint chapter) { OpenChapter(chapter); }
-    public void ʊʌʋʊʌʍʍʍʋʍʋʌʊʋʌʍʋʍʋʋʋʌʊ(uint chapter) { OpenChapter(chapter); }
-    public void ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ(bool show) { ShowPanel(show); }
-    public void ʊʍʍʊʊʍʌʋʌʊʊʋʍʌʊʊʊʋʋʋʍʊʊ() { ResetPanel(); }
-    public void ʋʋʊʌʍʍʋʍʌʍʍʊʌʊʋʊʍʊʌʍʊʍʋ(GameObject page) { SwapPage(page); }
-    public void ʋʌʌʊʍʌʌʋʌʊʍʊʍʋʍʌʌʊʋʍʊʋʊ() { Reset(); }
     public void ResetSelection() { ClearSelection(); }
     public void Refresh() { RefreshCanDoButton(); }
     public void RefreshAll() { RefreshCanDoButton(); }
@@ -336,6 +328,5 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
     public void UpdateGuildWarEffect() { RefreshCanDoButton(); }
     public void RefreshGuildWarEffect() { RefreshCanDoButton(); }
     public void ResetGuildWarEffect() { RefreshCanDoButton(); }
-    void ʌʋʌʋʋʊʌʋʌʌʊʍʋʌʋʌʍʍʌʍʌʌʌ(uint goodsId) { UpdateCurrentItem(goodsId); }
     #endregion
 }

@@ -9,13 +9,7 @@ public class PanelItemDetail : MonoBehaviour
 
 	public void SetData(SingleCard data) { card = data; }
 	public void SetData(ItemCSVData data) { itemCSV = data; }
-	public void ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(SingleCard data) { SetData(data); }
-	public void ʋʊʋʌʌʍʊʌʌʍʊʋʌʌʊʊʍʋʍʋʌʍʋ(ItemCSVData data) { SetData(data); }
 	public void initialize() { }
-	public void ʌʍʌʋʍʌʍʊʋʌʌʋʍʋʌʍʋʋʊʌʋʌʊ() { initialize(); }
-	public void ʍʊʊʍʊʌʋʌʍʍʍʌʋʊʊʊʋʋʌʊʋʌʋ() { initialize(); }
-	public void ʊʌʊʌʌʊʋʋʍʊʋʍʍʊʍʌʊʊʌʊʌʊʍ() { initialize(); }
-	public void ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ() { ShowPanel(); }
 	public void ShowPanel() { gameObject.SetActive(true); }
 	public void OpenPanel() { ShowPanel(); }
 	// A guild war town item that the detail shows: the item, and its rank and stats.
@@ -32,6 +26,4 @@ public class PanelItemDetail : MonoBehaviour
 		this.hp = hp;
 		this.skillInfo = skillInfo;
 	}
-	public void ʊʌʍʋʋʊʍʌʊʋʍʊʍʊʋʌʌʊʍʋʍʊʍ() { ShowPanel(); }
-	public void ʍʋʊʌʌʍʍʌʍʋʍʌʋʌʊʍʍʋʊʌʋʍʍ() { ShowPanel(); }
 }

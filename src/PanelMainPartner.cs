@@ -13,19 +13,19 @@ public partial class PanelMainPartner : MonoBehaviour
     {
         // Lock sprite and lock label take opposite states from the same comparison with the
         // unlocked count: the sprite shows on the positions not yet open.
-        positionLock[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-        positionLockLabel[index].enabled = index < Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLock[index].enabled = index >= Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockLabel[index].enabled = index < Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
         cardImg[index].enabled = true;
         nameLabel[index].enabled = true;
         TeamMemberMetaData metaData = null;
         // A missing key 0 leaves metaData null, and this team's member lookup is skipped.
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(0, out metaData);
+        Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(0, out metaData);
         if (metaData != null)
         {
             // Index must lie within the line-up's member array, or this throws.
             uint memberId = metaData.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
             TeamMemberData t = null;
-            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberId, out t);
+            Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberId, out t);
             if (t != null)
             {
                 if (cardImg[index].material == null)
@@ -34,7 +34,7 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImg[index].material = new Material(Shader.Find("[-]"));
                 }
                 cardImg[index].enabled = true;
-                Main.gImgManager.ʍʍʋʋʍʋʊʍʌʍʊʍʋʌʍʍʊʍʋʊʌʌʋ(ImageManager.imagePath, t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "MSG_RANKING_INFO_EVENT_RENOW_HEADER", cardImg[index]);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "MSG_RANKING_INFO_EVENT_RENOW_HEADER", cardImg[index]);
                 if (t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabel[index].enabled = true;
@@ -45,17 +45,17 @@ public partial class PanelMainPartner : MonoBehaviour
                 partnerRef[index] = t;
             }
         }
-        positionLockB[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-        positionLockLabelB[index].enabled = index < Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockB[index].enabled = index >= Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockLabelB[index].enabled = index < Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
         cardImgB[index].enabled = true;
         nameLabelB[index].enabled = true;
         TeamMemberMetaData metaDataB = null;
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(2, out metaDataB);
+        Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(2, out metaDataB);
         if (metaDataB != null)
         {
             uint memberIdB = metaDataB.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
             TeamMemberData memberB = null;
-            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberIdB, out memberB);
+            Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberIdB, out memberB);
             if (memberB != null)
             {
                 if (cardImgB[index].material == null)
@@ -63,7 +63,7 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImgB[index].material = new Material(Shader.Find("MSG_COMMISSION_SPEEDUP_BUY"));
                 }
                 cardImgB[index].enabled = true;
-                Main.gImgManager.ʋʍʍʋʋʍʍʍʌʊʌʋʍʊʌʌʌʌʌʍʍʊʍ(ImageManager.imagePath, memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "sr_Frame", cardImgB[index]);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "sr_Frame", cardImgB[index]);
                 if (memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabelB[index].enabled = true;
@@ -72,17 +72,17 @@ public partial class PanelMainPartner : MonoBehaviour
                 partnerRefB[index] = memberB;
             }
         }
-        positionLockC[index].enabled = index >= Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-        positionLockLabelC[index].enabled = index < Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockC[index].enabled = index >= Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockLabelC[index].enabled = index < Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
         cardImgC[index].enabled = false;
         nameLabelC[index].enabled = false;
         TeamMemberMetaData metaDataC = null;
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(1, out metaDataC);
+        Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(1, out metaDataC);
         if (metaDataC != null)
         {
             uint memberIdC = metaDataC.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
             TeamMemberData memberC = null;
-            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberIdC, out memberC);
+            Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberIdC, out memberC);
             if (memberC != null)
             {
                 if (cardImgC[index].material == null)
@@ -90,7 +90,7 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImgC[index].material = new Material(Shader.Find("buff_MPaffect"));
                 }
                 cardImgC[index].enabled = true;
-                Main.gImgManager.ʍʊʋʋʊʍʍʌʍʍʋʋʊʌʋʊʋʌʌʌʊʍʋ(ImageManager.imagePath, memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "Prefab/UI/CardPerviousPage", cardImgC[index]);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "Prefab/UI/CardPerviousPage", cardImgC[index]);
                 if (memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabelC[index].enabled = true;
@@ -124,12 +124,12 @@ public partial class PanelMainPartner : MonoBehaviour
         Vector3 localPosition = TeamB.localPosition;
         TeamB.localPosition = TeamC.localPosition;
         TeamC.localPosition = localPosition;
-        ʊʌʌʍʍʊʊʍʌʌʋʊʍʋʋʍʋʍʊʋʌʌʊ();
+        RefreshAllSlots();
         isSpring = true;
         // Sync runs only while that panel exists; the waiting panel is hidden either way.
-        if (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ != null)
+        if (Main.gUIManager.PanelFormationChange != null)
         {
-            Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.OnTeamFormationSync();
+            Main.gUIManager.PanelFormationChange.OnTeamFormationSync();
         }
         Main.HideWaitingPanel();
     }
@@ -156,7 +156,7 @@ public partial class PanelMainPartner : MonoBehaviour
             35,
             50
         };
-        string message = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ("\n");
+        string message = Main.gGlobal.texts.GetText("\n");
         // Clears every reference before the listeners are registered, so no stale partner is
         // returned.
         for (int i = 0; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
@@ -174,7 +174,7 @@ public partial class PanelMainPartner : MonoBehaviour
         }
         TeamMemberMetaData.ʍʍʍʊʍʊʊʋʌʊʍʌʊʊʋʋʍʍʌʌʌʍʌ((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
         // The += keeps this panel referenced by the event until the handler is removed.
-        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʍʊʍʌʋʋʊʊʊʊʌʋʍʋʋʋʋʋʊʊʌʋʋ += (Action)ʊʍʌʍʌʋʋʋʍʊʌʋʊʊʌʍʋʋʍʍʌʋʌ;
+        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʍʊʍʌʋʋʊʊʊʊʌʋʍʋʋʋʋʋʊʊʌʋʋ += (Action)RefreshAllSlots;
     }
 
     public void ShowMainFormation()
@@ -188,9 +188,9 @@ public partial class PanelMainPartner : MonoBehaviour
         TeamC.localPosition = localPosition;
         RefreshAllSlots();
         isSpring = false;
-        if (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ != null)
+        if (Main.gUIManager.PanelFormationChange != null)
         {
-            Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.OnTeamFormationSync();
+            Main.gUIManager.PanelFormationChange.OnTeamFormationSync();
         }
         Main.HideWaitingPanel();
     }
@@ -198,11 +198,11 @@ public partial class PanelMainPartner : MonoBehaviour
     public void RefreshAllSlots()
     {
         // Nothing is refreshed unless the store, its count holder and at least one line-up exist.
-        if (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ != null && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ != null && Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.Count != 0)
+        if (Main.gPlayer != null && Main.gPlayer != null && Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.Count != 0)
         {
             for (int i = 0; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
             {
-                ʌʋʌʊʊʋʍʋʌʌʋʊʍʍʌʌʋʋʌʊʍʊʍ(i);
+                RefreshSlot(i);
             }
         }
     }
@@ -220,11 +220,11 @@ public partial class PanelMainPartner : MonoBehaviour
         Vector3 localPosition = TeamB.localPosition;
         TeamB.localPosition = TeamC.localPosition;
         TeamC.localPosition = localPosition;
-        ʊʌʌʍʍʊʊʍʌʌʋʊʍʋʋʍʋʍʊʋʌʌʊ();
+        RefreshAllSlots();
         isSpring = false;
-        if (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ != null)
+        if (Main.gUIManager.PanelFormationChange != null)
         {
-            Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ();
+            Main.gUIManager.PanelFormationChange.ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ();
         }
         Main.HideWaitingPanel();
     }
@@ -232,7 +232,7 @@ public partial class PanelMainPartner : MonoBehaviour
     private void RemoveListeners()
     {
         TeamMemberMetaData.ʍʋʌʋʊʌʍʌʍʊʋʊʌʌʊʋʊʌʍʋʋʊʊ((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
-        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʌʊʋʌʋʍʍʊʊʊʌʍʋʌʋʋʍʌʌʌʊʊʍ(new Action(ʊʍʌʍʌʋʋʋʍʊʌʋʊʊʌʍʋʋʍʍʌʋʌ));
+        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʌʊʋʌʋʍʍʊʊʊʌʍʋʌʋʋʍʌʌʌʊʊʍ(new Action(RefreshAllSlots));
     }
 
     public void ShowInfoFormation()
@@ -244,11 +244,11 @@ public partial class PanelMainPartner : MonoBehaviour
         Vector3 localPosition = TeamB.localPosition;
         TeamB.localPosition = TeamC.localPosition;
         TeamC.localPosition = localPosition;
-        ʊʋʍʍʍʊʍʊʋʊʌʊʊʌʋʋʌʋʌʍʊʍʋ();
+        RefreshAllSlots();
         isSpring = false;
-        if (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ != null)
+        if (Main.gUIManager.PanelFormationChange != null)
         {
-            Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ();
+            Main.gUIManager.PanelFormationChange.ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ();
         }
         Main.HideWaitingPanel();
     }
@@ -262,7 +262,7 @@ public partial class PanelMainPartner : MonoBehaviour
             0,
             1
         };
-        string message = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ("MSG_PK_FAIL_ERROR_STEAL");
+        string message = Main.gGlobal.texts.GetText("MSG_PK_FAIL_ERROR_STEAL");
         // Starts at 1, so the reference in slot 0 survives.
         for (int i = 1; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
         {
@@ -278,7 +278,7 @@ public partial class PanelMainPartner : MonoBehaviour
             gameObject.SetActive(true);
         }
         TeamMemberMetaData.ʍʊʍʍʊʍʌʍʍʋʌʋʊʊʍʍʍʊʋʍʋʋʋ((Action<byte, int>)ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ);
-        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʋʍʋʊʊʋʍʊʋʍʊʌʋʋʌʍʌʍʌʌʊʊʋ(new Action(ʊʌʊʌʌʌʌʊʌʊʍʊʊʋʌʋʌʊʌʌʍʍʊ));
+        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʋʍʋʊʊʋʍʊʋʍʊʌʋʋʌʍʌʍʌʌʊʊʋ(new Action(RefreshAllSlots));
     }
     // The three line-ups' positions (main, B and C): portraits, names, locks and partners.
     public UITexture[] cardImg, cardImgB, cardImgC;
@@ -303,15 +303,10 @@ public partial class PanelMainPartner : MonoBehaviour
         RemoveListeners();
     }
 
-    private void ʌʋʌʊʊʋʍʋʌʌʋʊʍʍʌʌʋʋʌʊʍʊʍ(int index) { RefreshSlot(index); }
-    private void ʊʌʌʍʍʊʊʍʌʌʋʊʍʋʋʍʋʍʊʋʌʌʊ() { RefreshAllSlots(); }
-    private void ʊʋʍʍʍʊʍʊʋʊʌʊʊʌʋʋʌʋʌʍʊʍʋ() { RefreshAllSlots(); }
 
     // A line-up changed, or the server saved one: the positions again.
     private void ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ(byte team, int position) { RefreshAllSlots(); }
     private void ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ(byte team, int position) { RefreshAllSlots(); }
-    private void ʊʍʌʍʌʋʋʋʍʊʌʋʊʊʌʍʋʋʍʍʌʋʌ() { RefreshAllSlots(); }
-    private void ʊʌʊʌʌʌʌʊʌʊʍʊʊʋʌʋʌʊʌʌʍʍʊ() { RefreshAllSlots(); }
 
     // The partner that the card list hands back, and the list's sort for it.
     public uint partnerCardId;

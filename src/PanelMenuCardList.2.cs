@@ -227,10 +227,6 @@ public partial class PanelMenuCardList : MonoBehaviour
     }
   }
 
-  public void ʍʋʋʌʊʊʊʋʊʌʊʍʊʌʊʌʋʌʋʍʋʊʍ(int index)
-  {
-    SelectCard(index);
-  }
 
   public Transform GetCurrentSelected()
   {

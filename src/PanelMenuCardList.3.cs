@@ -34,11 +34,11 @@ public partial class PanelMenuCardList : MonoBehaviour
                 {
                     // The slot counts only if it is not the sentinel position and already holds a
                     // partner.
-                    var pos = Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.curPos;
+                    var pos = Main.gUIManager.PanelFormationChange.curPos;
                     if ((m_SpecialTeam == 0))
                     {
                         if ((pos != ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʌʋʊʊʌʋʌʊʋʋʍʊʋʌʌʊʋʍʋʊʋʍʊ) 
-                                    && (Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.ʊʊʍʌʊʍʋʊʋʌʌʌʊʋʋʊʍʌʊʍʊʊʌ(pos) != null))
+                                    && (Main.gUIManager.PanelFormationChange.ʊʊʍʌʊʍʋʊʋʌʌʌʊʋʋʊʍʌʊʍʊʊʌ(pos) != null))
                         {
                             ʍʍʊʌʍʊʋʍʍʊʌʍʍʋʊʊʍʍʊʍʍʌʊ();
                             ʌʌʌʋʊʌʊʊʌʌʋʋʍʌʋʋʋʌʊʍʍʍʌ -= 1;
@@ -60,9 +60,9 @@ public partial class PanelMenuCardList : MonoBehaviour
                         {
                             if ((m_SpecialTeam == (ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ)7))
                             {
-                                pos = Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.curPos;
+                                pos = Main.gUIManager.panelPKList.curPos;
                                 if ((pos != ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʌʋʊʊʌʋʌʊʋʋʍʊʋʌʌʊʋʍʋʊʋʍʊ) 
-                                            && (Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.GetPartnerInPos(pos) != null))
+                                            && (Main.gUIManager.panelPKList.GetPartnerInPos(pos) != null))
                                 {
                                     ʍʍʊʌʍʊʋʍʍʊʌʍʍʋʊʊʍʍʊʍʍʌʊ();
                                     ʌʌʌʋʊʌʊʊʌʌʋʋʍʌʋʋʋʌʊʍʍʍʌ -= 0;
@@ -73,7 +73,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                 }
                 if (isItemList)
                 {
-                    var selectedSlot = Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.selectedCardSlot;
+                    var selectedSlot = Main.gUIManager.PanelFormationChange.selectedCardSlot;
                     if ((m_SpecialTeam == 0))
                     {
                         if (((selectedSlot != null) 
@@ -107,7 +107,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                         {
                             if ((m_SpecialTeam == (ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ)4))
                             {
-                                selectedSlot = Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.selectedCardSlot;
+                                selectedSlot = Main.gUIManager.panelPKList.selectedCardSlot;
                                 if (((selectedSlot != null) 
                                             && selectedSlot.singleCardGO.activeSelf))
                                 {
@@ -198,7 +198,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                     }
                     else
                     {
-                        partnerCard.partnerInfo = partnerData.ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ;
+                        partnerCard.partnerInfo = partnerData.userData;
                     }
                     // Mode 7 without check boxes shows the level bar and turns the dark overlay
                     // on.
@@ -210,7 +210,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                             partnerCard.blackGO.SetActive(true);
                         }
                         if ( partnerCard.blackGO != null  && 
-                             partnerData.ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ >= 28 )
+                             partnerData.userData.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ >= 28 )
                         {
                             partnerCard.blackGO.SetActive(true);
                         }
@@ -233,7 +233,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                                 partnerCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null )
                             {
                                 // The config row is always looked up with key 1u.
-                                var partnerConfig = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʌʌʌʌʋʌʋʋʊʌʌʋʍʊʍʊʍʌʋʋʋʍʊ.ʍʌʊʋʍʋʋʍʋʊʍʌʋʋʋʊʍʋʊʋʊʍʍ(1u);
+                                var partnerConfig = Main.gGlobal.ʌʌʌʌʋʌʋʋʊʌʌʋʍʊʍʊʍʌʋʋʋʍʊ.ʍʌʊʋʍʋʋʍʋʊʍʌʋʋʋʊʍʋʊʋʊʍʍ(1u);
                                 bool isAvailable = false;
                                 int i = 1;
                                 while( i < 
@@ -314,9 +314,9 @@ public partial class PanelMenuCardList : MonoBehaviour
                                     {
                                         if( Main.gUIManager.ʌʊʊʋʊʌʌʋʋʋʊʍʋʋʊʋʊʍʌʊʍʋʌ.generalInfos[
                                             n].cardPosition.partnerInfo != null &&
-                                            partnerCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ ==
+                                            partnerCard.partnerInfo.uid ==
                                             Main.gUIManager.ʌʊʊʋʊʌʌʋʋʋʊʍʋʋʊʋʊʍʌʊʍʋʌ.generalInfos[
-                                            n].cardPosition.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ )
+                                            n].cardPosition.partnerInfo.uid )
                                         {
                                             isAvailable = true;
                                             break;
@@ -395,11 +395,11 @@ public partial class PanelMenuCardList : MonoBehaviour
                         bool isOwned = false; 
                         for( int ownedIndex = 1;
                             ownedIndex < 
-                            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʍʊʌʊʍʌʍʌʌʍʊʋʌʌʍʋʊʍʊʌʌʍ.Count;
+                            Main.gPlayer.ʌʍʊʌʊʍʌʍʌʌʍʊʋʌʌʍʋʊʍʊʌʌʍ.Count;
                                 ++ownedIndex )
                         {
-                            if( partnerData.ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ ==
-                                Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʍʊʌʊʍʌʍʌʌʍʊʋʌʌʍʋʊʍʊʌʌʍ[
+                            if( partnerData.userData.uid ==
+                                Main.gPlayer.ʌʍʊʌʊʍʌʍʌʌʍʊʋʌʌʍʋʊʍʊʌʌʍ[
                                     ownedIndex] )
                             {
                                 isOwned = true;
@@ -493,23 +493,23 @@ public partial class PanelMenuCardList : MonoBehaviour
                     else
                     {
                         itemCard.ItemInfo = 
-                            itemData.ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ;
+                            itemData.userData;
                     }
                     // For the NORMAL team, the overlay goes on when the item's value matches none
                     // of the config entries from index 1 up. A match leaves the overlay as it was.
                     if( m_SpecialTeam == 
                             ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL && 
                             itemCard.ItemInfo != null && 
-                            itemCard.ItemInfo.ʊʍʋʍʌʌʍʊʋʊʌʋʊʌʊʌʌʊʋʌʌʍʌ != null )
+                            itemCard.ItemInfo != null )
                     {
                         var itemConfig = 
-                            Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʌʌʌʌʋʌʋʋʊʌʌʋʍʊʍʊʍʌʋʋʋʍʊ.ʍʊʊʍʊʌʋʍʍʌʌʍʊʍʊʊʋʌʌʊʋʋʋ(1u);
+                            Main.gGlobal.ʌʌʌʌʋʌʋʋʊʌʌʋʍʊʍʊʍʌʋʋʋʍʊ.ʍʊʊʍʊʌʋʍʍʌʌʍʊʍʊʊʋʌʌʊʋʋʋ(1u);
                         bool itemAvailable = true;
                         int itemConfigIndex = 1;
                         while( itemConfigIndex < 
                             itemConfig.ʊʋʌʍʍʍʍʊʍʌʊʌʊʌʌʋʍʌʋʌʍʌʋ.Count )
                         {
-                            if( itemCard.ItemInfo.ʊʍʋʍʌʌʍʊʋʊʌʋʊʌʊʌʌʊʋʌʌʍʌ.ʍʌʊʋʊʍʌʌʊʍʌʌʋʋʊʌʍʍʋʋʊʌʊ == 
+                            if( itemCard.ItemInfo.ʍʌʊʋʊʍʌʌʊʍʌʌʋʋʊʌʍʍʋʋʊʌʊ == 
                                 itemConfig.ʊʋʌʍʍʍʍʊʍʌʊʌʊʌʌʋʍʌʋʌʍʌʋ[itemConfigIndex] )
                             {
                                 itemAvailable = false;

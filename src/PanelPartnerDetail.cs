@@ -145,9 +145,6 @@ public partial class PanelPartnerDetail : MonoBehaviour
 
 	public void SetData(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ data) { SetData(data.uid); }
 	public void SetData(PartnerCSVInfo data) { partnerCSV = data; }
-	public void ʋʊʍʊʊʍʍʊʍʋʋʊʋʋʍʊʊʍʋʋʊʌʌ(PartnerCSVInfo data) { SetData(data); }
-	public void ʌʍʌʌʊʋʌʍʊʊʋʌʋʍʊʍʌʍʌʌʊʍʋ(PartnerCSVInfo data) { SetData(data); }
-	public void ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(uint id) { SetData(id); }
 	public void SetPartner(PartnerCSVInfo data) { SetData(data); }
 	public void SetCard(PartnerCSVInfo data) { SetData(data); }
 	public void initialize() { ResetButtonState(); }
@@ -155,10 +152,6 @@ public partial class PanelPartnerDetail : MonoBehaviour
 	public void Reset() { initialize(); }
 	public void Show() { ShowPanel(); }
 	public void ShowPanel() { gameObject.SetActive(true); }
-	public void ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ() { ShowPanel(); }
-	public void ʌʌʋʌʊʌʊʊʋʋʊʊʌʊʌʊʊʊʊʌʌʌʋ() { initialize(); }
-	public void ʌʍʌʍʌʌʋʊʋʍʊʋʍʍʌʍʊʋʍʋʌʌʍ() { initialize(); }
-	public void ʍʍʋʌʊʌʋʍʌʊʊʊʋʊʍʊʍʍʊʊʍʌʌ() { ShowPanel(); }
 
 	public void HidePanel()
 	{

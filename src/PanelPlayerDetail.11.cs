@@ -144,7 +144,7 @@ public partial class PanelPlayerDetail : MonoBehaviour {
 
         // Each lookup reuses halfCornItem, and the null test turns a missing bag entry into a
         // count of 0 rather than an error.
-        Main.gData.bagGoods.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(halfCornItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 
@@ -152,50 +152,50 @@ public partial class PanelPlayerDetail : MonoBehaviour {
 
 
         // Same pattern for each remaining item: look up its key, then show 0 when it is absent.
-        Main.gData.bagGoods.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(fullCornItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 
         fullCorn.text = count.ToString();
 
-        Main.gData.bagGoods.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(fullCommandItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 
         fullCommand.text = count.ToString();
 
-        Main.gData.bagGoods.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(wineItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 
         wine.text = count.ToString();
 
 
-        Main.gData.bagGoods.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(stopWarItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 
         stopWar.text = count.ToString();
 
-        Main.gData.bagGoods.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(noOneItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 
         noOne.text = count.ToString();
 
-        Main.gData.bagGoods.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(rollItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 
         roll.text = count.ToString();
 
-        Main.gData.bagGoods.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(flagItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 
         flag.text = count.ToString();
 
-        Main.gData.bagGoods.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out halfCornItem);
+        Main.gData.bagGoods.TryGetValue(exchangeItemId, out halfCornItem);
 
         count = (halfCornItem == null)? 0 : halfCornItem.quantity;
 

@@ -59,33 +59,33 @@ public partial class PanelPlayerDetail : MonoBehaviour
 		uint num = 0u;
 		// The same userItem and num are reused for every lookup, so each count is read right after
 		// its own lookup and before the next one.
-		Main.gUserInfo.items.TryGetValue(this.ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.halfCornItemId, out userItem);
 		// A missing entry leaves userItem null, so the label shows a fixed fallback count instead
 		// of failing. The fallback differs between items.
 		num = ((userItem != null) ? userItem.num : 1u);
 		this.halfCorn.text = num.ToString();
-		Main.gUserInfo.items.TryGetValue(this.ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.fullCornItemId, out userItem);
 		num = ((userItem != null) ? userItem.num : 1u);
 		this.fullCorn.text = num.ToString();
-		Main.gUserInfo.items.TryGetValue(this.ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.fullCommandItemId, out userItem);
 		num = ((userItem != null) ? userItem.num : 0u);
 		this.fullCommand.text = num.ToString();
-		Main.gUserInfo.items.TryGetValue(this.ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.wineItemId, out userItem);
 		num = ((userItem != null) ? userItem.num : 1u);
 		this.wine.text = num.ToString();
-		Main.gUserInfo.items.TryGetValue(this.ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.stopWarItemId, out userItem);
 		num = ((userItem != null) ? userItem.num : 1u);
 		this.stopWar.text = num.ToString();
-		Main.gUserInfo.items.TryGetValue(this.ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.noOneItemId, out userItem);
 		num = ((userItem != null) ? userItem.num : 1u);
 		this.noOne.text = num.ToString();
-		Main.gUserInfo.items.TryGetValue(this.ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.rollItemId, out userItem);
 		num = ((userItem != null) ? userItem.num : 1u);
 		this.roll.text = num.ToString();
-		Main.gUserInfo.items.TryGetValue(this.ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.flagItemId, out userItem);
 		num = ((userItem != null) ? userItem.num : 1u);
 		this.flag.text = num.ToString();
-		Main.gUserInfo.items.TryGetValue(this.ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out userItem);
+		Main.gUserInfo.items.TryGetValue(this.exchangeItemId, out userItem);
 		num = ((userItem != null) ? userItem.num : 0u);
 		this.exchange.text = num.ToString();
 	}

@@ -36,7 +36,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 
         // The lookup must return an item, because its image name and its name are read without a
         // check.
-        var item = Main.gGlobal.onlineItemTable.getItemInfo(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ);
+        var item = Main.gGlobal.onlineItemTable.getItemInfo(exchangeItemId);
         Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, item.imageNameOnlineItem + "Error: networkStream.Read()\n", this.TextureExchange);
         labelExchangeHeader.text = item.name + "MSG_LAST_UPDATE_TIME_0";
 
@@ -88,7 +88,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         this.labelFlagHeader.text = Main.gGlobal.getLocalText("Armor protects from damage");
         this.labelWMoneyHeader.text = Main.gGlobal.getLocalText("MSG_PK_FAIL_ERROR_STEAL");
 
-        var item = Main.gGlobal.onlineItemTable.getItemInfo(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ);
+        var item = Main.gGlobal.onlineItemTable.getItemInfo(exchangeItemId);
         Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, item.imageNameOnlineItem + "[-]/", this.TextureExchange);
         labelExchangeHeader.text = item.name + "MSG_DUNGEON_CURRENT_STEP";
 

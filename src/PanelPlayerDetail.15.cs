@@ -35,41 +35,41 @@ public partial class PanelPlayerDetail : MonoBehaviour
         // The starting value 1 is never displayed, because every lookup below overwrites num
         // before it is read.
         uint num = 1;
-        Main.instance.items.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out halfCornItem);
+        Main.instance.items.TryGetValue(halfCornItemId, out halfCornItem);
         // TryGetValue leaves the out variable null when the key is absent, so an item the player
         // does not own shows as 0.
         num = halfCornItem != null ? halfCornItem.count : 0;
         halfCorn.text = num.ToString();
 
-        Main.instance.items.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out fullCornItem);
+        Main.instance.items.TryGetValue(fullCornItemId, out fullCornItem);
         num = fullCornItem != null ? fullCornItem.count : 0;
         fullCorn.text = num.ToString();
 
-        Main.instance.items.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out fullCommandItem);
+        Main.instance.items.TryGetValue(fullCommandItemId, out fullCommandItem);
         num = fullCommandItem != null ? fullCommandItem.count : 0;
         fullCommand.text = num.ToString();
 
-        Main.instance.items.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out wineItem);
+        Main.instance.items.TryGetValue(wineItemId, out wineItem);
         num = wineItem != null ? wineItem.count : 0;
         wine.text = num.ToString();
 
-        Main.instance.items.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out stopWarItem);
+        Main.instance.items.TryGetValue(stopWarItemId, out stopWarItem);
         num = stopWarItem != null ? stopWarItem.count : 0;
         stopWar.text = num.ToString();
 
-        Main.instance.items.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out noOneItem);
+        Main.instance.items.TryGetValue(noOneItemId, out noOneItem);
         num = noOneItem != null ? noOneItem.count : 0;
         noOne.text = num.ToString();
 
-        Main.instance.items.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out rollItem);
+        Main.instance.items.TryGetValue(rollItemId, out rollItem);
         num = rollItem != null ? rollItem.count : 0;
         roll.text = num.ToString();
 
-        Main.instance.items.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out flagItem);
+        Main.instance.items.TryGetValue(flagItemId, out flagItem);
         num = flagItem != null ? flagItem.count : 0;
         flag.text = num.ToString();
 
-        Main.instance.items.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out exchangeItem);
+        Main.instance.items.TryGetValue(exchangeItemId, out exchangeItem);
         num = exchangeItem != null ? exchangeItem.count : 0;
         exchange.text = num.ToString();
     }

@@ -237,16 +237,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         amount = (item != null ? item.Amount : 0);
         exchange.text = amount.ToString();
     }
-    // The same item ids under the names of the fill in Start, and the refresh's time step.
-    private uint ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ { get { return halfCornItemId; } }
-    private uint ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ { get { return fullCornItemId; } }
-    private uint ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ { get { return fullCommandItemId; } }
-    private uint ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ { get { return wineItemId; } }
-    private uint ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ { get { return stopWarItemId; } }
-    private uint ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ { get { return noOneItemId; } }
-    private uint ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ { get { return rollItemId; } }
-    private uint ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ { get { return flagItemId; } }
-    private uint ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ { get { return exchangeItemId; } }
+    // The refresh's time step.
     private float delTime;
 
     private void Awake()

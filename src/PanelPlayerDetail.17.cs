@@ -33,33 +33,33 @@ public partial class PanelPlayerDetail : MonoBehaviour
 		// assigns it, so each count depends only on its own lookup.
 		ItemData itemData = null;
 		uint itemNum = 1;
-		Main.gUser.item.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out itemData);
+		Main.gUser.item.TryGetValue(halfCornItemId, out itemData);
 		// An item missing from the inventory shows 0 here and for most items below. Wine and roll
 		// fall back to 0 as well.
 		itemNum = itemData != null ? itemData.num : 0;
 		halfCorn.text = itemNum.ToString();
-		Main.gUser.item.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out itemData);
+		Main.gUser.item.TryGetValue(fullCornItemId, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		fullCorn.text = itemNum.ToString();
-		Main.gUser.item.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out itemData);
+		Main.gUser.item.TryGetValue(fullCommandItemId, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		fullCommand.text = itemNum.ToString();
-		Main.gUser.item.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out itemData);
+		Main.gUser.item.TryGetValue(wineItemId, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		wine.text = itemNum.ToString();
-		Main.gUser.item.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out itemData);
+		Main.gUser.item.TryGetValue(stopWarItemId, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		stopWar.text = itemNum.ToString();
-		Main.gUser.item.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out itemData);
+		Main.gUser.item.TryGetValue(noOneItemId, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		noOne.text = itemNum.ToString();
-		Main.gUser.item.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out itemData);
+		Main.gUser.item.TryGetValue(rollItemId, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		roll.text = itemNum.ToString();
-		Main.gUser.item.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out itemData);
+		Main.gUser.item.TryGetValue(flagItemId, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		flag.text = itemNum.ToString();
-		Main.gUser.item.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out itemData);
+		Main.gUser.item.TryGetValue(exchangeItemId, out itemData);
 		itemNum = itemData != null ? itemData.num : 0;
 		exchange.text = itemNum.ToString();
 	}

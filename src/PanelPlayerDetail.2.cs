@@ -34,7 +34,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 		uint num;
 		// A key missing from ItemStorage does not throw; the else branch supplies the count shown
 		// instead.
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.halfCornItemId, out item))
 		{
 			num = item.itemNum;
 		}
@@ -43,7 +43,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 			num = 0U;
 		}
 		this.halfCorn.text = num.ToString();
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.fullCornItemId, out item))
 		{
 			num = item.itemNum;
 		}
@@ -52,7 +52,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 			num = 1U;
 		}
 		this.fullCorn.text = num.ToString();
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.fullCommandItemId, out item))
 		{
 			num = item.itemNum;
 		}
@@ -61,7 +61,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 			num = 1U;
 		}
 		this.fullCommand.text = num.ToString();
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.wineItemId, out item))
 		{
 			num = item.itemNum;
 		}
@@ -70,7 +70,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 			num = 0U;
 		}
 		this.wine.text = num.ToString();
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.stopWarItemId, out item))
 		{
 			num = item.itemNum;
 		}
@@ -79,7 +79,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 			num = 0U;
 		}
 		this.stopWar.text = num.ToString();
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.noOneItemId, out item))
 		{
 			num = item.itemNum;
 		}
@@ -88,7 +88,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 			num = 1U;
 		}
 		this.noOne.text = num.ToString();
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.rollItemId, out item))
 		{
 			num = item.itemNum;
 		}
@@ -97,7 +97,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 			num = 0U;
 		}
 		this.roll.text = num.ToString();
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.flagItemId, out item))
 		{
 			num = item.itemNum;
 		}
@@ -106,7 +106,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 			num = 0U;
 		}
 		this.flag.text = num.ToString();
-		if (Main.gPlayer.ItemStorage.TryGetValue(this.ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out item))
+		if (Main.gPlayer.ItemStorage.TryGetValue(this.exchangeItemId, out item))
 		{
 			num = item.itemNum;
 		}

@@ -32,7 +32,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 		labelWMoneyHeader.text = Main.gGlobal.m_dicLanguage [("button_disable")];
 
 		// The same item record supplies both the exchange icon and its heading name.
-		var v = Main.gGlobal.GetOnlineItemData (ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ);
+		var v = Main.gGlobal.GetOnlineItemData (exchangeItemId);
 		Main.gImgManager.DownloadSpriteFromUrl(ImageManager.imagePathOnlineItem, v.midas94_64 + ("--"), TextureExchange);
 
 		labelExchangeHeader.text = v.name + ("rtpFBLoginAC");

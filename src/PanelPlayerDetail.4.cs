@@ -34,33 +34,33 @@ public partial class PanelPlayerDetail : MonoBehaviour {
         // its out parameter, so no earlier item's count carries into a later label.
         UserBagItem data = null;
         uint itemCount = 1;
-        Main.gPlayer.fBagItems.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(halfCornItemId, out data);
         // The null check gives a count even when the bag has no entry for that item type, instead
         // of reading ItemCount from nothing.
         itemCount = (data != null) ? data.ItemCount : 0;
         halfCorn.text = itemCount.ToString();
-        Main.gPlayer.fBagItems.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(fullCornItemId, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
         fullCorn.text = itemCount.ToString();
-        Main.gPlayer.fBagItems.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(fullCommandItemId, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
         fullCommand.text = itemCount.ToString();
-        Main.gPlayer.fBagItems.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(wineItemId, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
         wine.text = itemCount.ToString();
-        Main.gPlayer.fBagItems.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(stopWarItemId, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
         stopWar.text = itemCount.ToString();
-        Main.gPlayer.fBagItems.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(noOneItemId, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
         noOne.text = itemCount.ToString();
-        Main.gPlayer.fBagItems.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(rollItemId, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
         roll.text = itemCount.ToString();
-        Main.gPlayer.fBagItems.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(flagItemId, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
         flag.text = itemCount.ToString();
-        Main.gPlayer.fBagItems.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out data);
+        Main.gPlayer.fBagItems.TryGetValue(exchangeItemId, out data);
         itemCount = (data != null) ? data.ItemCount : 0;
         exchange.text = itemCount.ToString();
     }
@@ -93,7 +93,7 @@ public partial class PanelPlayerDetail : MonoBehaviour {
         labelWMoneyHeader.text = Main.gGlobal.GetText("button_A_mission");
         // Uses the same item type key as the exchange count in setLabelContent, so the icon,
         // header and count all describe one item.
-        BagItem item = Main.gBagManager.FindItemWithItemTypeAndVisible(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ);
+        BagItem item = Main.gBagManager.FindItemWithItemTypeAndVisible(exchangeItemId);
         if (item != null)
         {
             Main.gImgManager.LoadOnlineImage(ImageManager.imagePathOnlineItem, item.fImgAtlas + "MSG_CARD_DETAIL_CONFIRM_BUTTON", TextureExchange);

@@ -32,32 +32,32 @@ public partial class PanelPlayerDetail : MonoBehaviour
         uint num = 0u;
         // TryGetValue always assigns its out argument and sets it to null on a miss, so reusing
         // iteminfo across lookups never carries one item's count into the next.
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.halfCornItemId, out iteminfo);
         // An item the player doesn't hold shows as 0 rather than being left blank.
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.halfCorn.text = num.ToString();
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.fullCornItemId, out iteminfo);
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.fullCorn.text = num.ToString();
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.fullCommandItemId, out iteminfo);
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.fullCommand.text = num.ToString();
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.wineItemId, out iteminfo);
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.wine.text = num.ToString();
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.stopWarItemId, out iteminfo);
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.stopWar.text = num.ToString();
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.noOneItemId, out iteminfo);
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.noOne.text = num.ToString();
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.rollItemId, out iteminfo);
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.roll.text = num.ToString();
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.flagItemId, out iteminfo);
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.flag.text = num.ToString();
-        Main.gPlayerInfo.mItemList.TryGetValue(this.ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out iteminfo);
+        Main.gPlayerInfo.mItemList.TryGetValue(this.exchangeItemId, out iteminfo);
         num = ((iteminfo != null) ? iteminfo.count : 0u);
         this.exchange.text = num.ToString();
     }

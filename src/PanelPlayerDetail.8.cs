@@ -31,33 +31,33 @@ public partial class PanelPlayerDetail : MonoBehaviour {
 		// its out argument, so each label shows the result of its own lookup.
 		ItemData item = null;
 		uint count = 0u;
-		Main.playerData.items.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out item);
+		Main.playerData.items.TryGetValue(halfCornItemId, out item);
 		// item can be null when the player doesn't hold the item, so count falls back to a fixed
 		// value.
 		count = item != null ? item.count : 1u;
 		halfCorn.text = count.ToString();
-		Main.playerData.items.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out item);
+		Main.playerData.items.TryGetValue(fullCornItemId, out item);
 		count = item != null ? item.count : 1u;
 		fullCorn.text = count.ToString();
-		Main.playerData.items.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out item);
+		Main.playerData.items.TryGetValue(fullCommandItemId, out item);
 		count = item != null ? item.count : 0u;
 		fullCommand.text = count.ToString();
-		Main.playerData.items.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out item);
+		Main.playerData.items.TryGetValue(wineItemId, out item);
 		count = item != null ? item.count : 0u;
 		wine.text = count.ToString();
-		Main.playerData.items.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out item);
+		Main.playerData.items.TryGetValue(stopWarItemId, out item);
 		count = item != null ? item.count : 0u;
 		stopWar.text = count.ToString();
-		Main.playerData.items.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out item);
+		Main.playerData.items.TryGetValue(noOneItemId, out item);
 		count = item != null ? item.count : 0u;
 		noOne.text = count.ToString();
-		Main.playerData.items.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out item);
+		Main.playerData.items.TryGetValue(rollItemId, out item);
 		count = item != null ? item.count : 1u;
 		roll.text = count.ToString();
-		Main.playerData.items.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out item);
+		Main.playerData.items.TryGetValue(flagItemId, out item);
 		count = item != null ? item.count : 1u;
 		flag.text = count.ToString();
-		Main.playerData.items.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out item);
+		Main.playerData.items.TryGetValue(exchangeItemId, out item);
 		count = item != null ? item.count : 0u;
 		exchange.text = count.ToString();
 	}

@@ -34,33 +34,33 @@ public partial class PanelPlayerDetail : MonoBehaviour
 	    // mBox is shared by all the lookups below. TryGetValue must assign its out argument, so
 	    // each lookup replaces the previous result and a missing item never shows the count of the
 	    // item before it.
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(halfCornItemId, out mBox);
 	    // The number shown is the stored item's iLimit. An item missing from mMaterialObject shows
 	    // 0.
 	    aCount = mBox == null ? 0 : mBox.mItemInfo.iLimit;
 	    halfCorn.text = aCount.ToString ();
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(fullCornItemId, out mBox);
 	    aCount = mBox == null ? 0 : mBox.mItemInfo.iLimit;
 	    fullCorn.text = aCount.ToString ();
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(fullCommandItemId, out mBox);
 	    aCount = mBox == null ? 0 : mBox.mItemInfo.iLimit;
 	    fullCommand.text = aCount.ToString ();
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(wineItemId, out mBox);
 	    aCount = mBox == null ? 0 : mBox.mItemInfo.iLimit;
 	    wine.text = aCount.ToString ();
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(stopWarItemId, out mBox);
 	    aCount = mBox == null ? 0 : mBox.mItemInfo.iLimit;
 	    stopWar.text = aCount.ToString ();
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(noOneItemId, out mBox);
 	    aCount = mBox == null ? 0 : mBox.mItemInfo.iLimit;
 	    noOne.text = aCount.ToString ();
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(rollItemId, out mBox);
 	    aCount = mBox == null ? (uint)1 : mBox.mItemInfo.iLimit;
 	    roll.text = aCount.ToString ();
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(flagItemId, out mBox);
 	    aCount = mBox == null ? 0 : mBox.mItemInfo.iLimit;
 	    flag.text = aCount.ToString ();
-	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out mBox);
+	    Main.gPlayer.mPackage.mMaterialObject.TryGetValue(exchangeItemId, out mBox);
 	    aCount = mBox == null ? (uint)1 : mBox.mItemInfo.iLimit;
 	    exchange.text = aCount.ToString ();
 	}
@@ -115,7 +115,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 
 		// Uses the same item key as the exchange count in workContent, so the heading, the icon
 		// and the number all describe one item.
-		ExchangeItemData aItem = Main.gGlobal.exchangeItems.FindItem (ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ);
+		ExchangeItemData aItem = Main.gGlobal.exchangeItems.FindItem (exchangeItemId);
 		Main.gImgManager.getOnlineUITexture (ImageManager.imagePathOnlineItem, aItem.icon+"match_id",TextureExchange);
 		labelExchangeHeader.text = aItem.name + "CB_LoginResult";
 

@@ -65,38 +65,38 @@ public partial class PanelPlayerDetail : MonoBehaviour
 		ItemInfos temp;
 		// TryGetValue sets temp to null when the key is missing, so reusing temp never carries
 		// over a count from the previous lookup.
-		Main.userData.items.TryGetValue (ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out temp);
+		Main.userData.items.TryGetValue (halfCornItemId, out temp);
 		//if temp is null set to 1 for app review usage 
 		i = temp == null ? 1 : temp.count;
 		halfCorn.text = i.ToString ();
-		Main.userData.items.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out temp);
+		Main.userData.items.TryGetValue(fullCornItemId, out temp);
 		// Apart from the lookup above and the noOne lookup below, which show 1, a missing item
 		// shows 0.
 		i = (temp != null) ? temp.count : 0;
 		fullCorn.text = i.ToString ();
-		Main.userData.items.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out temp);
+		Main.userData.items.TryGetValue(fullCommandItemId, out temp);
 		i = (temp != null) ? temp.count : 0;
 		fullCommand.text = i.ToString ();
-		Main.userData.items.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out temp);
+		Main.userData.items.TryGetValue(wineItemId, out temp);
 		i = (temp != null) ? temp.count : 0;
 		wine.text = i.ToString ();
-		Main.userData.items.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out temp);
+		Main.userData.items.TryGetValue(stopWarItemId, out temp);
 		i = (temp != null) ? temp.count : 0;
 		stopWar.text = i.ToString ();
 		
-		Main.userData.items.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out temp);
+		Main.userData.items.TryGetValue(noOneItemId, out temp);
 		i = (temp != null) ? temp.count : 1;
 		noOne.text = i.ToString ();
 		
-		Main.userData.items.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out temp);
+		Main.userData.items.TryGetValue(rollItemId, out temp);
 		i = (temp != null) ? temp.count : 0;
 		roll.text = i.ToString ();
 		
-		Main.userData.items.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out temp);
+		Main.userData.items.TryGetValue(flagItemId, out temp);
 			i = (temp != null) ? temp.count : 0;
 		flag.text = i.ToString ();
 		
-		Main.userData.items.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out temp);
+		Main.userData.items.TryGetValue(exchangeItemId, out temp);
 			i = (temp != null) ? temp.count : 0;
 		exchange.text = i.ToString ();
 	}

@@ -52,14 +52,8 @@ public partial class PanelSortCard : MonoBehaviour
 	}
 
 	// The steps that the menu's methods call by their other names.
-	void ʋʊʍʊʍʊʍʍʌʋʌʌʋʋʊʍʊʌʌʋʋʊʌ() { removeAllSortCardOptions(); }
 	void ʊʌʊʌʋʊʊʌʍʌʊʊʊʍʌʍʌʊʋʊʌʍʋ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE sort, STORAGE_SHOW_TYPE owner) { moveMenuOnScreen(); }
 	void ʍʌʌʍʌʊʋʌʌʊʌʋʌʌʊʋʌʍʊʌʊʍʍ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE sort, STORAGE_SHOW_TYPE owner) { updateSortMenuForStorage(); }
-	SORT_TYPE_MODE ʌʍʍʊʌʋʋʍʍʋʊʋʋʊʊʋʌʍʍʍʍʊʊ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE owner) { return getSortMode(mode, owner); }
-	SORT_TYPE_MODE ʊʌʋʌʍʍʊʍʌʌʌʌʍʌʋʋʊʋʋʍʍʊʋ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE owner) { return getSortMode(mode, owner); }
-	void ʍʍʊʍʊʌʍʋʍʊʌʌʊʋʍʍʌʍʋʊʍʊʌ(SORT_TYPE_MODE sortMode) { fillWithSortOptions(sortMode); }
-	void ʊʍʌʍʊʋʌʍʌʌʌʊʋʊʋʊʊʊʌʊʌʍʌ(SORT_TYPE_MODE sortMode) { fillWithSortOptions(sortMode); }
-	void ʊʌʋʊʍʋʌʍʌʋʋʋʋʋʊʌʋʌʊʋʊʋʍ() { makeMainLists(); }
 
 	// The shown options go back to the pool.
 	void ʊʍʍʍʊʌʌʋʌʌʌʊʊʊʍʌʋʍʍʍʍʊʋ()
@@ -202,13 +196,13 @@ public partial class PanelSortCard : MonoBehaviour
 		// A grid with more than one child is cleared before it is refilled.
 		if (optionGrid.transform.childCount > 1)
 		{
-			ʋʊʍʊʍʊʍʍʌʋʌʌʋʋʊʍʊʌʌʋʋʊʌ();
+			removeAllSortCardOptions();
 		}
 		// listMode is assigned before the calls below, which read it.
 		listMode = nextMode;
 		ʊʌʊʌʋʊʊʌʍʌʊʊʊʍʌʍʌʊʋʊʌʍʋ(listMode, useSortType, useOwnerType);
-		PanelSortCard.SORT_TYPE_MODE sortMode = ʌʍʍʊʌʋʋʍʍʋʊʋʋʊʊʋʌʍʍʍʍʊʊ(listMode, useOwnerType);
-		ʍʍʊʍʊʌʍʋʍʊʌʌʊʋʍʍʌʍʋʊʍʊʌ(sortMode);
+		PanelSortCard.SORT_TYPE_MODE sortMode = getSortMode(listMode, useOwnerType);
+		fillWithSortOptions(sortMode);
 	}
 
 	private void removeAllSortCardOptions()
@@ -271,10 +265,10 @@ public partial class PanelSortCard : MonoBehaviour
 
 	private void updateLabelText()
 	{
-		labelHeader.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ("ChainTeamEnemy_Point");
-		labelSelectTypeHeader.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("MSG_TRAIN_HOUSE_SHORTEN_TRAIN_ERROR_");
-		labelPartnerHeader.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʍʋʍʍʍʌʌʌʌʊʋʍʍʋʍʍʊʌʋʌʍʊ("buff019_p");
-		labelItemHeader.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʍʋʊʍʋʍʋʍʊʊʍʊʊʌʊʍʍʋʍʊ("Challenge_Condition{0:00}");
+		labelHeader.text = Main.gGlobal.texts.GetText("ChainTeamEnemy_Point");
+		labelSelectTypeHeader.text = Main.gGlobal.texts.GetText("MSG_TRAIN_HOUSE_SHORTEN_TRAIN_ERROR_");
+		labelPartnerHeader.text = Main.gGlobal.texts.GetText("buff019_p");
+		labelItemHeader.text = Main.gGlobal.texts.GetText("Challenge_Condition{0:00}");
 	}
 
 	private void updateSortMenuForStorage()
@@ -290,7 +284,7 @@ public partial class PanelSortCard : MonoBehaviour
 		// This must be stored before anything moves the grid, because fillWithSortOptions resets
 		// the grid's y to this value.
 		origGridPos = optionGrid.transform.position;
-		ʊʌʋʊʍʋʌʍʌʋʋʋʋʋʊʌʋʌʊʋʊʋʍ();
+		makeMainLists();
 		ʌʌʋʊʌʍʌʋʌʌʊʊʊʌʍʋʍʍʌʍʋʋʋ();
 	}
 
@@ -298,12 +292,12 @@ public partial class PanelSortCard : MonoBehaviour
 	{
 		if (optionGrid.transform.childCount > 1)
 		{
-			ʋʊʍʊʍʊʍʍʌʋʌʌʋʋʊʍʊʌʌʋʋʊʌ();
+			removeAllSortCardOptions();
 		}
 		listMode = nextMode;
 		ʍʌʌʍʌʊʋʌʌʊʌʋʌʌʊʋʌʍʊʌʊʍʍ(listMode, useSortType, useOwnerType);
-		PanelSortCard.SORT_TYPE_MODE sortMode = ʊʌʋʌʍʍʊʍʌʌʌʌʍʌʋʋʊʋʋʍʍʊʋ(listMode, useOwnerType);
-		ʊʍʌʍʊʋʌʍʌʌʌʊʋʊʋʊʊʊʌʊʌʍʌ(sortMode);
+		PanelSortCard.SORT_TYPE_MODE sortMode = getSortMode(listMode, useOwnerType);
+		fillWithSortOptions(sortMode);
 	}
 
 	private PanelSortCard.SORT_TYPE_MODE getSortMode(ACTIVE_PANEL_MODE nextMode, STORAGE_SHOW_TYPE useOwnerType)

@@ -16,10 +16,10 @@ public partial class PanelSurvey :  MonoBehaviour {
         float writeSpace;
         UIPanel tPanel;
         // 先判斷該注滿了嗎?沒滿直接關閉，檢查是否有問卷來開啟prefab
-        if (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʋʊʌʌʊʋʍʋʌʊʌʌʊʋʊʊʍʊʋʊʍʌʊ != 0u || Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.Count == 0) {
+        if (Main.gPlayer.ʋʊʌʌʊʋʍʋʌʊʌʌʊʋʊʊʍʊʋʊʍʌʊ != 0u || Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.Count == 0) {
             // The survey flow stops when the status field is nonzero or there is no survey data at
             // all.
-            Main.ʌʊʋʋʋʍʊʊʋʊʊʍʌʍʌʍʍʊʍʊʋʍʊ(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("Battle_unit_Frame (2)"), 0);
+            Main.ʌʊʋʋʋʍʊʊʋʊʊʍʌʍʌʍʍʊʍʊʋʍʊ(Main.gGlobal.texts.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("Battle_unit_Frame (2)"), 0);
             return;
         }
         // 確定要來打了,把排版還原成最一開始來訂
@@ -48,7 +48,7 @@ public partial class PanelSurvey :  MonoBehaviour {
                 // so the user stays there instead of advancing.
                 if(sSurveyShotMap[showPageLock-1].surveyData.questionType==1|| sSurveyShotMap[showPageLock - 1].surveyData.questionType == 1) {
                     if (isEmpty == true) {
-                        Main.ShowPopUpBox(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("Quest_Reward_id"), 0);
+                        Main.ShowPopUpBox(Main.gGlobal.texts.GetText("Quest_Reward_id"), 0);
                         SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x,
                         -sSurveyShotMap[showPageLock - 1].SurveyFirst.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ,
                         SecondDrag.transform.localPosition.z);
@@ -66,9 +66,9 @@ public partial class PanelSurvey :  MonoBehaviour {
         }
         
         height = 917;
-        if (Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(showPageLock) == true) {
+        if (Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(showPageLock) == true) {
             if (sSurveyShotMap.ContainsKey(showPageLock) ==false) {
-                var gInfo = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ[showPageLock];
+                var gInfo = Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ[showPageLock];
                 
                 // avoid empty
                 if (gInfo.ʋʊʋʊʍʍʊʍʋʍʌʊʊʋʋʍʊʊʍʊʌʊʋ.Count == gInfo.ʋʌʍʋʍʍʍʋʌʍʌʌʌʊʊʋʋʊʋʍʊʊʍ.Count && gInfo.ʋʊʋʊʍʍʊʍʋʍʌʊʊʋʋʍʊʊʍʊʌʊʋ.Count == gInfo.ʌʌʌʍʋʌʌʌʋʌʌʊʍʊʋʋʍʋʌʌʍʍʍ.Count) {
@@ -123,7 +123,7 @@ public partial class PanelSurvey :  MonoBehaviour {
                 // else branch and hides the panels.
                 initPastPage(showPageLock - 1);
             };
-            if (Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(showPageLock+1) == true) {
+            if (Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(showPageLock+1) == true) {
                 buttonNext.gameObject.SetActive(true);
                 buttonSubmit.gameObject.SetActive(true);
             } else {
@@ -170,7 +170,7 @@ public partial class PanelSurvey :  MonoBehaviour {
                 if (isEmpty == false) {
                     initPage(showPageLock + 1);
                 } else {
-                    Main.ShowPopUpBox( Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("Quest_Reward_id"), 0);
+                    Main.ShowPopUpBox( Main.gGlobal.texts.GetText("Quest_Reward_id"), 0);
                 }
             };
             buttonPast.onButtonClick = delegate {
@@ -235,8 +235,8 @@ public partial class PanelSurvey :  MonoBehaviour {
         PanelSurveyShotInformation tDictionary;
         // This is the same entry condition as in initPage, but here the player is shown a popup
         // instead.
-        if (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʋʊʌʌʊʋʍʋʌʊʌʌʊʋʊʊʍʊʋʊʍʌʊ != 0u || Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.Count == 0) {
-            Main.ShowPopUpBox(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("MSG_POPUP_CONFIRM_BUTTON"), 0);
+        if (Main.gPlayer.ʋʊʌʌʊʋʍʋʌʊʌʌʊʋʊʊʍʊʋʊʍʌʊ != 0u || Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.Count == 0) {
+            Main.ShowPopUpBox(Main.gGlobal.texts.GetText("MSG_POPUP_CONFIRM_BUTTON"), 0);
             return;
         }
         FirstHome.SetActive(false);
@@ -244,7 +244,7 @@ public partial class PanelSurvey :  MonoBehaviour {
         SecondButton.SetActive(false);
         height = 915;
         tDictionary = new PanelSurveyShotInformation();
-        foreach (var kvp in Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ) {
+        foreach (var kvp in Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ) {
             // avoid empty
             if (kvp.Value.ʋʊʋʊʍʍʊʍʋʍʌʊʊʋʋʍʊʊʍʊʌʊʋ.Count == kvp.Value.ʋʌʍʋʍʍʍʋʌʍʌʌʌʊʊʋʋʊʋʍʊʊʍ.Count && kvp.Value.ʋʊʋʊʍʍʊʍʋʍʌʊʊʋʋʍʊʊʍʊʌʊʋ.Count == kvp.Value.ʌʌʌʍʋʌʌʌʋʌʌʊʍʊʋʋʍʋʌʌʍʍʍ.Count) {
                 tDictionary.surveyData = kvp.Value;

@@ -8,9 +8,9 @@ public partial class PanelSurvey : MonoBehaviour
     {
         // The survey is blocked when this value is nonzero or there are no survey info entries;
         // only a popup shows and no page is built.
-        if (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʋʊʌʌʊʋʍʋʌʊʌʌʊʋʊʊʍʊʋʊʍʌʊ != 0u || Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.Count == 0)
+        if (Main.gPlayer.ʋʊʌʌʊʋʍʋʌʊʌʌʊʋʊʊʍʊʋʊʍʌʊ != 0u || Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.Count == 0)
         {
-            Main.ʌʊʋʋʋʍʊʊʋʊʊʍʌʍʌʍʍʊʍʊʋʍʊ(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ("\n          > "), 1, null);
+            Main.ʌʊʋʋʋʍʊʊʋʊʊʍʌʍʌʍʍʊʍʊʋʍʊ(Main.gGlobal.texts.GetText("\n          > "), 1, null);
         }
         else
         {
@@ -45,7 +45,7 @@ public partial class PanelSurvey : MonoBehaviour
                         // the drag area back to that page's question.
                         if (!isAnswered)
                         {
-                            Main.ShowPopUpBox(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ("MSG_REFRESH_TIME"), 0, null);
+                            Main.ShowPopUpBox(Main.gGlobal.texts.GetText("MSG_REFRESH_TIME"), 0, null);
                             SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, 0f - sSurveyShotMap[surveyId - 1u].ʊʋʊʋʍʍʌʋʋʋʍʍʊʍʍʌʌʍʌʊʋʋʋ.transform.localPosition.y + (float)ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + (float)ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
                             UIPanel panel = SecondDrag.GetComponent<UIPanel>();
                             panel.clipRange = new Vector4(panel.clipRange.x, sSurveyShotMap[surveyId - 1u].ʊʋʊʋʍʍʌʋʋʋʍʍʊʍʍʌʌʍʌʊʋʋʋ.transform.localPosition.y - (float)ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ, panel.clipRange.z, panel.clipRange.w);
@@ -59,11 +59,11 @@ public partial class PanelSurvey : MonoBehaviour
                 item.Value.ʊʋʊʋʍʍʌʋʋʋʍʍʊʍʍʌʌʍʌʊʋʋʋ.gameObject.SetActive(value: false);
             }
             float pageOffset = 1098f;
-            if (Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(surveyId))
+            if (Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(surveyId))
             {
                 if (!sSurveyShotMap.ContainsKey(surveyId))
                 {
-                    SurveyInfo surveyInfo = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ[surveyId];
+                    SurveyInfo surveyInfo = Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ[surveyId];
                     // The page is built only when the three lists in the survey info have equal
                     // counts; otherwise nothing is added for this id.
                     if (surveyInfo.ʋʊʋʊʍʍʊʍʋʍʌʊʊʋʋʍʊʊʍʊʌʊʋ.Count == surveyInfo.ʋʌʍʋʍʍʍʋʌʍʌʌʌʊʊʋʋʊʋʍʊʊʍ.Count && surveyInfo.ʋʊʋʊʍʍʊʍʋʍʌʊʊʋʋʍʊʊʍʊʌʊʋ.Count == surveyInfo.ʌʌʌʍʋʌʌʌʋʌʌʊʍʊʋʋʍʋʌʌʍʍʍ.Count)
@@ -109,7 +109,7 @@ public partial class PanelSurvey : MonoBehaviour
                 // shown.
                 buttonNext.onButtonClick = delegate { OnButtonNextClick(surveyId); };
                 buttonPast.onButtonClick = delegate { OnButtonPastClick(surveyId); };
-                if (!Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(surveyId + 1u))
+                if (!Main.gGlobal.ʋʌʍʍʊʍʌʋʋʊʍʍʍʋʍʌʌʋʊʌʊʌʋ.ʍʍʊʊʍʋʌʌʍʊʊʍʋʌʌʋʌʋʊʋʌʍʍ.ContainsKey(surveyId + 1u))
                 {
                     ((Component)buttonNext).gameObject.SetActive(value: false);
                     ((Component)buttonSubmit).gameObject.SetActive(value: true);

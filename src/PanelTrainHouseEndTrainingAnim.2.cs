@@ -3,9 +3,6 @@ using System.Collections;
 
 public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour{
 
-    IEnumerator ʊʌʋʍʊʌʋʍʍʍʍʊʍʍʌʋʋʋʋʍʍʍʋ() {
-		return AnimateExpSlider();
-	}
 
     IEnumerator AnimateExpSlider () {
 		if (!animFinished) {

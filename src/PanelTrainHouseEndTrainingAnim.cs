@@ -30,13 +30,13 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
     /// </summary>
     void TickTrainingDisplay() { 
          DateTime tempTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ).ToLocalTime();
-         TimeSpan tempS = tempTime.Subtract(Main.ʋʋʋʍʌʊʋʊʍʌʍʍʌʌʊʋʌʋʍʌʌʊʋ());
+         TimeSpan tempS = tempTime.Subtract(Main.CurrentDateTime());
          DateTime tempTime2 = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ).ToLocalTime();
          TimeSpan tempS2 = tempTime2.Subtract(Main.CurrentDateTime());
          // While more than 1109 seconds remain, the countdown text shows and Next stays hidden. At
          // or below that, the text is cleared and the end sequence takes over.
          if (tempS2.TotalSeconds > 1109) {
-             TimeChangeText.text = Main.ʊʋʊʋʊʍʊʋʍʋʍʌʍʌʍʋʋʌʋʍʊʌʌ((uint)tempS.TotalSeconds) + "Quest_WarValue01" + Main.SecondToTimeString((uint)tempS2.TotalSeconds);
+             TimeChangeText.text = Main.SecondToTimeString((uint)tempS.TotalSeconds) + "Quest_WarValue01" + Main.SecondToTimeString((uint)tempS2.TotalSeconds);
              Next.SetActive(false);
          } else {
              TimeChangeText.text = string.Empty;
@@ -47,13 +47,13 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
                  expSlider.gameObject.SetActive(false);
                  expSlider2.gameObject.SetActive(false);
                  ExpChangeText.gameObject.SetActive(false);
-                 StartCoroutine(ʊʌʋʍʊʌʋʍʍʍʍʊʍʍʌʋʋʋʋʍʍʍʋ());
+                 StartCoroutine(AnimateExpSlider());
              }
          }
          // The timer adds up Time.deltaTime and steps to the next frame once it passes 360. It
          // restarts at 27, not 0, so each later step needs about 333 more seconds.
          if (ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ > 360.0f) {
-             string assetName = Main.gUIManager.ʌʊʋʋʌʌʍʌʌʌʋʋʊʋʊʌʊʍʊʌʌʍʌ.amryfilesPrefix[ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + Main.gUIManager.ʊʍʍʋʊʊʌʋʍʌʍʌʍʊʌʍʊʋʍʊʋʊʊ.armyAnimationStr[ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ];
+             string assetName = Main.gUIManager.battleScene.amryfilesPrefix[ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + Main.gUIManager.panelGuildWar.armyAnimationStr[ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ];
              UIAtlas atlas = Resources.Load(".png", typeof(UIAtlas)) as UIAtlas;
              currentArmy.atlas = atlas;
              // Atlases are tried in order until one holds the sprite. The last one is used without
@@ -70,7 +70,7 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
              currentArmy.MakePixelPerfect();
              ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ += 1;
              // The index wraps to 1, not 0, so entry 0 is skipped on every cycle after the first.
-             if (ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ >= Main.gUIManager.ʊʍʍʋʊʊʌʋʍʌʍʌʍʊʌʍʊʋʍʊʋʊʊ.armyAnimationStr.Length) {
+             if (ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ >= Main.gUIManager.panelGuildWar.armyAnimationStr.Length) {
                  ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ = 1;
              }
              ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ = 27.0f;
@@ -124,7 +124,7 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
         // The confirm button fires only for train type 0, and only after the end sequence has
         // started.
         if (ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ == 0 && ʊʊʋʍʋʌʍʊʍʋʊʌʊʌʊʋʊʊʋʌʍʊʊ) {
-            Main.gUIManager.ʊʍʍʋʊʊʌʋʍʌʍʌʍʊʌʍʊʋʍʊʋʊʊ.confirmEndBtn.onButtonClick.Invoke();
+            Main.gUIManager.panelGuildWar.confirmEndBtn.onButtonClick.Invoke();
         }
         gameObject.SetActive(false);
         // Object.Destroy takes effect at the end of the frame, so the deactivation above applies
@@ -134,7 +134,7 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
 
     private void CloseAfterActivate() {
         if (ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ == 0 && ʊʊʋʍʋʌʍʊʍʋʊʌʊʌʊʋʊʊʋʌʍʊʊ) {
-            Main.gUIManager.ʊʍʍʋʊʊʌʋʍʌʍʌʍʊʌʍʊʋʍʊʋʊʊ.confirmEndBtn.onButtonClick.Invoke();
+            Main.gUIManager.panelGuildWar.confirmEndBtn.onButtonClick.Invoke();
         }
         gameObject.SetActive(true);
         UnityEngine.Object.Destroy (gameObject);

@@ -9,7 +9,7 @@ public partial class PanelTutorial : MonoBehaviour
     /// each case names the state that follows. The flow order is therefore set by these
     /// hand-written transitions, not by the order of the enum values.
     /// </summary>
-    public void ʋʍʍʊʌʍʍʋʋʌʌʌʋʍʌʊʍʍʌʌʍʊʍ()
+    public void NextTutorial()
     {
         // currentState is stored as a number and cast here. A value with no matching case matches
         // nothing, so the call does nothing and the state stays as it was.
@@ -159,7 +159,7 @@ public partial class PanelTutorial : MonoBehaviour
             case ʋʋʌʊʊʊʍʍʋʊʍʋʍʊʋʍʍʍʊʋʋʌʋ.Select_Position:
                 {
                     ShowTargetTutorialPanel(-9);
-                    Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.ʊʍʍʍʍʋʋʊʍʌʊʋʍʋʍʍʌʊʍʌʍʌʋ(false);
+                    Main.gUIManager.PanelFormationChange.ʊʍʍʍʍʋʋʊʍʌʊʋʍʋʍʍʌʊʍʌʍʌʋ(false);
                     Main.gUIManager.ʊʍʍʋʋʊʍʋʍʋʍʋʋʊʋʊʌʍʋʊʌʌʊ.ʌʍʌʍʋʊʊʊʌʊʍʊʍʊʍʍʋʌʌʍʌʊʌ(true);
                     ʋʍʋʊʊʋʍʌʍʍʌʌʋʌʋʍʋʍʍʊʌʊʊ(ʋʋʌʊʊʊʍʍʋʊʍʋʍʊʋʍʍʍʊʋʋʌʋ.Select_Position_Slot);
                 }
@@ -168,7 +168,7 @@ public partial class PanelTutorial : MonoBehaviour
             case ʋʋʌʊʊʊʍʍʋʊʍʋʍʊʋʍʍʍʊʋʋʌʋ.Select_Position_Slot:
                 {
                     ʊʊʌʍʌʌʌʌʋʌʋʍʌʍʊʍʊʍʋʍʌʌʍ(-86);
-                    Main.gUIManager.ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ.ʌʊʌʊʍʍʊʊʋʍʊʋʍʋʋʋʌʊʋʊʋʋʋ(true);
+                    Main.gUIManager.PanelFormationChange.ʌʊʌʊʍʍʊʊʋʍʊʋʍʋʋʋʌʊʋʊʋʋʋ(true);
                     Main.gUIManager.ʊʍʍʋʋʊʍʋʍʋʍʋʋʊʋʊʌʍʋʊʌʌʊ.ʌʍʌʍʋʊʊʊʌʊʍʊʍʊʍʍʋʌʌʍʌʊʌ(true);
                     ʋʊʍʍʋʋʊʌʋʌʌʋʍʍʊʋʌʊʊʋʌʊʌ(ʋʋʌʊʊʊʍʍʋʊʍʋʍʊʋʍʍʍʊʋʋʌʋ.Select_Snatch_Target);
                 }
@@ -248,7 +248,7 @@ public partial class PanelTutorial : MonoBehaviour
                     // Wait_System_Oblation, and moving this line below them changes that.
                     SetTutorialState(ʋʋʌʊʊʊʍʍʋʊʍʋʍʊʋʍʍʍʊʋʋʌʋ.Wait_System_Oblation);
                     Main.ʍʊʍʊʌʍʍʌʋʌʊʌʊʊʊʍʊʍʋʍʋʊʍ(3, string.Empty);
-                    Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʍʋʍʌʋʋʌʍʊʍʊʋʍʊʋʋʍʌʋʋʋʋ(0u);
+                    Main.gPlayer.ʊʍʋʍʌʋʋʌʍʊʍʊʋʍʊʋʋʍʌʋʋʋʋ(0u);
 
                 }
                 break;
@@ -272,7 +272,7 @@ public partial class PanelTutorial : MonoBehaviour
                     // With an empty list the step returns before any highlight or state change.
                     // currentState stays Select_Oblation_Card, so a later call runs this same step
                     // again.
-                    if (Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʌʋʋʊʌʍʌʊʊʍʌʋʌʊʌʊʌʌʋʊʊʍʋ().Count == 0)
+                    if (Main.gUIManager.PanelCardList.ʌʋʋʊʌʍʌʊʊʍʌʋʌʊʌʊʌʌʋʊʊʍʋ().Count == 0)
                     {
                         return;
                     }
@@ -470,7 +470,7 @@ public partial class PanelTutorial : MonoBehaviour
 
                     // Set to false on every pass through this step, whatever its earlier value
                     // was.
-                    Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = false;
+                    Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = false;
                     // The flag is cleared after the object is made inactive. A second pass through
                     // this step then finds it false and leaves the object alone.
                     if (Main.isDailyRewardPopupWait)

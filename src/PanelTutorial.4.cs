@@ -439,15 +439,9 @@ public partial class PanelTutorial : MonoBehaviour
 	public void DoTutorialQuest() { NextTutorial(); }
 	public void DoTutorialFight() { NextTutorial(); }
 	public void FinishTutorialStep() { NextTutorial(); }
-	public void ʍʊʌʍʍʍʋʋʍʍʋʊʍʋʍʌʊʍʊʍʌʍʍ() { NextTutorial(); }
 	public void Proceed() { NextTutorial(); }
 	public void AdvanceAfterMaterialSelected() { NextTutorial(); }
 	public void AdvanceAfterBaseCardSelected() { NextTutorial(); }
-	public void ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ() { NextTutorial(); }
-	public void ʍʍʋʍʍʋʌʍʋʋʊʋʊʌʋʌʊʊʋʍʊʊʌ() { NextTutorial(); }
-	public void ʋʍʍʊʌʍʍʋʋʌʌʌʋʍʌʊʍʍʌʌʍʊʍ() { NextTutorial(); }
-	public void ʍʋʌʌʍʍʌʍʊʌʌʊʍʊʋʍʊʋʍʋʌʍʌ() { NextTutorial(); }
-	public void ʊʌʊʍʌʍʋʊʌʋʌʋʌʍʍʍʊʋʍʋʍʋʋ() { NextTutorial(); }
 
 	// An instruction popup opens on its page.
 	public void Instruction(int page)
@@ -455,5 +449,4 @@ public partial class PanelTutorial : MonoBehaviour
 		InstructionPanel[page].SetActive(true);
 	}
 
-	public void ʌʌʊʌʌʊʋʋʍʊʊʊʌʌʌʋʊʌʌʍʌʊʋ(int page) { Instruction(page); }
 }

@@ -10,7 +10,6 @@ public class PartnerCardInfo
 	public bool isSelected, isCollected, isFavorite;
 
 	public UserPartnerData info { get { return userData; } }
-	public UserPartnerData ʊʋʍʌʌʊʊʊʌʍʋʍʋʋʍʌʍʋʍʊʊʌʊ { get { return userData; } }
 	public PartnerMst slotInfo { get { return mstData; } }
 	public bool isFilled { get { return isCollected; } }
 	public bool isLocked { get { return userData != null && userData.lockState > 0; } }

@@ -25,7 +25,6 @@ public class Player
 	// positions the player's level opens.
 	public Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ> ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ = new Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ>();
 	public int ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-	public Player ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ { get { return this; } }
 	public Player Info { get { return this; } }
 	// In the guild war: its guild's name and its war (the strongholds held), the results of the
 	// war's rounds (one digit a round, 1 a win), how many are in and how many are yet to come
@@ -36,12 +35,7 @@ public class Player
 	public int PopupShow, PopupShowDelay;
 	public uint ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ;
 	public int ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ;
-	public Player ʋʋʌʋʍʌʊʌʍʊʊʊʋʊʋʊʊʌʊʍʋʋʋ { get { return this; } }
-	public int ʋʋʋʍʊʋʊʋʊʋʌʌʋʍʌʊʍʍʍʍʊʍʋ { get { return PopupShow; } }
-	public int ʌʋʋʌʌʍʊʊʋʍʌʊʍʊʌʊʍʊʋʊʊʌʍ { get { return PopupShowDelay; } }
-	public ulong ʍʋʌʊʍʋʍʊʋʍʌʋʋʍʊʌʌʌʌʊʊʌʊ { get { return PopupHide; } }
 	public uint GuildID { get { return guildId; } }
-	public string ʋʌʍʋʊʋʋʌʍʋʊʌʋʋʌʍʍʊʍʊʋʍʋ { get { return GuildName; } }
 	public string nickName { get { return name; } }
 	public string playerName { get { return name; } }
 	// The player as the battle names its side: name, guild and level title.

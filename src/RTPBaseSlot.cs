@@ -15,7 +15,6 @@ public class RTPBaseSlot
 	public uint CommissionInfo { get { return missionID; } }
 	public uint fServerTime { get { return missionTime; } }
 	public uint ServerTime { get { return missionTime; } }
-	public uint ʋʋʊʍʋʌʌʍʍʍʊʍʍʊʌʋʊʋʊʌʋʋʋ { get { return missionTime; } }
 	public uint cdEndTime { get { return missionTime - startTime; } }
 	public uint leftTime { get { return missionTime > Main.GetServerTime() ? missionTime - Main.GetServerTime() : 0; } }
 }

@@ -3,9 +3,9 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 		// While the flag on Main is false, the manager member is null or that panel is inactive,
 		// the timer is reset and nothing is shown. So a hold cannot build up while the panel is
 		// hidden.
-		if(!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
-		|| Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ == null
-		|| !Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ.activeSelf){
+		if(!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
+		|| Main.gUIManager.PanelCardList == null
+		|| !Main.gUIManager.PanelCardGO.activeSelf){
 			pressedTime =-1f;
 			return;
 		}
@@ -72,7 +72,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 							   || obj.partnerCSVInfo != null)
 							{
 								
-								Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(true);
+								Main.gUIManager.panelPartnerDetailPopup.SetActive(true);
 								
 
 								
@@ -80,7 +80,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 									
 								{
 									
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.SetData(obj.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
+									Main.gUIManager.panelPartnerDetail.SetData(obj.partnerInfo.uid);
 									
 								}
 								
@@ -88,13 +88,13 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 									
 								{
 									
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʋʊʍʊʊʍʍʊʍʋʋʊʋʋʍʊʊʍʋʋʊʌʌ(obj.partnerCSVInfo);
+									Main.gUIManager.panelPartnerDetail.SetData(obj.partnerCSVInfo);
 									
 								}
 								
-								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.initialize();
+								Main.gUIManager.panelPartnerDetail.initialize();
 								
-								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ();
+								Main.gUIManager.panelPartnerDetail.ShowPanel();
 								
 							}
 							
@@ -102,7 +102,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 							        || obj.ItemCSVInfo != null)
 							{
 								
-								Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(true);
+								Main.gUIManager.panelItemDetailPopup.SetActive(true);
 								
 
 								
@@ -110,7 +110,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 									
 								{
 									
-									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(obj);
+									Main.gUIManager.panelItemDetail.SetData(obj);
 									
 								}
 								
@@ -118,13 +118,13 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 									
 								{
 									
-									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʊʋʌʌʍʊʌʌʍʊʋʌʌʊʊʍʋʍʋʌʍʋ(obj.ItemCSVInfo);
+									Main.gUIManager.panelItemDetail.SetData(obj.ItemCSVInfo);
 									
 								}
 								
-								Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʌʍʌʋʍʌʍʊʋʌʌʋʍʋʌʍʋʋʊʌʋʌʊ();
+								Main.gUIManager.panelItemDetail.initialize();
 								
-								Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʍʋʋʊʍʌʊʋʍʊʍʊʋʌʌʊʍʋʍʊʍ();
+								Main.gUIManager.panelItemDetail.ShowPanel();
 								
 							}
 							
@@ -143,9 +143,9 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	/// manager methods are called.
 	/// </summary>
 	private void ʋʌʊʌʍʌʊʍʋʊʌʋʊʋʍʋʌʍʋʋʋʌʊ (){
-		if(!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
-		   || Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ == null
-		   || !Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ.activeSelf){
+		if(!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
+		   || Main.gUIManager.PanelCardList == null
+		   || !Main.gUIManager.PanelCardGO.activeSelf){
 			pressedTime =1852f;
 			return;
 		}
@@ -198,14 +198,14 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 							   || obj.partnerCSVInfo != null)
 							{
 								
-								Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(false);
+								Main.gUIManager.panelPartnerDetailPopup.SetActive(false);
 								
 
 								if(obj.partnerInfo != null)
 									
 								{
 									
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(obj.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
+									Main.gUIManager.panelPartnerDetail.SetData(obj.partnerInfo.uid);
 									
 								}
 								
@@ -213,13 +213,13 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 									
 								{
 									
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʌʍʌʌʊʋʌʍʊʊʋʌʋʍʊʍʌʍʌʌʊʍʋ(obj.partnerCSVInfo);
+									Main.gUIManager.panelPartnerDetail.SetData(obj.partnerCSVInfo);
 									
 								}
 								
-								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.initialize();
+								Main.gUIManager.panelPartnerDetail.initialize();
 								
-								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʍʋʌʊʌʋʍʌʊʊʊʋʊʍʊʍʍʊʊʍʌʌ();
+								Main.gUIManager.panelPartnerDetail.ShowPanel();
 								
 							}
 							
@@ -227,14 +227,14 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 							        || obj.ItemCSVInfo != null)
 							{
 								
-								Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(true);
+								Main.gUIManager.panelItemDetailPopup.SetActive(true);
 								
 
 								if(obj.ItemInfo != null)
 									
 								{
 									
-									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(obj);
+									Main.gUIManager.panelItemDetail.SetData(obj);
 									
 								}
 								
@@ -242,13 +242,13 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 									
 								{
 									
-									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʊʋʌʌʍʊʌʌʍʊʋʌʌʊʊʍʋʍʋʌʍʋ(obj.ItemCSVInfo);
+									Main.gUIManager.panelItemDetail.SetData(obj.ItemCSVInfo);
 									
 								}
 								
-								Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.initialize();
+								Main.gUIManager.panelItemDetail.initialize();
 								
-								Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʍʋʊʌʌʍʍʌʍʋʍʌʋʌʊʍʍʋʊʌʋʍʍ();
+								Main.gUIManager.panelItemDetail.ShowPanel();
 								
 							}
 							
@@ -302,7 +302,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 				if(rect.Contains(new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y))){
 					// i is the index in the full transform list, not a count of cards.
 					if(menuType == 0){
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SelectCard(i);
+						Main.gUIManager.PanelCardList.SelectCard(i);
 					}
 					else if(menuType == 5){
 						uint cardId = 0u;
@@ -311,28 +311,28 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 						ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ type = (ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ)8;
 						ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ itemtype = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_NONE;
 						// Without partner info, cardId stays 0 and partnerID stays 1.
-						if(Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null){
-							cardId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-							partnerID = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-							if(Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ ==
-							   Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ){
+						if(Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo != null){
+							cardId = Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.uid;
+							partnerID = Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.uid;
+							if(Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ ==
+							   Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ){
 								isCanDel = true;
 							}
 						}
 						// Stored before the switch call, so it holds the panel that is current at
 						// that moment.
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ;
-						Main.gUIManager.ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+						Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.currentUIPanel;
+						Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
 						if(isCanDel){
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, cardId, Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)5, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFYBREAKTHROUGH,type,itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
+							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, cardId, Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)5, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFYBREAKTHROUGH,type,itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
 						}else{
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, cardId, 1u, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, type, itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
+							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, cardId, 1u, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, type, itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
 						}
 						// Refreshes with the same type value that was passed to the list call.
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)type);
+						Main.gUIManager.PanelCardList.RefreshMenu((int)type);
 						// The extra call runs only when the flag on Main is false.
-						if(!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ){
-							Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ();
+						if(!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ){
+							Main.gUIManager.panelTutorial.NextTutorial();
 						}
 					}
 					break;
@@ -350,7 +350,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
 			
 			if(menuType == 0){
-				ʋʋʋʊʍʍʊʌʊʍʍʌʌʋʋʊʊʌʊʊʍʍʋ();
+				SelectCardUnderPointer();
 			}
 		}else{
 			pressedTime =-1f;
@@ -374,13 +374,13 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
 			
 			if(menuType == 0){
-				ʍʍʍʊʋʋʋʋʌʋʍʋʊʍʊʋʌʊʌʌʊʌʊ();
+				OnCardTapped();
 			}
 		}else{
 			pressedTime =1518f;
 			if(menuType == 1
 			   || menuType == 0){
-				ʍʌʊʍʍʊʌʊʊʋʌʌʌʍʊʍʍʋʊʊʍʍʌ();
+				OnCardTappedInSubMenu();
 			}
 		}
 	}

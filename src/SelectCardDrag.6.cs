@@ -45,7 +45,7 @@ public partial class SelectCardDrag : MonoBehaviour
                 {
                     // The index counts the grid's descendants in hierarchy order, not just the
                     // cards.
-                    Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʍʋʋʌʊʊʊʋʊʌʊʍʊʌʊʌʋʌʋʍʋʊʍ(index);
+                    Main.gUIManager.PanelCardList.SelectCard(index);
                 }
                 else
                 {
@@ -57,33 +57,33 @@ public partial class SelectCardDrag : MonoBehaviour
                         uint referenceId = 1u;
                         ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ highlightType = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_CHAR_NOWAR;
                         ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ itemFilter = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_NONE;
-                        if (Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null)
+                        if (Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo != null)
                         {
-                            mainCardId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-                            referenceId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+                            mainCardId = Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.uid;
+                            referenceId = Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.uid;
                             // The card list opens only when these two partner values are equal.
                             // Otherwise the other pick screen opens.
-                            if (Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ)
+                            if (Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ)
                             {
                                 useCardList = true;
                             }
                         }
                         // The current panel is stored before switching so the new panel knows
                         // where it came from.
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ;
-                        Main.gUIManager.ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+                        Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.currentUIPanel;
+                        Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
                         if (useCardList)
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(false, mainCardId, Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, highlightType, itemFilter, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, referenceId);
+                            Main.gUIManager.PanelCardList.SetupCardList(false, mainCardId, Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, highlightType, itemFilter, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, referenceId);
                         }
                         else
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, mainCardId, 1u, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.ENCHANT, highlightType, itemFilter, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, referenceId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, mainCardId, 1u, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.ENCHANT, highlightType, itemFilter, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, referenceId);
                         }
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)highlightType);
-                        if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        Main.gUIManager.PanelCardList.RefreshMenu((int)highlightType);
+                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
                         {
-                            Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʊʌʊʍʌʍʋʊʌʋʌʋʌʍʍʍʊʋʍʋʍʋʋ();
+                            Main.gUIManager.panelTutorial.NextTutorial();
                         }
                     }
                 }
@@ -106,7 +106,7 @@ public partial class SelectCardDrag : MonoBehaviour
             this.ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             if (this.menuType == 0)
             {
-                ʋʍʌʌʋʍʌʌʌʋʊʋʌʋʌʋʍʋʊʋʊʌʍ();
+                OnCardTapped();
             }
         }
         else
@@ -114,7 +114,7 @@ public partial class SelectCardDrag : MonoBehaviour
             this.pressedTime = 745f;
             if ((this.menuType == 1) || (this.menuType == 7))
             {
-                ʊʌʍʊʊʍʊʌʍʋʊʊʊʌʋʋʊʋʊʌʍʍʊ();
+                OnCardTappedInSubMenu();
             }
         }
     }
@@ -129,7 +129,7 @@ public partial class SelectCardDrag : MonoBehaviour
             this.ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             if (this.menuType == 0)
             {
-                ʋʊʊʊʊʌʋʌʌʋʌʍʌʊʊʊʋʌʋʊʋʌʋ();
+                ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ();
             }
         }
         else

@@ -21,15 +21,8 @@ public partial class SelectCardDrag : MonoBehaviour
     void OnScroll(float delta) { ResetPressedTimeOnScroll(new Vector2(0f, delta)); }
     void Update() { ʍʋʋʌʊʋʌʊʌʊʌʍʍʋʋʍʌʌʍʍʍʋʌ(); }
 
-    // The press handlers' steps: a press in the card list picks the card under the pointer, a
-    // release on a screen's main card opens the list for it.
-    void ʋʋʋʊʍʍʊʌʊʍʍʌʌʋʋʊʊʌʊʊʍʍʋ() { SelectCardUnderPointer(); }
+    // The release handler's step: a release on a screen's main card opens the list for it.
     void ʌʊʍʊʌʊʊʊʌʋʌʋʌʌʌʊʊʋʍʌʋʍʊ() { if (menuType == 5) ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ(); else OnCardTapped(); }
-    void ʍʍʍʊʋʋʋʋʌʋʍʋʊʍʊʋʌʊʌʌʊʌʊ() { OnCardTapped(); }
-    void ʍʌʊʍʍʊʌʊʊʋʌʌʌʍʊʍʍʋʊʊʍʍʌ() { OnCardTappedInSubMenu(); }
-    void ʋʍʌʌʋʍʌʌʌʋʊʋʌʋʌʋʍʋʊʋʊʌʍ() { OnCardTapped(); }
-    void ʊʌʍʊʊʍʊʌʍʋʊʊʊʌʋʋʊʋʊʌʍʍʊ() { OnCardTappedInSubMenu(); }
-    void ʋʊʊʊʊʌʋʌʌʋʌʍʌʊʊʊʋʌʋʊʋʌʋ() { ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ(); }
 
     /// <summary>
     /// Runs on a tap over the card grid. It finds the first card whose screen rectangle holds the
@@ -93,7 +86,7 @@ public partial class SelectCardDrag : MonoBehaviour
                     // menuType 0 hands the tapped index straight to the selection logic.
                     if (menuType == 0)
                     {
-	            		Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SelectCard(i);
+	            		Main.gUIManager.PanelCardList.SelectCard(i);
                     }
                     else if (menuType == 1)
                     {
@@ -105,21 +98,21 @@ public partial class SelectCardDrag : MonoBehaviour
 
                         // partnerInfo is checked before ItemInfo, so when both are set, the item
                         // path is never taken.
-                        if (Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo != null)
+                        if (Main.gUIManager.panelIntensity.mainCard.partnerInfo != null)
                         {
                             showType = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_CHAR_ALL;
-                            defOwnerDbId = Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-                            defPartnerDbId = Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+                            defOwnerDbId = Main.gUIManager.panelIntensity.mainCard.partnerInfo.uid;
+                            defPartnerDbId = Main.gUIManager.panelIntensity.mainCard.partnerInfo.uid;
 
-                            if (Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ)
+                            if (Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ)
                             {
                                 partner = true;
                             }
 
                         }
-                        else if (Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.ItemInfo != null)
+                        else if (Main.gUIManager.panelIntensity.mainCard.ItemInfo != null)
                         {
-                            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ item = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.ItemInfo.ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ);
+                            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ item = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(Main.gUIManager.panelIntensity.mainCard.ItemInfo.ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ);
                             // Item type values map to list types here: 1 or 7 gives ITEM_DEF, 4
                             // gives ITEM_NONE, 8 gives ITEM_TREASURE, and anything else falls back
                             // to ENCHANT.
@@ -140,30 +133,30 @@ public partial class SelectCardDrag : MonoBehaviour
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ENCHANT;
                             }
                             showType = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
-                            defOwnerDbId = Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.ItemInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+                            defOwnerDbId = Main.gUIManager.panelIntensity.mainCard.ItemInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
                         }
 
                         // preUIPanel is assigned before the panel switch and the list setup that
                         // follow.
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʊʊʋʊʌʊʋʋʌʋʌʊʍʌʌʌʊʍʊʊʊʍ;
-                        Main.gUIManager.ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+                        Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.currentUIPanel;
+                        Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
                         if (partner)
                         {
                             // Up to four materials, as many as a plain enhance asks for.
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 4, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 4, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
                         else
                         {
 
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
                         }
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)showType);
+                        Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
 
 
                         // The follow-up call runs only while this Main flag is false.
-                        if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
                         {
-                            Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʊʍʍʌʌʋʋʌʍʋʋʊʊʋʊʍʍʌʌʍʊʋʊ();
+                            Main.gUIManager.panelTutorial.NextTutorial();
                         }
                     }
                     else if (menuType == 2)
@@ -174,34 +167,34 @@ public partial class SelectCardDrag : MonoBehaviour
                         ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ showType2 = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_REST;
                         ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ scType2 = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_NONE;
 
-                        if (Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null)
+                        if (Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo != null)
                         {
-                            defOwnerDbId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-                            defPartnerDbId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-                            if (Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ)
+                            defOwnerDbId = Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.uid;
+                            defPartnerDbId = Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.uid;
+                            if (Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ)
                             {
                                 partner = false;
                             }
 
                         }
 
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ;
-                        Main.gUIManager.ʌʍʍʍʋʍʊʌʌʍʍʋʌʌʌʋʍʊʋʌʊʌʊ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+                        Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.currentUIPanel;
+                        Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
 
-                        if(partner && Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null)
+                        if(partner && Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo != null)
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(true, defOwnerDbId, Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId); 
+                            Main.gUIManager.PanelCardList.SetupCardList(true, defOwnerDbId, Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId); 
                         }
                         else
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
                         }
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)showType2);
+                        Main.gUIManager.PanelCardList.RefreshMenu((int)showType2);
 
 
-                        if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
                         {
-                            Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʍʍʋʍʍʋʌʍʋʋʊʋʊʌʋʌʊʊʋʍʊʊʌ();
+                            Main.gUIManager.panelTutorial.NextTutorial();
                         }
                     }
 
@@ -260,7 +253,7 @@ public partial class SelectCardDrag : MonoBehaviour
                 {
                     if (menuType == 0)
                     {
-	            		Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SelectCard(i);
+	            		Main.gUIManager.PanelCardList.SelectCard(i);
                     }
                     else if (menuType == 1)
                     {
@@ -270,20 +263,20 @@ public partial class SelectCardDrag : MonoBehaviour
                         ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ showType = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ALL;
                         ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_NONE;
 
-                        if (Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo != null)
+                        if (Main.gUIManager.panelIntensity.mainCard.partnerInfo != null)
                         {
                             showType = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
-                            defOwnerDbId = Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-                            defPartnerDbId = Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+                            defOwnerDbId = Main.gUIManager.panelIntensity.mainCard.partnerInfo.uid;
+                            defPartnerDbId = Main.gUIManager.panelIntensity.mainCard.partnerInfo.uid;
 
-                            if (Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ)
+                            if (Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ)
                             {
                                 partner = false;
                             }
                         }
-                        else if (Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.ItemInfo != null)
+                        else if (Main.gUIManager.panelIntensity.mainCard.ItemInfo != null)
                         {
-                            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ item = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʍʊʍʊʊʍʋʌʌʊʋʌʊʊʋʌʍʋʊʋʊʋʋ(Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.ItemInfo.ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ);
+                            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ item = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(Main.gUIManager.panelIntensity.mainCard.ItemInfo.ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ);
                             if (item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 1 || item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 4)
                             {
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_REST;
@@ -301,24 +294,24 @@ public partial class SelectCardDrag : MonoBehaviour
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ENCHANT;
                             }
                             showType = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_REST;
-                            defOwnerDbId = Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.ItemInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+                            defOwnerDbId = Main.gUIManager.panelIntensity.mainCard.ItemInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
                         }
 
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʊʊʋʊʌʊʋʋʌʋʌʊʍʌʌʌʊʍʊʊʊʍ;
-                        Main.gUIManager.ʋʊʌʌʍʌʊʌʋʌʌʋʋʊʍʍʊʋʋʍʊʊʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
-                        if(partner && Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo != null)
+                        Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.currentUIPanel;
+                        Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
+                        if(partner && Main.gUIManager.panelIntensity.mainCard.partnerInfo != null)
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
                         else
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 1, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 1, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)showType);
+                        Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
                         
-                        if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
                         {
-                            Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʋʍʍʊʌʍʍʋʋʌʌʌʋʍʌʊʍʍʌʌʍʊʍ();
+                            Main.gUIManager.panelTutorial.NextTutorial();
                         }
                     }
 
@@ -333,35 +326,35 @@ public partial class SelectCardDrag : MonoBehaviour
 
                         // Without partnerInfo, partner stays true and the owner id stays 0. The
                         // partner list is then only opened when partnerInfo is present.
-                        if (Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null)
+                        if (Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo != null)
                         {
-                            defOwnerDbId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-                            defPartnerDbId = Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
+                            defOwnerDbId = Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.uid;
+                            defPartnerDbId = Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.uid;
                             // When the two partnerInfo fields are equal, the non-partner FORMATION
                             // list is opened instead of STORAGE.
-                            if (Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ)
+                            if (Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʌʌʌʌʋʊʊʌʍʍʋʋʋʌʋʍʍʋʍʍʊʌʋ)
                             {
                                 partner = false;
                             }
                         }
 
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ;
-                        Main.gUIManager.ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+                        Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.currentUIPanel;
+                        Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
 
-                        if(partner && Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo != null)
+                        if(partner && Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo != null)
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(false, defOwnerDbId, Main.gUIManager.ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId); 
+                            Main.gUIManager.PanelCardList.SetupCardList(false, defOwnerDbId, Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId); 
                         }
                         else
                         {
-                            Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(true, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.SetupCardList(true, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
-                        Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)showType);
+                        Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
 
 
-                        if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
                         {
-                            Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʍʋʌʌʍʍʌʍʊʌʌʊʍʊʋʍʊʋʍʋʌʍʌ();
+                            Main.gUIManager.panelTutorial.NextTutorial();
                         }
                     }
 

@@ -17,7 +17,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 		}
 		// Nothing is selected while either of these objects is active; UpdateLongPress activates
 		// the second one when it shows item details.
-		if (Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.activeSelf || Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.activeSelf)
+		if (Main.gUIManager.panelPartnerDetailPopup.activeSelf || Main.gUIManager.panelItemDetailPopup.activeSelf)
 		{
 			return;
 		}
@@ -97,45 +97,45 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 						}
 					}
 					// The slot and card are stored before the list is built and refreshed below.
-					Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.slotType = slotType;
-					Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.selectedCardSlot = card;
-					Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʋʍʍʋʋʋʍʋʋʍʊʍʌʊʊʍʌʍʊʌʋʌ;
+					Main.gUIManager.panelPKList.slotType = slotType;
+					Main.gUIManager.panelPKList.selectedCardSlot = card;
+					Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.panelPKList;
 					Main.ʍʋʋʊʋʌʌʊʋʍʌʍʍʍʊʋʊʋʋʍʌʌʊ("/");
-					Main.gUIManager.ʋʌʊʍʋʌʋʍʋʊʌʋʊʊʍʋʍʍʌʌʊʌʊ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+					Main.gUIManager.ʋʌʊʍʋʌʋʍʋʊʌʋʊʊʍʋʍʍʌʌʊʌʊ(Main.gUIManager.PanelCardGO);
 					// With a partner on the position card, the partner's id goes into the list
 					// setup; otherwise zero is passed.
 					if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardTreasure)
 					{
 						if ((UnityEngine.Object)infos[i].cardPosition != (UnityEngine.Object)null && infos[i].cardPosition.partnerInfo != null)
 						{
-							uint partnerCardId = infos[i].cardPosition.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.DEPUTY, partnerCardId);
+							uint partnerCardId = infos[i].cardPosition.partnerInfo.uid;
+							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.DEPUTY, partnerCardId);
 						}
 						else
 						{
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 0u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 0u);
+							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 0u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 0u);
 						}
 					}
 					else
 					{
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 0u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 1u);
+						Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 0u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 1u);
 					}
 					// Only the position slot uses character sorting; every other slot uses item
 					// sorting.
 					if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardPosition)
 					{
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortOption = SortCardOptionChar;
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortType = SortTypeChar;
+						Main.gUIManager.PanelCardList.sortOption = SortCardOptionChar;
+						Main.gUIManager.PanelCardList.sortType = SortTypeChar;
 					}
 					else
 					{
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortOption = SortCardOptionItem;
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortType = SortTypeItem;
+						Main.gUIManager.PanelCardList.sortOption = SortCardOptionItem;
+						Main.gUIManager.PanelCardList.sortType = SortTypeItem;
 					}
-					Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)showType);
-					if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+					Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
+					if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
 					{
-						Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʍʋʌʌʍʍʌʍʊʌʌʊʍʊʋʍʊʋʍʋʌʍʌ();
+						Main.gUIManager.panelTutorial.NextTutorial();
 					}
 				}
 				// Runs after any area hit, even when the GameObject there has no SingleCard.
@@ -166,7 +166,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 		{
 			return;
 		}
-		if (Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.activeSelf || Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.activeSelf)
+		if (Main.gUIManager.panelPartnerDetailPopup.activeSelf || Main.gUIManager.panelItemDetailPopup.activeSelf)
 		{
 			return;
 		}
@@ -234,41 +234,41 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 							itemType = ITEM_TYPE.ITEM_ATK;
 						}
 					}
-					Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.slotType = slotType;
-					Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.selectedCardSlot = card;
-					Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʋʍʍʋʋʋʍʋʋʍʊʍʌʊʊʍʌʍʊʌʋʌ;
+					Main.gUIManager.panelPKList.slotType = slotType;
+					Main.gUIManager.panelPKList.selectedCardSlot = card;
+					Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.panelPKList;
 					Main.playSound("--");
-					Main.gUIManager.ʋʌʋʊʊʊʌʍʋʌʊʋʋʊʌʊʋʋʋʌʌʊʊ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+					Main.gUIManager.ʋʌʋʊʊʊʌʍʋʌʊʋʋʊʌʊʋʋʋʌʌʊʊ(Main.gUIManager.PanelCardGO);
 					if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardTreasure)
 					{
 						if ((UnityEngine.Object)infos[i].cardPosition != (UnityEngine.Object)null && infos[i].cardPosition.partnerInfo != null)
 						{
-							uint partnerCardId = infos[i].cardPosition.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.PVP, partnerCardId);
+							uint partnerCardId = infos[i].cardPosition.partnerInfo.uid;
+							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.PVP, partnerCardId);
 						}
 						else
 						{
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(true, 1u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TREASURE, 0u);
+							Main.gUIManager.PanelCardList.SetupCardList(true, 1u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TREASURE, 0u);
 						}
 					}
 					else
 					{
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 0u);
+						Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 0u);
 					}
 					if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardPosition)
 					{
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortOption = SortCardOptionChar;
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortType = SortTypeChar;
+						Main.gUIManager.PanelCardList.sortOption = SortCardOptionChar;
+						Main.gUIManager.PanelCardList.sortType = SortTypeChar;
 					}
 					else
 					{
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortOption = SortCardOptionItem;
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortType = SortTypeItem;
+						Main.gUIManager.PanelCardList.sortOption = SortCardOptionItem;
+						Main.gUIManager.PanelCardList.sortType = SortTypeItem;
 					}
-					Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)showType);
-					if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+					Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
+					if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
 					{
-						Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʍʍʋʍʍʋʌʍʋʋʊʋʊʌʋʌʊʊʋʍʊʊʌ();
+						Main.gUIManager.panelTutorial.NextTutorial();
 					}
 				}
 				SpringPanel springPanel = ((Component)grid).gameObject.GetComponent<SpringPanel>();
@@ -319,10 +319,10 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				target = new Vector3(7f, 1721f, 555f);
 				infoIndex = 0;
 			}
-			else if (localPosition.x <= 0f - (grid.cellWidth * (float)(Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ + 0)))
+			else if (localPosition.x <= 0f - (grid.cellWidth * (float)(Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ + 0)))
 			{
-				target = new Vector3(0f - (grid.cellWidth * (float)(Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 193f, 1944f);
-				infoIndex = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
+				target = new Vector3(0f - (grid.cellWidth * (float)(Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 193f, 1944f);
+				infoIndex = Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
 			}
 			else if (distance > 879f)
 			{
@@ -335,7 +335,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				{
 					infoIndex--;
 				}
-				infoIndex = Mathf.Clamp(infoIndex, 0, Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1);
+				infoIndex = Mathf.Clamp(infoIndex, 0, Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1);
 				// Target x is -cellWidth * infoIndex; with cellWidth 640 and index 2 that is
 				// -1280.
 				target = new Vector3(0f - (grid.cellWidth * (float)infoIndex), 1347f, 1856f);
@@ -406,20 +406,20 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 							// partner's id.
 							if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardPosition && card.partnerInfo != null)
 							{
-								Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(false);
-								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(card.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
-								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʌʍʊʌʋʋʍʌʋʍʌʋʌʊʍʊʍʍʋʍʍʍʍ();
-								Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ();
+								Main.gUIManager.panelPartnerDetailPopup.SetActive(false);
+								Main.gUIManager.panelPartnerDetail.SetData(card.partnerInfo.uid);
+								Main.gUIManager.panelPartnerDetail.ʌʍʊʌʋʋʍʌʋʍʌʋʌʊʍʊʍʍʋʍʍʍʍ();
+								Main.gUIManager.panelPartnerDetail.ShowPanel();
 							}
 							else if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardATK || (UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardDEF || (UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardSpecial || (UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardTreasure)
 							{
 								// Item slots without ItemInfo do nothing on a long press.
 								if (card.ItemInfo != null)
 								{
-									Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(true);
-									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʊʍʊʋʌʌʋʊʍʋʋʋʍʍʍʋʌʍʍʊʋʋ(card);
-									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʊʌʌʊʋʋʍʊʋʍʍʊʍʌʊʊʌʊʌʊʍ();
-									Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ShowPanel();
+									Main.gUIManager.panelItemDetailPopup.SetActive(true);
+									Main.gUIManager.panelItemDetail.ʊʊʍʊʋʌʌʋʊʍʋʋʋʍʍʍʋʌʍʍʊʋʋ(card);
+									Main.gUIManager.panelItemDetail.initialize();
+									Main.gUIManager.panelItemDetail.ShowPanel();
 								}
 							}
 						}

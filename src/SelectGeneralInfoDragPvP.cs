@@ -19,10 +19,6 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	void OnClick() { OpenCardListForTouchedSlot(); }
 	void Update() { UpdateHoldPreview(); }
 
-	// The snap has ended.
-	void ʊʍʋʊʊʌʋʋʋʊʋʊʌʊʌʌʌʍʍʊʌʋʊ() { FinishSpringAndRefresh(); }
-	void ʊʍʍʋʋʌʌʌʌʋʌʌʋʊʋʋʊʍʊʌʊʌʊ() { FinishSpringAndRefresh(); }
-
 	private void OpenCardListForTouchedSlot()
 	{
 		// A tap is ignored while the strip is snapping or while either of the two detail overlays
@@ -31,7 +27,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 		{
 			return;
 		}
-		if (Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.activeSelf || Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.activeSelf)
+		if (Main.gUIManager.panelPartnerDetailPopup.activeSelf || Main.gUIManager.panelItemDetailPopup.activeSelf)
 		{
 			return;
 		}
@@ -108,46 +104,46 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 						}
 						// The slot type and the touched card are stored before the list is set up,
 						// so the list is filled for this slot.
-						Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.slotType = useType;
-						Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.selectedCardSlot = component;
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.preUIPanel = Main.gUIManager.ʌʋʍʍʋʋʋʍʋʋʍʊʍʌʊʊʍʌʍʊʌʋʌ;
+						Main.gUIManager.panelPKList.slotType = useType;
+						Main.gUIManager.panelPKList.selectedCardSlot = component;
+						Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.panelPKList;
 						Main.playSound("MSG_PARTNER_CLASS_TITLE");
-						Main.gUIManager.ʊʍʊʊʋʋʋʍʍʋʌʊʍʋʌʊʋʌʍʊʍʍʋ(Main.gUIManager.ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ);
+						Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
 						// The treasure slot fills the list for the character in this panel's
 						// position slot, or with no character when that slot has no partner.
 						if (component == componentsInChildren[i].cardTreasure)
 						{
 							if (componentsInChildren[i].cardPosition.partnerInfo != null)
 							{
-								uint partnerId = componentsInChildren[i].cardPosition.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ;
-								Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 1u, componentsInChildren[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, partnerId);
+								uint partnerId = componentsInChildren[i].cardPosition.partnerInfo.uid;
+								Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 1u, componentsInChildren[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, partnerId);
 							}
 							else
 							{
-								Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(false, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TREASURE, 1u);
+								Main.gUIManager.PanelCardList.SetupCardList(false, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TREASURE, 1u);
 							}
 						}
 						else
 						{
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.SetupCardList(true, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.EQUIP, 1u);
+							Main.gUIManager.PanelCardList.SetupCardList(true, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.EQUIP, 1u);
 						}
 						// The character slot uses the character sort settings and every other slot
 						// uses the item settings. Both are assigned before RefreshMenu, so the
 						// refresh uses them.
 						if (component == componentsInChildren[i].cardPosition)
 						{
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortOption = SortCardOptionChar;
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortType = SortTypeChar;
+							Main.gUIManager.PanelCardList.sortOption = SortCardOptionChar;
+							Main.gUIManager.PanelCardList.sortType = SortTypeChar;
 						}
 						else
 						{
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortOption = SortCardOptionItem;
-							Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.sortType = SortTypeItem;
+							Main.gUIManager.PanelCardList.sortOption = SortCardOptionItem;
+							Main.gUIManager.PanelCardList.sortType = SortTypeItem;
 						}
-						Main.gUIManager.ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ.RefreshMenu((int)uIMedium);
-						if (!Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+						Main.gUIManager.PanelCardList.RefreshMenu((int)uIMedium);
+						if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
 						{
-							Main.gUIManager.ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ.ʍʊʌʍʍʍʋʋʍʍʋʊʍʋʍʌʊʍʊʍʌʍʍ();
+							Main.gUIManager.panelTutorial.NextTutorial();
 						}
 					}
 					// Stopping the snap keeps the strip from moving under the list that has just
@@ -220,19 +216,19 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 								// nothing.
 								if (component == componentsInChildren[i].cardPosition && component.partnerInfo != null)
 								{
-									Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(value: false);
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(component.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʌʌʋʌʊʌʊʊʋʋʊʊʌʊʌʊʊʊʊʌʌʌʋ();
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʊʊʌʋʋʋʍʋʋʌʌʍʋʊʊʌʍʊʋʍʍʌʍ();
+									Main.gUIManager.panelPartnerDetailPopup.SetActive(value: false);
+									Main.gUIManager.panelPartnerDetail.SetData(component.partnerInfo.uid);
+									Main.gUIManager.panelPartnerDetail.initialize();
+									Main.gUIManager.panelPartnerDetail.ShowPanel();
 								}
 								else if (component == componentsInChildren[i].cardATK || component == componentsInChildren[i].cardDEF || component == componentsInChildren[i].cardSpecial || component == componentsInChildren[i].cardTreasure)
 								{
 									if (component.ItemInfo != null)
 									{
-										Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(value: true);
-										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(component);
-										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʍʊʊʍʊʌʋʌʍʍʍʌʋʊʊʊʋʋʌʊʋʌʋ();
-										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ();
+										Main.gUIManager.panelItemDetailPopup.SetActive(value: true);
+										Main.gUIManager.panelItemDetail.SetData(component);
+										Main.gUIManager.panelItemDetail.initialize();
+										Main.gUIManager.panelItemDetail.ShowPanel();
 									}
 								}
 							}
@@ -252,7 +248,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	{
 		isSpring = false;
 		// The pre-match panel is refreshed for the panel index the snap settled on.
-		Main.gUIManager.ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ.UpdatePreMatchPanel(infoIndex + 0);
+		Main.gUIManager.panelPKList.UpdatePreMatchPanel(infoIndex + 0);
 	}
 
 	/// <summary>
@@ -292,10 +288,10 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				springPos = new Vector3(1271f, 1675f, 1110f);
 				infoIndex = 1;
 			}
-			else if (localPosition.x <= -(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)))
+			else if (localPosition.x <= -(grid.cellWidth * (Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)))
 			{
-				springPos = new Vector3(-(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 165f, 807f);
-				infoIndex = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
+				springPos = new Vector3(-(grid.cellWidth * (Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 165f, 807f);
+				infoIndex = Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
 			}
 			else if (num2 > 204f)
 			{
@@ -320,7 +316,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 			isSpring = true;
 			SpringPanel obj = SpringPanel.Begin(grid.gameObject, springPos, 526f);
 			SpringPanel springPanel = obj;
-			springPanel.onFinished += new SpringPanel.ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ(ʊʍʋʊʊʌʋʋʋʊʋʊʌʊʌʌʌʍʍʊʌʋʊ);
+			springPanel.onFinished += new SpringPanel.ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ(FinishSpringAndRefresh);
 		}
 		// The hold field is updated only when the release is not cut off by an early return above.
 		if (pressed)
@@ -371,19 +367,19 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 							{
 								if (component == componentsInChildren[i].cardPosition && component.partnerInfo != null)
 								{
-									Main.gUIManager.ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ.SetActive(value: true);
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʍʊʍʋʌʍʌʊʋʌʍʌʌʋʌʌʌʌʍʍʋʊʊ(component.partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ);
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ʌʍʌʍʌʌʋʊʋʍʊʋʍʍʌʍʊʋʍʋʌʌʍ();
-									Main.gUIManager.ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ.ShowPanel();
+									Main.gUIManager.panelPartnerDetailPopup.SetActive(value: true);
+									Main.gUIManager.panelPartnerDetail.SetData(component.partnerInfo.uid);
+									Main.gUIManager.panelPartnerDetail.initialize();
+									Main.gUIManager.panelPartnerDetail.ShowPanel();
 								}
 								else if (component == componentsInChildren[i].cardATK || component == componentsInChildren[i].cardDEF || component == componentsInChildren[i].cardSpecial || component == componentsInChildren[i].cardTreasure)
 								{
 									if (component.ItemInfo != null)
 									{
-										Main.gUIManager.ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ.SetActive(value: true);
-										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʋʋʋʌʍʌʋʍʍʊʋʍʋʋʌʊʌʊʋʋʊʍʍ(component);
-										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʊʌʌʊʋʋʍʊʋʍʍʊʍʌʊʊʌʊʌʊʍ();
-										Main.gUIManager.ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ.ʊʌʌʍʍʌʍʍʍʍʍʌʌʋʊʍʌʍʋʊʌʍʋ();
+										Main.gUIManager.panelItemDetailPopup.SetActive(value: true);
+										Main.gUIManager.panelItemDetail.SetData(component);
+										Main.gUIManager.panelItemDetail.initialize();
+										Main.gUIManager.panelItemDetail.ShowPanel();
 									}
 								}
 							}
@@ -431,10 +427,10 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				springPos = new Vector3(428f, 1942f, 635f);
 				infoIndex = 1;
 			}
-			else if (localPosition.x <= -(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)))
+			else if (localPosition.x <= -(grid.cellWidth * (Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)))
 			{
-				springPos = new Vector3(-(grid.cellWidth * (Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 1366f, 784f);
-				infoIndex = Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʊʋʌʊʋʋʌʋʌʍʌʍʋʊʍʌʊʋʋʌʍʊʊ.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
+				springPos = new Vector3(-(grid.cellWidth * (Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 1366f, 784f);
+				infoIndex = Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
 			}
 			else if (num2 > 1462f)
 			{
@@ -455,7 +451,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 			isSpring = false;
 			SpringPanel obj = SpringPanel.Begin(grid.gameObject, springPos, 1309f);
 			SpringPanel springPanel = obj;
-			springPanel.onFinished += new SpringPanel.ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ(ʊʍʍʋʋʌʌʌʌʋʌʌʋʊʋʋʊʍʊʌʊʌʊ);
+			springPanel.onFinished += new SpringPanel.ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ(FinishSpringAndRefresh);
 		}
 		if (pressed)
 		{

@@ -118,17 +118,9 @@ public partial class SingleCard : MonoBehaviour
     void SetSpecialSkill(int slot, uint skill) { }
     void SetExtraSkill(int slot, uint skill) { }
 
-    void ʊʊʋʌʋʊʍʋʋʊʋʌʋʍʊʊʍʍʋʊʍʍʋ() { hideAllInfo(); }
-    void ʊʍʋʊʋʍʌʋʌʋʌʌʊʌʊʋʊʌʊʊʊʋʊ(int rarity) { SetRarity(rarity); }
-    void ʋʋʌʍʌʋʍʌʊʌʌʊʊʊʌʌʌʊʌʌʌʍʍ(int rarity) { SetRarity(rarity); }
     // Steps that no caller shows the work of.
     void ʍʋʊʋʊʍʍʋʌʌʌʊʍʍʍʊʌʋʊʌʋʋʊ() { }
     public void ʋʍʋʌʌʊʋʍʍʊʋʋʋʋʊʍʍʊʋʍʍʍʌ() { }
-    // A general's page shows the item put on the tile: the tile draws it again, and may turn over.
-    public void ʌʍʌʍʊʋʊʋʍʍʊʋʊʊʌʌʌʍʋʋʌʋʋ(bool enable) { enableCard(enable); }
-    public void ʍʊʍʊʊʋʍʌʌʊʋʌʌʌʌʌʋʊʌʌʌʌʋ(bool enable) { enableCard(enable); }
-    public void ʍʍʋʍʋʍʍʋʊʍʍʌʌʌʊʋʋʌʍʍʋʌʍ() { Refresh(); }
-    public void ʌʊʋʋʌʋʋʊʊʊʌʌʋʋʋʋʌʊʌʌʊʊʋ() { swapInfo(); }
     public UIDragObject dragObject { get { return GetComponent<UIDragObject>(); } }
     void ʋʌʍʊʍʌʊʌʍʋʊʊʋʌʌʌʋʊʊʌʊʋʌ() { }
     void ʍʍʌʋʋʊʍʍʍʌʌʋʋʋʋʊʊʊʍʋʌʍʋ(bool state) { }
@@ -180,9 +172,9 @@ public partial class SingleCard : MonoBehaviour
             return;
 
         conEnemyCharCSVInfo = enemyInfo;
-        ʊʊʋʌʋʊʍʋʋʊʋʌʋʍʊʊʍʍʋʊʍʍʋ();
+        hideAllInfo();
         ʍʋʊʋʊʍʍʋʌʌʌʊʍʍʍʊʌʋʊʌʋʋʊ();
-        Main.gImgManager.ʋʊʊʋʍʌʋʊʋʌʌʊʌʋʋʊʍʍʌʋʋʍʋ(ImageManager.imagePath, enemyInfo.ʊʋʋʊʌʍʋʌʊʊʋʋʋʌʌʍʌʊʊʊʊʌʋ + "/CharInfo/", picTexture);
+        Main.gImgManager.LoadImage(ImageManager.imagePath, enemyInfo.ʊʋʋʊʌʍʋʌʊʊʋʋʋʌʌʍʌʊʊʊʊʌʋ + "/CharInfo/", picTexture);
         picTexture.enabled = true;
         picTexture.transform.localScale = new Vector3(1601, 231, 1552);
         if (enemyInfo != null)
@@ -192,13 +184,13 @@ public partial class SingleCard : MonoBehaviour
             if (enemyInfo.ʋʌʍʋʊʊʋʋʊʋʊʍʌʌʊʋʊʊʋʌʋʋʋ >= 1 && enemyInfo.ʋʌʍʋʊʊʋʋʊʋʊʍʌʌʊʋʊʊʋʌʋʋʋ < 7)
             {
                 rare[enemyInfo.ʋʌʍʋʊʊʋʋʊʋʊʍʌʌʊʋʊʊʋʌʋʋʋ].SetActive(false);
-                this.ʊʍʋʊʋʍʌʋʌʋʌʌʊʌʊʋʊʌʊʊʊʋʊ((int)enemyInfo.ʋʌʍʋʊʊʋʋʊʋʊʍʌʌʊʋʊʊʋʌʋʋʋ);
+                this.SetRarity((int)enemyInfo.ʋʌʍʋʊʊʋʋʊʋʊʍʌʌʊʋʊʊʋʌʋʋʋ);
             }
             // Values 5 and 6 light every reinnum marker. Values 1 to 4 and 7 fall through to the
             // range branch below.
             if (enemyInfo.ʌʌʋʍʌʊʋʍʌʋʍʋʋʋʊʌʌʋʊʊʊʌʋ == 5)
             {
-                if (Main.ʌʊʌʋʍʍʋʊʍʊʍʋʊʌʌʋʊʋʊʊʌʍʊ() == false)
+                if (Main.IsAwakeEffectOff() == false)
                 {
                     particleAwake.gameObject.SetActive(false);
                     particleAwake.Play();
@@ -215,7 +207,7 @@ public partial class SingleCard : MonoBehaviour
             }
             else if (enemyInfo.ʌʌʋʍʌʊʋʍʌʋʍʋʋʋʊʌʌʋʊʊʊʌʋ == 6)
             {
-                if (Main.ʊʌʋʍʊʋʌʌʊʊʊʍʍʌʌʋʊʍʋʌʌʊʍ() == false)
+                if (Main.IsAwakeEffectOff() == false)
                 {
                     particleAwake.gameObject.SetActive(false);
                     particleAwake.Play();
@@ -253,12 +245,12 @@ public partial class SingleCard : MonoBehaviour
             }
             nameDisplay.text = enemyInfo.ʊʋʊʋʋʊʌʋʍʌʌʌʋʋʊʊʌʍʋʊʊʌʍ;
             nameDetail.text = enemyInfo.ʊʋʊʋʋʊʌʋʍʌʌʌʋʋʊʊʌʍʋʊʊʌʍ;
-            armsType.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʍʋʋʌʍʊʋʊʊʋʌʍʍʍʊʌʍʋʍʊʊʍ("[00DD00]" + enemyInfo.ʌʌʋʋʋʌʋʌʍʋʊʍʊʋʋʋʌʊʊʊʊʊʊ.ToString());
+            armsType.text = Main.gGlobal.texts.GetText("[00DD00]" + enemyInfo.ʌʌʋʋʋʌʋʌʍʋʊʍʊʋʋʋʌʊʊʊʊʊʊ.ToString());
             armsType.enabled = true;
             // At 1 or below the class label is not written and keeps whatever text it had before.
             if (enemyInfo.ʋʋʍʊʋʊʊʍʋʍʍʍʍʋʌʋʍʍʌʊʊʋʊ > 1)
             {
-                classType.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ("OnClick" + enemyInfo.ʋʋʍʊʋʊʊʍʋʍʍʍʍʋʌʋʍʍʌʊʊʋʊ.ToString());
+                classType.text = Main.gGlobal.texts.GetText("OnClick" + enemyInfo.ʋʋʍʊʋʊʊʍʋʍʍʍʍʋʌʋʍʍʌʊʊʋʊ.ToString());
                 classType.enabled = false;
                 class2Bg.enabled = false;
             }
@@ -347,7 +339,7 @@ public partial class SingleCard : MonoBehaviour
         if (partnerInfo == null)
             return;
 
-        if (partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ != partnerId)
+        if (partnerInfo.uid != partnerId)
         {
             return;
         }
@@ -355,7 +347,7 @@ public partial class SingleCard : MonoBehaviour
         ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner = null;
         
         // If the id is absent, TryGetValue leaves partner null and the card is not refreshed.
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
+        Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
 
         if(partner != null)
             ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(partner);
@@ -386,14 +378,14 @@ public partial class SingleCard : MonoBehaviour
         if (partnerInfo == null)
             return;
 
-        if (partnerInfo.ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ != partnerId)
+        if (partnerInfo.uid != partnerId)
         {
             return;
         }
 
         ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner = null;
 
-        Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
+        Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
 
         if (partner != null)
             ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(partner);
@@ -449,9 +441,9 @@ public partial class SingleCard : MonoBehaviour
             return;
         
         partnerCSVInfo = partnerCsv;
-        ʊʊʋʌʋʊʍʋʋʊʋʌʋʍʊʊʍʍʋʊʍʍʋ();
+        hideAllInfo();
         ʋʍʋʌʌʊʋʍʍʊʋʋʋʋʊʍʍʊʋʍʍʍʌ();
-        Main.gImgManager.ʍʋʌʌʌʋʋʍʋʊʌʊʋʊʌʌʌʊʌʋʌʊʌ(ImageManager.imagePath, partnerCsv.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "Prefab/UI/Panel PopupBoxMessage(2B)", picTexture);
+        Main.gImgManager.LoadImage(ImageManager.imagePath, partnerCsv.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "Prefab/UI/Panel PopupBoxMessage(2B)", picTexture);
         picTexture.enabled = false;
         picTexture.transform.localScale = new Vector3(340, 944, 1648);
         if (partnerCsv != null)
@@ -460,7 +452,7 @@ public partial class SingleCard : MonoBehaviour
             if (partnerCsv.ʊʋʍʊʌʍʌʍʋʌʋʊʋʌʍʋʋʍʋʊʋʋʊ >= 0 && partnerCsv.ʊʋʍʊʌʍʌʍʋʌʋʊʋʌʍʋʋʍʋʊʋʋʊ < 7)
             {
                 rare[(int)partnerCsv.ʊʋʍʊʌʍʌʍʋʌʋʊʋʌʍʋʋʍʋʊʋʋʊ].SetActive(false);
-                ʋʋʌʍʌʋʍʌʊʌʌʊʊʊʌʌʌʊʌʌʌʍʍ(partnerCsv.ʊʋʍʊʌʍʌʍʋʌʋʊʋʌʍʋʋʍʋʊʋʋʊ);
+                SetRarity(partnerCsv.ʊʋʍʊʌʍʌʍʋʌʋʊʋʌʍʋʋʍʋʊʋʋʊ);
             }
             sign.gameObject.SetActive(partnerCsv.ʌʋʊʊʊʊʊʍʊʋʌʋʊʊʌʊʍʋʌʊʌʋʌ == 1);
             if (partnerCsv.ʌʊʊʋʊʌʋʍʌʊʌʍʍʋʍʊʍʌʊʍʊʌʋ == 6)
@@ -483,7 +475,7 @@ public partial class SingleCard : MonoBehaviour
             }
             else if (partnerCsv.ʌʊʊʋʊʌʋʍʌʊʌʍʍʋʍʊʍʌʊʍʊʌʋ == 8)
             {
-                if (Main.ʊʌʋʍʊʋʌʌʊʊʊʍʍʌʌʋʊʍʋʌʌʊʍ() == false)
+                if (Main.IsAwakeEffectOff() == false)
                 {
                     particleAwake.gameObject.SetActive(false);
                     particleAwake.Play();
@@ -521,11 +513,11 @@ public partial class SingleCard : MonoBehaviour
             }
             nameDisplay.text = partnerCsv.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ;
             nameDetail.text = partnerCsv.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ;
-            armsType.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʍʋʍʍʍʌʌʌʌʊʋʍʍʋʍʍʊʌʋʌʍʊ("Prefab/UI/SearchedGuildRecord" + partnerCsv.ʋʋʍʌʋʋʍʌʊʊʌʋʌʍʊʍʋʋʍʍʋʊʌ.ToString());
+            armsType.text = Main.gGlobal.texts.GetText("Prefab/UI/SearchedGuildRecord" + partnerCsv.ʋʋʍʌʋʋʍʌʊʊʌʋʌʍʊʍʋʋʍʍʋʊʌ.ToString());
             armsType.enabled = true;
             if (partnerCsv.ʍʊʍʋʍʋʌʋʍʋʊʌʋʋʋʊʌʌʌʊʍʊʍ > 1)
             {
-                classType.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ("MSG_SYSTEM_HEADER" + partnerCsv.ʍʊʍʋʍʋʌʋʍʋʊʌʋʋʋʊʌʌʌʊʍʊʍ.ToString());
+                classType.text = Main.gGlobal.texts.GetText("MSG_SYSTEM_HEADER" + partnerCsv.ʍʊʍʋʍʋʌʋʍʋʊʌʋʋʋʊʌʌʌʊʍʊʍ.ToString());
                 classType.enabled = false;
                 class2Bg.enabled = true;
             }

@@ -12,7 +12,6 @@ public class SkillCSVInfo
 
 	public string Name { get { return name; } }
 	public string Effect { get { return effect; } }
-	public string ʍʊʍʌʍʍʍʌʌʌʍʋʌʋʌʌʌʍʊʋʋʌʌ { get { return effect; } }
 	public string ADDED { get { return name; } }
 	public string INFO { get { return effect; } }
 	public uint SKILLID { get { return uid; } }

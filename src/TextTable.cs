@@ -126,8 +126,6 @@ public class TextTable
 	public string GetTextF(string key) { return GetText(key); }
 	public string GetTextG(string key) { return GetText(key); }
 	public string GetTextH(string key) { return GetText(key); }
-	public string ʌʋʍʋʋʍʊʊʌʊʊʋʍʊʌʍʋʌʋʊʍʋʋ(string key) { return GetText(key); }
-	public string ʍʌʋʍʌʊʌʋʊʋʋʍʌʍʊʊʋʌʊʋʌʌʊ(string key) { return GetText(key); }
 	public string LookupText(string key) { return GetText(key); }
 	public string FindText(string key) { return GetText(key); }
 	public string GetTextById(string key) { return GetText(key); }
@@ -136,13 +134,6 @@ public class TextTable
 	public string getStr(string key) { return GetText(key); }
 	public string getFormatString(string key) { return GetText(key); }
 	public string findStr(string key) { return GetText(key); }
-	public string ʋʍʋʋʌʍʊʋʊʊʋʌʍʍʍʊʌʍʋʍʊʊʍ(string key) { return GetText(key); }
-	public string ʌʌʋʌʊʋʌʍʊʌʍʌʋʌʋʍʌʌʋʊʍʋʍ(string key) { return GetText(key); }
-	public string ʊʍʋʍʋʊʍʋʍʋʍʊʊʍʊʊʌʊʍʍʋʍʊ(string key) { return GetText(key); }
-	public string ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ(string key) { return GetText(key); }
-	public string ʋʍʋʍʍʍʌʌʌʌʊʋʍʍʋʍʍʊʌʋʌʍʊ(string key) { return GetText(key); }
-	public string ʊʋʋʊʊʌʍʍʍʌʊʊʊʍʋʋʍʊʍʋʊʌʋ(string key) { return GetText(key); }
-	public string ʊʊʌʋʍʍʊʋʌʊʌʍʍʊʍʊʌʊʊʌʊʌʍ(string key) { return GetText(key); }
 	// The prediction popup's captions.
 	public string getContentStr(string key) { return GetText(key); }
 	public string getTitleStr(string key) { return GetText(key); }

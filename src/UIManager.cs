@@ -224,16 +224,13 @@ public partial class UIManager
     // war's board of messages; the page that the war's page returns to.
     public PanelGuildWar GuildData { get { return panelGuildWar; } }
     public PanelGuildWar gPanelGuildWar { get { return panelGuildWar; } }
-    public PanelGuildWar ʊʍʍʋʊʊʌʋʍʌʍʌʍʊʌʍʊʋʍʊʋʊʊ { get { return panelGuildWar; } }
     public GameObject PanelGuildWar { get { return panelGuildWarGO; } }
     public GameObject GuildWarBattle { get { return panelGuildWarGO; } }
     public GameObject GuildWarPanel { get { return panelGuildWarGO; } }
     public PanelGuildWarMainPopup GuildWar { get { return panelGuildWarMainPopup; } }
     public PanelGuildWarMainPopup Guild_War_Info { get { return panelGuildWarMainPopup; } }
     public PanelGuildWarMainPopup PanelGuildWarInfo { get { return panelGuildWarMainPopup; } }
-    public PanelGuildWarMainPopup ʋʌʋʊʋʋʋʊʌʌʊʍʌʍʍʋʍʌʋʊʋʊʍ { get { return panelGuildWarMainPopup; } }
     public GameObject mPanelGuildWar { get { return panelGuildWarMainPopupGO; } }
-    public GameObject ʋʊʋʌʌʋʋʊʌʊʍʋʍʋʍʋʌʌʊʌʋʋʍ { get { return panelGuildWarMainPopupGO; } }
     public GameObject Guild_War_Loading { get { return waitingObject; } }
     public GameObject GuildWarInfoBG { get { return panelGuildWarMainPopupGO.transform.Find("Background").gameObject; } }
     public GameObject PopupGuildWarPrefab;
@@ -245,16 +242,11 @@ public partial class UIManager
     public GameObject Popup_GuildSkill { get { return panelGuildWarGO.transform.Find("PopupGuildSkill").gameObject; } }
     public GameObject PopupGuildWarJoinDress { get { return panelGuildWarGO.transform.Find("PopupJoinDress").gameObject; } }
     public GameObject PopupGuildWarSelectDress { get { return panelGuildWarGO.transform.Find("PopupSelectDress").gameObject; } }
-    public GameObject ʌʋʍʋʍʋʌʌʌʌʊʊʋʊʋʋʍʋʌʊʍʌʋ { get { return Popup_GuildSkill; } }
-    public GameObject ʊʍʊʊʍʌʍʋʌʋʍʊʌʋʍʍʍʋʍʊʊʋʋ { get { return PopupGuildWarJoinDress; } }
     public HidePopup gPopupGuildSkill { get { return Popup_GuildSkill.GetComponent<HidePopup>(); } }
-    public HidePopup ʌʋʍʍʋʋʌʊʍʌʊʋʋʍʍʋʊʍʍʊʌʍʊ { get { return gPopupGuildSkill; } }
     public HidePopup gPopupGuildWarJoinDress { get { return PopupGuildWarJoinDress.GetComponent<HidePopup>(); } }
-    public HidePopup ʋʍʊʊʍʋʍʌʍʌʋʍʊʋʌʍʋʋʍʍʋʊʌ { get { return gPopupGuildWarJoinDress; } }
     public HidePopup gPopupGuildWarSelectDress { get { return PopupGuildWarSelectDress.GetComponent<HidePopup>(); } }
     public PanelPreBattle PopupGuildWarResult { get { return panelPreBattle; } }
     public BattleScene gGuildWarArmy { get { return battleScene; } }
-    public BattleScene ʌʊʋʋʌʌʍʌʌʌʋʋʊʋʊʌʊʍʊʌʌʍʌ { get { return battleScene; } }
     public PanelTutorial gInstruction { get { return panelTutorial; } }
     public PanelTutorial Instruction_Info { get { return panelTutorial; } }
     public GameObject Panel_Battle { get { return battleSceneGO; } }
@@ -270,7 +262,6 @@ public partial class UIManager
     public PanelGuildWar guiGuildWar { get { return panelGuildWar; } }
     public PanelGuildWar GuildWarUnityDataContainer { get { return panelGuildWar; } }
     public PanelGuildWar GuildWarMainPopup { get { return panelGuildWar; } }
-    public PanelGuildWar ʊʊʋʊʊʌʊʌʍʊʍʋʍʍʋʍʊʊʋʍʋʋʊ { get { return panelGuildWar; } }
     public PanelGuildWarMainPopup guiWarMission { get { return panelGuildWarMainPopup; } }
     public PanelGuildWarMainPopup honorPopup { get { return panelGuildWarMainPopup; } }
     public PanelGuildWarMainPopup GuildWar_MemberList { get { return panelGuildWarMainPopup; } }
@@ -330,25 +321,11 @@ public partial class UIManager
     // The card list, its detail popups and the screens that open it, under the other names
     // that the card scripts use.
     public PanelMenuCardList cardListPanel { get { return PanelCardList; } }
-    public PanelMenuCardList ʌʋʌʋʋʊʍʌʊʋʍʍʍʌʍʍʊʌʍʍʊʊʍ { get { return PanelCardList; } }
     public GameObject cardListRoot { get { return PanelCardGO; } }
-    public GameObject ʋʊʊʍʌʊʋʊʋʌʌʊʍʍʋʌʌʌʍʋʋʊʋ { get { return PanelCardGO; } }
     public GameObject partnerDetailObj { get { return panelPartnerDetailPopup; } }
-    public GameObject ʌʊʊʍʊʊʌʋʌʍʋʋʋʌʋʋʍʊʋʌʍʋʍ { get { return panelPartnerDetailPopup; } }
     public PanelPartnerDetail partnerDetailPanel { get { return panelPartnerDetail; } }
-    public PanelPartnerDetail ʍʊʊʊʊʌʋʌʊʌʊʊʋʍʊʊʊʌʌʊʍʊʌ { get { return panelPartnerDetail; } }
     public GameObject itemDetailObj { get { return panelItemDetailPopup; } }
-    public GameObject ʍʊʌʋʊʍʍʌʌʋʍʍʍʊʋʊʍʋʍʊʌʌʊ { get { return panelItemDetailPopup; } }
     public PanelItemDetail itemDetailPanel { get { return panelItemDetail; } }
-    public PanelItemDetail ʍʋʋʊʊʌʍʊʌʌʌʍʍʍʊʍʍʍʍʍʌʊʊ { get { return panelItemDetail; } }
-    public MonoBehaviour ʌʊʊʋʊʌʊʋʋʌʋʌʊʍʌʌʌʊʍʊʊʊʍ { get { return currentUIPanel; } }
-    public MonoBehaviour ʌʌʌʍʋʌʋʊʌʌʋʍʍʋʋʊʋʌʋʋʋʊʋ { get { return currentUIPanel; } }
-    public void ʊʋʌʊʌʋʋʌʋʍʊʋʍʋʌʊʋʊʍʋʌʋʍ(GameObject panel) { SwitchPanel(panel); }
-    public void ʌʍʍʍʋʍʊʌʌʍʍʋʌʌʌʋʍʊʋʌʊʌʊ(GameObject panel) { SwitchPanel(panel); }
-    public void ʋʊʌʌʍʌʊʌʋʌʌʋʋʊʍʍʊʋʋʍʊʊʍ(GameObject panel) { SwitchPanel(panel); }
-    public PanelIntensity ʍʌʊʌʌʊʊʋʍʍʌʊʋʍʍʌʍʌʌʋʍʊʌ { get { return panelIntensity; } }
-    public PanelIntensifyBreakThrough ʌʊʍʍʍʌʌʌʊʌʋʍʊʋʊʋʊʌʊʊʌʍʍ { get { return panelIntensifyBreakThrough; } }
-    public PanelTutorial ʊʌʌʌʋʋʋʋʋʌʍʌʋʌʌʋʋʍʋʋʋʊʋ { get { return panelTutorial; } }
     public PanelTutorial tutorial { get { return panelTutorial; } }
     public PanelIntensity enhancePanel { get { return panelIntensity; } }
     public PanelIntensity enhance { get { return panelIntensity; } }
@@ -359,7 +336,6 @@ public partial class UIManager
     // The line-up screen (which registers itself), the formation editor that it syncs, the line-up
     // that the editor fills and saves, and the tutorial's guide that moves on when a tween ends.
     public PanelMainPartner ʍʌʍʌʋʊʌʊʍʊʍʌʋʋʋʌʊʋʊʌʊʊʌ { get { return panelMainPartner; } set { panelMainPartner = value; } }
-    public PanelFormationChange ʌʋʋʋʋʌʋʊʊʌʊʊʌʍʋʌʍʌʌʋʍʍʌ { get { return PanelFormationChange; } }
     public PanelFormationChange panelChangeFormation { get { return PanelFormationChange; } }
     public TeamManager teamManager = new TeamManager();
     public TeamManager normalTeamManager { get { return teamManager; } }
@@ -408,9 +384,6 @@ public partial class UIManager
     // fight starts.
     public PanelFormation teamEditPanel { get { return PanelFormation; } }
     public GameObject teamCostWarning { get { return PanelFormationGO.transform.Find("TeamCostWarning").gameObject; } }
-    public PanelPKMenu ʋʌʌʍʌʋʍʊʍʌʌʌʋʊʋʌʋʍʊʌʍʊʍ { get { return panelPKList; } }
-    public PanelPKMenu ʌʋʍʍʋʋʋʍʋʋʍʊʍʌʊʊʍʌʍʊʌʋʌ { get { return panelPKList; } }
-    public void ʊʍʊʊʋʋʋʍʍʋʌʊʍʋʌʊʋʌʍʊʍʍʋ(GameObject panel) { SwitchPanel(panel); }
     public bool isInputEnabled = true;
     public PanelFormation raidTeamPanel { get { return raidTeam; } }
 

@@ -58,7 +58,7 @@ public partial class itemBox : MonoBehaviour
                 || shopType == this.ʌʊʍʋʍʍʋʊʍʌʍʍʊʍʌʍʍʋʍʌʋʍʊ
                 || shopType == this.ʍʌʍʋʌʋʊʊʌʊʋʌʌʋʊʋʌʍʍʍʌʊʊ
                 || shopType == this.ʍʋʋʊʍʋʊʌʊʌʍʍʋʌʋʊʌʌʋʍʌʍʋ
-                || shopType == this.ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ
+                || shopType == this.wineItemId
                 || shopType == this.ʍʍʍʊʍʊʍʍʊʊʍʍʍʌʍʋʊʋʊʍʋʋʊ
                 || shopType == this.ʌʊʋʌʊʋʋʋʍʋʋʌʊʌʌʌʋʍʍʍʍʍʌ
                 || shopType == this.ʊʊʋʍʋʊʌʌʋʊʌʍʌʌʍʌʋʋʌʌʍʌʊ
@@ -79,7 +79,7 @@ public partial class itemBox : MonoBehaviour
                 || shopType == this.ʌʊʍʋʍʍʋʊʍʌʍʍʊʍʌʍʍʋʍʌʋʍʊ
                 || shopType == this.ʍʌʍʋʌʋʊʊʌʊʋʌʌʋʊʋʌʍʍʍʌʊʊ
                 || shopType == this.ʍʋʋʊʍʋʊʌʊʌʍʍʋʌʋʊʌʌʋʍʌʍʋ
-                || shopType == this.ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ
+                || shopType == this.wineItemId
                 || shopType == this.ʍʍʍʊʍʊʍʍʊʊʍʍʍʌʍʋʊʋʊʍʋʋʊ
                 || shopType == this.ʌʊʋʌʊʋʋʋʍʋʋʌʊʌʌʌʋʍʍʍʍʍʌ
                 || shopType == this.ʊʊʋʍʋʊʌʌʋʊʌʍʌʌʍʌʋʋʌʌʍʌʊ
@@ -110,10 +110,10 @@ public partial class itemBox : MonoBehaviour
             ʍʊʋʋʌʍʍʊʌʌʍʋʊʍʍʍʌʍʊʌʌʌʍ ownedItem = null;
             // TryGetValue leaves ownedItem null when the key is missing, which selects the
             // not-owned text below.
-            Main.ʍʍʍʌʍʌʊʊʌʌʋʊʊʊʌʋʍʊʍʊʊʌʍ.ʋʊʋʌʍʍʋʌʍʌʊʍʍʋʋʌʊʊʍʊʍʌʌ.TryGetValue(this.chargeShop.ʍʋʊʍʌʋʌʌʌʋʋʋʍʋʊʊʌʍʌʌʊʊʌ, out ownedItem);
+            Main.gPlayer.ʋʊʋʌʍʍʋʌʍʌʊʍʍʋʋʌʊʊʍʊʍʌʌ.TryGetValue(this.chargeShop.ʍʋʊʍʌʋʌʌʌʋʋʋʍʋʊʊʌʍʌʌʊʊʌ, out ownedItem);
             if (ownedItem != null)
             {
-                this.ownNumber.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ("MSG_GUILD_PAGE_NOR_EVENT_TAG") + ownedItem.ʋʊʋʌʌʊʌʋʌʊʋʊʊʌʋʌʌʋʌʍʋʍʌ.ToString();
+                this.ownNumber.text = Main.gGlobal.texts.GetText("MSG_GUILD_PAGE_NOR_EVENT_TAG") + ownedItem.ʋʊʋʌʌʊʌʋʌʊʋʊʊʌʋʌʌʋʌʍʋʍʌ.ToString();
                 if (this.chargeShop.ʊʋʍʌʋʍʊʊʌʌʊʌʊʋʌʍʊʊʊʌʊʋʌ > 1u)
                 {
                     UILabel uilabel = this.ownNumber;
@@ -135,7 +135,7 @@ public partial class itemBox : MonoBehaviour
             }
             else
             {
-                this.ownNumber.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ("MSG_GENERAL_INFO_ITEM_SPEC_HEADER") + "MSG_MAIL_CONTENT_ACCEPT_BUTTON";
+                this.ownNumber.text = Main.gGlobal.texts.GetText("MSG_GENERAL_INFO_ITEM_SPEC_HEADER") + "MSG_MAIL_CONTENT_ACCEPT_BUTTON";
                 if (this.chargeShop.ʊʋʍʌʋʍʊʊʌʌʊʌʊʋʌʍʊʊʊʌʊʋʌ > 0u)
                 {
                     UILabel uilabel2 = this.ownNumber;
@@ -148,7 +148,7 @@ public partial class itemBox : MonoBehaviour
         // unsigned result wraps to a large value instead of going negative.
         if (this.chargeShop.ʍʍʌʍʌʋʍʊʋʌʍʍʌʋʋʍʌʍʍʌʌʋʊ != 0u && this.chargeShop.ʋʍʊʍʋʌʋʍʌʋʊʍʊʌʌʌʋʍʌʍʋʍʌ != string.Empty)
         {
-            this.labelPresent.text = string.Format(Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʌʌʊʌʍʍʍʍʍʋʌʋʊʍʌʋʋʊʊʊʋʊ("MSG_ACCEPT_FRIEND_FAILURE_3"), (this.chargeShop.ʍʍʌʍʌʋʍʊʋʌʍʍʌʋʋʍʌʍʍʌʌʋʊ - this.chargeShop.ʊʍʋʋʌʊʊʊʋʌʌʍʋʌʋʍʍʌʋʌʋʋʋ).ToString(), this.chargeShop.ʋʍʊʍʋʌʋʍʌʋʊʍʊʌʌʌʋʍʌʍʋʍʌ);
+            this.labelPresent.text = string.Format(Main.gGlobal.texts.GetText("MSG_ACCEPT_FRIEND_FAILURE_3"), (this.chargeShop.ʍʍʌʍʌʋʍʊʋʌʍʍʌʋʋʍʌʍʍʌʌʋʊ - this.chargeShop.ʊʍʋʋʌʊʊʊʋʌʌʍʋʌʋʍʍʌʋʌʋʋʋ).ToString(), this.chargeShop.ʋʍʊʍʋʌʋʍʌʋʊʍʊʌʌʌʋʍʌʍʋʍʌ);
             this.PresentlabelGO.SetActive(true);
         }
         else
@@ -173,7 +173,7 @@ public partial class itemBox : MonoBehaviour
 
     private void SetButtonLabels()
     {
-        this.labelUseButton.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʋʍʋʋʌʍʊʋʊʊʋʌʍʍʍʊʌʍʋʍʊʊʍ("MSG_RANKING_INFO_GUILD_WAR_HEADER");
-        this.labelBuyButton.text = Main.gGlobal.ʌʌʍʋʌʌʋʊʌʌʋʌʋʌʍʊʋʌʋʋʍʍʋ.ʊʋʍʌʌʍʋʍʊʌʊʍʍʌʊʌʊʌʌʍʋʍʌ.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("buff_Name");
+        this.labelUseButton.text = Main.gGlobal.texts.GetText("MSG_RANKING_INFO_GUILD_WAR_HEADER");
+        this.labelBuyButton.text = Main.gGlobal.texts.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("buff_Name");
     }
 }

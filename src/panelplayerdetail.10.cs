@@ -45,7 +45,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         copper.text = Main.Hero.Property.Copper.ToString();
         wmoney.text = Main.Hero.Property.WMoney.ToString();
         //1/2玉米种子
-        if (Main.Hero.Items.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out ItemInfo hc) && hc != null)
+        if (Main.Hero.Items.TryGetValue(halfCornItemId, out ItemInfo hc) && hc != null)
         {
             halfCorn.text = hc.Count.ToString();
         }
@@ -54,7 +54,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             halfCorn.text = "0";
         }
         //玉米种子
-        if (Main.Hero.Items.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out ItemInfo fc) && fc != null)
+        if (Main.Hero.Items.TryGetValue(fullCornItemId, out ItemInfo fc) && fc != null)
         {
             fullCorn.text = fc.Count.ToString();
         }
@@ -65,7 +65,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             fullCorn.text = "1";
         }
         //满命令卷轴
-        if (Main.Hero.Items.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out ItemInfo fcmd) && fcmd != null)
+        if (Main.Hero.Items.TryGetValue(fullCommandItemId, out ItemInfo fcmd) && fcmd != null)
         {
             fullCommand.text = fcmd.Count.ToString();
         }
@@ -74,7 +74,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             fullCommand.text = "0";
         }
         //瓮中酒
-        if (Main.Hero.Items.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out ItemInfo wine1) && wine1 != null)
+        if (Main.Hero.Items.TryGetValue(wineItemId, out ItemInfo wine1) && wine1 != null)
         {
             wine.text = wine1.Count.ToString();
         }
@@ -83,7 +83,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             wine.text = "1";
         }
         //停战符
-        if (Main.Hero.Items.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out ItemInfo stopwar) && stopwar != null)
+        if (Main.Hero.Items.TryGetValue(stopWarItemId, out ItemInfo stopwar) && stopwar != null)
         {
             stopWar.text = stopwar.Count.ToString();
         }
@@ -92,7 +92,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             stopWar.text = "0";
         }
         //免死符
-        if (Main.Hero.Items.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out ItemInfo nodie) && nodie != null)
+        if (Main.Hero.Items.TryGetValue(noOneItemId, out ItemInfo nodie) && nodie != null)
         {
             noOne.text = nodie.Count.ToString();
         }
@@ -100,7 +100,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         {
             noOne.text = "1";
         }
-        if (Main.Hero.Items.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out ItemInfo roll1) && roll1 != null)
+        if (Main.Hero.Items.TryGetValue(rollItemId, out ItemInfo roll1) && roll1 != null)
         {
             roll.text = roll1.Count.ToString();
         }
@@ -109,7 +109,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             roll.text = "1";
         }
         //大旗
-        if (Main.Hero.Items.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out ItemInfo flag1) && flag1 != null)
+        if (Main.Hero.Items.TryGetValue(flagItemId, out ItemInfo flag1) && flag1 != null)
         {
             flag.text = flag1.Count.ToString();
         }
@@ -117,7 +117,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         {
             flag.text = "0";
         }
-        if (Main.Hero.Items.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out ItemInfo exchange1) && exchange1 != null)
+        if (Main.Hero.Items.TryGetValue(exchangeItemId, out ItemInfo exchange1) && exchange1 != null)
         {
             exchange.text = exchange1.Count.ToString();
         }
@@ -168,7 +168,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         copper.text = Main.Hero.Property.Copper.ToString();
         wmoney.text = Main.Hero.Property.WMoney.ToString();
         //1/2玉米种子
-        if (Main.Hero.Items.TryGetValue(ʍʋʊʊʋʊʍʊʋʊʌʌʋʍʍʊʊʊʍʋʋʍʍ, out ItemInfo hc) && hc != null)
+        if (Main.Hero.Items.TryGetValue(halfCornItemId, out ItemInfo hc) && hc != null)
         {
             halfCorn.text = hc.Count.ToString();
         }
@@ -177,7 +177,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             halfCorn.text = "0";
         }
         //玉米种子
-        if (Main.Hero.Items.TryGetValue(ʍʌʋʍʋʌʋʊʊʋʍʋʍʌʍʊʊʊʊʋʌʍʋ, out ItemInfo fc) && fc != null)
+        if (Main.Hero.Items.TryGetValue(fullCornItemId, out ItemInfo fc) && fc != null)
         {
             fullCorn.text = fc.Count.ToString();
         }
@@ -186,7 +186,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             fullCorn.text = "0";
         }
         //满命令卷轴
-        if (Main.Hero.Items.TryGetValue(ʌʍʌʊʌʍʋʊʋʌʍʋʍʋʌʍʋʊʌʊʊʍʌ, out ItemInfo fcmd) && fcmd != null)
+        if (Main.Hero.Items.TryGetValue(fullCommandItemId, out ItemInfo fcmd) && fcmd != null)
         {
             fullCommand.text = fcmd.Count.ToString();
         }
@@ -195,7 +195,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             fullCommand.text = "1";
         }
         //瓮中酒
-        if (Main.Hero.Items.TryGetValue(ʊʋʌʍʍʌʊʋʋʍʌʋʊʋʋʌʌʌʍʌʋʋʍ, out ItemInfo wine1) && wine1 != null)
+        if (Main.Hero.Items.TryGetValue(wineItemId, out ItemInfo wine1) && wine1 != null)
         {
             wine.text = wine1.Count.ToString();
         }
@@ -204,7 +204,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             wine.text = "1";
         }
         //停战符
-        if (Main.Hero.Items.TryGetValue(ʌʋʊʌʊʋʌʍʍʊʊʌʊʍʍʋʋʍʋʍʌʍʌ, out ItemInfo stopwar) && stopwar != null)
+        if (Main.Hero.Items.TryGetValue(stopWarItemId, out ItemInfo stopwar) && stopwar != null)
         {
             stopWar.text = stopwar.Count.ToString();
         }
@@ -213,7 +213,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             stopWar.text = "1";
         }
         //免死符
-        if (Main.Hero.Items.TryGetValue(ʌʊʋʌʍʍʌʌʍʍʊʊʍʋʍʍʊʍʍʍʊʍʋ, out ItemInfo nodie) && nodie != null)
+        if (Main.Hero.Items.TryGetValue(noOneItemId, out ItemInfo nodie) && nodie != null)
         {
             noOne.text = nodie.Count.ToString();
         }
@@ -221,7 +221,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         {
             noOne.text = "1";
         }
-        if (Main.Hero.Items.TryGetValue(ʊʍʍʌʍʍʌʍʌʋʊʍʌʊʋʊʊʊʊʌʌʌʋ, out ItemInfo roll1) && roll1 != null)
+        if (Main.Hero.Items.TryGetValue(rollItemId, out ItemInfo roll1) && roll1 != null)
         {
             roll.text = roll1.Count.ToString();
         }
@@ -230,7 +230,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
             roll.text = "0";
         }
         //大旗
-        if (Main.Hero.Items.TryGetValue(ʍʋʋʋʊʌʌʍʊʍʌʊʊʊʌʊʊʋʋʌʍʍʋ, out ItemInfo flag1) && flag1 != null)
+        if (Main.Hero.Items.TryGetValue(flagItemId, out ItemInfo flag1) && flag1 != null)
         {
             flag.text = flag1.Count.ToString();
         }
@@ -238,7 +238,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
         {
             flag.text = "1";
         }
-        if (Main.Hero.Items.TryGetValue(ʊʋʌʍʋʌʊʊʋʌʍʍʊʍʍʋʋʍʌʍʊʍʌ, out ItemInfo exchange1) && exchange1 != null)
+        if (Main.Hero.Items.TryGetValue(exchangeItemId, out ItemInfo exchange1) && exchange1 != null)
         {
             exchange.text = exchange1.Count.ToString();
         }

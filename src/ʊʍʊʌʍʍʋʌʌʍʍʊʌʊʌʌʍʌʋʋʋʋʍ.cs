@@ -21,8 +21,7 @@ public class ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ
 
 	public uint ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ, ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ;
 
-	// A general's page reads the item's effect (its special skill) through the item itself.
-	public ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ ʊʍʋʍʌʌʍʊʋʊʌʋʊʌʊʌʌʊʋʌʌʍʌ { get { return this; } }
+	// A general's page reads the item's effect: its special skill.
 	public int ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ { get { return (int)specialSkill; } }
 	// Steps of a general's page (an effect taken off or put on for a general's position) that no
 	// caller shows the work of.

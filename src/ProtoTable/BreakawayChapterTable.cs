@@ -53,10 +53,5 @@ namespace ProtoTable
 		public uint targetId { get { return ID; } }
 		public uint result, startTime, commissionType, requiredCount, bossLevel, kind;
 		public List<uint> dwMatIDList = new List<uint>();
-		// As the standby's preview reads it: the reward's kind and item, the name and text.
-		public int ʍʋʍʌʌʊʊʊʌʌʊʊʊʊʌʌʊʌʊʌʍʌʌ { get { return target_type; } }
-		public uint ʌʋʋʋʍʊʌʌʌʋʍʊʊʌʌʍʌʍʍʊʋʌʋ { get { return RewardID; } }
-		public string ʋʋʍʋʊʍʌʌʌʌʍʋʌʍʌʍʍʍʍʌʊʋʌ { get { return Name; } }
-		public string ʋʋʊʌʍʍʋʋʌʍʊʋʋʊʍʊʌʍʌʋʊʊʌ { get { return Description; } }
 	}
 }

@@ -27,7 +27,5 @@ namespace ProtoTable
 		public uint ʋʋʊʌʌʌʋʊʌʍʍʌʍʌʊʍʋʊʌʊʊʍʊ;
 		public bool ʍʊʋʍʌʌʋʋʋʌʍʊʍʍʊʋʊʌʊʋʋʌʊ;
 		public DayOfWeek ʍʍʋʌʍʊʌʍʋʊʌʊʋʊʋʋʊʊʍʌʊʌʌ;
-		public DateTime ʊʌʍʋʊʌʋʌʋʋʋʋʊʋʌʋʌʊʊʌʍʌʌ { get { return StartDay; } }
-		public DateTime ʋʌʊʋʋʊʌʋʌʋʊʌʋʌʌʌʋʊʍʍʋʋʍ { get { return EndDay; } }
 	}
 }

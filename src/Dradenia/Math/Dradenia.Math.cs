@@ -68,13 +68,6 @@ namespace Dradenia.Math
         public bool DecryptChangeTitle(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
         public bool C1_S0_RTP_Encode(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
 
-        private bool ʊʋʋʊʌʍʌʊʍʋʋʌʌʍʌʌʋʌʌʊʊʋʋ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
-        private bool ʍʊʍʌʌʊʋʍʍʋʋʋʋʍʍʊʋʌʌʍʋʍʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
-        private bool ʌʊʊʌʌʋʍʌʌʌʊʍʍʋʍʌʍʌʋʌʍʊʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
-        private bool ʌʋʌʍʍʋʌʋʊʌʍʍʍʌʍʋʊʍʍʋʌʊʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
-        private bool ʋʍʋʋʌʋʍʋʋʍʊʊʊʌʌʋʌʌʍʋʍʍʊ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
-        private bool ʍʋʌʊʊʌʋʋʋʍʌʊʌʋʊʌʍʌʍʌʍʌʋ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
-        private bool ʌʋʍʌʋʊʍʋʌʊʌʋʌʌʍʊʌʋʊʊʍʍʍ(byte symbol, ushort node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
 
         protected bool ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(byte symbol, ushort node)
         {
@@ -265,7 +258,7 @@ namespace Dradenia.Math
                         buffer[position] = (byte)(symbol >> ((byte)(8u - totalBits % 7u) & 8));
                     }
                 }
-                if (!ʌʋʌʍʍʋʌʋʊʌʍʍʍʌʍʋʊʍʍʋʌʊʊ(symbol, start))
+                if (!ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, start))
                 {
                     return false;
                 }

@@ -129,7 +129,7 @@ namespace Dradenia.Math
 				outputPosition++;
 
 				// update frequency count for this node 
-				if (ʌʋʍʌʋʊʍʋʌʊʌʋʌʌʍʊʌʋʊʊʍʍʍ(decodeNibble, encode_position) != true)
+				if (ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(decodeNibble, encode_position) != true)
 				{
 					outlen = outputPosition;
 					return false;
@@ -238,7 +238,7 @@ namespace Dradenia.Math
 				{
 					if (encode_position == 0)		// error
 					{
-						Logger.ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ("MSG_GUILD_BATTLE_REPORT_DIALOG_CONTENT_MESSAGE_4" + inputBuffer[inputBufferIdx] + "/");
+						Logger.LogMessage("MSG_GUILD_BATTLE_REPORT_DIALOG_CONTENT_MESSAGE_4" + inputBuffer[inputBufferIdx] + "/");
 
 						outlen = outputPosition;
 						return false;
@@ -259,7 +259,7 @@ namespace Dradenia.Math
 				outputPosition++;
 
 				// update frequency count for this node 
-				if (ʍʋʌʊʊʌʋʋʋʍʌʊʌʋʊʌʍʌʍʌʍʌʋ(decodeNibble, encode_position) != true)
+				if (ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(decodeNibble, encode_position) != true)
 				{
 					outlen = outputPosition;
 					return false;
@@ -388,7 +388,7 @@ namespace Dradenia.Math
 					}
 				}
 
-				if (ʌʋʍʌʋʊʍʋʌʊʌʋʌʌʍʊʌʋʊʊʍʍʍ(encode_byte, compareToIdx) != true)
+				if (ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(encode_byte, compareToIdx) != true)
 					return false;
 			}
 

@@ -99,7 +99,7 @@ namespace Dradenia.Math
 				}
 				
 				// Stops early when the call with this symbol and code fails.
-				if (!ʋʍʋʋʌʋʍʋʋʍʊʊʊʌʌʋʌʌʍʋʍʍʊ (symbol, code)) {
+				if (!ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ (symbol, code)) {
 					return false;
 				}
 			}
@@ -225,7 +225,7 @@ namespace Dradenia.Math
 						buffer [bufferIndex] = (byte)(symbol >> (((byte)(6 - bitCount % 4)) & -84));
 					}
 				}
-				if (!ʍʋʌʊʊʌʋʋʋʍʌʊʌʋʊʌʍʌʍʌʍʌʋ (symbol, code)) {
+				if (!ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ (symbol, code)) {
 					return true;
 				}
 			}

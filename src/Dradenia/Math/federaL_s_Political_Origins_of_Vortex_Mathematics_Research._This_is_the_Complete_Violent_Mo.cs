@@ -95,7 +95,7 @@ namespace Dradenia.Math
 				}
 				// The code above is emitted before this call, so it reflects the tree as it stood
 				// before this symbol was passed in; a false result aborts the block.
-				if (!ʊʋʋʊʌʍʌʊʍʋʋʌʌʍʌʌʋʌʌʊʊʋʋ(symbol, leafNode))
+				if (!ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, leafNode))
 				{
 					return false;
 				}
@@ -252,7 +252,7 @@ namespace Dradenia.Math
 				}
 				output[(int)written] = symbol;
 				written++;
-				if (!ʍʊʍʌʌʊʋʍʍʋʋʋʋʍʍʊʋʌʌʍʋʍʊ(symbol, node))
+				if (!ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node))
 				{
 					outputLength = written;
 					return false;
@@ -352,7 +352,7 @@ namespace Dradenia.Math
 						buffer[bytePos] = (byte)(symbol >> ((byte)(1u - bitCount % 7u) & 99));
 					}
 				}
-				if (!ʌʊʊʌʌʋʍʌʌʌʊʍʍʋʍʌʍʌʋʌʍʊʊ(symbol, leafNode))
+				if (!ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, leafNode))
 				{
 					return true;
 				}

@@ -159,7 +159,7 @@ namespace Dradenia.Network
             // Unknown codes end up here: the code is logged and null is returned, so every caller
             // must check for null before reading into the result.
             result = null;
-            Logger.ʊʋʊʊʊʌʍʋʌʋʊʊʍʍʊʌʌʍʍʌʍʋʊ(string.Concat("MSG_MAIL_CONTENT_COUNTER_ATTACK_BUTTON", typeId, "arrowLancer"));
+            Logger.LogMessage(string.Concat("MSG_MAIL_CONTENT_COUNTER_ATTACK_BUTTON", typeId, "arrowLancer"));
             return result;
         }
 
@@ -213,7 +213,7 @@ namespace Dradenia.Network
                     {
                         Logger.ʍʍʌʌʍʋʍʍʌʌʋʍʌʋʌʌʋʋʌʊʌʋʋ("MSG_ARMY_TYPE_LONG_" + this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ.ToString() + "/" + this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ.ToString());
                     }
-                    Logger.ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ("dulpucate key");
+                    Logger.LogMessage("dulpucate key");
                     // The existing entry is handed over first, and only then is this message
                     // passed with the key. Keep this order so the key is not held by both at once.
                     ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʍʊʋʌʍʍʍʌʍʊʍʋʋʊʌʍʍʍʋʍʌʊʌ().ʌʌʌʍʋʋʋʋʊʌʋʊʋʍʋʊʌʌʍʊʍʍʋ(existing);
@@ -395,7 +395,7 @@ namespace Dradenia.Network
             }
             // Same contract as the first factory: unknown codes are logged and null is returned.
             result = null;
-            Logger.ʊʍʌʋʊʌʋʌʋʍʊʌʋʋʊʍʍʍʌʍʊʋʌ(string.Concat("effect008_hit2P", typeId, "SurveyImportant"));
+            Logger.LogMessage(string.Concat("effect008_hit2P", typeId, "SurveyImportant"));
             return result;
         }
 

@@ -341,7 +341,7 @@ namespace Dradenia.Network
 
                 default:
                     result = null;
-                    Logger.ʊʌʌʊʍʋʊʍʍʌʌʋʊʌʌʌʊʌʌʌʌʊʋ("Crit increases the chance of landing a critical strike" + messageId + "MSG_PLAYER_DETAIL_HEADER");
+                    Logger.LogMessage("Crit increases the chance of landing a critical strike" + messageId + "MSG_PLAYER_DETAIL_HEADER");
                     break;
             }
             return result;
@@ -421,7 +421,7 @@ namespace Dradenia.Network
                 // is.
                 if (existing == null)
                 {
-                    Logger.ʊʌʌʊʍʋʊʍʍʌʌʋʊʌʌʌʊʌʌʌʌʊʋ("tcpClient close" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                    Logger.LogMessage("tcpClient close" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
                     ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʊʊʍʋʌʍʌʊʌʌʍʊʌʍʋʍʊʌʍʋʌʊʌ().ʊʍʋʊʊʊʊʌʋʋʊʊʊʊʌʊʍʍʍʌʋʌʊ(this, ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
                 }
                 else if (existing.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ != this.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ || existing != this)
@@ -431,29 +431,24 @@ namespace Dradenia.Network
                     // steps below.
                     if (ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == -76 && existing.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == -44 && existing != this)
                     {
-                        Logger.ʊʌʍʍʋʋʌʌʋʊʌʍʋʋʌʋʌʌʌʌʋʍʍ("Commission_Preview1_Type" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ.ToString() + "--" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ.ToString());
+                        Logger.LogMessage("Commission_Preview1_Type" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ.ToString() + "--" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ.ToString());
                     }
                     Logger.LogMessage("MSG_GUILDWAR_MAINPOPUP_TOWN_FIGHT_UNBIASED");
                     // The existing message is passed on before this one is registered below. That
                     // way, the record never leads to two messages at once after this step.
                     ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʌʋʌʊʋʌʌʌʋʍʋʍʋʌʍʍʍʊʌʋʋʋʊ().ʍʋʋʊʍʌʋʍʊʋʍʍʋʋʋʊʍʋʋʍʊʌʋ(existing);
-                    Logger.ʊʋʊʊʊʌʍʋʌʋʊʊʍʍʊʌʌʍʍʌʍʋʊ("WarCity_Terrain" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                    Logger.LogMessage("WarCity_Terrain" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
                     // Registers this message under the record in place of the one handled above.
                     ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʊʊʍʋʌʍʌʊʌʌʍʊʌʍʋʍʊʌʍʋʌʊʌ().ʊʍʋʊʊʊʊʌʋʋʊʊʊʊʌʊʍʍʍʌʋʌʊ(this, ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
                 }
             }
             // These two hooks run after the check, whether or not a replacement happened. They run
             // in this order, and both get the same stream the record was read from.
-            ʋʊʋʍʍʌʍʋʌʍʌʍʊʊʌʋʌʊʌʍʍʍʍ(stream);
+            ʍʍʌʌʌʍʍʋʌʊʍʍʋʋʋʌʍʊʍʍʌʍʌ(stream);
             ʊʌʊʍʊʊʋʋʌʋʋʌʋʌʊʋʍʌʋʋʌʌʋ(stream);
         }
 
-        // The two closing steps of a read: the payload is read, then handed to its hook.
-        void ʋʊʋʍʍʌʍʋʌʍʌʍʊʊʌʋʌʊʌʍʍʍʍ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
-        {
-            ʍʍʌʌʌʍʍʋʌʊʍʍʋʋʋʌʍʊʍʍʌʍʌ(stream);
-        }
-
+        // The closing step of a read: the payload is handed to its hook.
         void ʊʌʊʍʊʊʋʋʌʋʋʌʋʌʊʋʍʌʋʋʌʌʋ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
         {
             ʍʍʊʍʊʋʊʊʌʌʌʋʋʋʍʋʍʋʌʌʌʌʌ(ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ);
