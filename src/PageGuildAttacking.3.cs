@@ -8,10 +8,10 @@ public partial class PageGuildAttacking : MonoBehaviour
 	public GameObject dragGO, gridElementsGO;
 	public UIGrid gridElements;
 	// Whether the list's first scroll state is kept, that state, and the list's rows.
-	bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ;
-	Vector3 ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-	Vector4 ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
-	List<OneStronghold> ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ = new List<OneStronghold>();
+	bool scrollStateKept;
+	Vector3 dragStartPosition;
+	Vector4 dragStartClipRange;
+	List<OneStronghold> strongholdRows = new List<OneStronghold>();
 
 	// The page shows the strongholds, the attack and defend points and the time to the war.
 	void OnEnable()
@@ -50,12 +50,12 @@ public partial class PageGuildAttacking : MonoBehaviour
 	{
 		// Only the first build saves the drag panel's position and clip range, so every later
 		// rebuild scrolls back to that same starting view.
-		if (!ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if (!scrollStateKept)
 		{
-			ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ = dragGO.transform.localPosition;
-			ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ = dragGO.GetComponent<UIPanel> ().clipRange;
+			dragStartPosition = dragGO.transform.localPosition;
+			dragStartClipRange = dragGO.GetComponent<UIPanel> ().clipRange;
 
-			ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = true;
+			scrollStateKept = true;
 		}
 
 		GUITool.DestroyChildren(gridElements.transform);
@@ -64,7 +64,7 @@ public partial class PageGuildAttacking : MonoBehaviour
 		gridElements.transform.DetachChildren ();
 		gridElements.Reposition ();
 
-		ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ.Clear();
+		strongholdRows.Clear();
 
 		int startmo_id= 0;
 		// Slot 0 is not listed; entries cover slots 1 through m_iMaxOccupyCount - 1.
@@ -72,12 +72,12 @@ public partial class PageGuildAttacking : MonoBehaviour
 		{
 			OneStronghold entry = OneStronghold.Create (gridElementsGO);
 			entry.init (0, i + startmo_id, Main.gGlobal.m_Luach.m_TextTable.GetText ("MSG_GUILDWAR_ANIM_SLOT_" + (i + startmo_id).ToString()), StrongHolds.m_u32SlotPoint [i]);
-			ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ.Add (entry);
+			strongholdRows.Add (entry);
 		}
 
 		// Restore after adding entries so the new list opens at the saved scroll position.
-		dragGO.transform.localPosition = ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-		dragGO.GetComponent<UIPanel> ().clipRange = ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+		dragGO.transform.localPosition = dragStartPosition;
+		dragGO.GetComponent<UIPanel> ().clipRange = dragStartClipRange;
 		gridElements.Reposition ();
 	}
 
@@ -98,30 +98,30 @@ public partial class PageGuildAttacking : MonoBehaviour
 
 	void BuildList_Stronghold_Enchant()
 	{
-		if (!ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if (!scrollStateKept)
 		{
-			ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ = dragGO.transform.localPosition;
-			ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ = dragGO.GetComponent<UIPanel> ().clipRange;
+			dragStartPosition = dragGO.transform.localPosition;
+			dragStartClipRange = dragGO.GetComponent<UIPanel> ().clipRange;
 
-			ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = true;
+			scrollStateKept = true;
 		}
 
 		GUITool.DestroyChildrenImmediate(gridElements.transform);
 		gridElements.transform.DetachChildren ();
 		gridElements.Reposition ();
 
-		ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ.Clear();
+		strongholdRows.Clear();
 
 		int startmo_id= 0;
 		for (int i = 1; i < StrongHolds.m_iMaxOccupyCount; ++i)
 		{
 			OneStronghold entry = OneStronghold.Create (gridElementsGO);
 			entry.SetOwnerShip (0, i + 1 + startmo_id, Main.gGlobal.m_Luach.m_TextTable.GetString ("MSG_ENCHANT_COST" + (i + 1 + startmo_id).ToString()), StrongHolds.m_u32SlotPoint [i]);
-			ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ.Add (entry);
+			strongholdRows.Add (entry);
 		}
 
-		dragGO.transform.localPosition = ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-		dragGO.GetComponent<UIPanel> ().clipRange = ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+		dragGO.transform.localPosition = dragStartPosition;
+		dragGO.GetComponent<UIPanel> ().clipRange = dragStartClipRange;
 		gridElements.Reposition ();
 	}
 
@@ -156,19 +156,19 @@ public partial class PageGuildAttacking : MonoBehaviour
 
 	void BuildList_Normal_Attack_Defend_Ratio()
 	{
-		if (!ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if (!scrollStateKept)
 		{
-			ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ = dragGO.transform.localPosition;
-			ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ = dragGO.GetComponent<UIPanel> ().clipRange;
+			dragStartPosition = dragGO.transform.localPosition;
+			dragStartClipRange = dragGO.GetComponent<UIPanel> ().clipRange;
 
-			ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = true;
+			scrollStateKept = true;
 		}
 
 		GUITool.ClearChildren(gridElements.transform);
 		gridElements.transform.DetachChildren ();
 		gridElements.Reposition ();
 
-		ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ.Clear();
+		strongholdRows.Clear();
 
 		int startmo_id= 0;
 		// Unlike the other lists, this one includes slot 0, and its text keys are numbered from 1.
@@ -176,11 +176,11 @@ public partial class PageGuildAttacking : MonoBehaviour
 		{
 			OneStronghold entry = OneStronghold.Create (gridElementsGO);
 			entry.SetOwnerShip (0, i + startmo_id, Main.gGlobal.m_Luach.m_TextTable.GetString ("MSG_TOURNAMENT_NEXT_BATTLE_TIME_" + (i + 1).ToString()), StrongHolds.m_u32SlotPoint [i]);
-			ʋʌʍʋʊʋʋʊʊʋʋʋʋʍʊʋʊʋʌʊʍʊʍ.Add (entry);
+			strongholdRows.Add (entry);
 		}
 
-		dragGO.transform.localPosition = ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-		dragGO.GetComponent<UIPanel> ().clipRange = ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+		dragGO.transform.localPosition = dragStartPosition;
+		dragGO.GetComponent<UIPanel> ().clipRange = dragStartClipRange;
 		gridElements.Reposition ();
 	}
 

@@ -65,7 +65,7 @@ public partial class PageGuildAttacking : MonoBehaviour
 	{
 		// Initialize runs whenever this flag is false, before any name, score or stronghold is
 		// written.
-		if (!this.ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if (!this.scrollStateKept)
 		{
 			this.Initialize();
 		}

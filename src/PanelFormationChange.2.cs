@@ -19,8 +19,8 @@ public partial class PanelFormationChange : MonoBehaviour
 	/// </summary>
 	public void Open(uint depth, PanelFormationChange.TYPE type)
 	{
-		this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ = type;
-		if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.NORMAL)
+		this.formationMode = type;
+		if (this.formationMode == PanelFormationChange.TYPE.NORMAL)
 		{
 			this.buttonNormalConfirmGO.SetActive(true);
 			this.buttonNormalResetGO.SetActive(false);
@@ -29,7 +29,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			this.buttonPvPConfirmGO.SetActive(true);
 			this.buttonPvPResetGO.SetActive(true);
 		}
-		else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.TOURNAMENT)
+		else if (this.formationMode == PanelFormationChange.TYPE.TOURNAMENT)
 		{
 			this.buttonNormalConfirmGO.SetActive(true);
 			this.buttonNormalResetGO.SetActive(false);
@@ -38,7 +38,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			this.buttonPvPConfirmGO.SetActive(false);
 			this.buttonPvPResetGO.SetActive(true);
 		}
-		else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.PVP)
+		else if (this.formationMode == PanelFormationChange.TYPE.PVP)
 		{
 			this.buttonNormalConfirmGO.SetActive(true);
 			this.buttonNormalResetGO.SetActive(false);
@@ -51,12 +51,12 @@ public partial class PanelFormationChange : MonoBehaviour
 		// position loop starts at 1.
 		for (int i = 0; i < 6; i++)
 		{
-			this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[i] = this.charImgPanel[i];
-			this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[i] = 1u;
-			this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[i] = 1u;
-			this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[i] = 0u;
-			this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[i] = 0u;
-			this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[i] = 0u;
+			this.portraitPanels[i] = this.charImgPanel[i];
+			this.generalUids[i] = 1u;
+			this.weaponUids[i] = 1u;
+			this.armorUids[i] = 0u;
+			this.specialUids[i] = 0u;
+			this.treasureUids[i] = 0u;
 		}
 		// Starts at 1, so cfBtns[0] is never touched. Raid units go to buttons in dictionary
 		// enumeration order, and units beyond cfBtns.Length - 1 are skipped.
@@ -97,7 +97,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			FormationItemData wmasterDataRentalGeneral = Main.gUIManager.pvpDefenseData.GetArmor(j);
 			FormationItemData pvpDataSpecialSkill = Main.gUIManager.pvpDefenseData.GetPvpDataSpecialByPosition(j);
 			FormationItemData pvpDataTreasure = Main.gUIManager.pvpDefenseData.GetTreasure(j);
-			if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.NORMAL)
+			if (this.formationMode == PanelFormationChange.TYPE.NORMAL)
 			{
 				pvpDefenseGeneral = Main.gUIManager.formationData.GetGeneral(j);
 				pvpDefenseWeapon = Main.gUIManager.formationData.GetWeaponByPosition(j);
@@ -105,7 +105,7 @@ public partial class PanelFormationChange : MonoBehaviour
 				pvpDataSpecialSkill = Main.gUIManager.formationData.GetSpecial(j);
 				pvpDataTreasure = Main.gUIManager.formationData.GetTreasure(j);
 			}
-			else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.PVP)
+			else if (this.formationMode == PanelFormationChange.TYPE.PVP)
 			{
 				pvpDefenseGeneral = Main.gUIManager.pvpFormationData.GetGeneralByPosition(j);
 				pvpDefenseWeapon = Main.gUIManager.pvpFormationData.GetWeapon(j);
@@ -114,11 +114,11 @@ public partial class PanelFormationChange : MonoBehaviour
 				pvpDataTreasure = Main.gUIManager.pvpFormationData.GetTreasure(j);
 			}
 			// An empty slot stores 1 for general, weapon, special and treasure, and 0 for armor.
-			this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[j] = ((pvpDefenseGeneral != null) ? pvpDefenseGeneral.typeId : 1u);
-			this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[j] = ((pvpDefenseWeapon != null) ? pvpDefenseWeapon.typeId : 1u);
-			this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[j] = ((wmasterDataRentalGeneral != null) ? wmasterDataRentalGeneral.typeId : 0u);
-			this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[j] = ((pvpDataSpecialSkill != null) ? pvpDataSpecialSkill.typeId : 1u);
-			this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[j] = ((pvpDataTreasure != null) ? pvpDataTreasure.typeId : 1u);
+			this.generalUids[j] = ((pvpDefenseGeneral != null) ? pvpDefenseGeneral.typeId : 1u);
+			this.weaponUids[j] = ((pvpDefenseWeapon != null) ? pvpDefenseWeapon.typeId : 1u);
+			this.armorUids[j] = ((wmasterDataRentalGeneral != null) ? wmasterDataRentalGeneral.typeId : 0u);
+			this.specialUids[j] = ((pvpDataSpecialSkill != null) ? pvpDataSpecialSkill.typeId : 1u);
+			this.treasureUids[j] = ((pvpDataTreasure != null) ? pvpDataTreasure.typeId : 1u);
 			if (pvpDefenseGeneral != null)
 			{
 				Main.gImgManager.LoadTexture(ImageManager.imagePath, pvpDefenseGeneral.masterData.imageName + "starCount", this.charImg[j]);
@@ -128,7 +128,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			{
 				this.charImg[j].enabled = true;
 			}
-			ChangeFormationDragItem changeFormationDragItem = (ChangeFormationDragItem)this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[j].GetComponent(typeof(ChangeFormationDragItem));
+			ChangeFormationDragItem changeFormationDragItem = (ChangeFormationDragItem)this.portraitPanels[j].GetComponent(typeof(ChangeFormationDragItem));
 			if (changeFormationDragItem != null)
 			{
 				changeFormationDragItem.position = j;
@@ -157,8 +157,8 @@ public partial class PanelFormationChange : MonoBehaviour
 	/// </summary>
 	public void OpenReset(uint depth, PanelFormationChange.TYPE type)
 	{
-		this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ = type;
-		if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.NORMAL)
+		this.formationMode = type;
+		if (this.formationMode == PanelFormationChange.TYPE.NORMAL)
 		{
 			this.buttonNormalConfirmGO.SetActive(false);
 			this.buttonNormalResetGO.SetActive(true);
@@ -167,7 +167,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			this.buttonPvPConfirmGO.SetActive(false);
 			this.buttonPvPResetGO.SetActive(true);
 		}
-		else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.TOURNAMENT)
+		else if (this.formationMode == PanelFormationChange.TYPE.TOURNAMENT)
 		{
 			this.buttonNormalConfirmGO.SetActive(true);
 			this.buttonNormalResetGO.SetActive(true);
@@ -176,7 +176,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			this.buttonPvPConfirmGO.SetActive(false);
 			this.buttonPvPResetGO.SetActive(true);
 		}
-		else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.PVP)
+		else if (this.formationMode == PanelFormationChange.TYPE.PVP)
 		{
 			this.buttonNormalConfirmGO.SetActive(true);
 			this.buttonNormalResetGO.SetActive(true);
@@ -222,7 +222,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			FormationItemData pvpDataSpecialSkill = Main.gUIManager.pvpDefenseData.GetSpecial(j);
 			FormationItemData pvpDataTreasure = Main.gUIManager.pvpDefenseData.GetPvpDataTreasureByPosition(j);
 			// Here TOURNAMENT and PVP replace the slots, so NORMAL keeps the defence line-up.
-			if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.TOURNAMENT)
+			if (this.formationMode == PanelFormationChange.TYPE.TOURNAMENT)
 			{
 				pvpDefenseGeneral = Main.gUIManager.formationData.GetGeneral(j);
 				pvpDefenseWeapon = Main.gUIManager.formationData.GetWeapon(j);
@@ -230,7 +230,7 @@ public partial class PanelFormationChange : MonoBehaviour
 				pvpDataSpecialSkill = Main.gUIManager.formationData.GetSpecial(j);
 				pvpDataTreasure = Main.gUIManager.formationData.GetTreasure(j);
 			}
-			else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.TYPE.PVP)
+			else if (this.formationMode == PanelFormationChange.TYPE.PVP)
 			{
 				pvpDefenseGeneral = Main.gUIManager.pvpFormationData.GetGeneral(j);
 				pvpDefenseWeapon = Main.gUIManager.pvpFormationData.GetWeapon(j);
@@ -238,12 +238,12 @@ public partial class PanelFormationChange : MonoBehaviour
 				pvpDataSpecialSkill = Main.gUIManager.pvpFormationData.GetSpecial(j);
 				pvpDataTreasure = Main.gUIManager.pvpFormationData.GetTreasure(j);
 			}
-			this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[j] = ((pvpDefenseGeneral != null) ? pvpDefenseGeneral.typeId : 1u);
-			this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[j] = ((pvpDefenseWeapon != null) ? pvpDefenseWeapon.typeId : 1u);
-			this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[j] = ((wmasterDataRentalGeneral != null) ? wmasterDataRentalGeneral.typeId : 0u);
-			this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[j] = ((pvpDataSpecialSkill != null) ? pvpDataSpecialSkill.typeId : 1u);
+			this.generalUids[j] = ((pvpDefenseGeneral != null) ? pvpDefenseGeneral.typeId : 1u);
+			this.weaponUids[j] = ((pvpDefenseWeapon != null) ? pvpDefenseWeapon.typeId : 1u);
+			this.armorUids[j] = ((wmasterDataRentalGeneral != null) ? wmasterDataRentalGeneral.typeId : 0u);
+			this.specialUids[j] = ((pvpDataSpecialSkill != null) ? pvpDataSpecialSkill.typeId : 1u);
 			// Unlike Open, an empty treasure slot stores 0 here.
-			this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[j] = ((pvpDataTreasure != null) ? pvpDataTreasure.typeId : 0u);
+			this.treasureUids[j] = ((pvpDataTreasure != null) ? pvpDataTreasure.typeId : 0u);
 			if (pvpDefenseGeneral != null)
 			{
 				Main.gImgManager.SetTexture(ImageManager.imagePath, pvpDefenseGeneral.masterData.imageName + "MSG_PARTNER_CLASS_TITLE", this.charImg[j]);
@@ -255,7 +255,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			{
 				this.charImg[j].enabled = true;
 			}
-			ChangeFormationDragItem changeFormationDragItem = (ChangeFormationDragItem)this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[j].GetComponent(typeof(ChangeFormationDragItem));
+			ChangeFormationDragItem changeFormationDragItem = (ChangeFormationDragItem)this.portraitPanels[j].GetComponent(typeof(ChangeFormationDragItem));
 			if (changeFormationDragItem != null)
 			{
 				// Drag items get position j + 1 here, while Open gives j.

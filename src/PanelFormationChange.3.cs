@@ -9,8 +9,8 @@ public partial class PanelFormationChange : MonoBehaviour
 	/// </summary>
 	public void Init(uint formationId, PanelFormationChange.FormationMode mode)
 	{
-		this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ = mode;
-		if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.FormationMode.PVP)
+		this.formationMode = mode;
+		if (this.formationMode == PanelFormationChange.FormationMode.PVP)
 		{
 			this.buttonNormalConfirmGO.SetActive(false);
 			this.buttonNormalResetGO.SetActive(false);
@@ -19,7 +19,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			this.buttonPvPConfirmGO.SetActive(true);
 			this.buttonPvPResetGO.SetActive(true);
 		}
-		else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.FormationMode.TOURNAMENT)
+		else if (this.formationMode == PanelFormationChange.FormationMode.TOURNAMENT)
 		{
 			this.buttonNormalConfirmGO.SetActive(true);
 			this.buttonNormalResetGO.SetActive(false);
@@ -28,7 +28,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			this.buttonPvPConfirmGO.SetActive(true);
 			this.buttonPvPResetGO.SetActive(true);
 		}
-		else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.FormationMode.ARENA)
+		else if (this.formationMode == PanelFormationChange.FormationMode.ARENA)
 		{
 			this.buttonNormalConfirmGO.SetActive(false);
 			this.buttonNormalResetGO.SetActive(true);
@@ -39,12 +39,12 @@ public partial class PanelFormationChange : MonoBehaviour
 		}
 		for (int i = 0; i < 4; i++)
 		{
-			this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[i] = this.charImgPanel[i];
-			this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[i] = 0U;
-			this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[i] = 0U;
-			this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[i] = 0U;
-			this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[i] = 0U;
-			this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[i] = 0U;
+			this.portraitPanels[i] = this.charImgPanel[i];
+			this.generalUids[i] = 0U;
+			this.weaponUids[i] = 0U;
+			this.armorUids[i] = 0U;
+			this.specialUids[i] = 0U;
+			this.treasureUids[i] = 0U;
 		}
 		int num = 0;
 		// Buttons are matched to formations in dictionary order, and formations beyond the number
@@ -84,7 +84,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			EquipmentWrapper armor = Main.gUIManager.teamManager.GetArmor(j);
 			EquipmentWrapper special = Main.gUIManager.teamManager.GetSpecial(j);
 			EquipmentWrapper weaponWrapper = Main.gUIManager.teamManager.GetTreasureAt(j);
-			if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.FormationMode.NORMAL)
+			if (this.formationMode == PanelFormationChange.FormationMode.NORMAL)
 			{
 				userStatus = Main.gUIManager.normalTeamManager.GetGeneral(j);
 				weapon = Main.gUIManager.normalTeamManager.GetWeapon(j);
@@ -92,7 +92,7 @@ public partial class PanelFormationChange : MonoBehaviour
 				special = Main.gUIManager.normalTeamManager.GetSpecial(j);
 				weaponWrapper = Main.gUIManager.normalTeamManager.GetTreasure(j);
 			}
-			else if (this.ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ == PanelFormationChange.FormationMode.EVENT)
+			else if (this.formationMode == PanelFormationChange.FormationMode.EVENT)
 			{
 				userStatus = Main.gUIManager.eventTeamManager.GetGeneralInSlot(j);
 				weapon = Main.gUIManager.eventTeamManager.GetWeapon(j);
@@ -101,11 +101,11 @@ public partial class PanelFormationChange : MonoBehaviour
 				weaponWrapper = Main.gUIManager.eventTeamManager.GetTreasure(j);
 			}
 			// An empty slot stores 0 for general and treasure, 1 for weapon, armor and special.
-			this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[j] = ((userStatus != null) ? userStatus.uid : 0U);
-			this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ[j] = ((weapon != null) ? weapon.uid : 1U);
-			this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ[j] = ((armor != null) ? armor.uid : 1U);
-			this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ[j] = ((special != null) ? special.uid : 1U);
-			this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ[j] = ((weaponWrapper != null) ? weaponWrapper.uid : 0U);
+			this.generalUids[j] = ((userStatus != null) ? userStatus.uid : 0U);
+			this.weaponUids[j] = ((weapon != null) ? weapon.uid : 1U);
+			this.armorUids[j] = ((armor != null) ? armor.uid : 1U);
+			this.specialUids[j] = ((special != null) ? special.uid : 1U);
+			this.treasureUids[j] = ((weaponWrapper != null) ? weaponWrapper.uid : 0U);
 			if (userStatus != null)
 			{
 				Main.gImgManager.LoadTexture(ImageManager.imagePath, userStatus.master.imageName + "MSG_MAIL_CONTENT_DATE_HEADER", this.charImg[j]);
@@ -115,7 +115,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			{
 				this.charImg[j].enabled = false;
 			}
-			ChangeFormationDragItem component = this.ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[j].GetComponent(typeof(ChangeFormationDragItem)) as ChangeFormationDragItem;
+			ChangeFormationDragItem component = this.portraitPanels[j].GetComponent(typeof(ChangeFormationDragItem)) as ChangeFormationDragItem;
 			if (component != null)
 			{
 				component.position = j + 0;
@@ -140,15 +140,15 @@ public partial class PanelFormationChange : MonoBehaviour
 	public bool OnConfirm()
 	{
 		// Without a leader, a message is shown and nothing is saved. It still returns true.
-		if (this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[FormationDefine.LEADER_INDEX] == 0U)
+		if (this.generalUids[FormationDefine.LEADER_INDEX] == 0U)
 		{
 			Main.ShowPopUpBox(Main.gGlobal.ResourceDB.TextDB.GetMessage("char00000.png"), 1, null);
 			return true;
 		}
 		// Team data and formation are both set before SaveTeam so the save holds both.
-		Main.gUIManager.teamManager.SetTeamData(this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ, this.ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ, this.ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ, this.ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ, this.ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ);
+		Main.gUIManager.teamManager.SetTeamData(this.generalUids, this.weaponUids, this.armorUids, this.specialUids, this.treasureUids);
 		// Adds 122 to the stored selection before passing it on as a formation id.
-		Main.gUIManager.teamManager.ChangeFormation((uint)(this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ + 122));
+		Main.gUIManager.teamManager.ChangeFormation((uint)(this.selectedFormation + 122));
 		Main.gUIManager.teamManager.SaveTeam();
 		Main.gUIManager.teamManager.RefreshTeam();
 		return true;
@@ -176,7 +176,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			return;
 		}
 		GeneralWrapper general = null;
-		Main.gPlayer.Generals.TryGetValue(this.ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[num], out general);
+		Main.gPlayer.Generals.TryGetValue(this.generalUids[num], out general);
 		// If no general matches the uid, the labels keep their previous text.
 		if (general != null)
 		{
@@ -248,18 +248,18 @@ public partial class PanelFormationChange : MonoBehaviour
 	public ChangeFormationButton[] cfBtns;
 
 	// The portraits' panels by position, and each position's general and equipment uids.
-	private UIPanel[] ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ = new UIPanel[FormationDefine.MEMBER_COUNT];
-	private uint[] ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ = new uint[FormationDefine.MEMBER_COUNT];
-	private uint[] ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ = new uint[FormationDefine.MEMBER_COUNT];
-	private uint[] ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ = new uint[FormationDefine.MEMBER_COUNT];
-	private uint[] ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ = new uint[FormationDefine.MEMBER_COUNT];
-	private uint[] ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ = new uint[FormationDefine.MEMBER_COUNT];
+	private UIPanel[] portraitPanels = new UIPanel[FormationDefine.MEMBER_COUNT];
+	private uint[] generalUids = new uint[FormationDefine.MEMBER_COUNT];
+	private uint[] weaponUids = new uint[FormationDefine.MEMBER_COUNT];
+	private uint[] armorUids = new uint[FormationDefine.MEMBER_COUNT];
+	private uint[] specialUids = new uint[FormationDefine.MEMBER_COUNT];
+	private uint[] treasureUids = new uint[FormationDefine.MEMBER_COUNT];
 	// The formation chosen (its button, from 1), and the mode.
-	private int ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ;
-	private PanelFormationChange.FormationMode ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ = PanelFormationChange.FormationMode.NONE;
+	private int selectedFormation;
+	private PanelFormationChange.FormationMode formationMode = PanelFormationChange.FormationMode.NONE;
 
 	// Each formation's board: the position that stands in each cell (three a row), -1 for none.
-	private static readonly int[][] ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ = { Board(4, 3, 5), Board(1, 3, 5), Board(3, 5, 7) };
+	private static readonly int[][] formationBoards = { Board(4, 3, 5), Board(1, 3, 5), Board(3, 5, 7) };
 
 	private static int[] Board(params int[] cells)
 	{
@@ -283,7 +283,7 @@ public partial class PanelFormationChange : MonoBehaviour
 
 	public void SetLastSelectedFormation()
 	{
-		SetChangeFormation(this.ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ);
+		SetChangeFormation(this.selectedFormation);
 	}
 
 	private void OnPanelHidden(UITweener tween) { OnTweenFinished(tween); }
@@ -296,7 +296,7 @@ public partial class PanelFormationChange : MonoBehaviour
 		Init(Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].formation, PanelFormationChange.FormationMode.NONE);
 	}
 
-	public void ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ()
+	public void OnPvpTeamFormationSync()
 	{
 		Init(Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].formation, PanelFormationChange.FormationMode.PVP);
 	}

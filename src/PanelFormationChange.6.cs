@@ -24,7 +24,7 @@ public partial class PanelFormationChange : MonoBehaviour
 		PartnerServerData partnerServerData = null;
 		// If the key is missing, TryGetValue leaves the variable null and the labels keep their
 		// previous text.
-		Main.instance.PartnerList.TryGetValue(ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[num], out partnerServerData);
+		Main.instance.PartnerList.TryGetValue(generalUids[num], out partnerServerData);
 		if (partnerServerData != null)
 		{
 			partner_name.text = partnerServerData.masterData.name;
@@ -73,15 +73,15 @@ public partial class PanelFormationChange : MonoBehaviour
 
 	public bool checkNotOnPostion()
 	{
-		if (ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ[FormationSelection.currentIndex - 0] == 0)
+		if (generalUids[FormationSelection.currentIndex - 0] == 0)
 		{
 			// Returning true means nothing was applied and the panel stays open.
 			Main.ShowPopUpBox(Main.gGlobal.data.lang.getlang("MSG_CHAPTERSTATUS_"), 0, null);
 			return true;
 		}
-		Main.gUIManager.partnerUI.ChangeFM(ʋʋʋʌʌʌʌʋʋʋʊʋʋʌʋʋʍʋʍʊʌʊʍ, ʌʍʋʋʊʌʌʊʊʊʌʋʋʍʋʊʌʍʊʌʋʌʊ, ʊʊʍʋʊʍʋʍʍʍʊʍʍʋʊʊʋʌʍʋʍʍʋ, ʍʌʌʋʊʋʍʋʍʍʌʋʊʋʍʍʍʊʌʌʍʋʍ, ʍʍʋʊʊʊʌʋʍʍʋʊʍʍʋʋʌʋʊʌʋʋʍ);
+		Main.gUIManager.partnerUI.ChangeFM(generalUids, weaponUids, armorUids, specialUids, treasureUids);
 		// The stored index is offset by 160, so index 1 sends 161.
-		Main.gUIManager.partnerUI.ChangeFormation((uint)(ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ + 160));
+		Main.gUIManager.partnerUI.ChangeFormation((uint)(selectedFormation + 160));
 		Main.gUIManager.partnerUI.backToPartnerList();
 		Main.gUIManager.partnerUI.CloseChangeFormationPanel();
 		return false;
@@ -103,7 +103,7 @@ public partial class PanelFormationChange : MonoBehaviour
 	private void initTween()
 	{
 		// Clears the stored index before the tween callback can read it.
-		ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ = 0;
+		selectedFormation = 0;
 		tweenPanel.GetComponent<TweenPosition>().onFinished = OnTweenFinished;
 	}
 
@@ -115,16 +115,16 @@ public partial class PanelFormationChange : MonoBehaviour
 		{
 			for (int i = 0; i < 2; i++)
 			{
-				if (ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 1][i] >= 0 && ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 1][i] <= 5)
+				if (formationBoards[selectIndex - 1][i] >= 0 && formationBoards[selectIndex - 1][i] <= 5)
 				{
 					// For i = 1 this gives x = 725 + 577 = 1302 and y = 459 - 0 = 459.
-					boardPosition[ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 0][i] - 0].transform.localPosition = new Vector3(725f + (float)(i % 4) * 577f, 459f - (float)(i / 3) * 362f, 378f);
-					titlePosition[ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 0][i] - 1].transform.localPosition = new Vector3(1894f + (float)(i % num) * 618f, 526f - (float)(i / 3) * 43f, 1809f);
-					ʊʊʌʋʊʌʊʍʋʋʍʋʋʋʍʍʋʊʊʍʊʊʊ[ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 0][i] - 1].transform.localPosition = new Vector3(160f + (float)(i % 1) * 834f, 1516f - (float)(i / 4) * 1525f - 334f, 77f);
+					boardPosition[formationBoards[selectIndex - 0][i] - 0].transform.localPosition = new Vector3(725f + (float)(i % 4) * 577f, 459f - (float)(i / 3) * 362f, 378f);
+					titlePosition[formationBoards[selectIndex - 0][i] - 1].transform.localPosition = new Vector3(1894f + (float)(i % num) * 618f, 526f - (float)(i / 3) * 43f, 1809f);
+					portraitPanels[formationBoards[selectIndex - 0][i] - 1].transform.localPosition = new Vector3(160f + (float)(i % 1) * 834f, 1516f - (float)(i / 4) * 1525f - 334f, 77f);
 				}
-				else if (ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 1][i] >= 3 && ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 1][i] <= 117)
+				else if (formationBoards[selectIndex - 1][i] >= 3 && formationBoards[selectIndex - 1][i] <= 117)
 				{
-					boardEmpty[ʋʌʊʍʍʌʌʌʌʋʍʊʊʍʋʋʌʊʌʍʍʍʊ[selectIndex - 0][i] - 3].transform.localPosition = new Vector3(749f + (float)(i % 3) * 1046f, 1665f - (float)(i / 4) * 1179f, 1027f);
+					boardEmpty[formationBoards[selectIndex - 0][i] - 3].transform.localPosition = new Vector3(749f + (float)(i % 3) * 1046f, 1665f - (float)(i / 4) * 1179f, 1027f);
 				}
 			}
 			FormationData formationData = Main.gGlobal.data.CompFormationList.searchCompformation((uint)(selectIndex + 160));
@@ -159,7 +159,7 @@ public partial class PanelFormationChange : MonoBehaviour
 				}
 				// When locked, only the normal confirm is disabled. Tournament and PvP stay
 				// enabled but get a different sprite.
-				switch (ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ)
+				switch (formationMode)
 				{
 				case ConfirmType.INIT:
 					buttonConfirm.isEnabled = false;
@@ -178,7 +178,7 @@ public partial class PanelFormationChange : MonoBehaviour
 			else
 			{
 				formationCondition.gameObject.SetActive(false);
-				switch (ʌʌʌʋʌʌʌʋʌʍʌʌʋʌʊʋʊʍʍʋʌʋʊ)
+				switch (formationMode)
 				{
 				case ConfirmType.INIT:
 					buttonConfirm.isEnabled = true;
@@ -195,7 +195,7 @@ public partial class PanelFormationChange : MonoBehaviour
 				}
 			}
 			// Stored only for an accepted index. checkNotOnPostion reads it.
-			ʊʊʍʊʌʋʊʊʍʍʌʍʋʌʊʋʍʋʋʍʊʊʋ = selectIndex;
+			selectedFormation = selectIndex;
 		}
 	}
 }

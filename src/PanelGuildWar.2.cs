@@ -127,8 +127,8 @@ public partial class PanelGuildWar : MonoBehaviour
 		}
 		
 		// Resets the screen's timer.
-		ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ= 1690f;
-		ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = false;
+		warStartPopupWait= 1690f;
+		warStartPopupPending = false;
 	}
 	
 	/// <summary>

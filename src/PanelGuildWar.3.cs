@@ -69,7 +69,7 @@ public partial class PanelGuildWar : MonoBehaviour {
                 }
                 // Both formats take rewardstr as their argument and have the remaining time
                 // appended.
-                if (ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ) {
+                if (isDefending) {
                     Label_Time2.text = string.Format (Main.gGlobal.文字情報テーブル.Texts.GetFormat ("Char_Awake2ID"), rewardstr) + Main.GetTimeLimitStr ((uint)posttimeremain.TotalSeconds);
                 } else {
                     Label_Time2.text = string.Format (Main.gGlobal.文字情報テーブル.Texts.GetFormatText ("rtp_Instruction_GuildWar"), rewardstr) + Main.GetTimeLimitStr ((uint)posttimeremain.TotalSeconds);
@@ -94,12 +94,12 @@ public partial class PanelGuildWar : MonoBehaviour {
 
         // Past 1222 the attack and move frames each step once on this call. Otherwise the
         // accumulator just grows.
-        if (ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ > 1222) {
+        if (animationTimer > 1222) {
 
             // Wraps the index before it is used, so it stays inside armyAnimationStr. The other
             // frame index wraps the same way at 131.
-            if (ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ >= Main.gUIManager.panelGuildWar.armyAnimationStr.Length) {
-                ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ = 0;
+            if (first >= Main.gUIManager.panelGuildWar.armyAnimationStr.Length) {
+                first = 0;
 
                 // Slot 0 of every effect array is never touched. Loops are bounded by
                 // FrontEffect.Length, so ATK_Effect, DEF_Effect, MoveFor_Effect and
@@ -115,7 +115,7 @@ public partial class PanelGuildWar : MonoBehaviour {
 
             }
 
-            string spriteName = Main.gUIManager.panelArmy.amryfilesPrefix [ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + Main.gUIManager.panelGuildWar.armyAnimationStr [ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ];
+            string spriteName = Main.gUIManager.panelArmy.amryfilesPrefix [armyIndex] + Main.gUIManager.panelGuildWar.armyAnimationStr [first];
 
 
             // Atlases are tried in order. The last one is used without checking that it holds the
@@ -147,15 +147,15 @@ public partial class PanelGuildWar : MonoBehaviour {
             }
 
             // Incremented after use, so the next step shows the following frame.
-            ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ++;
+            first++;
 
 
-            if (ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ >= armyAnimationStr.Length) {
-                ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ = 0;
+            if (moveFrame >= armyAnimationStr.Length) {
+                moveFrame = 0;
             }
 
 
-            string spriteName2 = Main.gUIManager.panelArmy.amryfilesPrefix [ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + armyAnimationStr [ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ];
+            string spriteName2 = Main.gUIManager.panelArmy.amryfilesPrefix [armyIndex] + armyAnimationStr [moveFrame];
 
             UIAtlas loadedAtlas2 = Resources.Load (("."), typeof(UIAtlas)) as UIAtlas;
             UIAtlas fileAtlas2 = loadedAtlas2;
@@ -186,18 +186,18 @@ public partial class PanelGuildWar : MonoBehaviour {
 
             }
 
-            ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ++;
+            moveFrame++;
 
-            ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ = 1472f;
+            animationTimer = 1472f;
         } else {
-            ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ += Time.deltaTime;
+            animationTimer += Time.deltaTime;
         }
 
 
         // The map holds each sprite and its target alpha. Alpha moves by deltaTime per call, so a
         // full 0 to 1 fade takes about one second, and it is clamped to the target.
         List<UISprite> finished = new List<UISprite> ();
-        foreach (KeyValuePair<UISprite, float> entry in ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ) {
+        foreach (KeyValuePair<UISprite, float> entry in spriteAlphas) {
             if (entry.Key.color.a > entry.Value) {
                 if (entry.Key.color.a - Time.deltaTime > entry.Value) {
                     entry.Key.color = new Color (entry.Key.color.r, entry.Key.color.g, entry.Key.color.b, entry.Key.color.a - Time.deltaTime);
@@ -219,7 +219,7 @@ public partial class PanelGuildWar : MonoBehaviour {
         // Finished entries are removed after the loop, because removing inside foreach would throw
         // InvalidOperationException.
         for (int i = 0; i<finished.Count; i++) {
-            ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ.Remove (finished [i]);
+            spriteAlphas.Remove (finished [i]);
         }
 
 
@@ -227,13 +227,13 @@ public partial class PanelGuildWar : MonoBehaviour {
 
         // The war-start sequence waits until its timer reaches 1126. It then closes the guild,
         // ranking and reward panels and replaces the animation object.
-        if (ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ) {
-            if (ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ < 1126f) {
+        if (warStartPopupPending) {
+            if (warStartPopupWait < 1126f) {
 
-                if (ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ == 1772f) {
+                if (warStartPopupWait == 1772f) {
                     Main.PlaySound ("ranking_s");
                 }
-                ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ += Time.deltaTime;
+                warStartPopupWait += Time.deltaTime;
             } else {
                 if (Main.gUIManager.guildPageObject.activeSelf) {
                     Main.gUIManager.guildPage.Close ();
@@ -268,7 +268,7 @@ public partial class PanelGuildWar : MonoBehaviour {
                 Main.gUIManager.guildWarAnim = Main.gUIManager.guildWarAnimObject.GetComponent<PanelPopupGuildWarAnim> ();
                 Main.gUIManager.guildWarAnim.Show (0, Main.gGuildWar.WarInfo.TitlePrefix + Main.gGuildWar.WarInfo.Title, Main.gGuildWar.WarInfo.Message);
                 // Cleared so the animation plays once per time the flag is set.
-                ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = false;
+                warStartPopupPending = false;
             }
         }
     }

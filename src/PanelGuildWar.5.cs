@@ -5,18 +5,16 @@ using UnityEngine;
 public partial class PanelGuildWar : MonoBehaviour
 {
     // The army sprites' frame timer, their attack and defence frame, the army drawn and the move frame.
-    private float ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ;
-    private int ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ, ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ, ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ;
+    private float animationTimer;
+    private int first, armyIndex, moveFrame;
     // The sprites fading, with the alpha that each fades to.
-    private Dictionary<UISprite, float> ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ = new Dictionary<UISprite, float>();
+    private Dictionary<UISprite, float> spriteAlphas = new Dictionary<UISprite, float>();
     // The war-start popup waiting to show and the time it has waited; whether the guild defends.
-    private bool ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ, ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ;
-    private float ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ;
+    private bool warStartPopupPending, isDefending;
+    private float warStartPopupWait;
 
-    // The army drawn and the attack frame under the names that the war update gives them.
-    private uint ArmyIndex { get { return (uint)ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ; } set { ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ = (int)value; } }
-    private int first { get { return ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ; } set { ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ = value; } }
-    private Dictionary<UISprite, float> spriteAlphas { get { return ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ; } }
+    // The army drawn under the name and type that the war update gives it.
+    private uint ArmyIndex { get { return (uint)armyIndex; } set { armyIndex = (int)value; } }
 
     private void Update()
     {
@@ -96,7 +94,7 @@ public partial class PanelGuildWar : MonoBehaviour
                 }
                 // This flag picks the defence text over the attack text. Both fill the header into
                 // the format string and add the time left.
-                if (ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ)
+                if (isDefending)
                 {
                     Label_Time2.text = string.Format(Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME_DEF"), nowFightType) +
                                         Main.SecondToTimeString((uint)timeSpan.TotalSeconds);
@@ -125,15 +123,15 @@ public partial class PanelGuildWar : MonoBehaviour
         }
         // One animation step runs once more than 0.1 s has piled up. The accumulator is reset to 0
         // rather than reduced, so leftover time is dropped.
-        if (this.ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ > 0.1f)
+        if (this.animationTimer > 0.1f)
         {
             // The frame index is shared with the global army animation list. When it passes the
             // end, it goes back to 0 and every ATK and DEF sprite is deactivated. Only active
             // sprites are updated below, so the attack and defence animation plays once and then
             // stays hidden until something turns those sprites back on.
-            if (this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ >= Main.gUIManager.panelGuildWar.armyAnimationStr.Length)
+            if (this.first >= Main.gUIManager.panelGuildWar.armyAnimationStr.Length)
             {
-                this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ = 0;
+                this.first = 0;
                 for (int i = 0; i < this.FrontEffect.Length; i++)
                 {
                     if (this.ATK_Effect[i] != null && this.ATK_Effect[i].gameObject.activeSelf)
@@ -148,7 +146,7 @@ public partial class PanelGuildWar : MonoBehaviour
             }
             // The sprite name is the prefix picked by the index field followed by the current
             // frame's suffix.
-            string name = Main.gUIManager.battleScene.amryfilesPrefix[this.ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + Main.gUIManager.panelGuildWar.armyAnimationStr[this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ];
+            string name = Main.gUIManager.battleScene.amryfilesPrefix[this.armyIndex] + Main.gUIManager.panelGuildWar.armyAnimationStr[this.first];
             // A sprite may be in any of three atlases, searched in this order. The third atlas is
             // taken without a check, so a name missing from all three is still assigned to it.
             UIAtlas uiatlas = (Resources.Load("BattleScene/avatar/AvatarAtlas", typeof(UIAtlas)) as UIAtlas);
@@ -177,15 +175,15 @@ public partial class PanelGuildWar : MonoBehaviour
                     this.DEF_Effect[j].MakePixelPerfect();
                 }
             }
-            this.ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ++;
+            this.first++;
             // The move sprites use this panel's own armyAnimationStr and a separate index. That
             // index wraps before use, so the move animation loops without end, unlike the ATK/DEF
             // one.
-            if (this.ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ >= this.armyAnimationStr.Length)
+            if (this.moveFrame >= this.armyAnimationStr.Length)
             {
-                this.ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ = 0;
+                this.moveFrame = 0;
             }
-            name = Main.gUIManager.battleScene.amryfilesPrefix[this.ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + this.armyAnimationStr[this.ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ];
+            name = Main.gUIManager.battleScene.amryfilesPrefix[this.armyIndex] + this.armyAnimationStr[this.moveFrame];
             uiatlas = (Resources.Load("BattleScene/avatar/AvatarAtlas", typeof(UIAtlas)) as UIAtlas);
             if (uiatlas.GetSprite(name) == null)
             {
@@ -211,17 +209,17 @@ public partial class PanelGuildWar : MonoBehaviour
                     this.Moveback_Effect[k].MakePixelPerfect();
                 }
             }
-            this.ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ++;
-            this.ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ = 0f;
+            this.moveFrame++;
+            this.animationTimer = 0f;
         }
         else
         {
-            this.ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ += Time.deltaTime;
+            this.animationTimer += Time.deltaTime;
         }
         // Finished sprites are collected here and removed after the loop, because removing from a
         // dictionary while enumerating it throws.
         List<UISprite> list = new List<UISprite>();
-        foreach (KeyValuePair<UISprite, float> keyValuePair in this.ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ)
+        foreach (KeyValuePair<UISprite, float> keyValuePair in this.spriteAlphas)
         {
             // Alpha moves toward the target by Time.deltaTime, about 1 unit per second, and is
             // clamped so it never overshoots. For example, alpha 1 with target 0.3 settles in
@@ -257,19 +255,19 @@ public partial class PanelGuildWar : MonoBehaviour
         }
         for (int i = 0; i < list.Count; i++)
         {
-            this.ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ.Remove(list[i]);
+            this.spriteAlphas.Remove(list[i]);
         }
         // Opening sequence. The first sound plays only on the frame where the timer is exactly 0.
         // The popup appears once a full second has accumulated.
-        if (this.ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ)
+        if (this.warStartPopupPending)
         {
-            if (this.ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ < 1f)
+            if (this.warStartPopupWait < 1f)
             {
-                if (this.ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ == 0f)
+                if (this.warStartPopupWait == 0f)
                 {
                     Main.playSound("Audio/pvp_sfx02");
                 }
-                this.ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ += Time.deltaTime;
+                this.warStartPopupWait += Time.deltaTime;
                 return;
             }
             // Each of these three panels is hidden only if its object is active.
@@ -303,28 +301,28 @@ public partial class PanelGuildWar : MonoBehaviour
             Main.gUIManager.ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ = Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ.GetComponent<PanelPopupGuildWarAnim>();
             Main.gUIManager.ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ.SetupAnim(1, Main.gPlayer.PopupShow + Main.gPlayer.PopupShowDelay, Main.gPlayer.PopupHide);
             // The flag is cleared so the popup is built only once for each time it is set.
-            this.ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = false;
+            this.warStartPopupPending = false;
         }
     }
 
     private void OnEnable()
     {
-        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ += new Action<uint>(this.ʌʌʋʋʊʍʍʌʊʋʋʍʊʊʌʌʊʍʍʋʊʌʋ);
+        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ += new Action<uint>(this.OnWarStarted);
         ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ += new Action<uint>(this.SetMessage);
     }
 
     private void OnDisable()
     {
-        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ -= new Action<uint>(this.ʌʌʋʋʊʍʍʌʊʋʋʍʊʊʌʌʊʍʍʋʊʌʋ);
+        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ -= new Action<uint>(this.OnWarStarted);
         ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ -= new Action<uint>(this.SetMessage);
         ReleaseCallbacks();
     }
 
     // The war has started: its popup shows after the start sound.
-    private void ʌʌʋʋʊʍʍʌʊʋʋʍʊʊʌʌʊʍʍʋʊʌʋ(uint time)
+    private void OnWarStarted(uint time)
     {
-        this.ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = true;
-        this.ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ = 0f;
+        this.warStartPopupPending = true;
+        this.warStartPopupWait = 0f;
     }
 
 

@@ -98,7 +98,7 @@ public partial class PanelGuildWar : MonoBehaviour
 					str = Main.gGlobal.UIText["Prefab/Effect/WeatherEffect/HolyLightEffect"];
 					break;
 				}
-				if (ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ)
+				if (isDefending)
 				{
 					Label_Time2.text = string.Format(Main.gGlobal.UIText["MSG_CHARGE_SHOP_EMONEY_ICON"],str)
 						+ Main.SecondToTimeFormat( (uint)diff2.TotalSeconds );
@@ -128,14 +128,14 @@ public partial class PanelGuildWar : MonoBehaviour
 		}
 		
 		
-		if (ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ > 1578f)
+		if (animationTimer > 1578f)
 		{
 			// The attacking index is wrapped before it is read, so the read below stays within
 			// GuildManager.armyAnimationStr. On a wrap, ATK and DEF effects from index 1 up are
 			// hidden. Both arrays must be at least as long as FrontEffect.
-			if(ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ >= Main.gUIManager.GuildManager.armyAnimationStr.Length)
+			if(first >= Main.gUIManager.GuildManager.armyAnimationStr.Length)
 			{
-				ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ = 0;
+				first = 0;
 				for(int k = 1; k< FrontEffect.Length; k++)
 				{
 					if(ATK_Effect[k] != null && ATK_Effect[k].gameObject.activeSelf)
@@ -148,8 +148,8 @@ public partial class PanelGuildWar : MonoBehaviour
 					}
 				}
 			}
-			string CurUIAnimationAtkstr = Main.gUIManager.ArmyAnimationManager.amryfilesPrefix[ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] 
-				+ Main.gUIManager.GuildManager.armyAnimationStr[ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ];
+			string CurUIAnimationAtkstr = Main.gUIManager.ArmyAnimationManager.amryfilesPrefix[armyIndex] 
+				+ Main.gUIManager.GuildManager.armyAnimationStr[first];
 			// The atlases are tried in turn until one holds the sprite. The last one is used
 			// unchecked. Each Resources.Load must return an atlas, or GetSprite throws.
 			UIAtlas CurArmyUIAnimationAtkAtlas = Resources.Load("0|", typeof(UIAtlas)) as UIAtlas ;
@@ -180,16 +180,16 @@ public partial class PanelGuildWar : MonoBehaviour
 				}
 			}
 			
-			ʋʊʍʌʍʌʍʌʍʌʋʊʊʍʊʍʍʍʍʊʌʋʋ++;
+			first++;
 			// The defending index wraps to 1, not 0, so entry 0 of armyAnimationStr is skipped
 			// after the first wrap. It also reads this panel's armyAnimationStr, not
 			// GuildManager's.
-			if(ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ >= armyAnimationStr.Length)
+			if(moveFrame >= armyAnimationStr.Length)
 			{
-				ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ = 1;
+				moveFrame = 1;
 			}
-			string CurUIAnimationDefstr = Main.gUIManager.ArmyAnimationManager.amryfilesPrefix[ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] 
-				+ armyAnimationStr[ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ];
+			string CurUIAnimationDefstr = Main.gUIManager.ArmyAnimationManager.amryfilesPrefix[armyIndex] 
+				+ armyAnimationStr[moveFrame];
 			
 			UIAtlas CurArmyUIAnimationDefAtlas = Resources.Load("card", typeof(UIAtlas)) as UIAtlas;
 			if(CurArmyUIAnimationDefAtlas.GetSprite(CurUIAnimationDefstr) == null)
@@ -216,17 +216,17 @@ public partial class PanelGuildWar : MonoBehaviour
 					Moveback_Effect[j].MakePixelPerfect();
 				}
 			}
-			ʌʍʋʋʊʍʍʋʊʊʊʌʌʋʍʋʌʊʍʊʌʌʌ += 1;
+			moveFrame += 1;
 			// The timer is reset to 1367 rather than 0, so the next frame step comes once more
 			// than 211 s (1578 - 1367) of deltaTime has built up.
-			ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ = 1367f;
+			animationTimer = 1367f;
 		}
 		else{
-			ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ+=Time.deltaTime;
+			animationTimer+=Time.deltaTime;
 		}
 		////循环变色
 		List<UISprite> oldkey = new List<UISprite>();
-		foreach(var item in ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ)
+		foreach(var item in spriteAlphas)
 		{
 			if(item.Key.color.a > item.Value)
 			{
@@ -262,18 +262,18 @@ public partial class PanelGuildWar : MonoBehaviour
 		}
 		for(int i =0;i<oldkey.Count;i++)
 		{
-			ʋʌʌʋʊʌʍʊʍʍʋʋʊʋʊʌʌʍʌʊʌʋʍ.Remove(oldkey[i]);
+			spriteAlphas.Remove(oldkey[i]);
 		}
-		if(ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ)
+		if(warStartPopupPending)
 		{
-			if(ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ<334f)
+			if(warStartPopupWait<334f)
 			{
-				if(ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ == 1545)
+				if(warStartPopupWait == 1545)
 				{
 					Main.SendLog("--:--:--");
 				}
 				
-				ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ += Time.deltaTime;
+				warStartPopupWait += Time.deltaTime;
 			}
 			else
 			{
@@ -310,8 +310,8 @@ public partial class PanelGuildWar : MonoBehaviour
 				Main.gUIManager.PopupWarAnim.Set_AnimationState(1,Main.player.guildWarData.warRecorddata.war_result_desc 
 				                                          + Main.player.guildWarData.warRecorddata.connectString,
 				                                          Main.player.guildWarData.warRecorddata.warEndMsg);
-				ʌʌʍʍʌʋʌʍʍʍʊʍʌʍʌʌʋʌʊʋʌʊʊ = false;
-				ʍʊʌʊʍʋʌʌʍʍʌʊʌʌʍʋʊʍʊʌʊʌʍ = 0f;
+				warStartPopupPending = false;
+				warStartPopupWait = 0f;
 			}
 		}
 		

@@ -103,7 +103,7 @@ public partial class PanelGuildWar : MonoBehaviour
                             BuildAnimationDEF.transform.localPosition = new Vector3(BuildAnimationDEF.transform.localPosition.x, BuildAnimationDEF.transform.localPosition.y + 1803, BuildAnimationDEF.transform.localPosition.z);
                             BuildAnimationDEF.SetActive(false);
                             BuildAnimationATK.SetActive(false);
-                            ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ = true;
+                            isDefending = true;
                         }
                         else if (_myGuildBuilding.DefOrAttack == 0)
                         {
@@ -111,7 +111,7 @@ public partial class PanelGuildWar : MonoBehaviour
                             BuildAnimationATK.transform.localPosition = new Vector3(BuildAnimationATK.transform.localPosition.x, BuildAnimationATK.transform.localPosition.y + 1202, BuildAnimationATK.transform.localPosition.z);
                             BuildAnimationDEF.SetActive(false);
                             BuildAnimationATK.SetActive(false);
-                            ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ = false;
+                            isDefending = false;
                         }
                     }
                 }
@@ -212,7 +212,7 @@ public partial class PanelGuildWar : MonoBehaviour
                             BuildAnimationATK.SetActive(false);
                             // The flag is true when the DEF animation was placed last and false
                             // when the ATK one was.
-                            ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ = true;
+                            isDefending = true;
                         }
                         else if (_myGuildBuilding.DefOrAttack == 0)
                         {
@@ -222,7 +222,7 @@ public partial class PanelGuildWar : MonoBehaviour
                             BuildAnimationATK.transform.localPosition = new Vector3(BuildAnimationATK.transform.localPosition.x, BuildAnimationATK.transform.localPosition.y + 50, BuildAnimationATK.transform.localPosition.z);
                             BuildAnimationDEF.SetActive(false);
                             BuildAnimationATK.SetActive(true);
-                            ʌʍʍʊʊʋʊʊʍʌʊʌʋʌʋʊʍʍʊʌʋʊʍ = false;
+                            isDefending = false;
                         }
                     }
                 }

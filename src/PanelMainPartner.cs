@@ -224,7 +224,7 @@ public partial class PanelMainPartner : MonoBehaviour
         isSpring = false;
         if (Main.gUIManager.PanelFormationChange != null)
         {
-            Main.gUIManager.PanelFormationChange.ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ();
+            Main.gUIManager.PanelFormationChange.OnPvpTeamFormationSync();
         }
         Main.HideWaitingPanel();
     }
@@ -248,7 +248,7 @@ public partial class PanelMainPartner : MonoBehaviour
         isSpring = false;
         if (Main.gUIManager.PanelFormationChange != null)
         {
-            Main.gUIManager.PanelFormationChange.ʌʊʋʊʍʋʍʍʋʍʊʌʌʊʊʊʍʋʋʋʌʋʍ();
+            Main.gUIManager.PanelFormationChange.OnPvpTeamFormationSync();
         }
         Main.HideWaitingPanel();
     }

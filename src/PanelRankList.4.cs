@@ -14,69 +14,69 @@ public partial class PanelRankList : MonoBehaviour
         {
             return;
         }
-        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        if (previewInfo == null)
         {
             return;
         }
-        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 0)
+        if (previewInfo.tableId == 0)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_level)
+            if (selfValue != Main.s_UIMainPanel.m_localPlayerData.m_level)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_level;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.s_UIMainPanel.m_localPlayerData.m_level;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 1)
+        else if (previewInfo.tableId == 1)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_battlepower)
+            if (selfValue != Main.s_UIMainPanel.m_localPlayerData.m_battlepower)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_battlepower;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.s_UIMainPanel.m_localPlayerData.m_battlepower;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 2)
+        else if (previewInfo.tableId == 2)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_maxBattlepower)
+            if (selfValue != Main.s_UIMainPanel.m_localPlayerData.m_maxBattlepower)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_maxBattlepower;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.s_UIMainPanel.m_localPlayerData.m_maxBattlepower;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 8)
+        else if (previewInfo.tableId == 8)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ)
+            if (selfValue != rankLastUpdateTime)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ;
-                lblSelfValue.text = ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ.ToString();
+                selfValue = rankLastUpdateTime;
+                lblSelfValue.text = rankLastUpdateTime.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 7)
+        else if (previewInfo.tableId == 7)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_equipmentStarCount)
+            if (selfValue != Main.s_UIMainPanel.m_localPlayerData.m_equipmentStarCount)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_equipmentStarCount;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.s_UIMainPanel.m_localPlayerData.m_equipmentStarCount;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 4)
+        else if (previewInfo.tableId == 4)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localPlayerData.m_totalPlayerScore)
+            if (selfValue != Main.s_UIMainPanel.m_localPlayerData.m_totalPlayerScore)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localPlayerData.m_totalPlayerScore;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.s_UIMainPanel.m_localPlayerData.m_totalPlayerScore;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.tableId == 6 && Main.s_UIMainPanel.m_localguildHandle != null && ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.s_UIMainPanel.m_localguildHandle.m_guildCashSum)
+        else if (previewInfo.tableId == 6 && Main.s_UIMainPanel.m_localguildHandle != null && selfValue != Main.s_UIMainPanel.m_localguildHandle.m_guildCashSum)
         {
-            ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.s_UIMainPanel.m_localguildHandle.m_guildCashSum;
+            selfValue = Main.s_UIMainPanel.m_localguildHandle.m_guildCashSum;
             lblSelfValue.text = Main.s_UIMainPanel.m_localguildHandle.m_guildCashSum.ToString();
         }
         // The icon id is cached before the lookup, so an id with no icon data is not looked up
         // again until the id changes.
-        if (ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ != Main.s_UIMainPanel.m_localPlayerData.m_headIconId)
+        if (selfHeadIconId != Main.s_UIMainPanel.m_localPlayerData.m_headIconId)
         {
-            ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ = Main.s_UIMainPanel.m_localPlayerData.m_headIconId;
-            var iconData = Main.gGlobal.m_GameDataDB.HeadIconDB.GetHeadIconData(ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ);
+            selfHeadIconId = Main.s_UIMainPanel.m_localPlayerData.m_headIconId;
+            var iconData = Main.gGlobal.m_GameDataDB.HeadIconDB.GetHeadIconData(selfHeadIconId);
             if (iconData != null)
             {
                 Main.gImgManager.SetImage(ImageManager.imagePath, iconData.rankImg + "--", textureSelf);
@@ -89,7 +89,7 @@ public partial class PanelRankList : MonoBehaviour
     {
         DateTime creationTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
 
-        creationTime = creationTime.AddSeconds(ʍʋʍʊʊʋʍʋʍʌʋʌʋʋʊʋʌʍʋʌʊʊʍ).ToLocalTime();
+        creationTime = creationTime.AddSeconds(rankUpdateTime).ToLocalTime();
 
         TimeSpan elapsed = Main.GetLocalTime().Subtract(creationTime);
         // This reloads page 1 once at least an hour has passed: 59 minutes gives Days 0 and Hours
@@ -101,7 +101,7 @@ public partial class PanelRankList : MonoBehaviour
     }
     public void OnPageEnableBtnClick()
     {
-        uint operatePage = (uint)Mathf.Min(ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ, ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ - 70u);
+        uint operatePage = (uint)Mathf.Min(rankSize, rankPage - 70u);
         GetRankList(operatePage);
     }
 
@@ -109,12 +109,12 @@ public partial class PanelRankList : MonoBehaviour
     {
         // The rank data is looked up by the stored index only when none is selected yet. Otherwise
         // the current selection is reused.
-        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        if (previewInfo == null)
         {
-            ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankData(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+            previewInfo = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankData(previewIndex);
         }
-        ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.rankId;
-        Main.s_UIMainPanel.RequestRankInfo(ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ, _id);
+        rankType = previewInfo.rankId;
+        Main.s_UIMainPanel.RequestRankInfo(rankType, _id);
         Main.ShowWaitingPanel(4, string.Empty);
     }
 
@@ -125,37 +125,37 @@ public partial class PanelRankList : MonoBehaviour
 
     public void UpdateRankPage(uint _id)
     {
-        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        if (previewInfo == null)
         {
-            ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankDataAt(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+            previewInfo = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankDataAt(previewIndex);
         }
-        ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.rankId;
-        Main.s_UIMainPanel.RequestRankInfo(ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ, _id);
+        rankType = previewInfo.rankId;
+        Main.s_UIMainPanel.RequestRankInfo(rankType, _id);
         Main.ShowLoadingPanel(1, string.Empty);
     }
 
     public void RefreshRankPage(uint _id)
     {
-        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        if (previewInfo == null)
         {
-            ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.m_GameDataDB.ClientConfigDB.FindRankData(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+            previewInfo = Main.gGlobal.m_GameDataDB.ClientConfigDB.FindRankData(previewIndex);
         }
-        ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.rankId;
-        Main.s_UIMainPanel.RequestRankInfo(ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ, _id);
+        rankType = previewInfo.rankId;
+        Main.s_UIMainPanel.RequestRankInfo(rankType, _id);
         Main.ShowWaitingPanel(3, string.Empty);
     }
 
     public void OnPageSelectBtnClick()
     {
         // This wraps to 0 after the last rank type, so repeated clicks cycle through all types.
-        ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ += 1;
-        if (ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ >= Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRanksCount())
+        previewIndex += 1;
+        if (previewIndex >= Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRanksCount())
         {
-            ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ = 0;
+            previewIndex = 0;
         }
         // The selection is set here, before the tab refresh and the request, so RequestRankList
         // skips its lookup and asks for this rank.
-        ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankItem(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+        previewInfo = Main.gGlobal.m_GameDataDB.ClientConfigDB.GetRankItem(previewIndex);
         RefreshRankTab();
         RequestRankList(0u);
     }

@@ -16,84 +16,84 @@ public partial class PanelRankList : MonoBehaviour
         {
             return;
         }
-        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+        if (previewInfo == null)
         {
             return;
         }
         //综合战力
-        if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType == 0)
+        if (previewInfo.curPageType == 0)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.game.player.power)
+            if (selfValue != Main.game.player.power)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.game.player.power;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.game.player.power;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
         //等级   
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType == 0)
+        else if (previewInfo.curPageType == 0)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.game.player.lv)
+            if (selfValue != Main.game.player.lv)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.game.player.lv;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.game.player.lv;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
 
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType == 7)
+        else if (previewInfo.curPageType == 7)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.game.player.successCountYesterday)
+            if (selfValue != Main.game.player.successCountYesterday)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.game.player.successCountYesterday;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.game.player.successCountYesterday;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType == 3)
+        else if (previewInfo.curPageType == 3)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ)
+            if (selfValue != rankLastUpdateTime)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ;
-                lblSelfValue.text = ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ.ToString();
+                selfValue = rankLastUpdateTime;
+                lblSelfValue.text = rankLastUpdateTime.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType == 0)
+        else if (previewInfo.curPageType == 0)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.game.player.currentPoint)
+            if (selfValue != Main.game.player.currentPoint)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.game.player.currentPoint;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.game.player.currentPoint;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType == 6)
+        else if (previewInfo.curPageType == 6)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.game.player.contribute)
+            if (selfValue != Main.game.player.contribute)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.game.player.contribute;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.game.player.contribute;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
 
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType == 1)
+        else if (previewInfo.curPageType == 1)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.game.player.equipCount)
+            if (selfValue != Main.game.player.equipCount)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.game.player.equipCount;
-                lblSelfValue.text = ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ.ToString();
+                selfValue = Main.game.player.equipCount;
+                lblSelfValue.text = selfValue.ToString();
             }
         }
-        else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType == 1 && Main.game.curFormation != null)
+        else if (previewInfo.curPageType == 1 && Main.game.curFormation != null)
         {
-            if (ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ != Main.game.curFormation.power)
+            if (selfValue != Main.game.curFormation.power)
             {
-                ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ = Main.game.curFormation.power;
+                selfValue = Main.game.curFormation.power;
                 lblSelfValue.text = Main.game.curFormation.power.ToString();
             }
         }
         // The camp is cached before the lookup. If no image data is found, loading is not retried
         // until the camp changes.
-        if (ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ != Main.game.player.camp)
+        if (selfHeadIconId != Main.game.player.camp)
         {
-            ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ = Main.game.player.camp;
-            ImageData d = Main.gGlobal.config.campData.get(ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ);
+            selfHeadIconId = Main.game.player.camp;
+            ImageData d = Main.gGlobal.config.campData.get(selfHeadIconId);
             if (d != null)
             {
                 Main.gImgManager.LoadImage(ImageManager.imagePath, d.imgName + "MSG_INTENSIFY_PAGE_ENHANCE_ITEM_HEADER", textureSelf);
@@ -104,14 +104,14 @@ public partial class PanelRankList : MonoBehaviour
     public void NextPageClick()
     {
         // Caps the requested page at the total page count reported by the last response.
-        uint iNextPage = (uint)Mathf.Min(ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ, ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ + 24);
+        uint iNextPage = (uint)Mathf.Min(rankSize, rankPage + 24);
         GetRankList(iNextPage);
     }
     public void PrevPageClick()
     {
         // Subtracts as int before clamping to 1, so the uint page value cannot wrap around. For
         // example, page 10 gives max(1, -14) = 1.
-        uint iNextPage = (uint)Mathf.Max(1, (int)ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ - 24);
+        uint iNextPage = (uint)Mathf.Max(1, (int)rankPage - 24);
         GetRankList(iNextPage);
     }
     public void FirstPageClick()
@@ -120,7 +120,7 @@ public partial class PanelRankList : MonoBehaviour
     }
     public void LastPageClick()
     {
-        uint iNextPage = (uint)Mathf.Min(ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ, ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ + 24);
+        uint iNextPage = (uint)Mathf.Min(rankSize, rankPage + 24);
         GetRankList(iNextPage);
     }
 
@@ -128,15 +128,15 @@ public partial class PanelRankList : MonoBehaviour
     {
         // Replies for any type other than the one currently selected are dropped. A late reply
         // after switching categories cannot overwrite the list, and the waiting panel stays up.
-        if (type != ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ)
+        if (type != rankType)
         {
             return;
         }
         Main.HideWaitingPanel();
-        ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ = curPage;
-        ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ = totalPage;
-        ʍʋʍʊʊʋʍʋʍʌʋʌʋʋʊʋʌʍʋʌʊʊʍ = updateTime;
-        ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ = selfValue;
+        rankPage = curPage;
+        rankSize = totalPage;
+        rankUpdateTime = updateTime;
+        rankLastUpdateTime = selfValue;
         // Unity destroys objects only at the end of the frame. Detaching first keeps the doomed
         // rows out of the next Reposition.
         uiTransformEx.DestroyChildGo(gridElements.transform);
@@ -154,14 +154,14 @@ public partial class PanelRankList : MonoBehaviour
                 if (res.name.Length > 1)
                 {
                     OneRankingInfo o = OneRankingInfo.Create(gridElementsGO);
-                    o.UpDateView(ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType, (uint)(i + ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ), res, null);
+                    o.UpDateView(previewInfo.curPageType, (uint)(i + rankPage), res, null);
                 }
             }
             recordNum = record.GetLength();
             // Restores the scroll offset and clip range captured in Awake, so each new page starts
             // scrolled to the top.
-            dragGO.transform.localPosition = ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-            dragGO.GetComponent<UIPanel>().clipRange = ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+            dragGO.transform.localPosition = dragStartPosition;
+            dragGO.GetComponent<UIPanel>().clipRange = dragStartClipRange;
             gridElements.Reposition();
             DateTime t = new DateTime(1970, 1, 1, 0, 0, 1);
             // updateTime is a count of seconds added to a fixed base, then shown in local time.
@@ -181,12 +181,12 @@ public partial class PanelRankList : MonoBehaviour
                 if (res.attackedHeroBook.Length > 0)
                 {
                     OneRankingInfo o = OneRankingInfo.Create(gridElementsGO);
-                    o.UpDateView(ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.curPageType, (uint)(i + ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ), null, res);
+                    o.UpDateView(previewInfo.curPageType, (uint)(i + rankPage), null, res);
                 }
             }
                 recordNum = record.GetLength();
-                dragGO.transform.localPosition = ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-                dragGO.GetComponent<UIPanel>().clipRange = ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+                dragGO.transform.localPosition = dragStartPosition;
+                dragGO.GetComponent<UIPanel>().clipRange = dragStartClipRange;
                 gridElements.Reposition();
                 DateTime t = new DateTime(1970, 1, 1, 0, 0, 0);
                 t = t.AddSeconds(updateTime).ToLocalTime();
@@ -201,20 +201,20 @@ public partial class PanelRankList : MonoBehaviour
     {
         // Cycles through the camp segments and wraps to 0 after the last one. The list then
         // reloads from page 1.
-        ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ++;
-        if (ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ >= Main.gGlobal.config.CampNames.GetSegmentCount())
+        previewIndex++;
+        if (previewIndex >= Main.gGlobal.config.CampNames.GetSegmentCount())
         {
-            ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ = 0;
+            previewIndex = 0;
         }
-        ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.config.CampNames.GetSegment(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+        previewInfo = Main.gGlobal.config.CampNames.GetSegment(previewIndex);
         RefreshTitle();
         GetRankList(1);
     }
     private void Awake()
     {
         // Captured once so that every reload can reset the scroll view to its starting state.
-        ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ = dragGO.transform.localPosition;
-        ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ = dragGO.GetComponent<UIPanel>().clipRange;
+        dragStartPosition = dragGO.transform.localPosition;
+        dragStartClipRange = dragGO.GetComponent<UIPanel>().clipRange;
         btnOtherRanking.onButtonClick = onOtherRankingClick;
 
     }

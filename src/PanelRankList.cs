@@ -14,13 +14,13 @@ public partial class PanelRankList : MonoBehaviour
 
 	// The category shown, its request type and index, the scroll's start, the page's first rank
 	// less one, how many are ranked, the reply's times, the own value shown and its head icon.
-	RankPreviewInfo ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ;
-	byte ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ;
-	int ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ;
-	Vector3 ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-	Vector4 ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
-	uint ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ, ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ, ʍʋʍʊʊʋʍʋʍʌʋʌʋʋʊʋʌʍʋʌʊʊʍ, ʊʋʋʋʊʊʊʋʌʍʊʋʋʊʋʍʋʊʍʋʍʊʌ;
-	ulong ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ, ʍʌʊʌʊʌʍʊʋʍʍʍʍʌʊʌʊʌʍʌʌʌʍ;
+	RankPreviewInfo previewInfo;
+	byte rankType;
+	int previewIndex;
+	Vector3 dragStartPosition;
+	Vector4 dragStartClipRange;
+	uint rankPage, rankSize, rankUpdateTime, selfHeadIconId;
+	ulong rankLastUpdateTime, selfValue;
 
 	// Opened, the panel asks for the ranking's first page.
 	void OnEnable()
@@ -41,7 +41,7 @@ public partial class PanelRankList : MonoBehaviour
 
 	void RequestUpdateRank(int rank)
 	{
-		ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+		previewInfo = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(previewIndex);
 		RefreshSelfInfo();
 		NetRespRankList((uint)rank);
 	}
@@ -52,36 +52,36 @@ public partial class PanelRankList : MonoBehaviour
 
 	private void RefreshSelfInfo()
 	{
-		lblRankTypeHeader.text = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.strRankName;
-		if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName == 0)
+		lblRankTypeHeader.text = previewInfo.strRankName;
+		if (previewInfo.idRankName == 0)
 		{
 			lblSelfValueHeader.text = Main.gGlobal.gameData.textTable.GetText("MSG_NO_FOOD_USE_BUTTON");
 		}
-		else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName == 1)
+		else if (previewInfo.idRankName == 1)
 		{
 			lblSelfValueHeader.text = Main.gGlobal.gameData.textTable.GetText("MSG_CHALLENGE_PAGE_GENERAL_STORY");
 		}
-		else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName == 5)
+		else if (previewInfo.idRankName == 5)
 		{
 			lblSelfValueHeader.text = Main.gGlobal.gameData.textTable.GetText("Lv");
 		}
-		else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName == 5)
+		else if (previewInfo.idRankName == 5)
 		{
 			lblSelfValueHeader.text = Main.gGlobal.gameData.textTable.GetText("OnPress");
 		}
-		else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName == 1)
+		else if (previewInfo.idRankName == 1)
 		{
 			lblSelfValueHeader.text = Main.gGlobal.gameData.textTable.GetText("MSG_GUILDWAR_ANIM_SLOT_");
 		}
-		else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName == 1)
+		else if (previewInfo.idRankName == 1)
 		{
 			lblSelfValueHeader.text = Main.gGlobal.gameData.textTable.GetText("{0:000}");
 		}
-		else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName == 8)
+		else if (previewInfo.idRankName == 8)
 		{
 			lblSelfValueHeader.text = Main.gGlobal.gameData.textTable.GetText("MSG_BOSS_LIST_NO_BOSS_1");
 		}
-		else if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName == 1)
+		else if (previewInfo.idRankName == 1)
 		{
 			lblSelfValueHeader.text = Main.gGlobal.gameData.textTable.GetText("MSG_GUILD_PAGE_NOR_RANK_COUNTRYWAR_TAG");
 		}
@@ -91,15 +91,15 @@ public partial class PanelRankList : MonoBehaviour
 	{
 		// Only a reply for the rank type last requested is shown, so a late reply for an earlier
 		// category cannot overwrite the current list.
-		if (ranktype_ != ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ)
+		if (ranktype_ != rankType)
 		{
 			return;
 		}
 		Main.HideWaitingPanel();
-		this.ʌʍʊʌʋʍʊʌʋʋʊʋʍʍʋʌʊʌʍʍʌʌʊ = page_;
-		this.ʊʊʋʍʊʊʋʋʊʍʊʍʊʋʊʋʌʍʋʌʋʋʍ = size_;
-		this.ʍʋʍʊʊʋʍʋʍʌʋʌʋʋʊʋʌʍʋʌʊʊʍ = updateTime_;
-		this.ʍʊʋʊʌʌʋʋʋʌʋʌʌʍʋʋʋʌʊʋʋʍʋ = lastUpdateTime_;
+		this.rankPage = page_;
+		this.rankSize = size_;
+		this.rankUpdateTime = updateTime_;
+		this.rankLastUpdateTime = lastUpdateTime_;
 		// Rows are detached as well as destroyed because Unity destroys objects only at the end of
 		// the frame, and Reposition would otherwise still lay them out.
 		this.gridElements.transform.DestroyChildren();
@@ -118,15 +118,15 @@ public partial class PanelRankList : MonoBehaviour
 				if (item.username.Length > 1)
 				{
 					OneRankingInfo oriw = OneRankingInfo.Instantiate(this.gridElementsGO);
-					oriw.RefreshShow(ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName, (uint)(i + page_), item, null); 
+					oriw.RefreshShow(previewInfo.idRankName, (uint)(i + page_), item, null); 
 				}
 			}
 			this.recordNum = rankData.GetRecordNum();
 			
 			// Resets scroll position and clip area to the values captured at startup, so each new
 			// list opens at its top.
-			this.dragGO.transform.localPosition = this.ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-			this.dragGO.GetComponent<UIPanel>().clipRange = this.ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+			this.dragGO.transform.localPosition = this.dragStartPosition;
+			this.dragGO.GetComponent<UIPanel>().clipRange = this.dragStartClipRange;
 			this.gridElements.Reposition();
 			
 			// updateTime_ is seconds since 1970 UTC; 86400 becomes 2 Jan 1970 00:00 UTC before
@@ -150,13 +150,13 @@ public partial class PanelRankList : MonoBehaviour
 				if (item.name.Length > 1)
 				{
 					OneRankingInfo oriw = OneRankingInfo.Instantiate(this.gridElementsGO);
-					oriw.RefreshShow(ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.idRankName, (uint)(i + page_), null, item);
+					oriw.RefreshShow(previewInfo.idRankName, (uint)(i + page_), null, item);
 				}
 			}
 			this.recordNum = rankData.GetRecordNum();
 			
-			this.dragGO.transform.localPosition = this.ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ;
-			this.dragGO.GetComponent<UIPanel>().clipRange = this.ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ;
+			this.dragGO.transform.localPosition = this.dragStartPosition;
+			this.dragGO.GetComponent<UIPanel>().clipRange = this.dragStartClipRange;
 			this.gridElements.Reposition();
 			
 			DateTime dnow = new DateTime(1970, 1, 1, 0, 0, 0, 0);
@@ -172,20 +172,20 @@ public partial class PanelRankList : MonoBehaviour
 	
 	public void NetRespRankList(uint rankType_)
 	{
-		if (ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ == null)
+		if (previewInfo == null)
 		{
-			ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+			previewInfo = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(previewIndex);
 		}
-		ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ = ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ.ranktype;
-		Main.instance.RequestRankList(ʌʊʌʌʍʋʊʊʊʍʊʋʊʍʍʌʊʍʊʋʋʍʍ, rankType_);
+		rankType = previewInfo.ranktype;
+		Main.instance.RequestRankList(rankType, rankType_);
 		// Stays up until SetRankType gets the matching reply.
 		Main.ShowWaitingPanel(WaitingPanelType.UI_BUSY, string.Empty);
 	}
 	
 	void Awake()
 	{
-		ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ = dragGO.transform.localPosition;
-		ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ = dragGO.GetComponent<UIPanel>().clipRange;		
+		dragStartPosition = dragGO.transform.localPosition;
+		dragStartClipRange = dragGO.GetComponent<UIPanel>().clipRange;		
 		btnOtherRanking.onButtonClick = ClickLightArrow;
 	}
 	
@@ -196,33 +196,33 @@ public partial class PanelRankList : MonoBehaviour
 
 	void Start()
 	{
-		ʍʌʍʋʊʍʊʍʍʊʍʍʍʋʍʌʌʋʌʊʋʍʌ = dragGO.transform.localPosition;
-		ʊʍʌʍʊʊʍʍʊʌʌʋʌʋʍʊʋʌʋʌʊʌʊ = dragGO.GetComponent<UIPanel>().clipRange;		
+		dragStartPosition = dragGO.transform.localPosition;
+		dragStartClipRange = dragGO.GetComponent<UIPanel>().clipRange;		
 		// Start runs after Awake, so this handler replaces the one set there.
 		btnOtherRanking.onButtonClick = OnOtherRankingClick;
 	}
 	
 	public void ClickLightArrow()
 	{
-		ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ++;
+		previewIndex++;
 		// Wraps back to the first category; with a total of 4, index 3 goes to 0.
-		if (ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ >= Main.gGlobal.gameData.rankPreviewTable.GetTotal())
+		if (previewIndex >= Main.gGlobal.gameData.rankPreviewTable.GetTotal())
 		{
-			ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ = 0;
+			previewIndex = 0;
 		}
-		ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+		previewInfo = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(previewIndex);
 		RefreshRankHeader();
 		RequestRankPage(0);
 	}
 	
 	public void ClickRightArrow()
 	{
-		ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ += 1;
-		if (ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ >= Main.gGlobal.gameData.rankPreviewTable.GetTotal())
+		previewIndex += 1;
+		if (previewIndex >= Main.gGlobal.gameData.rankPreviewTable.GetTotal())
 		{
-			ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ = 1;
+			previewIndex = 1;
 		}
-		ʍʊʍʋʋʌʌʊʍʋʌʍʌʊʍʌʊʋʊʌʍʌʌ = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(ʌʋʍʋʊʍʍʌʍʌʊʊʋʋʍʊʌʌʋʍʌʊʋ);
+		previewInfo = Main.gGlobal.gameData.rankPreviewTable.GetSPreviewInfo(previewIndex);
 		UpdateSelfInfo();
 		LoadRankPage(1);
 	}

@@ -13,11 +13,11 @@ public partial class PanelSortCard : MonoBehaviour
 
 	// The options of each sort mode, the option rows not shown (the pool) and those shown, and
 	// the slide state.
-	Dictionary<SORT_TYPE_MODE, List<SORT_OPTION_TYPE>> ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ = new Dictionary<SORT_TYPE_MODE, List<SORT_OPTION_TYPE>>();
-	Dictionary<SORT_OPTION_TYPE, GameObject> ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ = new Dictionary<SORT_OPTION_TYPE, GameObject>();
-	Dictionary<SORT_OPTION_TYPE, GameObject> ʊʋʌʊʌʋʋʊʊʍʊʋʌʍʊʌʌʊʊʍʍʊʌ = new Dictionary<SORT_OPTION_TYPE, GameObject>();
-	bool ʊʊʍʊʊʍʊʊʊʍʍʍʊʌʌʋʌʊʋʋʋʊʋ, ʍʊʊʊʊʍʊʋʌʌʌʌʋʌʋʋʋʋʋʌʌʍʍ;
-	float ʌʌʋʋʋʋʊʊʋʊʊʋʊʊʍʊʍʍʋʍʊʊʍ;
+	Dictionary<SORT_TYPE_MODE, List<SORT_OPTION_TYPE>> sortModeOptions = new Dictionary<SORT_TYPE_MODE, List<SORT_OPTION_TYPE>>();
+	Dictionary<SORT_OPTION_TYPE, GameObject> pooledOptionRows = new Dictionary<SORT_OPTION_TYPE, GameObject>();
+	Dictionary<SORT_OPTION_TYPE, GameObject> shownOptionRows = new Dictionary<SORT_OPTION_TYPE, GameObject>();
+	bool movingOnScreen, movingOffScreen;
+	float slidePosition;
 
 	public enum SORT_TYPE_MODE
 	{
@@ -51,35 +51,35 @@ public partial class PanelSortCard : MonoBehaviour
 		}
 	}
 
-	// The steps that the menu's methods call by their other names.
-	void ʊʌʊʌʋʊʊʌʍʌʊʊʊʍʌʍʌʊʋʊʌʍʋ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE sort, STORAGE_SHOW_TYPE owner) { moveMenuOnScreen(); }
-	void ʍʌʌʍʌʊʋʌʌʊʌʋʌʌʊʋʌʍʊʌʊʍʍ(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE sort, STORAGE_SHOW_TYPE owner) { updateSortMenuForStorage(); }
+	// The steps that the menu's methods call with the list's modes.
+	void moveMenuOnScreen(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE sort, STORAGE_SHOW_TYPE owner) { moveMenuOnScreen(); }
+	void updateSortMenuForStorage(ACTIVE_PANEL_MODE mode, STORAGE_SHOW_TYPE sort, STORAGE_SHOW_TYPE owner) { updateSortMenuForStorage(); }
 
 	// The shown options go back to the pool.
-	void ʊʍʍʍʊʌʌʋʌʌʌʊʊʊʍʌʋʍʍʍʍʊʋ()
+	void returnShownOptionsToPool()
 	{
-		foreach (KeyValuePair<SORT_OPTION_TYPE, GameObject> option in ʊʋʌʊʌʋʋʊʊʍʊʋʌʍʊʌʌʊʊʍʍʊʌ)
+		foreach (KeyValuePair<SORT_OPTION_TYPE, GameObject> option in shownOptionRows)
 		{
 			option.Value.SetActive(false);
 			option.Value.transform.parent = optionPool.transform;
-			ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Add(option.Key, option.Value);
+			pooledOptionRows.Add(option.Key, option.Value);
 		}
-		ʊʋʌʊʌʋʋʊʊʍʊʋʌʍʊʌʌʊʊʍʍʊʌ.Clear();
+		shownOptionRows.Clear();
 	}
 
 	// One option row for each option that a mode lists, kept in the pool; then the headers.
-	void ʌʌʋʊʌʍʌʋʌʌʊʊʊʌʍʋʍʍʌʍʋʋʋ()
+	void createOptionRows()
 	{
-		foreach (List<SORT_OPTION_TYPE> options in ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Values)
+		foreach (List<SORT_OPTION_TYPE> options in sortModeOptions.Values)
 		{
 			foreach (SORT_OPTION_TYPE option in options)
 			{
-				if (!ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.ContainsKey(option))
+				if (!pooledOptionRows.ContainsKey(option))
 				{
 					GameObject row = OneSortCardOption.CreateAlternate(optionPool);
 					row.GetComponent<OneSortCardOption>().SetOption(option);
 					row.SetActive(false);
-					ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Add(option, row);
+					pooledOptionRows.Add(option, row);
 				}
 			}
 		}
@@ -92,7 +92,7 @@ public partial class PanelSortCard : MonoBehaviour
 	/// </summary>
 	private void makeMainLists()
 	{
-		ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Clear();
+		sortModeOptions.Clear();
 		List<SORT_OPTION_TYPE> list = new List<SORT_OPTION_TYPE>();
 		list.Add(SORT_OPTION_TYPE.IN_USE_CARD);
 		list.Add(SORT_OPTION_TYPE.CARD_RECEIVE_TIME);
@@ -117,8 +117,8 @@ public partial class PanelSortCard : MonoBehaviour
 		list.Add(SORT_OPTION_TYPE.ARMY_GRADE);
 		// FORMATION and INTENSIFY share this one list instance, so changing the list for one mode
 		// changes it for the other.
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(PanelSortCard.SORT_TYPE_MODE.FORMATION, list);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(PanelSortCard.SORT_TYPE_MODE.INTENSIFY, list);
+		this.sortModeOptions.Add(PanelSortCard.SORT_TYPE_MODE.FORMATION, list);
+		this.sortModeOptions.Add(PanelSortCard.SORT_TYPE_MODE.INTENSIFY, list);
 		List<SORT_OPTION_TYPE> list2 = new List<SORT_OPTION_TYPE>();
 		list2.Add(SORT_OPTION_TYPE.IN_USE_CARD);
 		list2.Add(SORT_OPTION_TYPE.CARD_RECEIVE_TIME);
@@ -141,7 +141,7 @@ public partial class PanelSortCard : MonoBehaviour
 		list2.Add(SORT_OPTION_TYPE.C_CARD);
 		list2.Add(SORT_OPTION_TYPE.D_CARD);
 		list2.Add(SORT_OPTION_TYPE.ARMY_GRADE);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(PanelSortCard.SORT_TYPE_MODE.STORAGE, list2);
+		this.sortModeOptions.Add(PanelSortCard.SORT_TYPE_MODE.STORAGE, list2);
 		List<SORT_OPTION_TYPE> list3 = new List<SORT_OPTION_TYPE>();
 		list3.Add(SORT_OPTION_TYPE.CARD_ID);
 		list3.Add(SORT_OPTION_TYPE.CARD_PRECIOUSNESS);
@@ -153,7 +153,7 @@ public partial class PanelSortCard : MonoBehaviour
 		list3.Add(SORT_OPTION_TYPE.GENERAL_CAVALRY);
 		list3.Add(SORT_OPTION_TYPE.GENERAL_ARCHER);
 		list3.Add(SORT_OPTION_TYPE.ARMY_GRADE);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(PanelSortCard.SORT_TYPE_MODE.COLLECTION, list3);
+		this.sortModeOptions.Add(PanelSortCard.SORT_TYPE_MODE.COLLECTION, list3);
 		List<SORT_OPTION_TYPE> list4 = new List<SORT_OPTION_TYPE>();
 		list4.Add(SORT_OPTION_TYPE.IN_USE_CARD);
 		list4.Add(SORT_OPTION_TYPE.CARD_RECEIVE_TIME);
@@ -165,15 +165,15 @@ public partial class PanelSortCard : MonoBehaviour
 		list4.Add(SORT_OPTION_TYPE.ITEM_SPEC);
 		list4.Add(SORT_OPTION_TYPE.ITEM_TREA);
 		// ITEM_INTENSIFY and ITEM_STORAGE share list4 in the same way.
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(PanelSortCard.SORT_TYPE_MODE.ITEM_INTENSIFY, list4);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(PanelSortCard.SORT_TYPE_MODE.ITEM_STORAGE, list4);
+		this.sortModeOptions.Add(PanelSortCard.SORT_TYPE_MODE.ITEM_INTENSIFY, list4);
+		this.sortModeOptions.Add(PanelSortCard.SORT_TYPE_MODE.ITEM_STORAGE, list4);
 		List<SORT_OPTION_TYPE> list5 = new List<SORT_OPTION_TYPE>();
 		list5.Add(SORT_OPTION_TYPE.IN_USE_CARD);
 		list5.Add(SORT_OPTION_TYPE.CARD_RECEIVE_TIME);
 		list5.Add(SORT_OPTION_TYPE.CARD_ID);
 		list5.Add(SORT_OPTION_TYPE.CARD_PRECIOUSNESS);
 		list5.Add(SORT_OPTION_TYPE.CARD_LEVEL);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(PanelSortCard.SORT_TYPE_MODE.ITEM_FORMATION, list5);
+		this.sortModeOptions.Add(PanelSortCard.SORT_TYPE_MODE.ITEM_FORMATION, list5);
 		List<SORT_OPTION_TYPE> list6 = new List<SORT_OPTION_TYPE>();
 		list6.Add(SORT_OPTION_TYPE.CARD_ID);
 		list6.Add(SORT_OPTION_TYPE.CARD_PRECIOUSNESS);
@@ -181,13 +181,13 @@ public partial class PanelSortCard : MonoBehaviour
 		list6.Add(SORT_OPTION_TYPE.ITEM_DEF);
 		list6.Add(SORT_OPTION_TYPE.ITEM_SPEC);
 		list6.Add(SORT_OPTION_TYPE.ITEM_TREA);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(PanelSortCard.SORT_TYPE_MODE.ITEM_COLLECTION, list6);
+		this.sortModeOptions.Add(PanelSortCard.SORT_TYPE_MODE.ITEM_COLLECTION, list6);
 	}
 
 	public void moveMenuOnScreen()
 	{
-		ʊʊʍʊʊʍʊʊʊʍʍʍʊʌʌʋʌʊʋʋʋʊʋ = true;
-		ʌʌʋʋʋʋʊʊʋʊʊʋʊʊʍʊʍʍʋʍʊʊʍ = 89f;
+		movingOnScreen = true;
+		slidePosition = 89f;
 		blockerPanel.SetActive(false);
 	}
 
@@ -200,14 +200,14 @@ public partial class PanelSortCard : MonoBehaviour
 		}
 		// listMode is assigned before the calls below, which read it.
 		listMode = nextMode;
-		ʊʌʊʌʋʊʊʌʍʌʊʊʊʍʌʍʌʊʋʊʌʍʋ(listMode, useSortType, useOwnerType);
+		moveMenuOnScreen(listMode, useSortType, useOwnerType);
 		PanelSortCard.SORT_TYPE_MODE sortMode = getSortMode(listMode, useOwnerType);
 		fillWithSortOptions(sortMode);
 	}
 
 	private void removeAllSortCardOptions()
 	{
-		ʊʍʍʍʊʌʌʋʌʌʌʊʊʊʍʌʋʍʍʍʍʊʋ();
+		returnShownOptionsToPool();
 		// The grid's children are unparented first, so Reposition then lays out an empty grid.
 		optionGrid.transform.DetachChildren();
 		optionUIGrid.Reposition();
@@ -217,20 +217,20 @@ public partial class PanelSortCard : MonoBehaviour
 	private void fillWithSortOptions(PanelSortCard.SORT_TYPE_MODE sortMode)
 	{
 		List<SORT_OPTION_TYPE> value = null;
-		ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.TryGetValue(sortMode, out value);
+		sortModeOptions.TryGetValue(sortMode, out value);
 		if (value != null)
 		{
 			// Options not found in the pool dictionary are skipped silently.
 			for (int i = 0; i < value.Count; i++)
 			{
 				GameObject go = null;
-				ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.TryGetValue(value[i], out go);
+				pooledOptionRows.TryGetValue(value[i], out go);
 				if (!(go == null))
 				{
 					// Each option moves from the pool dictionary to the active one, so it cannot
 					// be handed out twice until it is returned.
-					ʊʋʌʊʌʋʋʊʊʍʊʋʌʍʊʌʌʊʊʍʍʊʌ.Add(value[i], go);
-					ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Remove(value[i]);
+					shownOptionRows.Add(value[i], go);
+					pooledOptionRows.Remove(value[i]);
 					go.transform.parent = optionGrid.transform;
 					go.SetActive(true);
 					go.GetComponent<UIDragPanelContents>().draggablePanel = optionDrag;
@@ -251,7 +251,7 @@ public partial class PanelSortCard : MonoBehaviour
 
 	public void moveMenuOffScreen()
 	{
-		ʍʊʊʊʊʍʊʋʌʌʌʌʋʌʋʋʋʋʋʌʌʍʍ = true;
+		movingOffScreen = true;
 		// The pool is hidden while the menu is away and is re-enabled when the options are
 		// removed.
 		optionPool.SetActive(false);
@@ -273,9 +273,9 @@ public partial class PanelSortCard : MonoBehaviour
 
 	private void updateSortMenuForStorage()
 	{
-		ʊʊʍʊʊʍʊʊʊʍʍʍʊʌʌʋʌʊʋʋʋʊʋ = true;
-		ʍʊʊʊʊʍʊʋʌʌʌʌʋʌʋʋʋʋʋʌʌʍʍ = true;
-		ʌʌʋʋʋʋʊʊʋʊʊʋʊʊʍʊʍʍʋʍʊʊʍ = 1933f;
+		movingOnScreen = true;
+		movingOffScreen = true;
+		slidePosition = 1933f;
 		blockerPanel.SetActive(false);
 	}
 
@@ -285,7 +285,7 @@ public partial class PanelSortCard : MonoBehaviour
 		// the grid's y to this value.
 		origGridPos = optionGrid.transform.position;
 		makeMainLists();
-		ʌʌʋʊʌʍʌʋʌʌʊʊʊʌʍʋʍʍʌʍʋʋʋ();
+		createOptionRows();
 	}
 
 	public void setListModeForStorage(ACTIVE_PANEL_MODE nextMode, STORAGE_SHOW_TYPE useSortType, STORAGE_SHOW_TYPE useOwnerType)
@@ -295,7 +295,7 @@ public partial class PanelSortCard : MonoBehaviour
 			removeAllSortCardOptions();
 		}
 		listMode = nextMode;
-		ʍʌʌʍʌʊʋʌʌʊʌʋʌʌʊʋʌʍʊʌʊʍʍ(listMode, useSortType, useOwnerType);
+		updateSortMenuForStorage(listMode, useSortType, useOwnerType);
 		PanelSortCard.SORT_TYPE_MODE sortMode = getSortMode(listMode, useOwnerType);
 		fillWithSortOptions(sortMode);
 	}

@@ -25,7 +25,7 @@ public partial class PanelSortCard : MonoBehaviour
 		for (int i = 1; i < 29; i++)
 		{
 			GameObject gameObject = OneSortCardOption.CreateNew(this.optionPool);
-			this.ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Add((SortType)i, gameObject);
+			this.pooledOptionRows.Add((SortType)i, gameObject);
 			OneSortCardOption component = gameObject.GetComponent<OneSortCardOption>();
 			component.ChangeSortType((SortType)i);
 			// Sharing one radio root makes the check boxes of all options a single group, so
@@ -79,7 +79,7 @@ public partial class PanelSortCard : MonoBehaviour
 		for (int i = 0; i < 28; i++)
 		{
 			GameObject gameObject = OneSortCardOption.CreateNewItemCollection(this.optionPool);
-			this.ʋʊʋʌʊʋʍʋʊʋʊʋʌʋʋʋʊʌʍʍʊʌʌ.Add((SortType)i, gameObject);
+			this.pooledOptionRows.Add((SortType)i, gameObject);
 			OneSortCardOption component = gameObject.GetComponent<OneSortCardOption>();
 			component.SetSortType((SortType)i);
 			component.checkBoxOne.radioButtonRoot = this.optionPool.transform;
@@ -138,7 +138,7 @@ public partial class PanelSortCard : MonoBehaviour
 	private void CreateOptionCondition()
 	{
 		// The map is rebuilt from scratch, so options from a previous build never linger.
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Clear();
+		this.sortModeOptions.Clear();
 		List<SortType> list = new List<SortType>();
 		list.Add(SortType.IN_USE_CARD);
 		list.Add(SortType.IN_USE_CARD);
@@ -163,8 +163,8 @@ public partial class PanelSortCard : MonoBehaviour
 		list.Add((SortType)(-2));
 		// The same list instance is stored under both keys, so changing the options for one tab
 		// also changes them for the other.
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(global::PanelSortCard.ItemInUseSortType.ITEM_INTENSIFY, list);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add((global::PanelSortCard.ItemInUseSortType)8, list);
+		this.sortModeOptions.Add(global::PanelSortCard.ItemInUseSortType.ITEM_INTENSIFY, list);
+		this.sortModeOptions.Add((global::PanelSortCard.ItemInUseSortType)8, list);
 		List<SortType> list2 = new List<SortType>();
 		list2.Add(SortType.CARD_RECEIVE_TIME);
 		list2.Add(SortType.IN_USE_CARD);
@@ -187,7 +187,7 @@ public partial class PanelSortCard : MonoBehaviour
 		list2.Add(SortType.GENERAL_CLASS_MENGJIANG);
 		list2.Add((SortType)(-42));
 		list2.Add((SortType)(-61));
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add((global::PanelSortCard.ItemInUseSortType)8, list2);
+		this.sortModeOptions.Add((global::PanelSortCard.ItemInUseSortType)8, list2);
 		List<SortType> list3 = new List<SortType>();
 		list3.Add(SortType.IN_USE_CARD);
 		list3.Add(SortType.GENERAL_INTELLIGENCE);
@@ -199,7 +199,7 @@ public partial class PanelSortCard : MonoBehaviour
 		list3.Add((SortType)(-121));
 		list3.Add((SortType)113);
 		list3.Add((SortType)99);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(global::PanelSortCard.ItemInUseSortType.ITEM_COLLECTION, list3);
+		this.sortModeOptions.Add(global::PanelSortCard.ItemInUseSortType.ITEM_COLLECTION, list3);
 		List<SortType> list4 = new List<SortType>();
 		list4.Add(SortType.IN_USE_CARD);
 		list4.Add(SortType.IN_USE_CARD);
@@ -211,15 +211,15 @@ public partial class PanelSortCard : MonoBehaviour
 		list4.Add((SortType)(-76));
 		list4.Add(SortType.S_CARD);
 		// One list serves both keys, so the two tabs always show the same options.
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(global::PanelSortCard.ItemInUseSortType.ITEM_INTENSIFY, list4);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(global::PanelSortCard.ItemInUseSortType.STORAGE, list4);
+		this.sortModeOptions.Add(global::PanelSortCard.ItemInUseSortType.ITEM_INTENSIFY, list4);
+		this.sortModeOptions.Add(global::PanelSortCard.ItemInUseSortType.STORAGE, list4);
 		List<SortType> list5 = new List<SortType>();
 		list5.Add(SortType.IN_USE_CARD);
 		list5.Add(SortType.CARD_RECEIVE_TIME);
 		list5.Add(SortType.CARD_RECEIVE_TIME);
 		list5.Add(SortType.GENERAL_INTELLIGENCE);
 		list5.Add(SortType.CARD_LEVEL);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(global::PanelSortCard.ItemInUseSortType.ITEM_INTENSIFY, list5);
+		this.sortModeOptions.Add(global::PanelSortCard.ItemInUseSortType.ITEM_INTENSIFY, list5);
 		List<SortType> list6 = new List<SortType>();
 		list6.Add(SortType.CARD_LEVEL);
 		list6.Add(SortType.CARD_PRECIOUSNESS);
@@ -227,7 +227,7 @@ public partial class PanelSortCard : MonoBehaviour
 		list6.Add((SortType)(-107));
 		list6.Add((SortType)(-126));
 		list6.Add((SortType)60);
-		this.ʌʍʌʌʌʌʋʌʊʍʌʊʍʊʍʌʋʌʋʍʍʋʌ.Add(global::PanelSortCard.ItemInUseSortType.ITEM_FORMATION, list6);
+		this.sortModeOptions.Add(global::PanelSortCard.ItemInUseSortType.ITEM_FORMATION, list6);
 	}
 
 	public void RemoveList(CardTableShowType _ShowType)

@@ -8,7 +8,7 @@ public partial class SelectCardDrag : MonoBehaviour
         Vector2 MousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
         // Distance in screen pixels from the point recorded on press in OnHandleSelectCardDrag. If
         // the pointer has since moved past this limit, nothing is chosen.
-        float dis = (MousePos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float dis = (MousePos - pressStartPosition).magnitude;
         if (dis > 1703f)
         {
             return;
@@ -177,7 +177,7 @@ public partial class SelectCardDrag : MonoBehaviour
         if (isPress)
         {
             pressedTime = 1684f;
-            ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+            pressStartPosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             if (menuType == 0)
             {
                 SelectCardByPress();
@@ -196,7 +196,7 @@ public partial class SelectCardDrag : MonoBehaviour
     void SelectCardByTouch()
     {
         Vector2 MousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        float dis = (MousePos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float dis = (MousePos - pressStartPosition).magnitude;
         if (dis > 214f)
         {
             return;

@@ -8,7 +8,7 @@ public partial class SelectCardDrag : MonoBehaviour
         // Presses farther than 1108 screen pixels from the stored Vector2 field are ignored before
         // any card is tested. DownClickCard uses 1001 instead.
         Vector2 posA = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        float distance = (posA - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float distance = (posA - pressStartPosition).magnitude;
         if (distance > 1108)
         {
             return;
@@ -199,7 +199,7 @@ public partial class SelectCardDrag : MonoBehaviour
     void DownClickCard()
     {
         Vector2 posA = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        float distance = (posA - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float distance = (posA - pressStartPosition).magnitude;
         if (distance > 1001)
         {
             return;

@@ -7,7 +7,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 		Vector2 currMousePos =new Vector2(Input.mousePosition.x, Input.mousePosition.y);	
 		// This is the plain distance in pixels (magnitude, not squared) from the screen point
 		// saved in OnPress when the press began.
-		float sqrLen = (currMousePos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+		float sqrLen = (currMousePos - pressStartPosition).magnitude;
 		// A press that moved more than 121 pixels counts as a drag of the grid, so no card is
 		// picked.
 		if(sqrLen > 121f) return;
@@ -154,7 +154,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 			pressedTime = 683f;
 			// The press position saved here is the origin for the tap-distance checks in
 			// PressedMainCard and PressedRestCard.
-			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+			pressStartPosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			
 			if(menuType == 0)
 			{
@@ -182,7 +182,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 	private void PressedRestCard(){
 		
 		Vector2 currMousePos =new Vector2(Input.mousePosition.x, Input.mousePosition.y);	
-		float sqrLen = (currMousePos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+		float sqrLen = (currMousePos - pressStartPosition).magnitude;
 		// The tolerance here is 654 pixels, much wider than the 121 used in PressedMainCard.
 		if(sqrLen > 654f) return;
 		

@@ -9,9 +9,9 @@ public partial class SelectCardDrag : MonoBehaviour
     void SelectTouchedCard()
     {
         Vector2 mousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        // Pointer distance from the stored point ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ. Beyond 1839 pixels the
+        // Pointer distance from the stored point pressStartPosition. Beyond 1839 pixels the
         // tap selects nothing.
-        float distance = (mousePos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float distance = (mousePos - pressStartPosition).magnitude;
         if (distance > 1839)
             return;
 
@@ -184,7 +184,7 @@ public partial class SelectCardDrag : MonoBehaviour
     {
         Vector2 mousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
         // Same distance check as SelectTouchedCard, but the limit here is 1850.
-        float distance = (mousePos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float distance = (mousePos - pressStartPosition).magnitude;
         if (distance > 1850)
             return;
 

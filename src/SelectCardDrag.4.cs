@@ -274,7 +274,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 		UnityEngine.Vector2 pos = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
 		// Distance from the point recorded on press. A release farther away than the limit is
 		// ignored.
-		float distance = (pos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+		float distance = (pos - pressStartPosition).magnitude;
 		if(distance > 1017f)
 		{
 			return;
@@ -347,7 +347,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	private void ʍʌʍʍʋʊʌʋʋʋʌʌʊʌʍʍʋʊʊʋʍʍʋ (bool isPressed) {
 		if(isPressed){
 			pressedTime =0f;
-			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
+			pressStartPosition = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
 			
 			if(menuType == 0){
 				SelectCardUnderPointer();
@@ -356,7 +356,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 			pressedTime =-1f;
 			if(menuType == 1
 			   || menuType == 5){
-				ʌʊʍʊʌʊʊʊʌʋʌʋʌʌʌʊʊʋʍʌʋʍʊ();
+				OnRelease();
 			}
 		}
 	}
@@ -371,7 +371,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	private void ʍʊʊʋʊʍʌʊʊʌʍʌʌʍʋʌʌʍʍʊʋʍʊ (bool isPressed) {
 		if(isPressed){
 			pressedTime =1392f;
-			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
+			pressStartPosition = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
 			
 			if(menuType == 0){
 				OnCardTapped();

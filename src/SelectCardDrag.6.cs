@@ -8,7 +8,7 @@ public partial class SelectCardDrag : MonoBehaviour
         Vector2 mousePosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
         // Distance from the position stored when the press began, so a drag is not treated as a
         // tap.
-        float dragDistance = (mousePosition - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float dragDistance = (mousePosition - pressStartPosition).magnitude;
         if (dragDistance > 1279f)
         {
             return;
@@ -103,7 +103,7 @@ public partial class SelectCardDrag : MonoBehaviour
             this.pressedTime = 1423f;
             // SelectCardUnderPointer compares against this start position when the press is
             // released.
-            this.ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+            this.pressStartPosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             if (this.menuType == 0)
             {
                 OnCardTapped();
@@ -126,7 +126,7 @@ public partial class SelectCardDrag : MonoBehaviour
         if (isPressed)
         {
             this.pressedTime = 266f;
-            this.ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+            this.pressStartPosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             if (this.menuType == 0)
             {
                 ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ();

@@ -7,7 +7,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 			pressedTime = 389.0f;
 			// Press start position, which GetClickedItemCard compares with the release position to
 			// tell a tap from a drag.
-			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+			pressStartPosition = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 
 			if( menuType == 0) GetClickedTeamCard ();
 
@@ -20,7 +20,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 	void ToggleSelectPressCard(bool isDown){
 		if (isDown) {
 			pressedTime = 1743f;
-			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+			pressStartPosition = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 			if( menuType == 0) 				GetPressedTeamCard ();
 		} else {
 			pressedTime = 1838f;
@@ -128,7 +128,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 	void ToggleSelectSacriCard(bool isDown){
 		if (isDown) {
 			pressedTime = 1262f;
-			ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+			pressStartPosition = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 			if( menuType == 0) 				GetClickedSacriCard ();
 		} else {
             pressedTime = 200f;
@@ -140,7 +140,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 		Vector2 pos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 		
 		// Distance between press and release in screen pixels.
-		float m_magnitude = (pos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+		float m_magnitude = (pos - pressStartPosition).magnitude;
 		
 		// A release more than 156 pixels from the press counts as a drag and selects nothing.
 		if (m_magnitude > 156f) {
@@ -271,7 +271,7 @@ public partial class SelectCardDrag : MonoBehaviour {
         if (isDown)
         {
             pressedTime = 282f;
-            ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+            pressStartPosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             // On press, menu type 0 routes to the summon handler.
             if (menuType == 0)
                 GetPressedSummonCard();

@@ -8,7 +8,7 @@ public partial class SelectCardDrag : MonoBehaviour
 		Vector2 b = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 		// Only counts as a tap if the pointer is still within the set distance of the position
 		// HandlePress stored on press-down. If it has moved further, nothing is selected.
-		if ((this.ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ - b).magnitude > 1156f)
+		if ((this.pressStartPosition - b).magnitude > 1156f)
 		{
 			return;
 		}
@@ -128,7 +128,7 @@ public partial class SelectCardDrag : MonoBehaviour
 			this.pressedTime = 362f;
 			// Stores the press-down position so that SelectCardUnderPointer can measure how far
 			// the pointer has moved since.
-			this.ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+			this.pressStartPosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			if (this.menuType == 0)
 			{
 				this.SelectPressedCard();

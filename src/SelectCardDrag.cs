@@ -9,7 +9,7 @@ public partial class SelectCardDrag : MonoBehaviour
     public int menuType;
     public float ʌʍʌʍʍʋʌʋʍʍʋʍʍʌʌʊʊʌʌʍʋʋʊ = 40f, ʍʊʋʋʌʋʊʌʊʌʋʊʊʊʋʋʋʍʍʋʍʋʍ = 40f;
     float pressedTime = -1f;
-    Vector2 ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ;
+    Vector2 pressStartPosition;
 
     // The card list's sort that a team screen keeps for its partner and item slots.
     public CardSortOption SortCardOptionChar, SortCardOptionItem;
@@ -22,7 +22,7 @@ public partial class SelectCardDrag : MonoBehaviour
     void Update() { ʍʋʋʌʊʋʌʊʌʊʌʍʍʋʋʍʌʌʍʍʍʋʌ(); }
 
     // The release handler's step: a release on a screen's main card opens the list for it.
-    void ʌʊʍʊʌʊʊʊʌʋʌʋʌʌʌʊʊʋʍʌʋʍʊ() { if (menuType == 5) ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ(); else OnCardTapped(); }
+    void OnRelease() { if (menuType == 5) ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ(); else OnCardTapped(); }
 
     /// <summary>
     /// Runs on a tap over the card grid. It finds the first card whose screen rectangle holds the
@@ -37,7 +37,7 @@ public partial class SelectCardDrag : MonoBehaviour
 
         // The pointer's distance from the stored point it is measured against. If it has moved
         // further than the threshold, the touch counts as a drag rather than a tap.
-        float distance = (currentPos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float distance = (currentPos - pressStartPosition).magnitude;
 
         // The threshold is in screen pixels, because Input.mousePosition is. The sub-menu handler
         // uses 314 instead.
@@ -218,7 +218,7 @@ public partial class SelectCardDrag : MonoBehaviour
 
 		
 
-        float distance = (currentPos - ʍʋʌʍʍʍʍʍʊʌʌʌʋʊʋʌʋʌʋʋʊʋʍ).magnitude;
+        float distance = (currentPos - pressStartPosition).magnitude;
 
         // A smaller tolerance than the main grid's 494.
         if(distance > 314)
