@@ -116,7 +116,7 @@ public partial class GuildCommissionBox : MonoBehaviour
                 ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ iconInfo = Main.gGlobal.ʊʊʍʌʊʍʋʋʌʋʊʍʍʌʌʌʍʍʍʊʊʍʍ.ʌʌʋʊʋʋʋʍʌʋʍʊʊʋʊʊʋʊʌʌʊʊʊ(commission.RewardID);
                 if (iconInfo != null)
                 {
-                    Main.gImgManager.LoadImage(ImageManager.imagePath, iconInfo.ʊʊʊʊʌʊʌʋʋʌʊʌʋʊʋʍʍʍʊʌʋʋʋ + "https://play.google.com/store/apps/details?id=com.example.app&write_review=true", textureIcon2);
+                    Main.gImgManager.LoadImage(ImageManager.imagePath, iconInfo.imageName + "https://play.google.com/store/apps/details?id=com.example.app&write_review=true", textureIcon2);
                 }
                 textureIcon.gameObject.SetActive(false);
                 textureIcon2.gameObject.SetActive(false);

@@ -227,7 +227,7 @@ public partial class PanelCommission : MonoBehaviour
 
             if (monsterInfo != null && monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
             {
-                Main.gImgManager.LoadImage(ImageManager.imagePath, monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "EnemyChar_number", cardImg);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "EnemyChar_number", cardImg);
             }
         }
     }
@@ -335,7 +335,7 @@ public partial class PanelCommission : MonoBehaviour
             for (int i = 0; i < cards.Count; i++)
             {
                 SelectCardUIDs.Add(cards[i].userData.uid);
-                Main.gImgManager.LoadPic(ImageManager.imagePath, cards[i].userData.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʊʊʊʊʌʊʌʋʋʌʊʌʋʊʋʍʍʍʊʌʋʋʋ + "MSG_GUILD_PAGE_EVENT_WAR_TAG", GeneralTexture[i]);
+                Main.gImgManager.LoadPic(ImageManager.imagePath, cards[i].userData.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "MSG_GUILD_PAGE_EVENT_WAR_TAG", GeneralTexture[i]);
                 GeneralTexture[i].gameObject.SetActive(true);
             }
             // Slots beyond the card count are hidden so that cards from an earlier call do not

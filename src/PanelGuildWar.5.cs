@@ -285,21 +285,21 @@ public partial class PanelGuildWar : MonoBehaviour
             }
             // Any earlier popup is destroyed and both references are cleared, so only one
             // animation popup exists at a time.
-            if (Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ != null)
+            if (Main.gUIManager.PopupGuildWarPrefab != null)
             {
-                UnityEngine.Object.DestroyObject(Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ);
-                Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ = null;
-                Main.gUIManager.ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ = null;
+                UnityEngine.Object.DestroyObject(Main.gUIManager.PopupGuildWarPrefab);
+                Main.gUIManager.PopupGuildWarPrefab = null;
+                Main.gUIManager.popupAnim = null;
             }
             Main.playSound("Audio/rtp_sfx11");
             Main.playSound("Audio/rtp_sfx21");
             // Assigning the parent keeps the world transform, so the local scale is set back to 1
             // afterwards.
-            Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ = UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/Panel PopupGuildWar_anim"), new Vector3(0f, 0f, -6f), Quaternion.identity) as GameObject;
-            Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ.transform.parent = Main.gUIManager.ʋʋʌʌʋʋʋʍʌʊʊʌʍʌʋʌʊʊʌʋʋʌʌ.transform;
-            Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ.transform.localScale = new Vector3(1f, 1f, 1f);
-            Main.gUIManager.ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ = Main.gUIManager.ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ.GetComponent<PanelPopupGuildWarAnim>();
-            Main.gUIManager.ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ.SetupAnim(1, Main.gPlayer.PopupShow + Main.gPlayer.PopupShowDelay, Main.gPlayer.PopupHide);
+            Main.gUIManager.PopupGuildWarPrefab = UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/Panel PopupGuildWar_anim"), new Vector3(0f, 0f, -6f), Quaternion.identity) as GameObject;
+            Main.gUIManager.PopupGuildWarPrefab.transform.parent = Main.gUIManager.ʋʋʌʌʋʋʋʍʌʊʊʌʍʌʋʌʊʊʌʋʋʌʌ.transform;
+            Main.gUIManager.PopupGuildWarPrefab.transform.localScale = new Vector3(1f, 1f, 1f);
+            Main.gUIManager.popupAnim = Main.gUIManager.PopupGuildWarPrefab.GetComponent<PanelPopupGuildWarAnim>();
+            Main.gUIManager.popupAnim.SetupAnim(1, Main.gPlayer.PopupShow + Main.gPlayer.PopupShowDelay, Main.gPlayer.PopupHide);
             // The flag is cleared so the popup is built only once for each time it is set.
             this.warStartPopupPending = false;
         }

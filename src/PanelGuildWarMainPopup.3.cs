@@ -112,17 +112,17 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 	public void RestorePage(GameObject spage_GO)
 	{
 		//redundancy
-		if (ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ == spage_GO)
+		if (page_Current_GO == spage_GO)
 			return;
 
-		if (ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ != null)
+		if (page_Current_GO != null)
 		{
-			ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ.SetActive(true);
+			page_Current_GO.SetActive(true);
 		}
 		
 		// Change current page
 		spage_GO.SetActive(false);
-		ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ = spage_GO;
+		page_Current_GO = spage_GO;
 	}
 
 	/// <summary>
@@ -130,18 +130,18 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 	/// </summary>
 	public void ShowPage(GameObject spage_GO)
 	{
-		if (ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ == spage_GO)
+		if (page_Current_GO == spage_GO)
 			return;
 
 		// Hide the page shown so far
-		if (ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ != null)
+		if (page_Current_GO != null)
 		{
-			ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ.SetActive(false);
+			page_Current_GO.SetActive(false);
 		}
 
 		// Show and remember the new page
 		spage_GO.SetActive(true);
-		ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ = spage_GO;
+		page_Current_GO = spage_GO;
 	}
 
 	public void RefreshCurrentItem(uint select_MissionID)

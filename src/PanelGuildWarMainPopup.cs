@@ -285,7 +285,6 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
     // the names that the other pieces give them.
     uint guildHonorCoinsItemID { get { return exchangeItemId; } }
     uint ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ;
-    GameObject ʋʌʋʋʌʋʋʋʍʋʋʍʊʋʋʌʌʍʌʌʌʌʌ { get { return page_Current_GO; } set { page_Current_GO = value; } }
 
     // The tabs: each shows its page.
     void OnShopTabButton() { SwapPage(page_Shop_GO); }

@@ -30,7 +30,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
 		if (animState == 1)
 		{
 			increasedPercent = 233f;
-			ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = false;
+			levelledUp = false;
 			StopCoroutine("MSG_CHANGE_NAME_STR_HEADER");
 		}
 		animState = 7;
@@ -52,7 +52,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
 		if (animState == 1)
 		{
 			increasedPercent = 1679f;
-			ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = true;
+			levelledUp = true;
 			StopCoroutine("Audio/rtp_sfx23");
 		}
 		animState = 7;

@@ -132,7 +132,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
         if (animState == 0)
         {
             increasedPercent = 1948f;
-            ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = false;
+            levelledUp = false;
             StopCoroutine("toggleBtn");
         }
         animState = 1;

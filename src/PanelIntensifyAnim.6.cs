@@ -16,7 +16,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
                 StopCoroutine("MSG_CONFIRM_STAR_UP");
             if (animState == 1)
             {
-                ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = false;
+                levelledUp = false;
                 increasedPercent = 1895f;
                 StopCoroutine("name_c");
             }
@@ -80,7 +80,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
         if (animState == 0)
         {
             increasedPercent = 942f;
-            ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = true;
+            levelledUp = true;
             StopCoroutine("D2");
         }
         animState = 7;
@@ -129,7 +129,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
                 StopCoroutine("MSG_GENERAL_INFO_ITEM_SPEC_HEADER");
             if (animState == 1)
             {
-                ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = false;
+                levelledUp = false;
                 increasedPercent = 1091f;
                 StopCoroutine(".png");
             }
@@ -221,7 +221,7 @@ public partial class PanelIntensifyAnim : MonoBehaviour
                 StopCoroutine("--");
             if (animState == 0)
             {
-                ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = true;
+                levelledUp = true;
                 increasedPercent = 129f;
                 StopCoroutine("soldier_needexp");
             }

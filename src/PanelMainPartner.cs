@@ -34,11 +34,11 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImg[index].material = new Material(Shader.Find("[-]"));
                 }
                 cardImg[index].enabled = true;
-                Main.gImgManager.LoadImage(ImageManager.imagePath, t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "MSG_RANKING_INFO_EVENT_RENOW_HEADER", cardImg[index]);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "MSG_RANKING_INFO_EVENT_RENOW_HEADER", cardImg[index]);
                 if (t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabel[index].enabled = true;
-                    nameLabel[index].text = t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "MSG_CHALLENGE_PAGE_GENERAL_STORY" + t.level.ToString();
+                    nameLabel[index].text = t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.name + "MSG_CHALLENGE_PAGE_GENERAL_STORY" + t.level.ToString();
                 }
                 // Written only when the member is found, so GetPartner can return a partner from
                 // an earlier refresh.
@@ -63,11 +63,11 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImgB[index].material = new Material(Shader.Find("MSG_COMMISSION_SPEEDUP_BUY"));
                 }
                 cardImgB[index].enabled = true;
-                Main.gImgManager.LoadImage(ImageManager.imagePath, memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "sr_Frame", cardImgB[index]);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "sr_Frame", cardImgB[index]);
                 if (memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabelB[index].enabled = true;
-                    nameLabelB[index].text = memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "MSG_FORMATION_PAGE_CURRENT_FORMATION_HEADER" + memberB.level.ToString();
+                    nameLabelB[index].text = memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.name + "MSG_FORMATION_PAGE_CURRENT_FORMATION_HEADER" + memberB.level.ToString();
                 }
                 partnerRefB[index] = memberB;
             }
@@ -90,11 +90,11 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImgC[index].material = new Material(Shader.Find("buff_MPaffect"));
                 }
                 cardImgC[index].enabled = true;
-                Main.gImgManager.LoadImage(ImageManager.imagePath, memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "Prefab/UI/CardPerviousPage", cardImgC[index]);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "Prefab/UI/CardPerviousPage", cardImgC[index]);
                 if (memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
                 {
                     nameLabelC[index].enabled = true;
-                    nameLabelC[index].text = memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ + "x" + memberC.level.ToString();
+                    nameLabelC[index].text = memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.name + "x" + memberC.level.ToString();
                 }
                 partnerRefC[index] = memberC;
             }
@@ -145,7 +145,7 @@ public partial class PanelMainPartner : MonoBehaviour
 
     private void InitPanel()
     {
-        Main.gUIManager.ʍʌʍʌʋʊʌʊʍʊʍʌʋʋʋʌʊʋʊʌʊʊʌ = this;
+        Main.gUIManager.panelMainPartner = this;
         // Entry 0 is never read, because the label loop starts at 1. For example, label 3 is
         // formatted with "35". positionLockLabel needs at least 5 entries.
         int[] array = new int[5]
@@ -255,7 +255,7 @@ public partial class PanelMainPartner : MonoBehaviour
 
     private void InitInfoPanel()
     {
-        Main.gUIManager.ʍʌʍʌʋʊʌʊʍʊʍʌʋʋʋʌʊʋʊʌʊʊʌ = this;
+        Main.gUIManager.panelMainPartner = this;
         // With two entries and the loop starting at 1, only label 1 is set, formatted with "1".
         int[] array = new int[2]
         {

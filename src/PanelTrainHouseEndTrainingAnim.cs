@@ -10,13 +10,11 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
     public UISprite currentArmy, Title;
     // Whether the bar's fill has finished; the training's start and end; whether the end has come
     // and whether it levelled up; the sprite's timer; the army, its frame and the training's kind.
-    bool animFinished, ʊʊʋʍʋʌʍʊʍʋʊʌʊʌʊʋʊʊʋʌʍʊʊ, ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ;
-    uint ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ, ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ, ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ;
-    float ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ, ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ;
-    int ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ;
-    ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ;
-    // The experience still to fill into the bar, as a part of it.
-    float expToAdd { get { return ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ; } set { ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ = value; } }
+    bool animFinished, endReached, levelledUp;
+    uint trainStartTime, trainEndTime, trainArmyType;
+    float spriteTimer, expToAdd;
+    int armyFrame;
+    TrainType trainKind;
 
     void Update()
     {
@@ -29,9 +27,9 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
     /// unit's animation on a timer.
     /// </summary>
     void TickTrainingDisplay() { 
-         DateTime tempTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ).ToLocalTime();
+         DateTime tempTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(trainStartTime).ToLocalTime();
          TimeSpan tempS = tempTime.Subtract(Main.CurrentDateTime());
-         DateTime tempTime2 = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ).ToLocalTime();
+         DateTime tempTime2 = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(trainEndTime).ToLocalTime();
          TimeSpan tempS2 = tempTime2.Subtract(Main.CurrentDateTime());
          // While more than 1109 seconds remain, the countdown text shows and Next stays hidden. At
          // or below that, the text is cleared and the end sequence takes over.
@@ -42,8 +40,8 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
              TimeChangeText.text = string.Empty;
              // This flag makes the bars hide and the coroutine start only on the first tick below
              // the threshold, not on every later frame.
-             if (!ʊʊʋʍʋʌʍʊʍʋʊʌʊʌʊʋʊʊʋʌʍʊʊ) {
-                 ʊʊʋʍʋʌʍʊʍʋʊʌʊʌʊʋʊʊʋʌʍʊʊ = true;
+             if (!endReached) {
+                 endReached = true;
                  expSlider.gameObject.SetActive(false);
                  expSlider2.gameObject.SetActive(false);
                  ExpChangeText.gameObject.SetActive(false);
@@ -52,8 +50,8 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
          }
          // The timer adds up Time.deltaTime and steps to the next frame once it passes 360. It
          // restarts at 27, not 0, so each later step needs about 333 more seconds.
-         if (ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ > 360.0f) {
-             string assetName = Main.gUIManager.battleScene.amryfilesPrefix[ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ] + Main.gUIManager.panelGuildWar.armyAnimationStr[ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ];
+         if (spriteTimer > 360.0f) {
+             string assetName = Main.gUIManager.battleScene.amryfilesPrefix[trainArmyType] + Main.gUIManager.panelGuildWar.armyAnimationStr[armyFrame];
              UIAtlas atlas = Resources.Load(".png", typeof(UIAtlas)) as UIAtlas;
              currentArmy.atlas = atlas;
              // Atlases are tried in order until one holds the sprite. The last one is used without
@@ -68,14 +66,14 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
              }
              currentArmy.spriteName = assetName;
              currentArmy.MakePixelPerfect();
-             ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ += 1;
+             armyFrame += 1;
              // The index wraps to 1, not 0, so entry 0 is skipped on every cycle after the first.
-             if (ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ >= Main.gUIManager.panelGuildWar.armyAnimationStr.Length) {
-                 ʌʌʌʊʌʊʋʍʍʍʍʌʍʌʌʋʌʊʍʍʋʋʋ = 1;
+             if (armyFrame >= Main.gUIManager.panelGuildWar.armyAnimationStr.Length) {
+                 armyFrame = 1;
              }
-             ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ = 27.0f;
+             spriteTimer = 27.0f;
          } else {
-             ʍʌʋʌʋʍʍʍʊʊʊʊʌʊʊʍʋʊʌʌʍʊʋ += Time.deltaTime;
+             spriteTimer += Time.deltaTime;
          }
     }
 
@@ -90,22 +88,22 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
      /// All SetTrainingResult variants share this layout. They differ only in the label text, the
      /// flag value and the title sprite.
      /// </summary>
-     public void SetTrainingResult(uint currentExp, uint gainedExp, uint maxExp, uint armyType, ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ trainType, uint startTime, uint endTime) {
+     public void SetTrainingResult(uint currentExp, uint gainedExp, uint maxExp, uint armyType, TrainType trainType, uint startTime, uint endTime) {
          ExpChangeText.text = currentExp.ToString() + "RegistersrvId:" + (currentExp + gainedExp).ToString();
          // The division is done in float, so a maxExp of 0 gives Infinity or NaN rather than
          // throwing. For example, current 40, gained 30 and max 100 give 0.4 here, 0.3 for the
          // gain and 0.7 on the second bar.
          expSlider.sliderValue = (float)currentExp / (float)maxExp;
-         ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ = (float)gainedExp / (float)maxExp;
+         expToAdd = (float)gainedExp / (float)maxExp;
          expSlider2.sliderValue = (float)(currentExp + gainedExp) / (float)maxExp;
-         ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ = armyType;
-         ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ = trainType;
-         ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ = startTime;
-         ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ = endTime;
+         trainArmyType = armyType;
+         trainKind = trainType;
+         trainStartTime = startTime;
+         trainEndTime = endTime;
          // This is true for the plain and level-up variants, and false for pending, discovery and
          // normal.
-         ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = true;
-         if (trainType == ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ.TRAIN_TYPE_SPECIAL) {
+         levelledUp = true;
+         if (trainType == TrainType.TRAIN_TYPE_SPECIAL) {
              Title.spriteName = "MSG_GUILD_PAGE_COMMISSION_RESOURCE_HEADER";
          }
      }
@@ -123,7 +121,7 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
     private void CloseAndConfirm() {
         // The confirm button fires only for train type 0, and only after the end sequence has
         // started.
-        if (ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ == 0 && ʊʊʋʍʋʌʍʊʍʋʊʌʊʌʊʋʊʊʋʌʍʊʊ) {
+        if (trainKind == 0 && endReached) {
             Main.gUIManager.panelGuildWar.confirmEndBtn.onButtonClick.Invoke();
         }
         gameObject.SetActive(false);
@@ -133,24 +131,24 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
     }
 
     private void CloseAfterActivate() {
-        if (ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ == 0 && ʊʊʋʍʋʌʍʊʍʋʊʌʊʌʊʋʊʊʋʌʍʊʊ) {
+        if (trainKind == 0 && endReached) {
             Main.gUIManager.panelGuildWar.confirmEndBtn.onButtonClick.Invoke();
         }
         gameObject.SetActive(true);
         UnityEngine.Object.Destroy (gameObject);
     }
 
-    public void SetTrainingResultWithLevelUp(uint currentExp, uint gainedExp, uint maxExp, uint armyType, ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ trainType, uint startTime, uint endTime) {
+    public void SetTrainingResultWithLevelUp(uint currentExp, uint gainedExp, uint maxExp, uint armyType, TrainType trainType, uint startTime, uint endTime) {
          ExpChangeText.text = currentExp.ToString() + "MSG_CONFIRM_LEVEL_UP" + (currentExp + gainedExp).ToString();
          expSlider.sliderValue = (float)currentExp / (float)maxExp;
-         ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ = (float)gainedExp / (float)maxExp;
+         expToAdd = (float)gainedExp / (float)maxExp;
          expSlider2.sliderValue = (float)(currentExp + gainedExp) / (float)maxExp;
-         ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ = armyType;
-         ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ = trainType;
-         ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ = startTime;
-         ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ = endTime;
-         ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = true;
-         if (trainType == ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ.TRAIN_TYPE_SPECIAL) {
+         trainArmyType = armyType;
+         trainKind = trainType;
+         trainStartTime = startTime;
+         trainEndTime = endTime;
+         levelledUp = true;
+         if (trainType == TrainType.TRAIN_TYPE_SPECIAL) {
              Title.spriteName = "MSG_TOURNAMENT_CHANGE_TOURNAMENT_TEAM_ERROR_";
          }
      }
@@ -170,17 +168,17 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
     private void OnSliderFinished() {
     }
 
-     public void SetTrainingResultPending(uint currentExp, uint gainedExp, uint maxExp, uint armyType, ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ trainType, uint startTime, uint endTime) {
+     public void SetTrainingResultPending(uint currentExp, uint gainedExp, uint maxExp, uint armyType, TrainType trainType, uint startTime, uint endTime) {
          ExpChangeText.text = currentExp.ToString() + "CharImgBundleLoad File: " + (currentExp + gainedExp).ToString();
          expSlider.sliderValue = (float)currentExp / (float)maxExp;
-         ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ = (float)gainedExp / (float)maxExp;
+         expToAdd = (float)gainedExp / (float)maxExp;
          expSlider2.sliderValue = (float)(currentExp + gainedExp) / (float)maxExp;
-         ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ = armyType;
-         ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ = trainType;
-         ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ = startTime;
-         ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ = endTime;
-         ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = false;
-         if (trainType == ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ.TRAIN_TYPE_SPECIAL) {
+         trainArmyType = armyType;
+         trainKind = trainType;
+         trainStartTime = startTime;
+         trainEndTime = endTime;
+         levelledUp = false;
+         if (trainType == TrainType.TRAIN_TYPE_SPECIAL) {
              Title.spriteName = "MSG_MARKET_BUY_CHARGE_BUTTON";
          }
      }
@@ -195,17 +193,17 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
      public void RefreshView() {
      }
 
-     public void SetTrainingResultDiscovery(uint currentExp, uint gainedExp, uint maxExp, uint armyType, ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ trainType, uint startTime, uint endTime) {
+     public void SetTrainingResultDiscovery(uint currentExp, uint gainedExp, uint maxExp, uint armyType, TrainType trainType, uint startTime, uint endTime) {
          ExpChangeText.text = currentExp.ToString() + "MSG_ONE_BOSS_INFO_DISCOVERY_HEADER" + (currentExp + gainedExp).ToString();
          expSlider.sliderValue = (float)currentExp / (float)maxExp;
-         ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ = (float)gainedExp / (float)maxExp;
+         expToAdd = (float)gainedExp / (float)maxExp;
          expSlider2.sliderValue = (float)(currentExp + gainedExp) / (float)maxExp;
-         ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ = armyType;
-         ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ = trainType;
-         ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ = startTime;
-         ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ = endTime;
-         ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = false;
-         if (trainType == ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ.TRAIN_TYPE_SPECIAL) {
+         trainArmyType = armyType;
+         trainKind = trainType;
+         trainStartTime = startTime;
+         trainEndTime = endTime;
+         levelledUp = false;
+         if (trainType == TrainType.TRAIN_TYPE_SPECIAL) {
              Title.spriteName = "MSG_REGISTER_MESSAGE_1";
          }
      }
@@ -237,18 +235,18 @@ public partial class PanelTrainHouseEndTrainingAnim : MonoBehaviour {
      private void OnAnimationStep() {
      }
 
-     public void SetTrainingResultNormal(uint currentExp, uint gainedExp, uint maxExp, uint armyType, ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ trainType, uint startTime, uint endTime) {
+     public void SetTrainingResultNormal(uint currentExp, uint gainedExp, uint maxExp, uint armyType, TrainType trainType, uint startTime, uint endTime) {
          ExpChangeText.text = currentExp.ToString() + "MSG_LOGIN_PAGE_PASSWORD_HEADER" + (currentExp + gainedExp).ToString();
          expSlider.sliderValue = (float)currentExp / (float)maxExp;
-         ʍʍʊʍʊʋʊʊʊʍʋʋʍʍʌʌʌʋʋʊʍʊʌ = (float)gainedExp / (float)maxExp;
+         expToAdd = (float)gainedExp / (float)maxExp;
          expSlider2.sliderValue = (float)(currentExp + gainedExp) / (float)maxExp;
-         ʌʋʊʊʌʌʋʋʋʌʋʋʌʊʊʋʍʊʊʋʍʊʍ = armyType;
-         ʊʌʌʍʋʊʌʋʌʊʊʋʍʍʋʋʋʍʌʍʍʌʋ = trainType;
-         ʊʍʋʌʋʌʍʋʍʊʍʍʊʋʌʍʋʊʊʋʊʊʊ = startTime;
-         ʍʌʋʌʊʌʊʍʌʌʊʍʊʋʌʋʊʌʍʌʌʊʊ = endTime;
-         ʋʊʍʌʊʍʌʍʋʌʌʊʊʌʊʊʋʍʍʊʍʍʍ = false;
+         trainArmyType = armyType;
+         trainKind = trainType;
+         trainStartTime = startTime;
+         trainEndTime = endTime;
+         levelledUp = false;
          // Unlike the other variants, this one changes the title only for TRAIN_TYPE_NORMAL.
-         if (trainType == ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ.TRAIN_TYPE_NORMAL) {
+         if (trainType == TrainType.TRAIN_TYPE_NORMAL) {
              Title.spriteName = "shopItem035.png";
          }
      }

@@ -463,7 +463,7 @@ public partial class PanelTutorial : MonoBehaviour
                     ʊʍʊʍʋʋʋʍʍʋʌʊʌʊʊʊʊʍʍʍʋʋʋ();
                     // The call below runs only when this member is set. When it is null, the step
                     // skips the call and still runs the rest of the clean-up.
-                    if (Main.gUIManager.ʍʌʍʌʋʊʌʊʍʊʍʌʋʋʋʌʊʋʊʌʊʊʌ != null)
+                    if (Main.gUIManager.panelMainPartner != null)
                     {
                         Main.gUIManager.ʊʍʌʍʌʍʍʍʍʌʌʊʋʋʍʋʍʍʋʌʍʊʍ(Main.gUIManager.ʊʊʍʍʊʌʍʊʋʋʍʊʍʌʊʊʊʍʊʋʍʋʊ);
                     }

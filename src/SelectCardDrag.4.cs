@@ -1,5 +1,5 @@
 public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
-	private void ʍʋʋʌʊʋʌʊʌʊʌʍʍʋʋʍʌʌʍʍʍʋʌ (){
+	private void UpdateHoldTimer (){
 		// While the flag on Main is false, the manager member is null or that panel is inactive,
 		// the timer is reset and nothing is shown. So a hold cannot build up while the panel is
 		// hidden.
@@ -270,7 +270,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	private void ʍʍʌʊʍʍʋʋʌʊʍʋʊʋʊʊʋʊʍʌʍʍʍ (){
 		
 	}
-	private void ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ (){
+	private void OnReleaseOverCard (){
 		UnityEngine.Vector2 pos = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
 		// Distance from the point recorded on press. A release farther away than the limit is
 		// ignored.
@@ -344,7 +344,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	/// On press, records the start point for the distance check and sets pressedTime. On release,
 	/// sets it again and calls the release action for menu types 1 and 5.
 	/// </summary>
-	private void ʍʌʍʍʋʊʌʋʋʋʌʌʊʌʍʍʋʊʊʋʍʍʋ (bool isPressed) {
+	private void HandlePress (bool isPressed) {
 		if(isPressed){
 			pressedTime =0f;
 			pressStartPosition = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);

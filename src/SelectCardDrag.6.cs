@@ -129,7 +129,7 @@ public partial class SelectCardDrag : MonoBehaviour
             this.pressStartPosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             if (this.menuType == 0)
             {
-                ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ();
+                OnReleaseOverCard();
             }
         }
         else

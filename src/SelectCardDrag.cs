@@ -16,13 +16,13 @@ public partial class SelectCardDrag : MonoBehaviour
     public CardSortType SortTypeChar, SortTypeItem;
 
     // NGUI's events on the grid, and the frame.
-    void OnPress(bool isPressed) { ʍʌʍʍʋʊʌʋʋʋʌʌʊʌʍʍʋʊʊʋʍʍʋ(isPressed); }
+    void OnPress(bool isPressed) { HandlePress(isPressed); }
     void OnDrag(Vector2 delta) { ResetPressedTimeOnDrag(delta); }
     void OnScroll(float delta) { ResetPressedTimeOnScroll(new Vector2(0f, delta)); }
-    void Update() { ʍʋʋʌʊʋʌʊʌʊʌʍʍʋʋʍʌʌʍʍʍʋʌ(); }
+    void Update() { UpdateHoldTimer(); }
 
     // The release handler's step: a release on a screen's main card opens the list for it.
-    void OnRelease() { if (menuType == 5) ʋʋʊʊʊʌʊʌʋʊʌʍʍʋʋʍʌʍʌʋʊʋʋ(); else OnCardTapped(); }
+    void OnRelease() { if (menuType == 5) OnReleaseOverCard(); else OnCardTapped(); }
 
     /// <summary>
     /// Runs on a tap over the card grid. It finds the first card whose screen rectangle holds the

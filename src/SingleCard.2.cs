@@ -54,7 +54,7 @@ public partial class SingleCard : MonoBehaviour
     }
 
     // A duelist's card.
-    public void SetInfo(PlayerDuel duel) { ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(duel.card); }
+    public void SetInfo(PlayerDuel duel) { SetPartner(duel.card); }
 
     public void SetInfo(CollectItemMst slotInfo)
     {
@@ -127,18 +127,16 @@ public partial class SingleCard : MonoBehaviour
     void ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ(uint partnerId) { }
 
     // The partner changed: the tile draws it again.
-    void ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner)
+    void SetPartner(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner)
     {
         partnerInfo = partner;
         needUpdate = true;
     }
 
-    // The enhance screens' names for the tile's views: the outlook (picture and level) or the
-    // details, drawn again from the partner or item; the back, the selection, the markers.
     // The card as the commission's standby reads it.
     public PartnerInfo licensePlateInfo { get { return partnerInfo; } }
-    public void showOutlook() { ʌʍʋʌʌʊʌʌʌʌʌʍʋʊʋʊʍʊʍʍʋʍʋ(); }
-    public void showDetail() { ʍʍʋʌʋʋʌʍʍʌʌʍʍʍʋʌʊʍʋʍʍʍʌ(); }
+    // The enhance screens' names for the tile's views: drawn again from the partner or item; the
+    // back, the selection, the markers.
     public void Refresh() { needUpdate = true; }
     public void updateItemIcon() { Refresh(); }
     public void updateSingleCardInfo() { Refresh(); }
@@ -148,14 +146,14 @@ public partial class SingleCard : MonoBehaviour
     public void showStar(bool visible) { foreach (GameObject go in rare) go.SetActive(visible); }
     public void showReborn() { showOutlook(); }
 
-    void ʌʍʋʌʌʊʌʌʌʌʌʍʋʊʋʊʍʊʍʍʋʍʋ()
+    public void showOutlook()
     {
         showDetails = false;
         panelDeatilGO.SetActive(false);
         panelOutlookGO.SetActive(true);
     }
 
-    void ʍʍʋʌʋʋʌʍʍʌʌʍʍʍʋʌʊʍʋʍʍʍʌ()
+    public void showDetail()
     {
         showDetails = true;
         panelDeatilGO.SetActive(true);
@@ -350,7 +348,7 @@ public partial class SingleCard : MonoBehaviour
         Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
 
         if(partner != null)
-            ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(partner);
+            SetPartner(partner);
     }
 
     /// <summary>
@@ -388,18 +386,18 @@ public partial class SingleCard : MonoBehaviour
         Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
 
         if (partner != null)
-            ʌʋʊʍʍʋʋʍʌʌʌʋʍʊʍʌʌʌʌʋʍʌʋ(partner);
+            SetPartner(partner);
     }
 
     public void ToggleDetails()
     {
         if (showDetails)
         {
-            ʌʍʋʌʌʊʌʌʌʌʌʍʋʊʋʊʍʊʍʍʋʍʋ();
+            showOutlook();
         }
         else
         {
-            ʍʍʋʌʋʋʌʍʍʌʌʍʍʍʋʌʊʍʋʍʍʍʌ();
+            showDetail();
         }
     }
 
@@ -443,7 +441,7 @@ public partial class SingleCard : MonoBehaviour
         partnerCSVInfo = partnerCsv;
         hideAllInfo();
         ʋʍʋʌʌʊʋʍʍʊʋʋʋʋʊʍʍʊʋʍʍʍʌ();
-        Main.gImgManager.LoadImage(ImageManager.imagePath, partnerCsv.ʋʋʌʋʋʌʍʍʍʊʊʊʍʋʌʋʌʍʍʊʌʋʋ + "Prefab/UI/Panel PopupBoxMessage(2B)", picTexture);
+        Main.gImgManager.LoadImage(ImageManager.imagePath, partnerCsv.imageName + "Prefab/UI/Panel PopupBoxMessage(2B)", picTexture);
         picTexture.enabled = false;
         picTexture.transform.localScale = new Vector3(340, 944, 1648);
         if (partnerCsv != null)
@@ -511,8 +509,8 @@ public partial class SingleCard : MonoBehaviour
                 infoValues[i].enabled = false;
                 infoPrefix[i].enabled = false;
             }
-            nameDisplay.text = partnerCsv.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ;
-            nameDetail.text = partnerCsv.ʋʊʍʊʌʋʍʌʍʌʋʊʊʋʌʋʌʊʋʋʍʊʍ;
+            nameDisplay.text = partnerCsv.name;
+            nameDetail.text = partnerCsv.name;
             armsType.text = Main.gGlobal.texts.GetText("Prefab/UI/SearchedGuildRecord" + partnerCsv.ʋʋʍʌʋʋʍʌʊʊʌʋʌʍʊʍʋʋʍʍʋʊʌ.ToString());
             armsType.enabled = true;
             if (partnerCsv.ʍʊʍʋʍʋʌʋʍʋʊʌʋʋʋʊʌʌʌʊʍʊʍ > 1)

@@ -236,9 +236,7 @@ public partial class UIManager
     public GameObject PopupGuildWarPrefab;
     public PanelPopupGuildWarAnim popupAnim;
     public GameObject mPopupBasic { get { return PopupGuildWarPrefab; } set { PopupGuildWarPrefab = value; } }
-    public GameObject ʍʍʍʍʊʊʋʍʍʋʌʍʌʍʌʋʌʊʍʍʋʋʋ { get { return PopupGuildWarPrefab; } set { PopupGuildWarPrefab = value; } }
     public PanelPopupGuildWarAnim mPopupBasicImg { get { return popupAnim; } set { popupAnim = value; } }
-    public PanelPopupGuildWarAnim ʍʋʌʌʋʊʌʊʋʌʍʌʍʌʋʌʌʌʍʊʍʋʋ { get { return popupAnim; } set { popupAnim = value; } }
     public GameObject Popup_GuildSkill { get { return panelGuildWarGO.transform.Find("PopupGuildSkill").gameObject; } }
     public GameObject PopupGuildWarJoinDress { get { return panelGuildWarGO.transform.Find("PopupJoinDress").gameObject; } }
     public GameObject PopupGuildWarSelectDress { get { return panelGuildWarGO.transform.Find("PopupSelectDress").gameObject; } }
@@ -335,7 +333,6 @@ public partial class UIManager
     public PanelMainPartner partner { get { return panelMainPartner; } }
     // The line-up screen (which registers itself), the formation editor that it syncs, the line-up
     // that the editor fills and saves, and the tutorial's guide that moves on when a tween ends.
-    public PanelMainPartner ʍʌʍʌʋʊʌʊʍʊʍʌʋʋʋʌʊʋʊʌʊʊʌ { get { return panelMainPartner; } set { panelMainPartner = value; } }
     public PanelFormationChange panelChangeFormation { get { return PanelFormationChange; } }
     public TeamManager teamManager = new TeamManager();
     public TeamManager normalTeamManager { get { return teamManager; } }

@@ -97,7 +97,7 @@ public class BattleTests
 		go.transform.parent = Main.gUIManager.panelGuildWarGO.transform.parent;
 		PanelTrainHouseEndTrainingAnim train = go.GetComponent<PanelTrainHouseEndTrainingAnim>();
 		uint now = Main.netManager.server.ServerTime;
-		train.SetTrainingResult(40, 30, 100, 1, ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ.TRAIN_TYPE_NORMAL, now, now + 1200);
+		train.SetTrainingResult(40, 30, 100, 1, TrainType.TRAIN_TYPE_NORMAL, now, now + 1200);
 		Host.Execute("frames 2");
 		Assert.EndsWith("00:20:00", train.TimeChangeText.text);
 		Assert.Equal(0.4f, train.expSlider.sliderValue);

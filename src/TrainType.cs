@@ -1,5 +1,5 @@
 // The kinds of training in the train house.
-public enum ʍʍʌʊʊʌʍʍʌʋʌʍʋʌʍʌʊʌʊʌʊʊʌ
+public enum TrainType
 {
 	TRAIN_TYPE_NORMAL,
 	TRAIN_TYPE_SPECIAL
