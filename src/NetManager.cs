@@ -120,7 +120,7 @@ public class NetManager
 		avatar.maxcommand = account.commandFull;
 		avatar.foodRecover = account.food < account.maxFood ? 1u : 0u;
 		avatar.commandRecover = account.command < account.maxCommand ? 1u : 0u;
-		avatar.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = account.tutorialDone;
+		avatar.tutorialDone = account.tutorialDone;
 		Main.gUserData = Cards(account);
 		LineUps(avatar, account);
 		Main.guestAcct = account.registered ? 1 : 0;
@@ -135,9 +135,9 @@ public class NetManager
 		{
 			TeamMemberMetaData lineUp = new TeamMemberMetaData { formation = account.formations[team.Key] };
 			team.Value.CopyTo(lineUp.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ, 0);
-			player.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[team.Key] = lineUp;
+			player.teams[team.Key] = lineUp;
 		}
-		player.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ = GameServer.OpenPositions(account.level);
+		player.openPositionCount = GameServer.OpenPositions(account.level);
 		player.maxTeamCost = account.maxTeamCost;
 	}
 
@@ -558,8 +558,8 @@ public class NetManager
 			Main.gGlobal.PlayerPool[p.Key] = new cOtherPlayerData { UserGuildWarSide = p.Value[0], UserGuildWarFaction = p.Value[1], UserGuildWarTowerSlot = p.Value[2], UserName = server.Of(p.Key).nickname };
 		}
 		int[] mine;
-		player.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ = war.players.TryGetValue(self.accountId, out mine) ? mine[2] : 0;
-		player.ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ = status == 2 ? statusEnd : 0;
+		player.buildFront = war.players.TryGetValue(self.accountId, out mine) ? mine[2] : 0;
+		player.buildDeadline = status == 2 ? statusEnd : 0;
 		player.PopupShow = war.results.Count;
 		player.PopupHide = ulong.Parse("0" + string.Concat(war.results));
 		uint[] h = war.held.ToArray();

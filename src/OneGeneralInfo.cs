@@ -1,4 +1,4 @@
-global using ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ = OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ;
+global using SlotType = OneGeneralInfo.SlotType;
 using UnityEngine;
 using System;
 
@@ -6,7 +6,7 @@ public partial class OneGeneralInfo : MonoBehaviour
 {
     // A slot of a general's page: its character, its attack and defence items, its awakening
     // item and its treasure.
-    public enum ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ { X, POSITION, ATK, DEF, AWAKEITEM, TREASURE }
+    public enum SlotType { X, POSITION, ATK, DEF, AWAKEITEM, TREASURE }
 
     // The general's slots (the character, then its items), the objects that the strip's taps
     // are tested against (with the cards they stand for, in the same order), the treasure's
@@ -34,7 +34,7 @@ public partial class OneGeneralInfo : MonoBehaviour
         // TryGetValue leaves compound null when itemId is missing. That sends the slot to the
         // clearing branch below.
         ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ  compound = null;
-        Main.gPlayer. ʊʊʋʋʌʍʌʌʋʊʌʌʊʊʌʋʍʋʍʊʌʍʋ.TryGetValue(itemId, out compound);
+        Main.gPlayer. itemsByUid.TryGetValue(itemId, out compound);
         if (compound != null)
         {
             if (applyEffect)
@@ -92,7 +92,7 @@ public partial class OneGeneralInfo : MonoBehaviour
     /// <summary>
     /// Every slot must carry a UIDragObject, or GetComponent returns null and this throws.
     /// </summary>
-    public void ʊʋʍʋʋʍʋʍʍʋʍʋʊʍʋʌʌʊʋʌʍʊʊ(bool dragEnabled)
+    public void SetDragEnabled(bool dragEnabled)
     {
         cardPosition.gameObject.GetComponent<UIDragObject>().enabled = dragEnabled;
         cardATK.gameObject.GetComponent<UIDragObject>().enabled = dragEnabled;
@@ -105,30 +105,30 @@ public partial class OneGeneralInfo : MonoBehaviour
     /// lblEventCardGO is hidden whatever the slot value. A value matching no branch still reaches
     /// the final call.
     /// </summary>
-    public void ʌʌʌʍʌʊʊʋʋʋʊʋʌʊʍʍʌʊʊʍʍʋʌ(OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ slot)
+    public void ClearSlot(OneGeneralInfo.SlotType slot)
     {
         this.lblEventCardGO.SetActive(false);
-        if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.X)
+        if (slot == OneGeneralInfo.SlotType.X)
         {
             this.cardPosition.partnerInfo = null;
             this.cardPosition.gameObject.SetActive(false);
         }
-        else if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.POSITION)
+        else if (slot == OneGeneralInfo.SlotType.POSITION)
         {
             this.cardATK.ItemInfo = null;
             this.cardATK.gameObject.SetActive(false);
         }
-        else if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.DEF)
+        else if (slot == OneGeneralInfo.SlotType.DEF)
         {
             this.cardDEF.ItemInfo = null;
             this.cardDEF.gameObject.SetActive(false);
         }
-        else if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.TREASURE)
+        else if (slot == OneGeneralInfo.SlotType.TREASURE)
         {
             this.cardSpecial.ItemInfo = null;
             this.cardSpecial.gameObject.SetActive(false);
         }
-        else if (slot == OneGeneralInfo.ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.AWAKEITEM)
+        else if (slot == OneGeneralInfo.SlotType.AWAKEITEM)
         {
             this.cardTreasure.ItemInfo = null;
             this.cardTreasure.gameObject.SetActive(true);
@@ -136,11 +136,11 @@ public partial class OneGeneralInfo : MonoBehaviour
         }
 
         // Runs after every branch, including when no branch matched.
-        ʊʊʋʌʋʋʊʊʌʋʍʌʌʍʍʊʊʊʌʋʍʌʋ();
+        OnSlotCleared();
     }
 
     // A slot cleared: the PvP screen shows this general again.
-    void ʊʊʋʌʋʋʊʊʌʋʍʌʌʍʍʊʊʊʌʋʍʌʋ()
+    void OnSlotCleared()
     {
         Main.gUIManager.panelPKList.UpdatePreMatchPanel(generalPos);
     }
@@ -148,7 +148,7 @@ public partial class OneGeneralInfo : MonoBehaviour
     /// <summary>
     /// All five slots share one drag target.
     /// </summary>
-    public void ʍʊʍʋʋʊʌʊʌʌʍʌʌʋʍʊʋʍʊʍʌʌʍ(Transform target)
+    public void SetDragTarget(Transform target)
     {
         this.cardPosition.dragObject.target = target;
         this.cardATK.dragObject.target = target;
@@ -168,7 +168,7 @@ public partial class OneGeneralInfo : MonoBehaviour
         }
 
         ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ  compound = null;
-        Main.gPlayer. ʊʊʋʋʌʍʌʌʋʊʌʌʊʊʌʋʍʋʍʊʌʍʋ.TryGetValue(itemId, out compound);
+        Main.gPlayer. itemsByUid.TryGetValue(itemId, out compound);
         if (compound != null)
         {
             if (applyEffect)

@@ -22,7 +22,7 @@ public partial class OneHonorTitle : MonoBehaviour
                     chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_REGISTER_WATER_MARK_1" + test.TabType.ToString());
                     return false;
                 }
-                else if (test.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
+                else if (test.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.buildFront || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
                 {
                     chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_DUNGEON_FREE_COUNTER" + test.TabType.ToString());
                     return false;
@@ -67,7 +67,7 @@ public partial class OneHonorTitle : MonoBehaviour
                     timeAvailable.gameObject.SetActive(false);
                     waypoint.SetActive(true);
                 }
-                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 1 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 1 && Main.gPlayer.buildFront == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     timeAvailable.enabled = false;
                     timeAvailable.gameObject.SetActive(false);
@@ -191,7 +191,7 @@ public partial class OneHonorTitle : MonoBehaviour
                     timeAvailable.gameObject.SetActive(false);
                     waypoint.SetActive(true);
                 }
-                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.buildFront == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     timeAvailable.enabled = false;
                     timeAvailable.gameObject.SetActive(false);
@@ -261,7 +261,7 @@ public partial class OneHonorTitle : MonoBehaviour
                     timeAvailable.gameObject.SetActive(false);
                     waypoint.SetActive(true);
                 }
-                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.buildFront == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     timeAvailable.enabled = true;
                     timeAvailable.gameObject.SetActive(true);
@@ -350,7 +350,7 @@ public partial class OneHonorTitle : MonoBehaviour
                     timeAvailable.gameObject.SetActive(false);
                     waypoint.SetActive(false);
                 }
-                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.buildFront == ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     timeAvailable.enabled = false;
                     timeAvailable.gameObject.SetActive(false);

@@ -113,7 +113,7 @@ public partial class OneHonorTitle : MonoBehaviour
                     this.timeAvailable.gameObject.SetActive(false);
                     this.waypoint.SetActive(false);
                 }
-                else if (this.ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == this.ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (this.ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.buildFront == this.ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     this.timeAvailable.enabled = false;
                     this.timeAvailable.gameObject.SetActive(true);
@@ -261,7 +261,7 @@ public partial class OneHonorTitle : MonoBehaviour
                     this.timeAvailable.gameObject.SetActive(true);
                     this.waypoint.SetActive(false);
                 }
-                else if (this.ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ == this.ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
+                else if (this.ʋʋʋʍʍʋʍʊʋʋʌʊʋʊʋʊʍʊʍʊʊʊʋ && Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0 && Main.gPlayer.buildFront == this.ʋʋʋʋʌʋʊʌʋʌʋʋʋʌʍʍʍʊʋʋʋʋʌ.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ)
                 {
                     this.timeAvailable.enabled = false;
                     this.timeAvailable.gameObject.SetActive(false);
@@ -292,7 +292,7 @@ public partial class OneHonorTitle : MonoBehaviour
                 this.chatpaterStatus.text = Main.gGlobal.texts.GetText("weather_skillType5" + chatperAward.TabType.ToString());
                 return false;
             }
-            else if(chatperAward.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
+            else if(chatperAward.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.buildFront || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
             {
                 this.chatpaterStatus.text = Main.gGlobal.texts.GetText("MSG_LAST_UPDATE_TIME_3" + chatperAward.TabType.ToString());
                 return false;
@@ -326,7 +326,7 @@ public partial class OneHonorTitle : MonoBehaviour
                 this.chatpaterStatus.text = Main.gGlobal.texts.ʊʍʋʊʍʌʌʍʊʋʍʋʋʊʌʊʌʊʋʋʌʊʊ("MSG_GUILD_PAGE_MAIN_PAGE_LEVEL_HEADER" + chatperAward.TabType.ToString());
                 return true;
             }
-            else if(chatperAward.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
+            else if(chatperAward.ʊʋʍʋʌʊʋʋʍʌʊʋʍʊʋʊʌʌʊʍʋʋʌ == Main.gPlayer.buildFront || Main.gPlayer.ʋʋʊʋʍʋʋʍʌʌʌʋʌʊʊʍʍʌʋʊʊʌʊ == 0)
             {
                 this.chatpaterStatus.text = Main.gGlobal.texts.GetText("button_disable" + chatperAward.TabType.ToString());
                 return true;

@@ -11,7 +11,7 @@ public partial class PanelCommission : MonoBehaviour
 		if (sp != null) sp.enabled = true;
 		// The list is rebuilt only while the first field is below the limit that UpdateState
 		// assigns; otherwise the panel keeps what it shows.
-		if (ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ < LockSlot)
+		if (runningCount < LockSlot)
 		{
 			curSlot = slot;
             DragSlot.SetActive(true);
@@ -106,7 +106,7 @@ public partial class PanelCommission : MonoBehaviour
         SpringPanel sp = DragList.GetComponent<SpringPanel>();
         // The spring is turned off here, while SetSlotList turns it on.
         if (sp != null) sp.enabled = false;
-        if (ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ < LockSlot)
+        if (runningCount < LockSlot)
         {
             curSlot = slot;
             DragSlot.SetActive(true);

@@ -59,7 +59,7 @@ public partial class PanelCommission : MonoBehaviour
 
         // The list is rebuilt only while the first count is below the second. Otherwise curSlot
         // and the list are left unchanged.
-        if (ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ < LockSlot)
+        if (runningCount < LockSlot)
         {
             curSlot = _id;
             DragSlot.SetActive(false);
@@ -203,7 +203,7 @@ public partial class PanelCommission : MonoBehaviour
 
     public void ChangeCardList(List<GirlCard> selectCardList)
     {
-        ʊʍʍʍʌʍʊʌʌʌʊʊʋʋʋʍʊʋʋʋʊʌʌ= true;
+        standbyShown= true;
         CommissionInfo cInfo = Main.gGlobal.DB.COMMISSION.GetCommissionData(curMissionID);
         // Reward_Type picks which of the three preview objects is shown. A type not listed here
         // leaves the previous preview as it was.

@@ -184,18 +184,18 @@ public partial class PanelCommission : MonoBehaviour
     /// </summary>
     void onClaimBtn(uint missionID)
     {
-        var onCommitBox = new PanelCommission.ʋʌʋʋʍʍʋʋʊʋʊʋʊʍʋʍʋʍʌʌʊʌʌ();
-        onCommitBox.ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ = missionID;
-        onCommitBox.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ = this;
-        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("posTitle_A"), 0, true, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.ʍʌʍʍʍʋʋʍʋʍʍʊʍʋʋʍʌʍʋʍʊʋʋ), null);
+        var onCommitBox = new PanelCommission.CommitBox();
+        onCommitBox.missionID = missionID;
+        onCommitBox.panel = this;
+        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("posTitle_A"), 0, true, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.Claim), null);
     }
 
     void onBreakBtn(uint missionID)
     {
-        var onCommitBox = new PanelCommission.ʋʌʋʋʍʍʋʋʊʋʊʋʊʍʋʍʋʍʌʌʊʌʌ();
-        onCommitBox.ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ = missionID;
-        onCommitBox.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ = this;
-        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("MSG_COMMISSION_STOP_CONFIRM"), 0, false, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.ʌʊʌʍʊʍʍʍʌʍʋʋʌʍʍʋʍʋʋʋʍʋʋ), null);
+        var onCommitBox = new PanelCommission.CommitBox();
+        onCommitBox.missionID = missionID;
+        onCommitBox.panel = this;
+        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("MSG_COMMISSION_STOP_CONFIRM"), 0, false, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.Stop), null);
     }
 
     void showDrag()
@@ -209,7 +209,7 @@ public partial class PanelCommission : MonoBehaviour
     public void LoadRandomCardImage()
     {
         ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ skillInfo = null;
-        Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(1, out skillInfo);
+        Main.gPlayer.teams.TryGetValue(1, out skillInfo);
 
         if (skillInfo != null)
         {
@@ -223,7 +223,7 @@ public partial class PanelCommission : MonoBehaviour
             }
 
             ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ monsterInfo = null;
-            Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(loadSkillID, out monsterInfo);
+            Main.gPlayer.partnersByUid.TryGetValue(loadSkillID, out monsterInfo);
 
             if (monsterInfo != null && monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
             {
@@ -239,7 +239,7 @@ public partial class PanelCommission : MonoBehaviour
         if (curMissionID != 0 && SelectCardUIDs.Count != 0)
         {
             Main.ShowWaitingPanel(5, string.Empty);
-            Main.gPlayer.ʌʌʊʊʋʌʌʍʊʌʊʊʌʊʌʌʊʋʌʊʋʍʌ(curMissionID, SelectCardUIDs, curSlot);
+            Main.gPlayer.StartCommission(curMissionID, SelectCardUIDs, curSlot);
         }
     }
 
@@ -265,7 +265,7 @@ public partial class PanelCommission : MonoBehaviour
     /// </summary>
     public void ShowStandby(List<ʍʍʍʌʋʋʌʊʌʍʋʌʋʌʊʊʋʋʍʌʋʊʊ> cards)
     {
-        ʊʍʍʍʌʍʊʌʌʌʊʊʋʋʋʍʊʋʋʋʊʌʌ = true;
+        standbyShown = true;
         ʋʊʋʋʋʍʋʌʊʋʋʊʌʋʍʋʋʍʊʊʍʊʍ detial = Main.gGlobal.commissionTable.GetData(curMissionID);
         if (detial.target_type == 0) {
             Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, "MSG_BUY_SUCCESS", Preview_Item_shop);

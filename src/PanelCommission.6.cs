@@ -185,7 +185,7 @@ public partial class PanelCommission : MonoBehaviour
 		{
 			dragPanel.enabled = false;
 		}
-		if (ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ < LockSlot)
+		if (runningCount < LockSlot)
 		{
 			curSlot = slot;
 			DragSlot.SetActive(false);

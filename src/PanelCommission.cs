@@ -60,23 +60,22 @@ public partial class PanelCommission : MonoBehaviour
 
 	private int missionIndex = 0;
 
-	// The screen the page returns to, the partner chosen for the commission that its card list
-	// leaves out, and the panel's tables under their other names: the running commissions by
-	// slot, the mission rows by id, the chapter titles.
+	// The screen the page returns to, and the partner chosen for the commission that its card
+	// list leaves out.
 	public MonoBehaviour preUIPanel;
 	public uint currentSelectedPartnerUid;
 	// Whether the standby shows; how many slots run a commission, and how many are open.
-	bool ʊʍʍʍʌʍʊʌʌʌʊʊʋʋʋʍʊʋʋʋʊʌʌ;
-	int ʊʊʌʌʊʋʊʍʍʍʌʋʍʋʊʋʋʋʍʍʊʊʊ { get { return gMission.Count; } }
+	bool standbyShown;
+	int runningCount { get { return gMission.Count; } }
 
 	// The confirm box of a claim or a stop: the commission, and the panel that sends it.
-	public class ʋʌʋʋʍʍʋʋʊʋʊʋʊʍʋʍʋʍʌʌʊʌʌ
+	public class CommitBox
 	{
-		public uint ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ;
-		public PanelCommission ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ;
+		public uint missionID;
+		public PanelCommission panel;
 
-		public void ʍʌʍʍʍʋʋʍʋʍʍʊʍʋʋʍʌʍʋʍʊʋʋ() { ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.OnClickListNatureCard(ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ); }
-		public void ʌʊʌʍʊʍʍʍʌʍʋʋʌʍʍʋʍʋʋʋʍʋʋ() { ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.button_Stop(ʌʋʌʋʊʋʋʌʌʊʍʋʊʍʌʋʋʌʋʊʍʊʊ); }
+		public void Claim() { panel.OnClickListNatureCard(missionID); }
+		public void Stop() { panel.button_Stop(missionID); }
 	}
 
 	// The buttons: a slot's open, finish, speed-up and stop; the list's way back; the standby's

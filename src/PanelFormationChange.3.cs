@@ -293,11 +293,11 @@ public partial class PanelFormationChange : MonoBehaviour
 	// mode, the others for PvP.
 	public void OnTeamFormationSync()
 	{
-		Init(Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].formation, PanelFormationChange.FormationMode.NONE);
+		Init(Main.gPlayer.teams[0].formation, PanelFormationChange.FormationMode.NONE);
 	}
 
 	public void OnPvpTeamFormationSync()
 	{
-		Init(Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].formation, PanelFormationChange.FormationMode.PVP);
+		Init(Main.gPlayer.teams[0].formation, PanelFormationChange.FormationMode.PVP);
 	}
 }

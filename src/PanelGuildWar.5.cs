@@ -68,7 +68,7 @@ public partial class PanelGuildWar : MonoBehaviour
             }
             // The build timer counts to its own deadline, separate from NextStatusTime and
             // NextUpdateTime.
-            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds((double)Main.gPlayer.ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ).ToLocalTime();
+            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds((double)Main.gPlayer.buildDeadline).ToLocalTime();
             TimeSpan timeSpan = dateTime.Subtract(Main.CurrentDateTime());
 
             // This timer is shown only during BUILD while its deadline is still ahead. Otherwise
@@ -80,7 +80,7 @@ public partial class PanelGuildWar : MonoBehaviour
                 string nowFightType = string.Empty;
                 // Only 1, 2 and 3 give a header. Any other value leaves it empty, and the empty
                 // string is still passed to string.Format.
-                switch (Main.gPlayer.ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ)
+                switch (Main.gPlayer.buildFront)
                 {
                     case 1:
                         nowFightType = Main.gGlobal.texts.GetText("MSG_GUILDWAR_MAINPOPUP_INFO_FIGHT_UP_HEADER");

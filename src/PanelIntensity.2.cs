@@ -4,7 +4,7 @@ public partial class PanelIntensity : MonoBehaviour {
 	public void intensityItemView()
 	{
 		// When the odd flag is false, the card view is rebuilt before the main card is read.
-		if (!ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if (!cardViewBuilt)
 		{
 			showCardView();
 		}
@@ -15,7 +15,7 @@ public partial class PanelIntensity : MonoBehaviour {
 			return;
 		}
 		// Reset to 0 on every refresh. Only the partner branch sets it again, to 2 or 6.
-		ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 0;
+		enhanceType = 0;
 		// Defaults for every refresh. The item and partner branches below override some of them.
 		chooseCardGO.SetActive(false);
 		rebornCardGO.SetActive(false);
@@ -217,7 +217,7 @@ public partial class PanelIntensity : MonoBehaviour {
 					chooseCardGO.SetActive(true);
 					awakeCardGO.SetActive(true);
 					buttonIntensityLabel.text = Main.gGlobal.dataManager.stringTable.GetMessage("MSG_GUILDWAR_TOWN_DOWN");
-					ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 6;
+					enhanceType = 6;
 					// enhanceCost is looked up by rare, so that table must cover every rare value.
 					enhanceCost = ʊʋʊʍʋʋʊʍʍʍʊʊʌʍʌʍʋʌʋʍʌʌʋ[(int)mainCard.partnerInfo.cat.rare];
 					enhanceCostText.text = enhanceCost.ToString();
@@ -227,14 +227,14 @@ public partial class PanelIntensity : MonoBehaviour {
 					chooseCardGO.SetActive(true);
 					rebornCardGO.SetActive(true);
 					buttonIntensityLabel.text = Main.gGlobal.dataManager.stringTable.GetTitle("MSG_GUILD_ACTION_ERROR_15");
-					ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 2;
+					enhanceType = 2;
 				}
 				else if (flag5)
 				{
 					chooseCardGO.SetActive(true);
 					toSecondAwakeCardGO.SetActive(true);
 					buttonIntensityLabel.text = Main.gGlobal.dataManager.stringTable.GetEntry("MSG_GUILD_PAGE_APPOINT_LEADER_WARNING");
-					ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 6;
+					enhanceType = 6;
 					enhanceCost = ʊʋʊʍʋʋʊʍʍʍʊʊʌʍʌʍʋʌʋʍʌʌʋ[(int)mainCard.partnerInfo.cat.rare];
 					enhanceCostText.text = enhanceCost.ToString();
 				}
@@ -243,7 +243,7 @@ public partial class PanelIntensity : MonoBehaviour {
 					buttonIntensityLabel.text = Main.gGlobal.dataManager.stringTable.GetText("MSG_COLOSSEUM_GROUP_");
 					chooseCardGO.SetActive(false);
 				}
-				if (ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ)
+				if (greatSuccessUp)
 				{
 					greatSuccessUpGO.SetActive(false);
 				}
@@ -251,7 +251,7 @@ public partial class PanelIntensity : MonoBehaviour {
 			}
 			chooseCardGO.SetActive(true);
 			buttonIntensityLabel.text = Main.gGlobal.dataManager.stringTable.GetString("MSG_DUNGEON_FREE_COUNTER");
-			if (ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ)
+			if (greatSuccessUp)
 			{
 				greatSuccessUpGO.SetActive(true);
 			}
@@ -260,12 +260,12 @@ public partial class PanelIntensity : MonoBehaviour {
 
 	private void updatePanelLimitOn()
 	{
-		ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = false;
+		cardViewBuilt = false;
 		panelSkillInfo.hideSkillInfoTweener();
 		dragObject.enabled = false;
-		ʋʍʌʌʍʌʊʌʊʊʍʌʋʌʍʊʌʌʌʌʍʍʌ = gridObjectGO.transform.localPosition;
-		ʋʊʍʊʍʊʋʍʋʊʌʊʌʊʌʍʍʊʊʋʋʌʌ = i_drag.gameObject.transform.localPosition;
-		ʍʌʌʌʍʋʌʋʌʊʍʌʌʊʊʊʌʋʍʋʌʍʋ = i_drag.clipRange;
+		gridStartPosition = gridObjectGO.transform.localPosition;
+		dragStartPosition = i_drag.gameObject.transform.localPosition;
+		dragStartClipRange = i_drag.clipRange;
 		setCheckBoxZero();
 		if (mainCard != null)
 		{
@@ -288,7 +288,7 @@ public partial class PanelIntensity : MonoBehaviour {
 		// object is active.
 		if (i_CardStar == 0)
 		{
-			ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ = true;
+			greatSuccessUp = true;
 			if (!rebornCardGO.activeSelf)
 			{
 				greatSuccessUpGO.SetActive(false);

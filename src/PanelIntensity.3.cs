@@ -9,7 +9,7 @@ public partial class PanelIntensity : MonoBehaviour
 	{
 		// InitPage runs only while this flag is false, so setup happens before any state below is
 		// touched.
-		if (!ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if (!cardViewBuilt)
 		{
 			InitPage();
 		}
@@ -20,7 +20,7 @@ public partial class PanelIntensity : MonoBehaviour
 		}
 		// Every view object is set to a baseline here. Each branch below then switches on only
 		// what its card type needs, so no state from a previously shown card carries over.
-		this.ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 0;
+		this.enhanceType = 0;
 		this.chooseCardGO.SetActive(false);
 		this.rebornCardGO.SetActive(false);
 		this.awakeCardGO.SetActive(true);
@@ -213,7 +213,7 @@ public partial class PanelIntensity : MonoBehaviour
 					this.chooseCardGO.SetActive(true);
 					this.awakeCardGO.SetActive(false);
 					this.buttonIntensityLabel.text = Main.gGlobal.language.texts.GetTitle("OnSelect");
-					this.ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 8;
+					this.enhanceType = 8;
 					this.enhanceCost = this.ʊʋʊʍʋʋʊʍʍʍʊʊʌʍʌʍʋʌʋʍʌʌʋ[(int)this.mainCard.partnerInfo.data.rarity];
 					this.enhanceCostText.text = this.enhanceCost.ToString();
 				}
@@ -222,14 +222,14 @@ public partial class PanelIntensity : MonoBehaviour
 					this.chooseCardGO.SetActive(true);
 					this.rebornCardGO.SetActive(true);
 					this.buttonIntensityLabel.text = Main.gGlobal.language.texts.GetPhrase("button_B_mission");
-					this.ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 0;
+					this.enhanceType = 0;
 				}
 				else if (needSecondAwake)
 				{
 					this.chooseCardGO.SetActive(true);
 					this.toSecondAwakeCardGO.SetActive(false);
 					this.buttonIntensityLabel.text = Main.gGlobal.language.texts.GetPhrase("EnemyChar_skill2ID");
-					this.ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = 3;
+					this.enhanceType = 3;
 					this.enhanceCost = this.ʊʋʊʍʋʋʊʍʍʍʊʊʌʍʌʍʋʌʋʍʌʌʋ[(int)this.mainCard.partnerInfo.data.rarity];
 					this.enhanceCostText.text = this.enhanceCost.ToString();
 				}
@@ -239,7 +239,7 @@ public partial class PanelIntensity : MonoBehaviour
 					this.chooseCardGO.SetActive(true);
 				}
 				// This flag is cleared again by OnGreatSuccessState.
-				if (this.ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ)
+				if (this.greatSuccessUp)
 				{
 					this.greatSuccessUpGO.SetActive(true);
 				}
@@ -248,7 +248,7 @@ public partial class PanelIntensity : MonoBehaviour
 			{
 				this.chooseCardGO.SetActive(true);
 				this.buttonIntensityLabel.text = Main.gGlobal.language.texts.Lookup("[a-zA-Z0-9]");
-				if (this.ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ)
+				if (this.greatSuccessUp)
 				{
 					this.greatSuccessUpGO.SetActive(true);
 				}
@@ -310,7 +310,7 @@ public partial class PanelIntensity : MonoBehaviour
 		// Only state 0 is handled. The marker stays hidden while the reborn card panel is active.
 		if (state == 0u)
 		{
-			this.ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ = false;
+			this.greatSuccessUp = false;
 			if (!this.rebornCardGO.activeSelf)
 			{
 				this.greatSuccessUpGO.SetActive(true);

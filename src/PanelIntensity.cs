@@ -14,15 +14,14 @@ public partial class PanelIntensity : MonoBehaviour
     public CardSortOption SortCardOptionMain;
     public CardSortType SortTypeMain;
     // The step offered for the card (0 enhance, 1 rebirth confirm, 2 rebirth, 6 awakening), set
-    // by the card view under its other name; the copper it costs, and awakening's by rarity.
-    public int enhanceType { get { return ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ; } set { ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ = value; } }
-    int ʊʌʌʊʍʌʊʊʊʊʍʌʋʋʊʋʋʋʌʍʋʌʋ;
+    // by the card view; the copper it costs, and awakening's by rarity.
+    public int enhanceType;
     public int enhanceCost;
     public int[] ʊʋʊʍʋʋʊʍʍʍʊʊʌʍʌʍʋʌʋʍʌʌʋ = { 0, 500, 1000, 1500, 2000, 2500, 3000, 3500 };
     public bool isTransformAwakeCard;
-    bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ, ʋʍʊʊʌʍʍʊʋʌʍʍʌʌʍʌʍʋʌʍʋʌʌ;
-    Vector3 ʋʍʌʌʍʌʊʌʊʊʍʌʋʌʍʊʌʌʌʌʍʍʌ, ʋʊʍʊʍʊʋʍʋʊʌʊʌʊʌʍʍʊʊʋʋʌʌ;
-    Vector4 ʍʌʌʌʍʋʌʋʌʊʍʌʌʊʊʊʌʋʍʋʌʍʋ;
+    bool cardViewBuilt, greatSuccessUp;
+    Vector3 gridStartPosition, dragStartPosition;
+    Vector4 dragStartClipRange;
 
     // The screen's parts: the skill text grid and its drag panel, the main card's grid and drag,
     // the step panels, the item view (i_) and the partner view (p_), the result popup and the

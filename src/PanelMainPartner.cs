@@ -13,19 +13,19 @@ public partial class PanelMainPartner : MonoBehaviour
     {
         // Lock sprite and lock label take opposite states from the same comparison with the
         // unlocked count: the sprite shows on the positions not yet open.
-        positionLock[index].enabled = index >= Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-        positionLockLabel[index].enabled = index < Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLock[index].enabled = index >= Main.gPlayer.openPositionCount;
+        positionLockLabel[index].enabled = index < Main.gPlayer.openPositionCount;
         cardImg[index].enabled = true;
         nameLabel[index].enabled = true;
         TeamMemberMetaData metaData = null;
         // A missing key 0 leaves metaData null, and this team's member lookup is skipped.
-        Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(0, out metaData);
+        Main.gPlayer.teams.TryGetValue(0, out metaData);
         if (metaData != null)
         {
             // Index must lie within the line-up's member array, or this throws.
             uint memberId = metaData.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
             TeamMemberData t = null;
-            Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberId, out t);
+            Main.gPlayer.partnersByUid.TryGetValue(memberId, out t);
             if (t != null)
             {
                 if (cardImg[index].material == null)
@@ -45,17 +45,17 @@ public partial class PanelMainPartner : MonoBehaviour
                 partnerRef[index] = t;
             }
         }
-        positionLockB[index].enabled = index >= Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-        positionLockLabelB[index].enabled = index < Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockB[index].enabled = index >= Main.gPlayer.openPositionCount;
+        positionLockLabelB[index].enabled = index < Main.gPlayer.openPositionCount;
         cardImgB[index].enabled = true;
         nameLabelB[index].enabled = true;
         TeamMemberMetaData metaDataB = null;
-        Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(2, out metaDataB);
+        Main.gPlayer.teams.TryGetValue(2, out metaDataB);
         if (metaDataB != null)
         {
             uint memberIdB = metaDataB.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
             TeamMemberData memberB = null;
-            Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberIdB, out memberB);
+            Main.gPlayer.partnersByUid.TryGetValue(memberIdB, out memberB);
             if (memberB != null)
             {
                 if (cardImgB[index].material == null)
@@ -72,17 +72,17 @@ public partial class PanelMainPartner : MonoBehaviour
                 partnerRefB[index] = memberB;
             }
         }
-        positionLockC[index].enabled = index >= Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
-        positionLockLabelC[index].enabled = index < Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+        positionLockC[index].enabled = index >= Main.gPlayer.openPositionCount;
+        positionLockLabelC[index].enabled = index < Main.gPlayer.openPositionCount;
         cardImgC[index].enabled = false;
         nameLabelC[index].enabled = false;
         TeamMemberMetaData metaDataC = null;
-        Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(1, out metaDataC);
+        Main.gPlayer.teams.TryGetValue(1, out metaDataC);
         if (metaDataC != null)
         {
             uint memberIdC = metaDataC.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
             TeamMemberData memberC = null;
-            Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(memberIdC, out memberC);
+            Main.gPlayer.partnersByUid.TryGetValue(memberIdC, out memberC);
             if (memberC != null)
             {
                 if (cardImgC[index].material == null)
@@ -198,7 +198,7 @@ public partial class PanelMainPartner : MonoBehaviour
     public void RefreshAllSlots()
     {
         // Nothing is refreshed unless the store, its count holder and at least one line-up exist.
-        if (Main.gPlayer != null && Main.gPlayer != null && Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.Count != 0)
+        if (Main.gPlayer != null && Main.gPlayer != null && Main.gPlayer.teams.Count != 0)
         {
             for (int i = 0; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
             {

@@ -5,7 +5,7 @@ using UnityEngine;
 // general that the strip shows (the main line-up's partner in that position).
 public class PanelPKMenu : MonoBehaviour
 {
-	public ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ slotType;
+	public SlotType slotType;
 	public SingleCard selectedCardSlot;
 	public int curGeneral;
 	public UILabel generalName;

@@ -470,7 +470,7 @@ public partial class PanelTutorial : MonoBehaviour
 
                     // Set to false on every pass through this step, whatever its earlier value
                     // was.
-                    Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ = false;
+                    Main.gPlayer.tutorialDone = false;
                     // The flag is cleared after the object is made inactive. A second pass through
                     // this step then finds it false and leaves the object alone.
                     if (Main.isDailyRewardPopupWait)

@@ -17,14 +17,14 @@ public class Player
 	// Non-zero once the player has answered the survey.
 	public int surveyMenuAnswer;
 	public int surveyAnswered { get { return surveyMenuAnswer; } }
-	public bool ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ;
+	public bool tutorialDone;
 	public string username { get { return name; } }
 	public uint guildId, repgid;
 	public List<TutorialCondition> tutorialAchievements = new List<TutorialCondition>();
 	// The player's line-ups by number, each its partners' uids, and how many of a line-up's
 	// positions the player's level opens.
-	public Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ> ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ = new Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ>();
-	public int ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ;
+	public Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ> teams = new Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ>();
+	public int openPositionCount;
 	public Player Info { get { return this; } }
 	// In the guild war: its guild's name and its war (the strongholds held), the results of the
 	// war's rounds (one digit a round, 1 a win), how many are in and how many are yet to come
@@ -33,8 +33,8 @@ public class Player
 	public MyGuildInfo m_MyGuildInfo;
 	public ulong PopupHide;
 	public int PopupShow, PopupShowDelay;
-	public uint ʌʊʍʌʌʋʍʋʋʌʌʊʊʋʋʌʋʋʊʌʍʊʋ;
-	public int ʋʊʍʌʍʌʊʋʊʋʋʌʌʍʋʍʋʌʍʌʊʍʌ;
+	public uint buildDeadline;
+	public int buildFront;
 	public uint GuildID { get { return guildId; } }
 	public string nickName { get { return name; } }
 	public string playerName { get { return name; } }
@@ -50,7 +50,7 @@ public class Player
 	// countdown.
 	public int titleState, positionType;
 	public int Level { get { return level; } }
-	public int OpenSlotCount { get { return ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ; } }
+	public int OpenSlotCount { get { return openPositionCount; } }
 	public Dictionary<uint, TournamentMaster> TournamentMasters = new Dictionary<uint, TournamentMaster>();
 	public bool IsBusy;
 
@@ -118,7 +118,7 @@ public class Player
 	public void SetStep(uint step) { SaveTutorialStep(step); }
 
 	// The player's partners (Main.gUserData's), by uid, under the names the line-ups read.
-	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ
+	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> partnersByUid
 	{
 		get
 		{
@@ -130,13 +130,13 @@ public class Player
 			return partners;
 		}
 	}
-	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> Generals { get { return ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ; } }
+	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> Generals { get { return partnersByUid; } }
 	public Dictionary<uint, UserPartnerData> allPartnerDic { get { return Main.gUserData.partnerDict; } }
 
 	// In PvP: the tutorial done, the target fought and the opponent matched, the line-up chosen
 	// (the main one), the standing's restriction, the contest's level, and what the main line-up
 	// costs (its partners' rarities) against the most it may.
-	public bool isTutorialDone { get { return ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ; } }
+	public bool isTutorialDone { get { return tutorialDone; } }
 	public uint fightTargetId, match_id, selectedTeam, restrictState, contestLevel, maxTeamCost;
 	public Player info { get { return this; } }
 	public uint teamCost
@@ -154,7 +154,7 @@ public class Player
 	// The main line-up's partners by position (null where it has none).
 	public UserPartnerData[] MainPartners
 	{
-		get { return System.Array.ConvertAll(ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ, uid => Main.gUserData.partnerDict.GetValueOrDefault(uid)); }
+		get { return System.Array.ConvertAll(teams[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ, uid => Main.gUserData.partnerDict.GetValueOrDefault(uid)); }
 	}
 	public void StartPvpFight(uint target, uint team) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_PVP, 0); }
 	public void StartContestFight(uint target) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_CONTEST, 0); }
@@ -163,13 +163,13 @@ public class Player
 	public uint showId;
 	public uint renown { get { return honor; } }
 	// A general's page finds the player's items by uid.
-	public Dictionary<uint, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ> ʊʊʋʋʌʍʌʌʋʊʌʌʊʊʌʋʍʋʍʊʌʍʋ
+	public Dictionary<uint, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ> itemsByUid
 	{
 		get { return Main.gUserData.itemDict.ToDictionary(i => i.Key, i => (ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ)i.Value); }
 	}
 
 	// Starts a commission with the cards in the slot.
-	public void ʌʌʊʊʋʌʌʍʊʌʊʊʌʊʌʌʊʋʌʊʋʍʌ(uint missionID, List<uint> cards, byte slot)
+	public void StartCommission(uint missionID, List<uint> cards, byte slot)
 	{
 		Main.gPlayerData.request_mission_operation_beginning(missionID, cards, slot);
 	}

@@ -30,7 +30,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
 
                 case 1:
                     // The owner's state changes only after the wait, never on the first call.
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 8;
+                    this.panel.currentState = 8;
                     // Ending here means further calls match no case and return false, so state 8
                     // is applied once.
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
@@ -52,7 +52,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                     return false;
 
                 case 1:
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 5;
+                    this.panel.currentState = 5;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
@@ -86,7 +86,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                     return true;
 
                 case 1:
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 3;
+                    this.panel.currentState = 3;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
@@ -105,7 +105,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                     return false;
 
                 case 1:
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 3;
+                    this.panel.currentState = 3;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
@@ -161,7 +161,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
 
                 case 1:
                     // State 2 is applied here only on the call after the wait.
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 2;
+                    this.panel.currentState = 2;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
@@ -236,7 +236,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                 case 1:
                     // Here the owner is set to state 0 after the delay, and the method then
                     // returns false to end the coroutine.
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 0;
+                    this.panel.currentState = 0;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
@@ -255,7 +255,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                     return false;
 
                 case 1:
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 2;
+                    this.panel.currentState = 2;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
@@ -274,7 +274,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                     return false;
 
                 case 1:
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 6;
+                    this.panel.currentState = 6;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
@@ -323,7 +323,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                     return true;
 
                 case 1:
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 1;
+                    this.panel.currentState = 1;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }
@@ -342,7 +342,7 @@ public partial class SSCardViewExpandAnim : UnityEngine.MonoBehaviour
                     return true;
 
                 case 1:
-                    this.ʊʋʋʌʍʍʊʊʋʌʋʌʌʋʌʌʌʊʍʍʌʋʌ.currentState = 2;
+                    this.panel.currentState = 2;
                     this.ʋʊʌʌʋʋʌʍʌʍʌʋʊʍʌʋʌʋʊʍʌʌʌ = -1;
                     break;
             }

@@ -3,7 +3,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 		// While the flag on Main is false, the manager member is null or that panel is inactive,
 		// the timer is reset and nothing is shown. So a hold cannot build up while the panel is
 		// hidden.
-		if(!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
+		if(!Main.gPlayer.tutorialDone
 		|| Main.gUIManager.PanelCardList == null
 		|| !Main.gUIManager.PanelCardGO.activeSelf){
 			pressedTime =-1f;
@@ -143,7 +143,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	/// manager methods are called.
 	/// </summary>
 	private void ʋʌʊʌʍʌʊʍʋʊʌʋʊʋʍʋʌʍʋʋʋʌʊ (){
-		if(!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ
+		if(!Main.gPlayer.tutorialDone
 		   || Main.gUIManager.PanelCardList == null
 		   || !Main.gUIManager.PanelCardGO.activeSelf){
 			pressedTime =1852f;
@@ -331,7 +331,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 						// Refreshes with the same type value that was passed to the list call.
 						Main.gUIManager.PanelCardList.RefreshMenu((int)type);
 						// The extra call runs only when the flag on Main is false.
-						if(!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ){
+						if(!Main.gPlayer.tutorialDone){
 							Main.gUIManager.panelTutorial.NextTutorial();
 						}
 					}

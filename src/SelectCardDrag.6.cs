@@ -81,7 +81,7 @@ public partial class SelectCardDrag : MonoBehaviour
                             Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, mainCardId, 1u, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.ENCHANT, highlightType, itemFilter, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, referenceId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)highlightType);
-                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.tutorialDone)
                         {
                             Main.gUIManager.panelTutorial.NextTutorial();
                         }

@@ -154,7 +154,7 @@ public partial class SelectCardDrag : MonoBehaviour
 
 
                         // The follow-up call runs only while this Main flag is false.
-                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.tutorialDone)
                         {
                             Main.gUIManager.panelTutorial.NextTutorial();
                         }
@@ -192,7 +192,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType2);
 
 
-                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.tutorialDone)
                         {
                             Main.gUIManager.panelTutorial.NextTutorial();
                         }
@@ -309,7 +309,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
                         
-                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.tutorialDone)
                         {
                             Main.gUIManager.panelTutorial.NextTutorial();
                         }
@@ -352,7 +352,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
 
 
-                        if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+                        if (!Main.gPlayer.tutorialDone)
                         {
                             Main.gUIManager.panelTutorial.NextTutorial();
                         }

@@ -133,7 +133,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 						Main.gUIManager.PanelCardList.sortType = SortTypeItem;
 					}
 					Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
-					if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+					if (!Main.gPlayer.tutorialDone)
 					{
 						Main.gUIManager.panelTutorial.NextTutorial();
 					}
@@ -266,7 +266,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 						Main.gUIManager.PanelCardList.sortType = SortTypeItem;
 					}
 					Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
-					if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+					if (!Main.gPlayer.tutorialDone)
 					{
 						Main.gUIManager.panelTutorial.NextTutorial();
 					}
@@ -319,10 +319,10 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				target = new Vector3(7f, 1721f, 555f);
 				infoIndex = 0;
 			}
-			else if (localPosition.x <= 0f - (grid.cellWidth * (float)(Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ + 0)))
+			else if (localPosition.x <= 0f - (grid.cellWidth * (float)(Main.gPlayer.openPositionCount + 0)))
 			{
-				target = new Vector3(0f - (grid.cellWidth * (float)(Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 193f, 1944f);
-				infoIndex = Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
+				target = new Vector3(0f - (grid.cellWidth * (float)(Main.gPlayer.openPositionCount - 1)), 193f, 1944f);
+				infoIndex = Main.gPlayer.openPositionCount - 1;
 			}
 			else if (distance > 879f)
 			{
@@ -335,7 +335,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				{
 					infoIndex--;
 				}
-				infoIndex = Mathf.Clamp(infoIndex, 0, Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1);
+				infoIndex = Mathf.Clamp(infoIndex, 0, Main.gPlayer.openPositionCount - 1);
 				// Target x is -cellWidth * infoIndex; with cellWidth 640 and index 2 that is
 				// -1280.
 				target = new Vector3(0f - (grid.cellWidth * (float)infoIndex), 1347f, 1856f);

@@ -62,35 +62,35 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 					{
 						// These defaults stay in place when the touched card matches none of the
 						// five named slots on its panel.
-						ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.POSITION;
+						SlotType useType = SlotType.POSITION;
 						ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
 						ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_ATK_DEF;
 						if (component == componentsInChildren[i].cardPosition)
 						{
-							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.ATK;
+							useType = SlotType.ATK;
 							uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ALL;
 						}
 						else if (component == componentsInChildren[i].cardATK)
 						{
-							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.POSITION;
+							useType = SlotType.POSITION;
 							uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
 							uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_ATK;
 						}
 						else if (component == componentsInChildren[i].cardDEF)
 						{
-							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.AWAKEITEM;
+							useType = SlotType.AWAKEITEM;
 							uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ALL;
 							uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_TREASURE;
 						}
 						else if (component == componentsInChildren[i].cardSpecial)
 						{
-							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.TREASURE;
+							useType = SlotType.TREASURE;
 							uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
 							uIItem = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_SPECIAIL;
 						}
 						else if (component == componentsInChildren[i].cardTreasure)
 						{
-							useType = ʋʋʋʌʌʌʋʍʋʌʌʍʍʍʍʌʊʊʋʊʌʊʋ.DEF;
+							useType = SlotType.DEF;
 							if (componentsInChildren[i].cardPosition == null)
 							{
 								uIMedium = ʋʊʌʊʋʊʍʍʋʋʌʍʋʊʌʊʍʌʌʍʋʌʌ.SHOW_TYPE_ITEM_ALL;
@@ -141,7 +141,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 							Main.gUIManager.PanelCardList.sortType = SortTypeItem;
 						}
 						Main.gUIManager.PanelCardList.RefreshMenu((int)uIMedium);
-						if (!Main.gPlayer.ʊʌʋʋʋʍʌʍʋʌʍʋʋʍʌʌʊʊʌʊʊʊʌ)
+						if (!Main.gPlayer.tutorialDone)
 						{
 							Main.gUIManager.panelTutorial.NextTutorial();
 						}
@@ -288,10 +288,10 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				springPos = new Vector3(1271f, 1675f, 1110f);
 				infoIndex = 1;
 			}
-			else if (localPosition.x <= -(grid.cellWidth * (Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)))
+			else if (localPosition.x <= -(grid.cellWidth * (Main.gPlayer.openPositionCount - 1)))
 			{
-				springPos = new Vector3(-(grid.cellWidth * (Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 165f, 807f);
-				infoIndex = Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
+				springPos = new Vector3(-(grid.cellWidth * (Main.gPlayer.openPositionCount - 1)), 165f, 807f);
+				infoIndex = Main.gPlayer.openPositionCount - 1;
 			}
 			else if (num2 > 204f)
 			{
@@ -427,10 +427,10 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				springPos = new Vector3(428f, 1942f, 635f);
 				infoIndex = 1;
 			}
-			else if (localPosition.x <= -(grid.cellWidth * (Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)))
+			else if (localPosition.x <= -(grid.cellWidth * (Main.gPlayer.openPositionCount - 1)))
 			{
-				springPos = new Vector3(-(grid.cellWidth * (Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1)), 1366f, 784f);
-				infoIndex = Main.gPlayer.ʊʋʋʊʋʍʊʊʊʊʌʍʊʍʌʌʊʌʍʊʊʍʋ - 1;
+				springPos = new Vector3(-(grid.cellWidth * (Main.gPlayer.openPositionCount - 1)), 1366f, 784f);
+				infoIndex = Main.gPlayer.openPositionCount - 1;
 			}
 			else if (num2 > 1462f)
 			{

@@ -345,7 +345,7 @@ public partial class SingleCard : MonoBehaviour
         ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner = null;
         
         // If the id is absent, TryGetValue leaves partner null and the card is not refreshed.
-        Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
+        Main.gPlayer.partnersByUid.TryGetValue(partnerId, out partner);
 
         if(partner != null)
             SetPartner(partner);
@@ -383,7 +383,7 @@ public partial class SingleCard : MonoBehaviour
 
         ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner = null;
 
-        Main.gPlayer.ʌʊʌʊʍʋʍʊʍʍʌʋʋʊʍʊʋʍʌʍʌʍʊ.TryGetValue(partnerId, out partner);
+        Main.gPlayer.partnersByUid.TryGetValue(partnerId, out partner);
 
         if (partner != null)
             SetPartner(partner);

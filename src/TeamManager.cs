@@ -11,7 +11,7 @@ public class TeamManager
 	{
 		TeamMemberMetaData lineUp;
 		GeneralWrapper general = null;
-		if (Main.gPlayer.ʋʍʊʊʍʌʋʌʍʍʍʍʊʍʋʌʌʌʍʍʊʋʋ.TryGetValue(team, out lineUp))
+		if (Main.gPlayer.teams.TryGetValue(team, out lineUp))
 		{
 			Main.gPlayer.Generals.TryGetValue(lineUp.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[position], out general);
 		}
