@@ -1078,7 +1078,7 @@ public static class Scene
 		card.rare = Markers(go, "Rare", 8);
 		card.reinnum = Markers(go, "Rein", 8);
 		card.EnchantUnit = Markers(go, "Enchant", 5);
-		card.PvPPosition = Markers(go, "PvP", ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ);
+		card.PvPPosition = Markers(go, "PvP", CardLimits.MaxPvpPosition);
 		card.rein4 = Child(go, "Rein4");
 		card.rein5 = Child(go, "Rein5");
 		card.EnchantBase = Child(go, "EnchantBase");

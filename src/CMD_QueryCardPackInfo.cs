@@ -4,7 +4,7 @@ public class CMD_QueryCardPackInfo
 {
 	public uint partnerID, strength, strengthBuff, intSencor, intSencorBuff, armsCount, armsCountBuff;
 
-	public CMD_QueryCardPackInfo(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner)
+	public CMD_QueryCardPackInfo(PartnerInfo partner)
 	{
 		partnerID = partner.uid;
 		strength = partner.atk;

@@ -113,7 +113,7 @@ public partial class GuildCommissionBox : MonoBehaviour
             }
             else if (commission.target_type == 6)
             {
-                ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ iconInfo = Main.gGlobal.ʊʊʍʌʊʍʋʋʌʋʊʍʍʌʌʌʍʍʍʊʊʍʍ.ʌʌʋʊʋʋʋʍʌʋʍʊʊʋʊʊʋʊʌʌʊʊʊ(commission.RewardID);
+                PartnerRecord iconInfo = Main.gGlobal.ʊʊʍʌʊʍʋʋʌʋʊʍʍʌʌʌʍʍʍʊʊʍʍ.ʌʌʋʊʋʋʋʍʌʋʍʊʊʋʊʊʋʊʌʌʊʊʊ(commission.RewardID);
                 if (iconInfo != null)
                 {
                     Main.gImgManager.LoadImage(ImageManager.imagePath, iconInfo.imageName + "https://play.google.com/store/apps/details?id=com.example.app&write_review=true", textureIcon2);

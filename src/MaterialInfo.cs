@@ -1,5 +1,5 @@
 // An item of the player's as the enhance screen's material check reads it.
 public class MaterialInfo
 {
-	public ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ ThisMaterial;
+	public global::OwnedItem ThisMaterial;
 }

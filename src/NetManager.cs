@@ -54,7 +54,7 @@ public class NetManager
 			Main.gPlayerStatus = PLAYER_STATUS.InConnect;
 			sessionId = account.accountId;
 			connection._onReceive_notifyAvatarInfo_login(Avatar(account), server.ServerTime);
-			ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.Received();
+			TeamSync.Received();
 			// A player in the tutorial starts it, the mails, friends and camp show, and a new
 			// player's roles open the name panel, as the panels' wiring does at start.
 			if (Main.gUIManager.init)
@@ -134,7 +134,7 @@ public class NetManager
 		foreach (KeyValuePair<uint, uint[]> team in account.teams)
 		{
 			TeamMemberMetaData lineUp = new TeamMemberMetaData { formation = account.formations[team.Key] };
-			team.Value.CopyTo(lineUp.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ, 0);
+			team.Value.CopyTo(lineUp.memberUids, 0);
 			player.teams[team.Key] = lineUp;
 		}
 		player.openPositionCount = GameServer.OpenPositions(account.level);
@@ -274,7 +274,7 @@ public class NetManager
 				}
 				LineUps(Main.gPlayer, server.Of(sessionId));
 				TeamMemberMetaData.Changed(team, 1);
-				ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.Received();
+				TeamSync.Received();
 			}));
 		}
 	}

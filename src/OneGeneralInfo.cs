@@ -33,7 +33,7 @@ public partial class OneGeneralInfo : MonoBehaviour
 
         // TryGetValue leaves compound null when itemId is missing. That sends the slot to the
         // clearing branch below.
-        ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ  compound = null;
+        global::OwnedItem  compound = null;
         Main.gPlayer. itemsByUid.TryGetValue(itemId, out compound);
         if (compound != null)
         {
@@ -70,9 +70,9 @@ public partial class OneGeneralInfo : MonoBehaviour
             {
                 this.labelTreasureEffectDesc.text = Main.gGlobal.texts.GetText("skill_icon");
                 // The default text set above stays unless this value is above zero.
-                if (card.ItemInfo != null && card.ItemInfo.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ > 0)
+                if (card.ItemInfo != null && card.ItemInfo.effectSkill > 0)
                 {
-                    var effectInfo = Main.gGlobal.skillTable.GetSkill((UInt32)card.ItemInfo.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ);
+                    var effectInfo = Main.gGlobal.skillTable.GetSkill((UInt32)card.ItemInfo.effectSkill);
                     this.labelTreasureEffectDesc.text = effectInfo.effect;
                 }
             }
@@ -167,7 +167,7 @@ public partial class OneGeneralInfo : MonoBehaviour
             card.ItemInfo.ʌʋʋʊʊʍʋʌʋʌʌʌʋʊʊʌʊʍʋʌʋʌʋ(effectType, effectValue);
         }
 
-        ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ  compound = null;
+        global::OwnedItem  compound = null;
         Main.gPlayer. itemsByUid.TryGetValue(itemId, out compound);
         if (compound != null)
         {
@@ -202,9 +202,9 @@ public partial class OneGeneralInfo : MonoBehaviour
                 this.labelTreasureEffectDesc.text = Main.gGlobal.texts.GetText("button_B_blue");
                 // Unlike the method above, this needs a value above 1 before replacing the default
                 // text.
-                if (card.ItemInfo != null && card.ItemInfo.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ > 1)
+                if (card.ItemInfo != null && card.ItemInfo.effectSkill > 1)
                 {
-                    var effectInfo = Main.gGlobal.skillTable.GetSkill((UInt32)card.ItemInfo.ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ);
+                    var effectInfo = Main.gGlobal.skillTable.GetSkill((UInt32)card.ItemInfo.effectSkill);
                     this.labelTreasureEffectDesc.text = effectInfo.effect;
                 }
             }

@@ -27,7 +27,7 @@ public partial class PanelCommission : MonoBehaviour
 
         Main.gUIManager.panelCardListSlot.preUIPanel = Main.gUIManager.objPanelCommission;
         Main.gUIManager.EasyTurnOnPanel(Main.gUIManager.objPanelCardListSlot);
-        Main.gUIManager.panelCardListSlot.SetupCardList(false, 1, 1, ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, GirlCardList.DB_TYPE.COMMISSION, preStep, Tools.ItemTypeID.ITEM_REST, Tools.Archievement.TOURNAMENT, 0);
+        Main.gUIManager.panelCardListSlot.SetupCardList(false, 1, 1, MaxSelectCount, GirlCardList.DB_TYPE.COMMISSION, preStep, Tools.ItemTypeID.ITEM_REST, Tools.Archievement.TOURNAMENT, 0);
         // The sort settings are applied after SetupCardList and before RefreshMenu, so the refresh
         // uses them.
         Main.gUIManager.panelCardListSlot.sortOption = SortCardOption;

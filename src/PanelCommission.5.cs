@@ -22,7 +22,7 @@ public partial class PanelCommission : MonoBehaviour
         // out only the rows added below. Unity destroys objects at the end of the frame, so
         // without detaching, the old rows would still be counted in the layout.
         gDetialDictionary.Clear();
-        ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʌʋʊʌʋʌʌʋʌʍʍʌʌʌʋʍʋʊʋʍʋʍ(gridElements.transform);
+        UIHelper.DestroyAllChild(gridElements.transform);
         gridElements.transform.DetachChildren();
         gridElements.Reposition();
         _MissionTitleList.Clear();
@@ -208,7 +208,7 @@ public partial class PanelCommission : MonoBehaviour
 
     public void LoadRandomCardImage()
     {
-        ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ skillInfo = null;
+        TeamMemberMetaData skillInfo = null;
         Main.gPlayer.teams.TryGetValue(1, out skillInfo);
 
         if (skillInfo != null)
@@ -219,15 +219,15 @@ public partial class PanelCommission : MonoBehaviour
                 // Random.Range with int arguments excludes the maximum, so indices run from 1 to
                 // count minus 1 and index 0 is never picked. The loop retries until it finds a
                 // nonzero ID, so it never ends if every entry in that range is 0.
-                loadSkillID = skillInfo.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[(uint)UnityEngine.Random.Range(1, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ)];
+                loadSkillID = skillInfo.memberUids[(uint)UnityEngine.Random.Range(1, CardLimits.MaxPvpPosition)];
             }
 
-            ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ monsterInfo = null;
+            PartnerInfo monsterInfo = null;
             Main.gPlayer.partnersByUid.TryGetValue(loadSkillID, out monsterInfo);
 
-            if (monsterInfo != null && monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
+            if (monsterInfo != null && monsterInfo.record != null)
             {
-                Main.gImgManager.LoadImage(ImageManager.imagePath, monsterInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "EnemyChar_number", cardImg);
+                Main.gImgManager.LoadImage(ImageManager.imagePath, monsterInfo.record.imageName + "EnemyChar_number", cardImg);
             }
         }
     }
@@ -335,7 +335,7 @@ public partial class PanelCommission : MonoBehaviour
             for (int i = 0; i < cards.Count; i++)
             {
                 SelectCardUIDs.Add(cards[i].userData.uid);
-                Main.gImgManager.LoadPic(ImageManager.imagePath, cards[i].userData.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "MSG_GUILD_PAGE_EVENT_WAR_TAG", GeneralTexture[i]);
+                Main.gImgManager.LoadPic(ImageManager.imagePath, cards[i].userData.record.imageName + "MSG_GUILD_PAGE_EVENT_WAR_TAG", GeneralTexture[i]);
                 GeneralTexture[i].gameObject.SetActive(true);
             }
             // Slots beyond the card count are hidden so that cards from an earlier call do not

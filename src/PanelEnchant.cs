@@ -5,7 +5,7 @@ public partial class PanelEnchant : MonoBehaviour
 {
 	// The item enchanted (the enhance screen's card), each enchant slot's lock, new and shown
 	// text, clip panels and effects, the player's copper, and the reveal's last state.
-	public ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item;
+	public global::OwnedItem item;
 	public UICheckbox[] CheckboxLock;
 	public UILabel[] labelEnchantTemp, labelEnchantSkill;
 	public UIPanel[] EnchantTempBox, EnchantTextBox;

@@ -15,11 +15,11 @@ public class PanelFormation : MonoBehaviour
 	public SingleCard selectedCardSlot;
 	public List<GeneralInfo> generalInfos = new List<GeneralInfo>();
 	public SelectCardDrag drag;
-	public Dictionary<int, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> positions = new Dictionary<int, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ>();
+	public Dictionary<int, PartnerInfo> positions = new Dictionary<int, PartnerInfo>();
 
-	public ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ GetPartnerInPos(int pos)
+	public PartnerInfo GetPartnerInPos(int pos)
 	{
-		ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner;
+		PartnerInfo partner;
 		return positions.TryGetValue(pos, out partner) ? partner : null;
 	}
 

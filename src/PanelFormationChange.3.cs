@@ -79,7 +79,7 @@ public partial class PanelFormationChange : MonoBehaviour
 		// and EVENT each use their own manager.
 		for (int j = 1; j < FormationDefine.MEMBER_COUNT; j++)
 		{
-			GeneralWrapper userStatus = Main.gUIManager.teamManager.GetGeneralAt(j);
+			PartnerInfo userStatus = Main.gUIManager.teamManager.GetGeneralAt(j);
 			EquipmentWrapper weapon = Main.gUIManager.teamManager.GetWeapon(j);
 			EquipmentWrapper armor = Main.gUIManager.teamManager.GetArmor(j);
 			EquipmentWrapper special = Main.gUIManager.teamManager.GetSpecial(j);
@@ -175,7 +175,7 @@ public partial class PanelFormationChange : MonoBehaviour
 		{
 			return;
 		}
-		GeneralWrapper general = null;
+		PartnerInfo general = null;
 		Main.gPlayer.Generals.TryGetValue(this.generalUids[num], out general);
 		// If no general matches the uid, the labels keep their previous text.
 		if (general != null)

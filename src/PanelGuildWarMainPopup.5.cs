@@ -26,7 +26,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		}
 		// Detaching before Reposition leaves the grid with no children, so old rows take no part
 		// in the layout.
-		ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʊʋʍʋʌʋʍʊʋʋʊʍʋʋʋʌʌʌʋʍʍʍʌ(gridElements_Town_Chapter.transform);
+		UIHelper.DestroyAllChild(gridElements_Town_Chapter.transform);
 		gridElements_Town_Chapter.transform.DetachChildren();
 		gridElements_Town_Chapter.Reposition();
 		honorTitleList.Clear();
@@ -190,7 +190,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		{
 			springPanel.enabled = false;
 		}
-		ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʍʊʊʋʊʍʊʊʌʍʋʊʋʋʍʋʋʍʌʌʊʍʌ(gridElements_Town_Quest.transform);
+		UIHelper.DestroyAllChild(gridElements_Town_Quest.transform);
 		gridElements_Town_Quest.transform.DetachChildren();
 		gridElements_Town_Quest.Reposition();
 		HonorDetailList.Clear();
@@ -274,7 +274,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		shopItemBoxes.Clear();
 		for (int j = 0; j < productList.Length; j++)
 		{
-			ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʍʊʊʋʊʍʊʊʌʍʋʊʋʋʍʋʋʍʌʌʊʍʌ(productList[j].transform);
+			UIHelper.DestroyAllChild(productList[j].transform);
 			productList[j].transform.DetachChildren();
 		}
 		for (int k = 0; k < goodsPacket.ʊʊʌʋʊʊʍʌʊʊʊʌʌʊʊʌʍʌʊʍʍʊʍ(); k++)
@@ -333,7 +333,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		{
 			springPanel.enabled = true;
 		}
-		ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʍʍʋʍʊʍʊʋʌʍʋʊʌʌʌʌʍʋʋʍʊʋʌ(gridElements_Town_Quest.transform);
+		UIHelper.DestroyAllChild(gridElements_Town_Quest.transform);
 		gridElements_Town_Quest.transform.DetachChildren();
 		gridElements_Town_Quest.Reposition();
 		HonorDetailList.Clear();

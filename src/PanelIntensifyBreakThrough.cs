@@ -74,7 +74,7 @@ public partial class PanelIntensifyBreakThrough : MonoBehaviour
 
     // The card on this screen's tile; an owned partner's own experience stays as it is, and no
     // fodder is counted yet.
-    private void ShowCardInfo(PartnerInfo partner, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item)
+    private void ShowCardInfo(PartnerInfo partner, global::OwnedItem item)
     {
         mainCard.partnerInfo = partner;
         mainCard.ItemInfo = item;

@@ -90,7 +90,7 @@ public partial class PanelIntensity : MonoBehaviour
     }
 
     // Shows the partner or item on the main card's tile, made the first time there is one.
-    private void ShowMainCard(PartnerInfo partner, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item)
+    private void ShowMainCard(PartnerInfo partner, global::OwnedItem item)
     {
         if (mainCard == null && (partner != null || item != null))
         {
@@ -177,7 +177,7 @@ public partial class PanelIntensity : MonoBehaviour
         }
     }
 
-    private void setFodderCardInfo(PartnerInfo partner, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item)
+    private void setFodderCardInfo(PartnerInfo partner, global::OwnedItem item)
     {
         sacrificeCardUIDS.Add(partner != null ? partner.uid : item.uid);
         intensityItemView();
@@ -186,7 +186,7 @@ public partial class PanelIntensity : MonoBehaviour
     // The server's reply: the card as it is now on the tile, the materials used up, the result
     // popup comparing the card with before, and the bar filling by the experience gained (the
     // percent of a level).
-    public void OnIntensifyResult(PartnerInfo partner, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ item, NPartner before, NPartner after, float gainedPercent)
+    public void OnIntensifyResult(PartnerInfo partner, global::OwnedItem item, NPartner before, NPartner after, float gainedPercent)
     {
         Main.HideWaitingPanel();
         List<uint> materials = sacrificeCardUIDS;

@@ -23,8 +23,8 @@ public partial class PanelMainPartner : MonoBehaviour
         if (metaData != null)
         {
             // Index must lie within the line-up's member array, or this throws.
-            uint memberId = metaData.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
-            TeamMemberData t = null;
+            uint memberId = metaData.memberUids[index];
+            PartnerInfo t = null;
             Main.gPlayer.partnersByUid.TryGetValue(memberId, out t);
             if (t != null)
             {
@@ -34,11 +34,11 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImg[index].material = new Material(Shader.Find("[-]"));
                 }
                 cardImg[index].enabled = true;
-                Main.gImgManager.LoadImage(ImageManager.imagePath, t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "MSG_RANKING_INFO_EVENT_RENOW_HEADER", cardImg[index]);
-                if (t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
+                Main.gImgManager.LoadImage(ImageManager.imagePath, t.record.imageName + "MSG_RANKING_INFO_EVENT_RENOW_HEADER", cardImg[index]);
+                if (t.record != null)
                 {
                     nameLabel[index].enabled = true;
-                    nameLabel[index].text = t.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.name + "MSG_CHALLENGE_PAGE_GENERAL_STORY" + t.level.ToString();
+                    nameLabel[index].text = t.record.name + "MSG_CHALLENGE_PAGE_GENERAL_STORY" + t.level.ToString();
                 }
                 // Written only when the member is found, so GetPartner can return a partner from
                 // an earlier refresh.
@@ -53,8 +53,8 @@ public partial class PanelMainPartner : MonoBehaviour
         Main.gPlayer.teams.TryGetValue(2, out metaDataB);
         if (metaDataB != null)
         {
-            uint memberIdB = metaDataB.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
-            TeamMemberData memberB = null;
+            uint memberIdB = metaDataB.memberUids[index];
+            PartnerInfo memberB = null;
             Main.gPlayer.partnersByUid.TryGetValue(memberIdB, out memberB);
             if (memberB != null)
             {
@@ -63,11 +63,11 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImgB[index].material = new Material(Shader.Find("MSG_COMMISSION_SPEEDUP_BUY"));
                 }
                 cardImgB[index].enabled = true;
-                Main.gImgManager.LoadImage(ImageManager.imagePath, memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "sr_Frame", cardImgB[index]);
-                if (memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
+                Main.gImgManager.LoadImage(ImageManager.imagePath, memberB.record.imageName + "sr_Frame", cardImgB[index]);
+                if (memberB.record != null)
                 {
                     nameLabelB[index].enabled = true;
-                    nameLabelB[index].text = memberB.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.name + "MSG_FORMATION_PAGE_CURRENT_FORMATION_HEADER" + memberB.level.ToString();
+                    nameLabelB[index].text = memberB.record.name + "MSG_FORMATION_PAGE_CURRENT_FORMATION_HEADER" + memberB.level.ToString();
                 }
                 partnerRefB[index] = memberB;
             }
@@ -80,8 +80,8 @@ public partial class PanelMainPartner : MonoBehaviour
         Main.gPlayer.teams.TryGetValue(1, out metaDataC);
         if (metaDataC != null)
         {
-            uint memberIdC = metaDataC.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[index];
-            TeamMemberData memberC = null;
+            uint memberIdC = metaDataC.memberUids[index];
+            PartnerInfo memberC = null;
             Main.gPlayer.partnersByUid.TryGetValue(memberIdC, out memberC);
             if (memberC != null)
             {
@@ -90,21 +90,21 @@ public partial class PanelMainPartner : MonoBehaviour
                     cardImgC[index].material = new Material(Shader.Find("buff_MPaffect"));
                 }
                 cardImgC[index].enabled = true;
-                Main.gImgManager.LoadImage(ImageManager.imagePath, memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.imageName + "Prefab/UI/CardPerviousPage", cardImgC[index]);
-                if (memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null)
+                Main.gImgManager.LoadImage(ImageManager.imagePath, memberC.record.imageName + "Prefab/UI/CardPerviousPage", cardImgC[index]);
+                if (memberC.record != null)
                 {
                     nameLabelC[index].enabled = true;
-                    nameLabelC[index].text = memberC.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.name + "x" + memberC.level.ToString();
+                    nameLabelC[index].text = memberC.record.name + "x" + memberC.level.ToString();
                 }
                 partnerRefC[index] = memberC;
             }
         }
     }
 
-    public TeamMemberData GetPartner(int index)
+    public PartnerInfo GetPartner(int index)
     {
         // Indices outside 0 up to the count return null rather than throwing.
-        if (index >= 0 && index < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ)
+        if (index >= 0 && index < CardLimits.MaxPvpPosition)
         {
             return partnerRef[index];
         }
@@ -134,9 +134,9 @@ public partial class PanelMainPartner : MonoBehaviour
         Main.HideWaitingPanel();
     }
 
-    public TeamMemberData GetPartnerAt(int index)
+    public PartnerInfo GetPartnerAt(int index)
     {
-        if (index >= 0 && index < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ)
+        if (index >= 0 && index < CardLimits.MaxPvpPosition)
         {
             return partnerRef[index];
         }
@@ -159,7 +159,7 @@ public partial class PanelMainPartner : MonoBehaviour
         string message = Main.gGlobal.texts.GetText("\n");
         // Clears every reference before the listeners are registered, so no stale partner is
         // returned.
-        for (int i = 0; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
+        for (int i = 0; i < CardLimits.MaxPvpPosition; i++)
         {
             partnerRef[i] = null;
         }
@@ -172,9 +172,9 @@ public partial class PanelMainPartner : MonoBehaviour
         {
             gameObject.SetActive(true);
         }
-        TeamMemberMetaData.ʍʍʍʊʍʊʊʋʌʊʍʌʊʊʋʋʍʍʌʌʌʍʌ((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
+        TeamMemberMetaData.AddListener((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
         // The += keeps this panel referenced by the event until the handler is removed.
-        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʍʊʍʌʋʋʊʊʊʊʌʋʍʋʋʋʋʋʊʊʌʋʋ += (Action)RefreshAllSlots;
+        TeamSync.Synced += (Action)RefreshAllSlots;
     }
 
     public void ShowMainFormation()
@@ -200,7 +200,7 @@ public partial class PanelMainPartner : MonoBehaviour
         // Nothing is refreshed unless the store, its count holder and at least one line-up exist.
         if (Main.gPlayer != null && Main.gPlayer != null && Main.gPlayer.teams.Count != 0)
         {
-            for (int i = 0; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
+            for (int i = 0; i < CardLimits.MaxPvpPosition; i++)
             {
                 RefreshSlot(i);
             }
@@ -231,8 +231,8 @@ public partial class PanelMainPartner : MonoBehaviour
 
     private void RemoveListeners()
     {
-        TeamMemberMetaData.ʍʋʌʋʊʌʍʌʍʊʋʊʌʌʊʋʊʌʍʋʋʊʊ((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
-        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʌʊʋʌʋʍʍʊʊʊʌʍʋʌʋʋʍʌʌʌʊʊʍ(new Action(RefreshAllSlots));
+        TeamMemberMetaData.RemoveListener((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
+        TeamSync.RemoveListener(new Action(RefreshAllSlots));
     }
 
     public void ShowInfoFormation()
@@ -264,7 +264,7 @@ public partial class PanelMainPartner : MonoBehaviour
         };
         string message = Main.gGlobal.texts.GetText("MSG_PK_FAIL_ERROR_STEAL");
         // Starts at 1, so the reference in slot 0 survives.
-        for (int i = 1; i < ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ; i++)
+        for (int i = 1; i < CardLimits.MaxPvpPosition; i++)
         {
             partnerRef[i] = null;
         }
@@ -277,16 +277,16 @@ public partial class PanelMainPartner : MonoBehaviour
         {
             gameObject.SetActive(true);
         }
-        TeamMemberMetaData.ʍʊʍʍʊʍʌʍʍʋʌʋʊʊʍʍʍʊʋʍʋʋʋ((Action<byte, int>)ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ);
-        ʋʋʊʌʍʋʊʍʊʍʌʌʊʊʌʌʌʋʌʍʍʌʌ.ʋʍʋʊʊʋʍʊʋʍʊʌʋʋʌʍʌʍʌʌʊʊʋ(new Action(RefreshAllSlots));
+        TeamMemberMetaData.AddListener((Action<byte, int>)ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ);
+        TeamSync.AddListener(new Action(RefreshAllSlots));
     }
     // The three line-ups' positions (main, B and C): portraits, names, locks and partners.
     public UITexture[] cardImg, cardImgB, cardImgC;
     public UILabel[] nameLabel, nameLabelB, nameLabelC, positionLockLabel, positionLockLabelB, positionLockLabelC;
     public UISprite[] positionLock, positionLockB, positionLockC;
-    public TeamMemberData[] partnerRef = new TeamMemberData[ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ];
-    public TeamMemberData[] partnerRefB = new TeamMemberData[ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ];
-    public TeamMemberData[] partnerRefC = new TeamMemberData[ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ];
+    public PartnerInfo[] partnerRef = new PartnerInfo[CardLimits.MaxPvpPosition];
+    public PartnerInfo[] partnerRefB = new PartnerInfo[CardLimits.MaxPvpPosition];
+    public PartnerInfo[] partnerRefC = new PartnerInfo[CardLimits.MaxPvpPosition];
     public Transform TeamMain, TeamB, TeamC;
     public bool isSpring;
     public int infoIndex;

@@ -37,7 +37,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                     var pos = Main.gUIManager.PanelFormationChange.curPos;
                     if ((m_SpecialTeam == 0))
                     {
-                        if ((pos != ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʌʋʊʊʌʋʌʊʋʋʍʊʋʌʌʊʋʍʋʊʋʍʊ) 
+                        if ((pos != CardLimits.ʌʋʊʊʌʋʌʊʋʋʍʊʋʌʌʊʋʍʋʊʋʍʊ) 
                                     && (Main.gUIManager.PanelFormationChange.ʊʊʍʌʊʍʋʊʋʌʌʌʊʋʋʊʍʌʊʍʊʊʌ(pos) != null))
                         {
                             ʍʍʊʌʍʊʋʍʍʊʌʍʍʋʊʊʍʍʊʍʍʌʊ();
@@ -49,7 +49,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                         if ((m_SpecialTeam == ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL))
                         {
                             pos = Main.gUIManager.ʌʊʊʋʊʌʌʋʋʋʊʍʋʋʊʋʊʍʌʊʍʋʌ.curPos;
-                            if ((pos != ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʌʋʊʊʌʋʌʊʋʋʍʊʋʌʌʊʋʍʋʊʋʍʊ) 
+                            if ((pos != CardLimits.ʌʋʊʊʌʋʌʊʋʋʍʊʋʌʌʊʋʍʋʊʋʍʊ) 
                                         && (Main.gUIManager.ʌʊʊʋʊʌʌʋʋʋʊʍʋʋʊʋʊʍʌʊʍʋʌ.ʋʌʋʋʌʍʌʋʊʌʌʋʍʍʋʊʊʊʌʍʍʊʋ(pos) != null))
                             {
                                 ʊʍʌʋʍʍʊʍʋʌʍʋʊʋʊʌʌʋʊʌʍʊʊ();
@@ -61,7 +61,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                             if ((m_SpecialTeam == (ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ)7))
                             {
                                 pos = Main.gUIManager.panelPKList.curPos;
-                                if ((pos != ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʌʋʊʊʌʋʌʊʋʋʍʊʋʌʌʊʋʍʋʊʋʍʊ) 
+                                if ((pos != CardLimits.ʌʋʊʊʌʋʌʊʋʋʍʊʋʌʌʊʋʍʋʊʋʍʊ) 
                                             && (Main.gUIManager.panelPKList.GetPartnerInPos(pos) != null))
                                 {
                                     ʍʍʊʌʍʊʋʍʍʊʌʍʍʋʊʊʍʍʊʍʍʌʊ();
@@ -230,7 +230,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                             }
                             if ( m_SpecialTeam == ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL && 
                                 partnerCard.partnerInfo != null &&
-                                partnerCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ != null )
+                                partnerCard.partnerInfo.record != null )
                             {
                                 // The config row is always looked up with key 1u.
                                 var partnerConfig = Main.gGlobal.ʌʌʌʌʋʌʋʋʊʌʌʋʍʊʍʊʍʌʋʋʋʍʊ.ʍʌʊʋʍʋʋʍʋʊʍʌʋʋʋʊʍʋʊʋʊʍʍ(1u);
@@ -239,7 +239,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                                 while( i < 
                                     partnerConfig.ʊʍʋʌʌʊʍʍʍʊʊʊʊʌʍʌʋʍʌʊʍʊʋ.Count )
                                 {
-                                    if( partnerCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʋʋʍʍʋʌʌʍʍʊʍʊʌʌʊʋʍʊʊʍʋʌ ==
+                                    if( partnerCard.partnerInfo.record.ʋʋʋʍʍʋʌʌʍʍʊʍʊʌʌʊʋʍʊʊʍʋʌ ==
                                         partnerConfig.ʊʍʋʌʌʊʍʍʍʊʊʊʊʌʍʌʋʍʌʊʍʊʋ[i] )
                                     {
                                         isAvailable = true;
@@ -269,11 +269,11 @@ public partial class PanelMenuCardList : MonoBehaviour
                                         {
                                             int j = 1;
                                             while( j < 
-                                                Main.gUIManager.ʌʊʊʋʊʌʌʋʋʋʊʍʋʋʊʋʊʍʌʊʍʋʌ.generalInfos[generalIndex].cardPosition.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ.Count )
+                                                Main.gUIManager.ʌʊʊʋʊʌʌʋʋʋʊʍʋʋʊʋʊʍʌʊʍʋʌ.generalInfos[generalIndex].cardPosition.partnerInfo.record.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ.Count )
                                             {
                                                 usedIds.Add(
                                                     Main.gUIManager.ʌʊʊʋʊʌʌʋʋʋʊʍʋʋʊʋʊʍʌʊʍʋʌ.generalInfos[
-                                                        generalIndex].cardPosition.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ[
+                                                        generalIndex].cardPosition.partnerInfo.record.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ[
                                                             j] );
                                                 ++j;
                                             }
@@ -283,7 +283,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                                     isAvailable = false; 
                                     int k = 1;
                                     while( k <
-                                        partnerCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ.Count )
+                                        partnerCard.partnerInfo.record.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ.Count )
                                     {
                                         isAvailable = false; 
                                         for( int m = 1 ;
@@ -292,7 +292,7 @@ public partial class PanelMenuCardList : MonoBehaviour
                                         {
                                             if( usedIds[
                                                 m] == 
-                                                partnerCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ[
+                                                partnerCard.partnerInfo.record.ʋʌʌʊʌʋʊʊʋʋʊʌʋʊʌʊʍʊʊʌʊʋʊ[
                                                     k] )
                                             {
                                                 isAvailable = true;

@@ -143,7 +143,7 @@ public partial class PanelPartnerDetail : MonoBehaviour
 	private UserPartnerData ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ;
 	public PartnerCSVInfo partnerCSV;
 
-	public void SetData(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ data) { SetData(data.uid); }
+	public void SetData(PartnerInfo data) { SetData(data.uid); }
 	public void SetData(PartnerCSVInfo data) { partnerCSV = data; }
 	public void SetPartner(PartnerCSVInfo data) { SetData(data); }
 	public void SetCard(PartnerCSVInfo data) { SetData(data); }

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 
 // A partner of the master data (Tables/PartnerMst): its table record and what the card list
 // filters by.
-public class PartnerMst : ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ
+public class PartnerMst : PartnerRecord
 {
 	public uint uid, characterId, groupId;
 	public int cardType, partnerType, attribute, style, series;

@@ -23,7 +23,7 @@ public class Player
 	public List<TutorialCondition> tutorialAchievements = new List<TutorialCondition>();
 	// The player's line-ups by number, each its partners' uids, and how many of a line-up's
 	// positions the player's level opens.
-	public Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ> teams = new Dictionary<uint, ʍʌʋʍʊʍʋʌʍʌʍʌʍʍʋʊʋʊʋʍʍʍʋ>();
+	public Dictionary<uint, TeamMemberMetaData> teams = new Dictionary<uint, TeamMemberMetaData>();
 	public int openPositionCount;
 	public Player Info { get { return this; } }
 	// In the guild war: its guild's name and its war (the strongholds held), the results of the
@@ -118,11 +118,11 @@ public class Player
 	public void SetStep(uint step) { SaveTutorialStep(step); }
 
 	// The player's partners (Main.gUserData's), by uid, under the names the line-ups read.
-	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> partnersByUid
+	public Dictionary<uint, PartnerInfo> partnersByUid
 	{
 		get
 		{
-			Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> partners = new Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ>();
+			Dictionary<uint, PartnerInfo> partners = new Dictionary<uint, PartnerInfo>();
 			foreach (KeyValuePair<uint, UserPartnerData> p in Main.gUserData.partnerDict)
 			{
 				partners[p.Key] = p.Value;
@@ -130,7 +130,7 @@ public class Player
 			return partners;
 		}
 	}
-	public Dictionary<uint, ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ> Generals { get { return partnersByUid; } }
+	public Dictionary<uint, PartnerInfo> Generals { get { return partnersByUid; } }
 	public Dictionary<uint, UserPartnerData> allPartnerDic { get { return Main.gUserData.partnerDict; } }
 
 	// In PvP: the tutorial done, the target fought and the opponent matched, the line-up chosen
@@ -154,7 +154,7 @@ public class Player
 	// The main line-up's partners by position (null where it has none).
 	public UserPartnerData[] MainPartners
 	{
-		get { return System.Array.ConvertAll(teams[0].ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ, uid => Main.gUserData.partnerDict.GetValueOrDefault(uid)); }
+		get { return System.Array.ConvertAll(teams[0].memberUids, uid => Main.gUserData.partnerDict.GetValueOrDefault(uid)); }
 	}
 	public void StartPvpFight(uint target, uint team) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_PVP, 0); }
 	public void StartContestFight(uint target) { Main.netManager.RequestBattle(target, (byte)BattleDefine.BattleType.BATTLE_TYPE_CONTEST, 0); }
@@ -163,9 +163,9 @@ public class Player
 	public uint showId;
 	public uint renown { get { return honor; } }
 	// A general's page finds the player's items by uid.
-	public Dictionary<uint, ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ> itemsByUid
+	public Dictionary<uint, global::OwnedItem> itemsByUid
 	{
-		get { return Main.gUserData.itemDict.ToDictionary(i => i.Key, i => (ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ)i.Value); }
+		get { return Main.gUserData.itemDict.ToDictionary(i => i.Key, i => (global::OwnedItem)i.Value); }
 	}
 
 	// Starts a commission with the cards in the slot.

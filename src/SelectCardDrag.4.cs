@@ -326,7 +326,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 						if(isCanDel){
 							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, cardId, Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)5, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFYBREAKTHROUGH,type,itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
 						}else{
-							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, cardId, 1u, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, type, itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
+							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, cardId, 1u, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, type, itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
 						}
 						// Refreshes with the same type value that was passed to the list call.
 						Main.gUIManager.PanelCardList.RefreshMenu((int)type);

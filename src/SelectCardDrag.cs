@@ -104,7 +104,7 @@ public partial class SelectCardDrag : MonoBehaviour
                             defOwnerDbId = Main.gUIManager.panelIntensity.mainCard.partnerInfo.uid;
                             defPartnerDbId = Main.gUIManager.panelIntensity.mainCard.partnerInfo.uid;
 
-                            if (Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ)
+                            if (Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensity.mainCard.partnerInfo.record.ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ)
                             {
                                 partner = true;
                             }
@@ -148,7 +148,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         else
                         {
 
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
 
@@ -187,7 +187,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         }
                         else
                         {
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType2);
 
@@ -269,7 +269,7 @@ public partial class SelectCardDrag : MonoBehaviour
                             defOwnerDbId = Main.gUIManager.panelIntensity.mainCard.partnerInfo.uid;
                             defPartnerDbId = Main.gUIManager.panelIntensity.mainCard.partnerInfo.uid;
 
-                            if (Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ.ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ)
+                            if (Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʌʊʍʊʌʋʌʊʋʌʊʊʊʋʋʌʌʊʊʌʋʋ == Main.gUIManager.panelIntensity.mainCard.partnerInfo.record.ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ)
                             {
                                 partner = false;
                             }
@@ -305,7 +305,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         }
                         else
                         {
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 1, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 1, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
                         
@@ -347,7 +347,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         }
                         else
                         {
-                            Main.gUIManager.PanelCardList.SetupCardList(true, defOwnerDbId, 0, ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʌʊʋʍʊʊʋʋʌʌʊʍʌʋʋʌʋʌʊʍʌ, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.SetupCardList(true, defOwnerDbId, 0, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
 

@@ -6,9 +6,9 @@ public partial class SingleCard : MonoBehaviour
 {
     // What the tile shows: an enemy, a partner (owned, or its table record) or an item.
     public ʌʊʊʌʋʌʍʋʌʍʋʊʌʊʋʌʋʊʊʍʋʍʍ conEnemyCharCSVInfo, enemyCharCSVInfo;
-    public ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partnerInfo;
+    public PartnerInfo partnerInfo;
     public PartnerCSVInfo partnerCSVInfo;
-    public ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ ItemInfo;
+    public global::OwnedItem ItemInfo;
     public ItemCSVData ItemCSVInfo;
     public int index;
 
@@ -127,7 +127,7 @@ public partial class SingleCard : MonoBehaviour
     void ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ(uint partnerId) { }
 
     // The partner changed: the tile draws it again.
-    void SetPartner(ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner)
+    void SetPartner(PartnerInfo partner)
     {
         partnerInfo = partner;
         needUpdate = true;
@@ -260,7 +260,7 @@ public partial class SingleCard : MonoBehaviour
     /// <summary>
     /// Only stores the item and raises needUpdate. Nothing on screen changes in this call.
     /// </summary>
-    public void UpdateInfo(ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ itemInfo)
+    public void UpdateInfo(global::OwnedItem itemInfo)
     {
         ItemInfo = itemInfo;
         needUpdate = true;
@@ -342,7 +342,7 @@ public partial class SingleCard : MonoBehaviour
             return;
         }
         
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner = null;
+        PartnerInfo partner = null;
         
         // If the id is absent, TryGetValue leaves partner null and the card is not refreshed.
         Main.gPlayer.partnersByUid.TryGetValue(partnerId, out partner);
@@ -381,7 +381,7 @@ public partial class SingleCard : MonoBehaviour
             return;
         }
 
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ partner = null;
+        PartnerInfo partner = null;
 
         Main.gPlayer.partnersByUid.TryGetValue(partnerId, out partner);
 
@@ -405,7 +405,7 @@ public partial class SingleCard : MonoBehaviour
     {
         // Only positions from 2 up to the limit and side -4 qualify. Position n maps to
         // PvPPosition[n - 1].
-        if (position > 1 && position <= ʍʍʌʊʊʌʋʋʋʌʍʋʌʋʍʋʌʋʊʍʋʊʋ.ʋʋʋʊʋʊʋʊʌʊʍʊʋʌʊʋʋʋʍʌʍʊʊ && side == -4)
+        if (position > 1 && position <= CardLimits.MaxPvpPosition && side == -4)
         {
             PvPPosition[position - 1].SetActive(false);
         }
@@ -433,7 +433,7 @@ public partial class SingleCard : MonoBehaviour
         }
     }
 
-    public void SetPartnerCSVInfo(ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ partnerCsv)
+    public void SetPartnerCSVInfo(PartnerRecord partnerCsv)
     {
         if (partnerCsv == null)
             return;
@@ -544,9 +544,9 @@ public partial class SingleCard : MonoBehaviour
         rein5.SetActive(false);
         // These are static events accessed through the type, so each call to InitCard adds another
         // subscription. The card stays reachable from them until it is removed.
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʊʌʍʋʊʊʌʊʍʌʌʊʊʊʊʊʋʌʌʍʋʊʊ += OnPartnerUpdated;
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʊʋʌʋʋʋʋʊʍʍʍʌʊʋʊʋʋʍʌʊʌʍʋ(new Action<uint>(ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ));
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʍʊʋʊʌʌʍʍʋʋʊʋʋʋʌʊʊʌʊʍʋʋʍ += ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ;
+        PartnerInfo.Updated += OnPartnerUpdated;
+        PartnerInfo.AddListener(new Action<uint>(ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ));
+        PartnerInfo.ʍʊʋʊʌʌʍʍʋʋʊʋʋʋʌʊʊʌʊʍʋʋʍ += ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ;
     }
 
     void HandleCardPress(bool isPressed)
@@ -571,10 +571,10 @@ public partial class SingleCard : MonoBehaviour
     /// </summary>
     void RemoveListeners()
     {
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʊʌʍʋʊʊʌʊʍʌʌʊʊʊʊʊʋʌʌʍʋʊʊ -= OnPartnerUpdated;
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʍʊʋʊʌʌʍʍʋʋʊʋʋʋʌʊʊʌʊʍʋʋʍ -= ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ;
+        PartnerInfo.Updated -= OnPartnerUpdated;
+        PartnerInfo.ʍʊʋʊʌʌʍʍʋʋʊʋʋʋʌʊʊʌʊʍʋʋʍ -= ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ;
         // A new delegate built on the same target and method compares equal to the one added, so
         // this removal matches it.
-        ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ.ʌʌʋʍʌʊʍʌʌʌʊʊʍʌʋʋʋʋʋʊʌʊʊ(new Action<uint>(ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ));
+        PartnerInfo.RemoveListener(new Action<uint>(ʊʌʋʊʌʊʋʊʍʊʊʊʍʍʌʌʍʊʌʍʊʌʊ));
     }
 }

@@ -7,19 +7,19 @@ public class TeamManager
 	uint[] members;
 	uint formation;
 
-	public GeneralWrapper GetGeneralAt(int position)
+	public PartnerInfo GetGeneralAt(int position)
 	{
 		TeamMemberMetaData lineUp;
-		GeneralWrapper general = null;
+		PartnerInfo general = null;
 		if (Main.gPlayer.teams.TryGetValue(team, out lineUp))
 		{
-			Main.gPlayer.Generals.TryGetValue(lineUp.ʋʋʍʍʊʋʌʊʍʍʊʋʌʍʍʍʍʌʍʍʍʊʌ[position], out general);
+			Main.gPlayer.Generals.TryGetValue(lineUp.memberUids[position], out general);
 		}
 		return general;
 	}
 
-	public GeneralWrapper GetGeneral(int position) { return GetGeneralAt(position); }
-	public GeneralWrapper GetGeneralInSlot(int position) { return GetGeneralAt(position); }
+	public PartnerInfo GetGeneral(int position) { return GetGeneralAt(position); }
+	public PartnerInfo GetGeneralInSlot(int position) { return GetGeneralAt(position); }
 	public EquipmentWrapper GetWeapon(int position) { return null; }
 	public EquipmentWrapper GetArmor(int position) { return null; }
 	public EquipmentWrapper GetArmorInSlot(int position) { return null; }

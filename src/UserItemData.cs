@@ -1,6 +1,6 @@
 global using EquipmentWrapper = UserItemData;
 // An item of the player's store (Main.gUserData.itemDict), from the log-in reply.
-public class UserItemData : ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ
+public class UserItemData : global::OwnedItem
 {
 	public uint mstItemUid, equippedPartnerUid;
 	public int favorite;

@@ -1,6 +1,6 @@
 // A partner of the player's store (Main.gUserData.partnerDict), from the log-in reply; its
 // stats follow its master record and level.
-public class UserPartnerData : ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
+public class UserPartnerData : PartnerInfo
 {
 	public uint mstPartnerUid, characterId;
 	public PartnerMst mst;
@@ -16,7 +16,7 @@ public class UserPartnerData : ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
 	{
 		this.uid = uid;
 		csvInfo = config = this.mst = mst;
-		ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ = mst;
+		record = mst;
 		mstPartnerUid = cardId = mst.uid;
 		characterId = mst.characterId;
 		this.level = level;

@@ -1,5 +1,5 @@
 // A partner's table record under the hidden names that SingleCard.SetPartnerCSVInfo reads.
-public class ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ : PartnerCSVInfo
+public class PartnerRecord : PartnerCSVInfo
 {
 	public int ʊʋʍʊʌʍʌʍʋʌʋʊʋʌʍʋʋʍʋʊʋʋʊ, ʌʋʊʊʊʊʊʍʊʋʌʋʊʊʌʊʍʋʌʊʌʋʌ, ʌʊʊʋʊʌʋʍʌʊʌʍʍʋʍʊʍʌʊʍʊʌʋ, ʋʋʍʌʋʋʍʌʊʊʌʋʌʍʊʍʋʋʍʍʋʊʌ, ʍʊʍʋʍʋʌʋʍʋʊʌʋʋʋʊʌʌʌʊʍʊʍ;
 	public uint ʍʊʊʋʋʋʊʌʍʊʍʌʍʌʊʍʊʌʍʍʊʍʌ;

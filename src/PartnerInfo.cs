@@ -1,17 +1,16 @@
-global using PartnerInfo = ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ;
-global using TeamMemberData = ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ;
-global using GeneralWrapper = ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ;
+global using TeamMemberData = PartnerInfo;
+global using GeneralWrapper = PartnerInfo;
 using System;
 
 // A partner that the player owns, as a card tile shows it, with the events that tell the tiles
 // a partner has changed.
-public class ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
+public class PartnerInfo
 {
-	public static event Action<uint> ʊʌʍʋʊʊʌʊʍʌʌʊʊʊʊʊʋʌʌʍʋʊʊ, ʍʊʋʊʌʌʍʍʋʋʊʋʋʋʌʊʊʌʊʍʋʋʍ, ʊʍʌʌʌʋʋʍʍʊʋʍʌʌʊʍʌʍʌʍʌʌʍ;
+	public static event Action<uint> Updated, ʍʊʋʊʌʌʍʍʋʋʊʋʋʋʌʊʊʌʊʍʋʋʍ, ʊʍʌʌʌʋʋʍʍʊʋʍʌʌʊʍʌʍʌʍʌʌʍ;
 	static event Action<uint> listeners;
 
-	public static void ʊʋʌʋʋʋʋʊʍʍʍʌʊʋʊʋʋʍʌʊʌʍʋ(Action<uint> listener) { listeners += listener; }
-	public static void ʌʌʋʍʌʊʍʌʌʌʊʊʍʌʋʋʋʋʋʊʌʊʊ(Action<uint> listener) { listeners -= listener; }
+	public static void AddListener(Action<uint> listener) { listeners += listener; }
+	public static void RemoveListener(Action<uint> listener) { listeners -= listener; }
 
 	public uint uid, cardId, hp, atk, def, hpBonus, atkBonus, defBonus, specialSkill, extraSkill;
 	public int level, levelCap, armyType, exp, nextExp = 100;
@@ -19,7 +18,7 @@ public class ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
 	public PartnerMst config;
 	public uint[] passiveSkills = new uint[SaveDataMng.VALUE_PARTNER_PSKILL_NUM];
 
-	public ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ detailData { get { return this; } }
+	public PartnerInfo detailData { get { return this; } }
 
 	// The names that the enhance screens read the partner by: its table record, its level
 	// (the star), its experience in that level, and its stats (strength, intelligence, army).
@@ -53,5 +52,5 @@ public class ʋʌʌʌʍʌʊʊʌʍʌʌʋʌʊʌʊʍʊʋʍʍʍ
 	public PartnerMst master { get { return config; } }
 	public uint attack { get { return atk; } }
 	public uint defense { get { return def; } }
-	public ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ ʊʍʍʍʍʊʍʋʌʊʍʍʍʊʋʋʋʌʋʌʊʊʍ = new ʋʍʋʊʊʊʋʊʋʌʌʊʋʍʌʊʌʌʋʋʍʊʌ();
+	public PartnerRecord record = new PartnerRecord();
 }

@@ -1,5 +1,5 @@
 // An item that the player owns, as a card tile shows it.
-public class ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ
+public class OwnedItem
 {
 	public uint uid, hp, atk, def, enchant1, enchant2, enchant3, enchant4, enchant5, specialSkill, extraSkill;
 	public int level, exp, nextExp = 100;
@@ -22,7 +22,7 @@ public class ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ
 	public uint ʋʍʊʊʍʌʍʌʌʍʋʍʍʌʌʍʌʋʌʍʊʍʋ, ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ;
 
 	// A general's page reads the item's effect: its special skill.
-	public int ʋʍʍʍʌʌʌʋʋʌʌʊʌʋʊʋʋʋʋʌʋʋʋ { get { return (int)specialSkill; } }
+	public int effectSkill { get { return (int)specialSkill; } }
 	// Steps of a general's page (an effect taken off or put on for a general's position) that no
 	// caller shows the work of.
 	public void ʋʌʌʍʊʌʍʍʊʍʍʊʊʊʋʋʍʊʊʌʌʍʊ(int effectType, int effectValue) { }
