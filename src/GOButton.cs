@@ -39,8 +39,6 @@ public class GOButton : MonoBehaviour
 	public void SetButtonEnable(bool value) { enabled = value; }
 	public void SetButtonShow(bool value) { enabled = value; }
 	public void SetButtonCollieder(bool value) { enabled = value; }
-	public void ʊʌʋʊʋʋʊʋʋʌʊʍʋʊʌʋʊʋʌʌʋʍʍ(bool value) { enabled = value; }
-	public void ʋʌʋʌʌʊʌʋʋʋʍʊʊʍʍʊʍʋʊʊʌʍʌ(bool value) { enabled = value; }
 
 	void OnClick()
 	{

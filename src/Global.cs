@@ -55,7 +55,7 @@ public class Global
 	public HeadIconDB HeadIconDB = new HeadIconDB();
 	public PopupEmpeedArray popupEmpeedArray = new PopupEmpeedArray();
 	public PeerInfoArray peerInfoArray = new PeerInfoArray();
-	public ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ.Table ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ = new ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ.Table();
+	public ItemRow.Table itemRows = new ItemRow.Table();
 
 	// The other names that the scripts reach the data above by.
 	public Global gameData { get { return this; } }

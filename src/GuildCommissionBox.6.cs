@@ -79,13 +79,13 @@ public partial class GuildCommissionBox : MonoBehaviour
             }
             else if (commission.target_type == 5)
             {
-                ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ itemInfo = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(commission.RewardID);
+                ItemRow itemInfo = Main.gGlobal.itemRows.Get(commission.RewardID);
                 // With no item found, no picture is loaded, but the texture is still shown and the
                 // field keeps its old value.
                 if (itemInfo != null)
                 {
-                    Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, itemInfo.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_INTENSIFY_RESULT_STR_HEADER", textureIcon);
-                    ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = itemInfo.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ;
+                    Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, itemInfo.imageName + "MSG_INTENSIFY_RESULT_STR_HEADER", textureIcon);
+                    ʌʌʋʋʌʍʌʋʊʋʋʋʌʌʋʋʌʍʋʍʋʌʋ = itemInfo.imageName;
                 }
                 textureIcon.gameObject.SetActive(true);
                 textureIcon2.gameObject.SetActive(false);

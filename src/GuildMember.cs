@@ -9,67 +9,67 @@ public partial class GuildMember : MemberBase
 		int num = post;
 		// Runs only when this member is the guild's recorded leader, so a post change for anyone
 		// else leaves the leader fields alone.
-		if (ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ == ʍʍʍʌʊʍʍʍʍʊʍʍʌʋʌʌʊʋʊʌʌʊʍ && num == ʍʊʍʊʌʊʍʌʋʌʊʋʊʌʍʌʍʍʊʋʍʊʋ && Main.localPlayer.guild != null && Main.localPlayer.guild.leaderId == Id)
+		if (base.post == PostLeader && num == PostMember && Main.localPlayer.guild != null && Main.localPlayer.guild.leaderId == Id)
 		{
-			Main.localPlayer.guild.leaderId = 0u;
-			Main.localPlayer.guild.leaderName = string.Empty;
+            Main.localPlayer.guild.leaderId = 0u;
+            Main.localPlayer.guild.leaderName = string.Empty;
 			if (Main.gUIManager.guildPanel != null)
 			{
-				Main.gUIManager.guildPanel.ResetLeaderName(string.Empty);
+                Main.gUIManager.guildPanel.ResetLeaderName(string.Empty);
 			}
 		}
-		if (ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ == ʍʍʊʋʍʋʍʌʍʊʍʍʊʊʋʋʊʊʋʋʍʌʋ && num == ʍʊʍʊʌʊʍʌʋʌʊʋʊʌʍʌʍʍʊʋʍʊʋ && Main.localPlayer.guild != null && Main.localPlayer.guild.assistantId == Id)
+		if (base.post == PostAssistant && num == PostMember && Main.localPlayer.guild != null && Main.localPlayer.guild.assistantId == Id)
 		{
-			Main.localPlayer.guild.assistantId = 0u;
-			Main.localPlayer.guild.assistantName = string.Empty;
+            Main.localPlayer.guild.assistantId = 0u;
+            Main.localPlayer.guild.assistantName = string.Empty;
 			if (Main.gUIManager.guildPanel != null)
 			{
-				Main.gUIManager.guildPanel.GuildAssistantUpdate(string.Empty);
+                Main.gUIManager.guildPanel.GuildAssistantUpdate(string.Empty);
 			}
 		}
-		if (ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ == ʍʍʊʋʍʋʍʌʍʊʍʍʊʊʋʋʊʊʋʋʍʌʋ && num == ʍʍʍʌʊʍʍʍʍʊʍʍʌʋʌʌʊʋʊʌʌʊʍ && Main.localPlayer.guild != null)
+		if (base.post == PostAssistant && num == PostLeader && Main.localPlayer.guild != null)
 		{
-			Main.localPlayer.guild.leaderId = Id;
-			Main.localPlayer.guild.leaderName = Name;
+            Main.localPlayer.guild.leaderId = Id;
+            Main.localPlayer.guild.leaderName = Name;
 			if (Main.gUIManager.guildPanel != null)
 			{
-				Main.gUIManager.guildPanel.PromoteAssistantToLeader(Name);
+                Main.gUIManager.guildPanel.PromoteAssistantToLeader(Name);
 			}
 			// A promoted member who was also the recorded assistant has the assistant slot
 			// emptied, so one member never holds both.
 			if (Main.localPlayer.guild.assistantId == Id)
 			{
-				Main.localPlayer.guild.assistantId = 0u;
-				Main.localPlayer.guild.assistantName = string.Empty;
+                Main.localPlayer.guild.assistantId = 0u;
+                Main.localPlayer.guild.assistantName = string.Empty;
 				if (Main.gUIManager.guildPanel != null)
 				{
-					Main.gUIManager.guildPanel.GuildAssistantUpdate(string.Empty);
+                    Main.gUIManager.guildPanel.GuildAssistantUpdate(string.Empty);
 				}
 			}
 		}
-		if (ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ == ʍʊʍʊʌʊʍʌʋʌʊʋʊʌʍʌʍʍʊʋʍʊʋ && num == ʍʍʍʌʊʍʍʍʍʊʍʍʌʋʌʌʊʋʊʌʌʊʍ && Main.localPlayer.guild != null)
+		if (base.post == PostMember && num == PostLeader && Main.localPlayer.guild != null)
 		{
-			Main.localPlayer.guild.leaderId = Id;
-			Main.localPlayer.guild.leaderName = Name;
+            Main.localPlayer.guild.leaderId = Id;
+            Main.localPlayer.guild.leaderName = Name;
 			if (Main.gUIManager.guildPanel != null)
 			{
-				Main.gUIManager.guildPanel.PromoteMemberToLeader(Name);
+                Main.gUIManager.guildPanel.PromoteMemberToLeader(Name);
 			}
 		}
-		if (ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ == ʍʊʍʊʌʊʍʌʋʌʊʋʊʌʍʌʍʍʊʋʍʊʋ && num == ʍʍʊʋʍʋʍʌʍʊʍʍʊʊʋʋʊʊʋʋʍʌʋ && Main.localPlayer.guild != null)
+		if (base.post == PostMember && num == PostAssistant && Main.localPlayer.guild != null)
 		{
-			Main.localPlayer.guild.assistantId = Id;
-			Main.localPlayer.guild.assistantName = Name;
+            Main.localPlayer.guild.assistantId = Id;
+            Main.localPlayer.guild.assistantName = Name;
 			if (Main.gUIManager.guildPanel != null)
 			{
-				Main.gUIManager.guildPanel.PromoteMemberToAssistant(Name);
+                Main.gUIManager.guildPanel.PromoteMemberToAssistant(Name);
 			}
 		}
 		// Access rights are refreshed only for the local player's own record, after the leader and
 		// assistant fields above have changed.
 		if (Main.localPlayer != null && Main.localPlayer.character != null && Id == Main.localPlayer.character.id && Main.gUIManager.guildPanel != null)
 		{
-			Main.gUIManager.guildPanel.GuildMemberAccessRightUpdate(num, ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ);
+            Main.gUIManager.guildPanel.GuildMemberAccessRightUpdate(num, base.post);
 		}
 		if (Main.gUIManager.guildPanel != null)
 		{
@@ -77,7 +77,7 @@ public partial class GuildMember : MemberBase
 		}
 		// The new post is stored only after every branch above has run, because each branch
 		// compares the previous post against the new one.
-		ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ = num;
+		base.post = num;
 	}
 
 	public virtual void UpdateGuildStatus(byte guildStatus)

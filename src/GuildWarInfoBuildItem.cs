@@ -35,29 +35,29 @@ public UITexture ItemTexture;
 	/// </summary>
 	public void SetInfo1(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "RTP_ColosseumWeather";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "button_B_blue", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "button_B_blue", ItemTexture);
 		}
 	}
 	public void SetInfo2(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "MSG_BOSS_ATTACK_MESSAGE_2";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_COUNTRYWAR_FORMATION_CHANGE_GUARD_MEMBER", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "MSG_COUNTRYWAR_FORMATION_CHANGE_GUARD_MEMBER", ItemTexture);
 		}
 	}
 	public void SetInfo3(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "[-]/";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "Lv ", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "Lv ", ItemTexture);
 		}
 	}
 
@@ -95,11 +95,11 @@ public UITexture ItemTexture;
 
 	public void SetInfo4(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "00";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "Mana increases the number of spells that can be cast", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "Mana increases the number of spells that can be cast", ItemTexture);
 		}
 	}
 	/// <summary>
@@ -110,20 +110,20 @@ public UITexture ItemTexture;
 	{}
 	public void SetInfo5(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "Prefab/UI/Dungeon/One Dungeon Reward";
-			Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "bar1", ItemTexture);
+			Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, data.imageName + "bar1", ItemTexture);
 		}
 	}
 	public void SetInfo6(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "rank_E";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_GUILD_POP_JOIN_REQUEST_DIALOG_ACCEPT_BUTTON", ItemTexture);	
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "MSG_GUILD_POP_JOIN_REQUEST_DIALOG_ACCEPT_BUTTON", ItemTexture);	
 		}
 	}
 
@@ -138,20 +138,20 @@ public UITexture ItemTexture;
 
 	public void SetInfo7(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "ranking_s";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + ": ", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + ": ", ItemTexture);
 		}
 	}
 	public void SetInfo8(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "_atk02";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_BUTTON_CONFIRM", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "MSG_BUTTON_CONFIRM", ItemTexture);
 		}
 	}
 	/// <summary>
@@ -160,17 +160,17 @@ public UITexture ItemTexture;
 	public void SetInfo(uint itemId, int rate)
 	{
 		// The lookup is keyed by item id, and a null result means the id has no entry.
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		// When the id is not found nothing is changed, so a reused row keeps the name, rate and
 		// icon of the item it showed before.
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			// The rate is shown as a plain whole number with a percent sign, so 15 gives "15%" and
 			// -5 gives "-5%". No scaling or rounding is applied.
 			Label_itemRate.text = rate + "%";
 			// The icon file name is the item's field plus ".png". It is looked up under the online
 			// item image path and drawn into the item texture.
-			Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + ".png", ItemTexture);
+			Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, data.imageName + ".png", ItemTexture);
 		}
 	}
 
@@ -185,31 +185,31 @@ public UITexture ItemTexture;
 
 	public void SetInfo9(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "MSG_INTENSIFY_PAGE_ENHANCE_ITEM_HEADER";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "RegistersrvId:", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "RegistersrvId:", ItemTexture);
 		}
 	}
 
 	public void SetInfo10(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "RTP/onlineShopImg/";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "j", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "j", ItemTexture);
 		}
 	}
 
 	public void SetInfo11(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "EnemyChar_TalkWinSingled";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "buff006_p", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "buff006_p", ItemTexture);
 		}
 	}
 	public static GuildWarInfoBuildItem InitMenu5(GameObject parent, Vector3 localPosition)
@@ -231,21 +231,21 @@ public UITexture ItemTexture;
 
 	public void SetInfo12(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + " ReadobjId:";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "Prefab/UI/Panel PopupCardGet_anim", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "Prefab/UI/Panel PopupCardGet_anim", ItemTexture);
 		}
 	}
 
 	public void SetInfo13(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "MSG_GUILD_SEND_JOIN_REQUEST_DIALOG_INPUT_WATER_MARK";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_MARKET_BUY_COIN_HEADER", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "MSG_MARKET_BUY_COIN_HEADER", ItemTexture);
 		}
 	}
 	public static GuildWarInfoBuildItem InitMenu7(GameObject parent, Vector3 localPosition)
@@ -268,67 +268,67 @@ public UITexture ItemTexture;
 
 	public void SetInfo14(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "dulpucate key";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "terrain_skillType8", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "terrain_skillType8", ItemTexture);
 		}
 	}
 	public void SetInfo15(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "/";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "/", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "/", ItemTexture);
 		}
 	}
 	public void SetInfo16(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + ".png";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_LAST_UPDATE_TIME_1", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "MSG_LAST_UPDATE_TIME_1", ItemTexture);
 		}
 	}
 
 	public void SetInfo17(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "Prefab/UI/OneHonorTitle";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "Prefab/Effect/CardEffect/FogEffect", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "Prefab/Effect/CardEffect/FogEffect", ItemTexture);
 		}
 	}
 
 	public void SetInfo18(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "ChainTeamEnemy_Point";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_RANKING_INFO_GUILD_POINT_HEADER", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "MSG_RANKING_INFO_GUILD_POINT_HEADER", ItemTexture);
 		}
 	}
 	public void SetInfo19(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "0";
-			Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "dulpucate key", ItemTexture);
+			Main.gImgManager.LoadPic(ImageManager.imagePathOnlineItem, data.imageName + "dulpucate key", ItemTexture);
 		}
 	}
 	public void SetInfo20(uint itemId, int rate)
 	{
-		var data = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(itemId);
+		var data = Main.gGlobal.itemRows.Get(itemId);
 		if (data != null) {
-			Label_itemName.text = data.ʌʋʍʊʋʋʍʋʍʊʍʊʊʊʋʋʌʍʌʍʌʌʌ;
+			Label_itemName.text = data.name;
 			Label_itemRate.text = rate + "Prefab/Effect/WeatherEffect/RainingEffect";
-			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "MSG_TOURNAMENT_DO_BET", ItemTexture);
+			Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, data.imageName + "MSG_TOURNAMENT_DO_BET", ItemTexture);
 		}
 	}
 

@@ -27,7 +27,6 @@ public static class Logger
 	public static void ProtoNote(string message) { LogMessage(message); }
 	public static void LogError(string message) { UnityEngine.Debug.LogError(message); }
 	public static void EnterCriticalSection(string message) { LogMessage(message); }
-	public static void ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string message) { UnityEngine.Debug.LogError(message); }
 	public static void DisplayLabel(string message) { LogMessage(message); }
 	public static void Info(string message) { LogMessage(message); }
 	public static void 告訴(string message) { LogMessage(message); }

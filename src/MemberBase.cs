@@ -5,8 +5,8 @@ public class MemberBase
 	public uint Id;
 	public string Name = "";
 	public byte waypointIndex;
-	protected const int ʍʍʍʌʊʍʍʍʍʊʍʍʌʋʌʌʊʋʊʌʌʊʍ = GuildPosition.Leader, ʍʊʍʊʌʊʍʌʋʌʊʋʊʌʍʌʍʍʊʋʍʊʋ = GuildPosition.Member, ʍʍʊʋʍʋʍʌʍʊʍʍʊʊʋʋʊʊʋʋʍʌʋ = GuildPosition.Assistant;
-	protected int ʌʊʌʌʍʍʌʍʌʋʊʊʌʌʋʍʊʍʌʋʌʊʌ;
+	protected const int PostLeader = GuildPosition.Leader, PostMember = GuildPosition.Member, PostAssistant = GuildPosition.Assistant;
+	protected int post;
 
 	public virtual void UpdateStatus(byte status) { }
 	public virtual void UpdateWaypoint(byte waypoint) { waypointIndex = waypoint; }

@@ -17,9 +17,9 @@ public partial class OneFormationContent : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.messageType == RegularMessageData.CommunityNews)
+            if (formationStatus.messageType == RegularMessageData.CommunityNews)
             {
-                CommunityNewMessage message = Main.gGlobal.cTable.cRegularMessage.FindCommunityNewsByID(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.messageID);
+                CommunityNewMessage message = Main.gGlobal.cTable.cRegularMessage.FindCommunityNewsByID(formationStatus.messageID);
                 if (message != null)
                 {
                     Main.gImgManager.LoadPic(ImageManager.imagePath, message.pictureID + "MSG_INTENSIFY_MESSAGE_5", textureCard);
@@ -31,9 +31,9 @@ public partial class OneFormationContent : UnityEngine.MonoBehaviour
                     CheckUpdateMessageBuSelf(ʊʊʍʍʌʋʍʋʌʌʍʊʊʌʊʌʋʋʍʍʊʋʌ);
                 }
             }
-            else if (ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.messageType == RegularMessageData.CommunityPK)
+            else if (formationStatus.messageType == RegularMessageData.CommunityPK)
             {
-                CommunityMessage message = Main.gGlobal.cTable.cCommunityMessage.FindCommunityMessageByUID(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.messageID);
+                CommunityMessage message = Main.gGlobal.cTable.cCommunityMessage.FindCommunityMessageByUID(formationStatus.messageID);
                 if (message != null)
                 {
                     // Only these four PK results load the profile picture. Any other result falls
@@ -63,9 +63,9 @@ public partial class OneFormationContent : UnityEngine.MonoBehaviour
 
             // Zero means no product is attached. A nonzero id that FindProductData cannot resolve
             // hides the button instead of falling back to the default sprite.
-            if (ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.inAppProductInSendPOPUP != 0)
+            if (formationStatus.inAppProductInSendPOPUP != 0)
             {
-                ProductData productData = Main.inApPurchaseManager.FindProductData(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.inAppProductInSendPOPUP);
+                ProductData productData = Main.inApPurchaseManager.FindProductData(formationStatus.inAppProductInSendPOPUP);
                 if (productData == null)
                 {
                     spriteDoButton.spriteName = "[00FF00]";
@@ -99,7 +99,7 @@ public partial class OneFormationContent : UnityEngine.MonoBehaviour
         }
         else if (onChallengeClickCB != null)
         {
-            onChallengeClickCB(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.contentID);
+            onChallengeClickCB(formationStatus.contentID);
         }
     }
 
@@ -121,9 +121,9 @@ public partial class OneFormationContent : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.messageType == RegularMessageData.CommunityNews)
+            if (formationStatus.messageType == RegularMessageData.CommunityNews)
             {
-                CommunityNewMessage message = Main.gGlobal.cTable.cRegularMessage.GetCommunityNewsByID(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.messageID);
+                CommunityNewMessage message = Main.gGlobal.cTable.cRegularMessage.GetCommunityNewsByID(formationStatus.messageID);
                 if (message != null)
                 {
                     Main.gImgManager.LoadPicAsync(ImageManager.imagePath, message.pictureID + "MSG_GUILD_PAGE_ALTAR_TAG", textureCard);
@@ -137,9 +137,9 @@ public partial class OneFormationContent : UnityEngine.MonoBehaviour
                     UpdateBGS(ʊʊʍʍʌʋʍʋʌʌʍʊʊʌʊʌʋʋʍʍʊʋʌ);
                 }
             }
-            else if (ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.messageType == RegularMessageData.CommunityPK)
+            else if (formationStatus.messageType == RegularMessageData.CommunityPK)
             {
-                CommunityMessage message = Main.gGlobal.cTable.cCommunityMessage.GetCommunityMessageByUID(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.messageID);
+                CommunityMessage message = Main.gGlobal.cTable.cCommunityMessage.GetCommunityMessageByUID(formationStatus.messageID);
                 if (message != null)
                 {
                     if (message.pkResultType == CommunityMessage.ResultVictory || message.pkResultType == CommunityMessage.ResultRevenge || message.pkResultType == CommunityMessage.ResultDefense || message.pkResultType == CommunityMessage.ResultDefeat)
@@ -164,9 +164,9 @@ public partial class OneFormationContent : UnityEngine.MonoBehaviour
             }
 
             // Zero means no product. An id that cannot be resolved hides the button.
-            if (ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.inAppProductInSendPOPUP != 0)
+            if (formationStatus.inAppProductInSendPOPUP != 0)
             {
-                ProductData productData = Main.inApPurchaseManager.FindProductData(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.inAppProductInSendPOPUP);
+                ProductData productData = Main.inApPurchaseManager.FindProductData(formationStatus.inAppProductInSendPOPUP);
                 if (productData == null)
                 {
                     spriteDoButton.spriteName = "Prefab/reconnect/PanelReconnect";
@@ -197,7 +197,7 @@ public partial class OneFormationContent : UnityEngine.MonoBehaviour
         }
         else if (onChallengeClickCB != null)
         {
-            onChallengeClickCB(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.contentID);
+            onChallengeClickCB(formationStatus.contentID);
         }
     }
 }

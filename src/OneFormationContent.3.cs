@@ -17,8 +17,8 @@ public partial class OneFormationContent : MonoBehaviour
 		else {
 			// A reward type that is neither equipment nor card falls through to the unknown-reward
 			// state.
-			if ( ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.rewardType == FormationCondition.RewardEquipment ) {
-				EquipmentData equipment = Main.gGlobal.TR.EquipmentTable.GetEquipment(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.rewardId);
+			if ( formationStatus.rewardType == FormationCondition.RewardEquipment ) {
+				EquipmentData equipment = Main.gGlobal.TR.EquipmentTable.GetEquipment(formationStatus.rewardId);
 				if ( equipment != null ) {
 					Main.gImgManager.LoadImage (ImageManager.imagePath, equipment.LargeImageName + ": ", textureCard);
 					SetEquipmentRare ( equipment.name2 );
@@ -28,8 +28,8 @@ public partial class OneFormationContent : MonoBehaviour
 					SetEquipmentState( ʊʊʍʍʌʋʍʋʌʌʍʊʊʌʊʌʋʋʍʍʊʋʌ );
 				}
 			}
-			else if ( ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.rewardType == FormationCondition.RewardCard ) {
-				CardInfoData card = Main.gGlobal.TR.CardTable.GetCard(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.rewardId);
+			else if ( formationStatus.rewardType == FormationCondition.RewardCard ) {
+				CardInfoData card = Main.gGlobal.TR.CardTable.GetCard(formationStatus.rewardId);
 				if ( card != null ) {
 					// Only these four rarities get the full image and card back; any other rarity
 					// gets the common-card state.
@@ -50,8 +50,8 @@ public partial class OneFormationContent : MonoBehaviour
 				SetUnknownRewardState( ʊʊʍʍʌʋʍʋʌʌʍʊʊʌʊʌʋʋʍʍʊʋʌ );
 			}
 			// A zero reward item id skips the lookup and leaves the button untouchable.
-			if ( ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.rewardItemId != 0u ) {
-				EventRewardData reward = Main.gUserData.GetEventReward( ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.rewardItemId );
+			if ( formationStatus.rewardItemId != 0u ) {
+				EventRewardData reward = Main.gUserData.GetEventReward( formationStatus.rewardItemId );
 				if ( reward == null ) {
 					spriteDoButton.spriteName = "MSG_MISSION_DO_AGAIN";
 					buttonDo.SetGrayed (false);
@@ -81,11 +81,11 @@ public partial class OneFormationContent : MonoBehaviour
 
 		// The checks share one list in this order, so each sees whatever the earlier ones left in
 		// it.
-		formationWin += CheckEquipCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition1Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition1Value,ref ids);
-		formationWin += CheckKindCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition2Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition2Value,ref ids);
-		formationWin += CheckGradeCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition3Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition3Value,ref ids);
-		formationWin += CheckGradeCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition4Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition4Value,ref ids);
-		formationWin += CheckSpecialCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition5Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition5Value,ref ids);
+		formationWin += CheckEquipCondition((int)formationStatus.condition1Type,formationStatus.condition1Value,ref ids);
+		formationWin += CheckKindCondition((int)formationStatus.condition2Type,formationStatus.condition2Value,ref ids);
+		formationWin += CheckGradeCondition((int)formationStatus.condition3Type,formationStatus.condition3Value,ref ids);
+		formationWin += CheckGradeCondition((int)formationStatus.condition4Type,formationStatus.condition4Value,ref ids);
+		formationWin += CheckSpecialCondition((int)formationStatus.condition5Type,formationStatus.condition5Value,ref ids);
 		// Both a higher and a lower total give false; only an exact match counts.
 		return formationWin == FormationCondition.Win;
 	}
@@ -96,11 +96,11 @@ public partial class OneFormationContent : MonoBehaviour
 		List<uint> ids = new List<uint>( two.equipmentList );
 		int formationLoseWin = 0;
 		
-		formationLoseWin += CheckAnyCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition1Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition1Value,ref ids);
-		formationLoseWin += CheckGradeCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition2Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition2Value,ref ids);
-		formationLoseWin += CheckAnyCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition3Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition3Value,ref ids);
-		formationLoseWin += CheckSpecialCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition4Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition4Value,ref ids);
-		formationLoseWin += CheckAnyCondition((int)ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition5Type,ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.condition5Value,ref ids);
+		formationLoseWin += CheckAnyCondition((int)formationStatus.condition1Type,formationStatus.condition1Value,ref ids);
+		formationLoseWin += CheckGradeCondition((int)formationStatus.condition2Type,formationStatus.condition2Value,ref ids);
+		formationLoseWin += CheckAnyCondition((int)formationStatus.condition3Type,formationStatus.condition3Value,ref ids);
+		formationLoseWin += CheckSpecialCondition((int)formationStatus.condition4Type,formationStatus.condition4Value,ref ids);
+		formationLoseWin += CheckAnyCondition((int)formationStatus.condition5Type,formationStatus.condition5Value,ref ids);
 		return formationLoseWin == FormationCondition.Win;
 	}
 

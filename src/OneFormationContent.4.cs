@@ -137,14 +137,14 @@ public partial class OneFormationContent : MonoBehaviour {
     /// </summary>
     public void initFormationContent(PlayerFormationStatus playerFmsStatus, int reward_ID, OnChallengeClick challengeCB)
     {
-        ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ = playerFmsStatus;
-        challengeID = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.uniqueID;
+        formationStatus = playerFmsStatus;
+        challengeID = formationStatus.uniqueID;
         onChallengeClickCB = challengeCB;
 
-        labelTitle.text = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.title;
-        labelDesc.text = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.desc;
-        labelCondition.text = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.conditionDesc;
-        labelRewardDesc.text = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.rewardDesc;
+        labelTitle.text = formationStatus.title;
+        labelDesc.text = formationStatus.desc;
+        labelCondition.text = formationStatus.conditionDesc;
+        labelRewardDesc.text = formationStatus.rewardDesc;
 
         updateRewardGO(reward_ID);
     }
@@ -210,14 +210,14 @@ public partial class OneFormationContent : MonoBehaviour {
 
     public void formationChallengeContentInit(PlayerFormationStatus formationData, int reward_ID, OnChallengeClick challengeCB)
     {
-        ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ = formationData;
-        challengeID = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.uniqueID;
+        formationStatus = formationData;
+        challengeID = formationStatus.uniqueID;
         onChallengeClickCB = challengeCB;
 
-        labelTitle.text = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.title;
-        labelDesc.text = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.desc;
-        labelCondition.text = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.conditionDesc;
-        labelRewardDesc.text = ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.rewardDesc;
+        labelTitle.text = formationStatus.title;
+        labelDesc.text = formationStatus.desc;
+        labelCondition.text = formationStatus.conditionDesc;
+        labelRewardDesc.text = formationStatus.rewardDesc;
 
         refreshRewardGO(reward_ID);
     }
@@ -234,7 +234,7 @@ public partial class OneFormationContent : MonoBehaviour {
         // The callback is optional; with none set the click does nothing more.
         if (onChallengeClickCB != null)
         {
-            onChallengeClickCB(ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.uniqueID);
+            onChallengeClickCB(formationStatus.uniqueID);
         }
     }
 
@@ -278,7 +278,7 @@ public partial class OneFormationContent : MonoBehaviour {
     }
     // The challenge shown, its id and the callback its button calls; the card's labels, reward
     // markers and looks.
-    private PlayerFormationStatus ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ;
+    private PlayerFormationStatus formationStatus;
     public uint challengeID;
     private OnChallengeClick onChallengeClickCB;
     public UILabel labelTitle, labelDesc, labelCondition, labelRewardDesc;
@@ -289,7 +289,7 @@ public partial class OneFormationContent : MonoBehaviour {
 
     bool conditionIsComplete()
     {
-        return ʊʍʊʌʊʍʊʊʌʋʊʌʍʌʊʌʋʍʊʌʊʌʍ.isComplete;
+        return formationStatus.isComplete;
     }
 
     // The reward's marker: the challenge's own, or the normal one's.

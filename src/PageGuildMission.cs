@@ -7,13 +7,13 @@ public partial class PageGuildMission : MonoBehaviour
     // start position, the level buttons, and the time until the next mission.
     public UILabel headerLevel, labelWarningHeader, labelWarning, labelLevel;
     public uint curMissionID;
-    Dictionary<uint, MissionDetial> ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ = new Dictionary<uint, MissionDetial>();
-    bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ;
-    List<uint> ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ = new List<uint>();
+    Dictionary<uint, MissionDetial> missionRows = new Dictionary<uint, MissionDetial>();
+    bool scrollStateKept;
+    List<uint> missionIds = new List<uint>();
     public UIGrid grid, areaGrid;
     public UIPanel dragPanel;
-    Vector3 ʌʌʊʌʍʌʊʊʌʌʌʋʌʊʋʊʋʍʌʋʊʋʍ;
-    Vector4 ʋʋʍʊʍʊʋʊʋʌʋʊʊʌʊʍʋʊʊʋʍʊʊ;
+    Vector3 dragStartPosition;
+    Vector4 dragStartClipRange;
     public System.TimeSpan diff;
 
     void Awake()
@@ -24,11 +24,11 @@ public partial class PageGuildMission : MonoBehaviour
     // The guild's missions, the list's start, the labels and the level buttons, once.
     void Init()
     {
-        ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ = new List<uint>(Main.gGlobal.DataManager.GuildMissionParams.missions.Keys);
-        ʌʌʊʌʍʌʊʊʌʌʌʋʌʊʋʊʋʍʌʋʊʋʍ = dragPanel.transform.localPosition;
-        ʋʋʍʊʍʊʋʊʋʌʋʊʊʌʊʍʋʊʊʋʍʊʊ = dragPanel.clipRange;
+        missionIds = new List<uint>(Main.gGlobal.DataManager.GuildMissionParams.missions.Keys);
+        dragStartPosition = dragPanel.transform.localPosition;
+        dragStartClipRange = dragPanel.clipRange;
         SetupPage();
-        ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = true;
+        scrollStateKept = true;
     }
 
     // A button for each guild level that has missions: it lists that level's missions, and its
@@ -65,7 +65,7 @@ public partial class PageGuildMission : MonoBehaviour
     // The rows that the guild's level opens can be done.
     public void UnlockGuildMission(uint guildLv)
     {
-        foreach (MissionDetial row in ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Values)
+        foreach (MissionDetial row in missionRows.Values)
         {
             row.unlockHazardMission();
         }
@@ -86,7 +86,7 @@ public partial class PageGuildMission : MonoBehaviour
     public void SetCurObjectID(uint id)
     {
         this.curMissionID = id;
-        foreach (var kvp in ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ)
+        foreach (var kvp in missionRows)
         {
             if (kvp.Key != id) continue;
             MissionDetial missionDetail = kvp.Value;
@@ -96,7 +96,7 @@ public partial class PageGuildMission : MonoBehaviour
 
     void CheckInit()
     {
-        if (!this.ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+        if (!this.scrollStateKept)
         {
             Init();
         }
@@ -110,14 +110,14 @@ public partial class PageGuildMission : MonoBehaviour
         grid.transform.DetachChildren();
         // The dictionary must be emptied before the loop because Add throws on a missionID that is
         // already present.
-        ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Clear();
-        for (int i = 0; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
+        missionRows.Clear();
+        for (int i = 0; i < missionIds.Count; i++)
         {
-            MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetMissionConfig(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
+            MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetMissionConfig(missionIds[i]);
             if (dataModel == null || dataModel.requireGuildLevel != guildLv) continue;
             GameObject go = null;
             MissionDetial explorer = MissionDetial.InitMenu(grid.gameObject, new Vector3(924, 151, 382), out go);
-            MissionState propData = Main.guildManager.GetMissionProp(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
+            MissionState propData = Main.guildManager.GetMissionProp(missionIds[i]);
             // A mission with no stored state gets the default state 1.
             if (propData == null) explorer.uiMissionState(dataModel, 1);
             else explorer.uiMissionStatus(dataModel, propData.status);
@@ -131,7 +131,7 @@ public partial class PageGuildMission : MonoBehaviour
             explorer.index = i;
             // Entries are keyed by missionID, not by list index. The index is kept separately on
             // the entry.
-            ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Add(dataModel.missionID, explorer);
+            missionRows.Add(dataModel.missionID, explorer);
             if(explorer.locked())
             {
                 explorer.doMission.isEnabled = false;
@@ -145,8 +145,8 @@ public partial class PageGuildMission : MonoBehaviour
         }
         // The scroll offset and clip range are reset before Reposition, so a rebuilt list always
         // opens at the same view.
-        this.dragPanel.gameObject.transform.localPosition = ʌʌʊʌʍʌʊʊʌʌʌʋʌʊʋʊʋʍʌʋʊʋʍ;
-        this.dragPanel.clipRange = ʋʋʍʊʍʊʋʊʋʌʋʊʊʌʊʍʋʊʊʋʍʊʊ;
+        this.dragPanel.gameObject.transform.localPosition = dragStartPosition;
+        this.dragPanel.clipRange = dragStartClipRange;
         grid.Reposition();
         RefreshMissionWarning(guildLv);
     }
@@ -169,14 +169,14 @@ public partial class PageGuildMission : MonoBehaviour
         // state 0 when no state is stored.
         Utils.ClearChildren(grid.transform);
         grid.transform.DetachChildren();
-        ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Clear();
-        for (int i = 0; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
+        missionRows.Clear();
+        for (int i = 0; i < missionIds.Count; i++)
         {
-            MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetHazardMissionConfig(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
+            MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetHazardMissionConfig(missionIds[i]);
             if (dataModel == null || dataModel.requireGuildLevel != nexWarningLevel) continue;
             GameObject go = null;
             MissionDetial explorer = MissionDetial.InitMenu(grid.gameObject, new Vector3(1996, 968, 569), out go);
-            MissionState propData = Main.guildManager.GetMissionProp(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
+            MissionState propData = Main.guildManager.GetMissionProp(missionIds[i]);
             if (propData == null) explorer.uiHazardMissionState(dataModel, 0);
             else explorer.uiHazardMissionStatus(dataModel, propData.status);
             if (dataModel.mainType == 5u)
@@ -185,7 +185,7 @@ public partial class PageGuildMission : MonoBehaviour
                 else explorer.updateHazardMission(0u);
             }
             explorer.index = i;
-            ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Add(dataModel.missionID, explorer);
+            missionRows.Add(dataModel.missionID, explorer);
             // Both branches enable the button. Only the sprite differs.
             if (explorer.showGem())
             {
@@ -198,8 +198,8 @@ public partial class PageGuildMission : MonoBehaviour
                 explorer.doMissionSprite.spriteName = "Prefab/Effect/CardEffect/HolyLightEffect";
             }
         }
-        this.dragPanel.gameObject.transform.localPosition = ʌʌʊʌʍʌʊʊʌʌʌʋʌʊʋʊʋʍʌʋʊʋʍ;
-        this.dragPanel.clipRange = ʋʋʍʊʍʊʋʊʋʌʋʊʊʌʊʍʋʊʊʋʍʊʊ;
+        this.dragPanel.gameObject.transform.localPosition = dragStartPosition;
+        this.dragPanel.clipRange = dragStartClipRange;
         grid.Reposition();
         UpdateAnimationWarning(nexWarningLevel);
     }
@@ -209,7 +209,7 @@ public partial class PageGuildMission : MonoBehaviour
         MissionDetial missionDetial;
         // TryGetValue leaves missionDetial null when no entry has the key curMissionID, so no
         // state is set.
-        ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.TryGetValue(curMissionID, out missionDetial);
+        missionRows.TryGetValue(curMissionID, out missionDetial);
         if (missionDetial != null)
         {
             int result = 0;
@@ -238,7 +238,7 @@ public partial class PageGuildMission : MonoBehaviour
         }
 
         // This runs on every entry even when no entry matched curMissionID.
-        foreach (var kvp in ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ)
+        foreach (var kvp in missionRows)
         {
             MissionDetial missionDetail = kvp.Value;
             missionDetail.unlockHazardMission();
@@ -249,16 +249,16 @@ public partial class PageGuildMission : MonoBehaviour
     {
         Utils.RemoveChildren(grid.transform);
         grid.transform.DetachChildren();
-        ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Clear();
-        for (int i = 0; i < ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ.Count; i++)
+        missionRows.Clear();
+        for (int i = 0; i < missionIds.Count; i++)
         {
-            MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetHazardMissionConfig(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
+            MissionData dataModel = Main.gGlobal.DataManager.GuildMissionParams.GetHazardMissionConfig(missionIds[i]);
             if (dataModel == null || dataModel.requireGuildLevel != q) continue;
             GameObject go = null;
             // The entries are built with InitHazardMenu, yet a missing state still goes through
             // uiMissionState.
             MissionDetial explorer = MissionDetial.InitHazardMenu(grid.gameObject, new Vector3(816, 361, 1590), out go);
-            MissionState propData = Main.guildManager.GetMissionProp(ʍʌʌʍʌʍʍʊʌʍʍʋʍʍʋʋʊʍʌʋʌʋʍ[i]);
+            MissionState propData = Main.guildManager.GetMissionProp(missionIds[i]);
             if (propData == null) explorer.uiMissionState(dataModel, 0);
             else explorer.uiHazardMissionStatus(dataModel, propData.status);
             if (dataModel.mainType == 1u)
@@ -267,7 +267,7 @@ public partial class PageGuildMission : MonoBehaviour
                 else explorer.updateGuildHazardMission(1u);
             }
             explorer.index = i;
-            ʌʋʊʌʍʊʋʋʊʌʋʊʌʌʋʋʍʊʊʊʊʍʋ.Add(dataModel.missionID, explorer);
+            missionRows.Add(dataModel.missionID, explorer);
             if (explorer.locked())
             {
                 explorer.doMission.isEnabled = false;
@@ -280,8 +280,8 @@ public partial class PageGuildMission : MonoBehaviour
                 explorer.doMissionSprite.spriteName = ".png";
             }
         }
-        this.dragPanel.gameObject.transform.localPosition = ʌʌʊʌʍʌʊʊʌʌʌʋʌʊʋʊʋʍʌʋʊʋʍ;
-        this.dragPanel.clipRange = ʋʋʍʊʍʊʋʊʋʌʋʊʊʌʊʍʋʊʊʋʍʊʊ;
+        this.dragPanel.gameObject.transform.localPosition = dragStartPosition;
+        this.dragPanel.clipRange = dragStartClipRange;
         grid.Reposition();
         UpdateWarningHazardMission(q);
     }

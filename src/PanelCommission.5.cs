@@ -161,20 +161,20 @@ public partial class PanelCommission : MonoBehaviour
             // The previous popup is destroyed and both references are cleared first, so only one
             // popup instance exists and the component reference never points at a destroyed
             // object.
-            if (Main.gUIManager.ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ != null)
+            if (Main.gUIManager.PopupCommissionPrefab != null)
             {
-                UnityEngine.Object.DestroyObject(Main.gUIManager.ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ);
-                Main.gUIManager.ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ = null;
-                Main.gUIManager.ʊʊʍʊʋʊʌʊʍʋʌʊʌʍʊʍʋʊʍʍʍʊʍ = null;
+                UnityEngine.Object.DestroyObject(Main.gUIManager.PopupCommissionPrefab);
+                Main.gUIManager.PopupCommissionPrefab = null;
+                Main.gUIManager.commissionPopupAnim = null;
             }
-            Main.gUIManager.ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/Panel PopupCommission_anim") as GameObject, new Vector3(0, 0, -6), Quaternion.identity);
+            Main.gUIManager.PopupCommissionPrefab = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/Panel PopupCommission_anim") as GameObject, new Vector3(0, 0, -6), Quaternion.identity);
             // Reparenting keeps the world scale, so localScale is reset to 1 afterwards to match
             // the new parent.
-            Main.gUIManager.ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ.transform.parent = Main.gUIManager.ʋʋʌʌʋʋʋʍʌʊʊʌʍʌʋʌʊʊʌʋʋʌʌ.transform;
-            Main.gUIManager.ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ.transform.localScale = new Vector3(1, 1, 1);
+            Main.gUIManager.PopupCommissionPrefab.transform.parent = Main.gUIManager.panelsRoot.transform;
+            Main.gUIManager.PopupCommissionPrefab.transform.localScale = new Vector3(1, 1, 1);
 
-            Main.gUIManager.ʊʊʍʊʋʊʌʊʍʋʌʊʌʍʊʍʋʊʍʍʍʊʍ = Main.gUIManager.ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ.GetComponent<PanelPopupCommissionAnim>();
-            Main.gUIManager.ʊʊʍʊʋʊʌʊʍʋʌʊʌʍʊʍʋʊʍʍʍʊʍ.SetupAnim(type);
+            Main.gUIManager.commissionPopupAnim = Main.gUIManager.PopupCommissionPrefab.GetComponent<PanelPopupCommissionAnim>();
+            Main.gUIManager.commissionPopupAnim.SetupAnim(type);
         }
     }
 
@@ -187,7 +187,7 @@ public partial class PanelCommission : MonoBehaviour
         var onCommitBox = new PanelCommission.CommitBox();
         onCommitBox.missionID = missionID;
         onCommitBox.panel = this;
-        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("posTitle_A"), 0, true, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.Claim), null);
+        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("posTitle_A"), 0, true, new PanelPopupMessage2Button.ConfirmCallback(onCommitBox.Claim), null);
     }
 
     void onBreakBtn(uint missionID)
@@ -195,7 +195,7 @@ public partial class PanelCommission : MonoBehaviour
         var onCommitBox = new PanelCommission.CommitBox();
         onCommitBox.missionID = missionID;
         onCommitBox.panel = this;
-        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("MSG_COMMISSION_STOP_CONFIRM"), 0, false, new PanelPopupMessage2Button.ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(onCommitBox.Stop), null);
+        Main.ShowPopUpBox2Button(Main.gGlobal.texts.GetText("MSG_COMMISSION_STOP_CONFIRM"), 0, false, new PanelPopupMessage2Button.ConfirmCallback(onCommitBox.Stop), null);
     }
 
     void showDrag()
@@ -275,9 +275,9 @@ public partial class PanelCommission : MonoBehaviour
 
         }
         else if (detial.target_type == 1) {
-            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ j = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(detial.RewardID);
+            ItemRow j = Main.gGlobal.itemRows.Get(detial.RewardID);
             if(j != null) {
-                Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, j.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + ".png", Preview_Item_shop);
+                Main.gImgManager.LoadImage(ImageManager.imagePathOnlineItem, j.imageName + ".png", Preview_Item_shop);
             }
             Preview_Item_shop.gameObject.SetActive(false);
             Preview_Character.gameObject.SetActive(true);
@@ -296,9 +296,9 @@ public partial class PanelCommission : MonoBehaviour
             Preview_Item.gameObject.SetActive(true);
         }
         else if (detial.target_type == 7) {
-            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ j = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(detial.RewardID);
+            ItemRow j = Main.gGlobal.itemRows.Get(detial.RewardID);
             if(j != null) {
-                Main.gImgManager.LoadImage(ImageManager.imagePathItem, j.ʍʌʋʌʋʍʌʌʊʌʌʋʍʋʍʋʍʋʊʋʌʊʊ + "Unlit/Transparent Colored", Preview_Item);
+                Main.gImgManager.LoadImage(ImageManager.imagePathItem, j.imageName + "Unlit/Transparent Colored", Preview_Item);
             }
             Preview_Item_shop.gameObject.SetActive(false);
             Preview_Character.gameObject.SetActive(true);

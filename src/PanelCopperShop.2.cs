@@ -18,7 +18,7 @@ public partial class PanelCopperShop : MonoBehaviour
 			item.SetEnable(false);
 		}
 
-		ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = iProductID;
+		selectedGoodsId = iProductID;
 		
 		DataNpcSellCopper copperShopTable = null;
 
@@ -35,13 +35,13 @@ public partial class PanelCopperShop : MonoBehaviour
 
 		ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ = 1;
 
-		MainDataManager.instance.m_kDicNpcShopData.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
+		MainDataManager.instance.m_kDicNpcShopData.TryGetValue(selectedGoodsId, out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 		m_itemDescription.text = iDescription;
 		m_itemCoolDownTime.text = Main.GetStringTime(iCoolDownTime);
 
 		uint costID = 1;
 		// On a miss TryGetValue writes default(uint), so costID becomes 0 rather than keeping 1.
-		MainDataManager.instance.m_kDicNpcShopId.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out costID);
+		MainDataManager.instance.m_kDicNpcShopId.TryGetValue(selectedGoodsId, out costID);
 
 		if(copperShopTable != null && copperShopTable.reward_step > 1)
 		{
@@ -171,7 +171,7 @@ public partial class PanelCopperShop : MonoBehaviour
 
 	public void UpdateCurrentItem(uint iID)
 	{
-		if(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == iID)
+		if(selectedGoodsId == iID)
 		{
 			CopperShopItemBox2 passBox = null;
 			this.ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.TryGetValue(iID, out passBox);
@@ -197,7 +197,7 @@ public partial class PanelCopperShop : MonoBehaviour
 
 	void UpdateData()
 	{
-		MainDataManager.instance.m_kDicNpcShopData.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out this.ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
+		MainDataManager.instance.m_kDicNpcShopData.TryGetValue(selectedGoodsId, out this.ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 
 		// The stored value is read as Unix seconds. For example, 3600 is 01:00 UTC on 1 Jan 1970,
 		// converted to local time before subtracting the current time.
@@ -249,7 +249,7 @@ public partial class PanelCopperShop : MonoBehaviour
 		productList[1].Reposition();
 
 		// Switching tabs overwrites the id that OnPageClickAdd sends.
-		this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = 0;
+		this.selectedGoodsId = 0;
 	}
 
 	void OnPageClickSellCopper()
@@ -262,7 +262,7 @@ public partial class PanelCopperShop : MonoBehaviour
 		ListGO[1].SetActive(false);
 		productList[0].Reposition();
 
-		this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = 1;
+		this.selectedGoodsId = 1;
 	}
 
 	void OnpageClickSell()
@@ -291,7 +291,7 @@ public partial class PanelCopperShop : MonoBehaviour
 
 		ListGO[0].SetActive(true);
 		productList[0].Reposition();
-		this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = 1;
+		this.selectedGoodsId = 1;
 	}
 	
 	void OnPageClickPay()
@@ -303,12 +303,12 @@ public partial class PanelCopperShop : MonoBehaviour
 		Main.ShowTagLabel(8, string.Empty);
 
 		// The request uses whichever id was last set by SetData or a tab click.
-		MainDataManager.instance.SendProductBuyRequest(this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ);
+		MainDataManager.instance.SendProductBuyRequest(this.selectedGoodsId);
 	}
 
 	public void RefreshButton(uint iProductID)
 	{
-		if(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == iProductID) 
+		if(selectedGoodsId == iProductID) 
 		{
 			CopperShopItemBox2 passBox = null;
 			this.ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.TryGetValue(iProductID, out passBox);

@@ -50,7 +50,7 @@ public partial class PanelCopperShop : MonoBehaviour
 	void OnButtonRestruction()
 	{
 		Main.ShowWaitingBox(4, string.Empty);
-		Main.gPlayerOther.RequestRestruction(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ);
+		Main.gPlayerOther.RequestRestruction(selectedGoodsId);
 	}
 
     void OnButtonBuy()
@@ -130,7 +130,7 @@ public partial class PanelCopperShop : MonoBehaviour
 			shopbox.SetShopBoxSelec(true);
 		}
 
-		ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ				= tmpShopItemIndex;
+		selectedGoodsId				= tmpShopItemIndex;
 
 		CopperShopItem itemBox = null;
 
@@ -148,7 +148,7 @@ public partial class PanelCopperShop : MonoBehaviour
 
         ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ = 0;
 
-        Main.gPlayerOther.selectedItemNum.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ , out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
+        Main.gPlayerOther.selectedItemNum.TryGetValue(selectedGoodsId , out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 
 		m_itemDescription.text			= tmpItemDescription;
 
@@ -156,7 +156,7 @@ public partial class PanelCopperShop : MonoBehaviour
 
         uint setItemNum = 0;
 
-        Main.gPlayerOther.nowItemNum.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ , out setItemNum);
+        Main.gPlayerOther.nowItemNum.TryGetValue(selectedGoodsId , out setItemNum);
 
         if(itemBox.color_sel > 0)
         {
@@ -222,7 +222,7 @@ public partial class PanelCopperShop : MonoBehaviour
 
     public void UpdateShopItemBoxCDTime(uint tmpDetailItemIndex)
     {
-		if (ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == tmpDetailItemIndex)
+		if (selectedGoodsId == tmpDetailItemIndex)
 		{
 			CopperShopItemBox2 shopbox = null;
 			ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.TryGetValue(tmpDetailItemIndex , out shopbox);

@@ -16,7 +16,7 @@ public partial class PanelCopperShop : MonoBehaviour
 			box.setSelectedFrameActive(false);
 		}
 		
-		ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = itemCatID;
+		selectedGoodsId = itemCatID;
 		S_MasterCatalogRTP catRow = null;
 		Main.mInstance.mMasterCatalogRTPList.TryGetValue(itemCatID, out catRow);
 		m_itemName.gameObject.SetActive(true);
@@ -26,14 +26,14 @@ public partial class PanelCopperShop : MonoBehaviour
         LabelButtonBuy.SetActive(false);
         LabelCoolDownTime.SetActive(true);
 		ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ = 1;
-		Main.mInstance.mProductDBList.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ,out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
+		Main.mInstance.mProductDBList.TryGetValue(selectedGoodsId,out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 		m_itemDescription.text = itemDes;
 		// Here cdSec is a duration; refreshPopMenu2 reads it as network time and SetSellInfo as
 		// epoch seconds.
 		m_itemCoolDownTime.text = Main.SecondToTimeString(cdSec);
 		
 		uint equipmentID = 0;
-		Main.mInstance.mEquipmentItemDBList.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out equipmentID);
+		Main.mInstance.mEquipmentItemDBList.TryGetValue(selectedGoodsId, out equipmentID);
 		if(catRow.m_rarity>1)
 		{
 			m_itemCoinSprite.spriteName = "BattleScene/avatar/Avatar3Atlas";
@@ -96,7 +96,7 @@ public partial class PanelCopperShop : MonoBehaviour
 		ListGO[1].SetActive(false);
 		productList[0].Reposition();
 		// Clears the selected catalog ID so no item stays selected after a reset.
-		ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = 0;
+		selectedGoodsId = 0;
 		
 	}
 	
@@ -113,7 +113,7 @@ public partial class PanelCopperShop : MonoBehaviour
 			CopperShopItemBox2 box = pair.Value;
 			box.setActive(true);
 		}
-		ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = itemCatID;
+		selectedGoodsId = itemCatID;
 		S_MasterCatalogRTP catRow = null;
 		Main.mInstance.mMasterCatalogRTPList.TryGetValue(itemCatID, out catRow);
 		m_itemName.gameObject.SetActive(true);
@@ -123,11 +123,11 @@ public partial class PanelCopperShop : MonoBehaviour
         LabelButtonBuy.SetActive(true);
         LabelCoolDownTime.SetActive(false);
 		ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ = 1;
-		Main.mInstance.mProductDBList.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ,out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
+		Main.mInstance.mProductDBList.TryGetValue(selectedGoodsId,out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 		m_itemDescription.text = itemDes;
 		m_itemCoolDownTime.text = Main.NetworkTimeToLocal(cdSec);
 		uint equipmentID = 0;
-		Main.mInstance.mEquipmentItemDBList.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out equipmentID);
+		Main.mInstance.mEquipmentItemDBList.TryGetValue(selectedGoodsId, out equipmentID);
 		if(catRow.m_rarity>1)
 		{
 			m_itemCoinSprite.spriteName = "MSG_TOURNAMENT_BET_EXCEED_OWN";
@@ -201,7 +201,7 @@ public partial class PanelCopperShop : MonoBehaviour
 			box.SetSelectedFrameActive(true);
 		}
 		
-		ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = itemCatID;
+		selectedGoodsId = itemCatID;
 		S_MasterCatalogRTP catRow = null;
 		Main.mInstance.mMasterCatalogRTPList.TryGetValue(itemCatID, out catRow);
 		
@@ -212,12 +212,12 @@ public partial class PanelCopperShop : MonoBehaviour
         LabelButtonBuy.SetActive(false);
 		LabelCoolDownTime.SetActive(false);
 		ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ = 1;
-		Main.mInstance.mProductDBList.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ,out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
+		Main.mInstance.mProductDBList.TryGetValue(selectedGoodsId,out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 		m_itemDescription.text = itemDes;
 		m_itemCoolDownTime.text = Main.EpochSecondToDateTime(cdSec);
 		
 		uint equipmentID = 1;
-		Main.mInstance.mEquipmentItemDBList.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out equipmentID);
+		Main.mInstance.mEquipmentItemDBList.TryGetValue(selectedGoodsId, out equipmentID);
 		if(catRow.m_rarity>1)
 		{
 			m_itemCoinSprite.spriteName = ".png";

@@ -7,7 +7,7 @@ public partial class PanelCopperShop : MonoBehaviour
 	private void RefreshStatus()
 	{
 		// TryGetValue writes 0 into the field when the selected item has no cooldown entry.
-		Main.playerInfo.shopCoolDownEndTimes.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
+		Main.playerInfo.shopCoolDownEndTimes.TryGetValue(selectedGoodsId, out ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 		// The stored value is seconds added to a fixed base date. ToLocalTime treats that
 		// unspecified-kind date as UTC before it is compared with Main.CurrentDateTime().
 		System.DateTime dateTime = new System.DateTime(116, 1, 1, 0, 1, 0, 0).AddSeconds((double)ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ).ToLocalTime();
@@ -78,7 +78,7 @@ public partial class PanelCopperShop : MonoBehaviour
 			CopperShopItemBox2 value = current.Value;
 			value.SetNormalState(true);
 		}
-		this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = itemId;
+		this.selectedGoodsId = itemId;
 		ShopItemData value2 = null;
 		Main.playerInfo.shopItemTable.TryGetValue(itemId, out value2);
 		m_itemName.gameObject.SetActive(true);
@@ -88,12 +88,12 @@ public partial class PanelCopperShop : MonoBehaviour
 		LabelButtonBuy.SetActive(false);
 		LabelCoolDownTime.SetActive(true);
 		this.ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ = 0u;
-		Main.playerInfo.shopCoolDownEndTimes.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out this.ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
+		Main.playerInfo.shopCoolDownEndTimes.TryGetValue(selectedGoodsId, out this.ʋʍʋʍʋʍʊʊʍʍʌʍʌʍʋʋʋʌʌʌʋʊʊ);
 		m_itemDescription.text = description;
 		m_itemCoolDownTime.text = Main.FormatCoolDown(coolDown);
 		uint num = 0u;
 		// This stays 0 when there is no purchase record, and the daily-limit text then shows 0.
-		Main.playerInfo.shopPurchaseCounts.TryGetValue(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ, out num);
+		Main.playerInfo.shopPurchaseCounts.TryGetValue(selectedGoodsId, out num);
 		if (value2 != null && value2.currencyType > 1u)
 		{
 			m_itemCoinSprite.spriteName = "MSG_SYSTEM_CONFIRM_ITEM";
@@ -139,7 +139,7 @@ public partial class PanelCopperShop : MonoBehaviour
 	public void RefreshItemCoolDown(uint itemId)
 	{
 		// This does nothing unless itemId is the currently selected item.
-		if (this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == itemId)
+		if (this.selectedGoodsId == itemId)
 		{
 			CopperShopItemBox2 value = null;
 			this.ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.TryGetValue(itemId, out value);
@@ -159,7 +159,7 @@ public partial class PanelCopperShop : MonoBehaviour
 	}
 	public void RefreshItemCount(uint itemId)
 	{
-		if (this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == itemId)
+		if (this.selectedGoodsId == itemId)
 		{
 			CopperShopItemBox2 value = null;
 			this.ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.TryGetValue(itemId, out value);
@@ -180,11 +180,11 @@ public partial class PanelCopperShop : MonoBehaviour
 		this.ListGO[1].SetActive(true);
 		this.productList[0].Reposition();
 		// Showing the list leaves the selected-item field at 1.
-		this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = 1u;
+		this.selectedGoodsId = 1u;
 	}
 	public void RefreshItemPrice(uint itemId)
 	{
-		if (this.ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == itemId)
+		if (this.selectedGoodsId == itemId)
 		{
 			CopperShopItemBox2 value = null;
 			this.ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.TryGetValue(itemId, out value);

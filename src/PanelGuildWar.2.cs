@@ -145,7 +145,7 @@ public partial class PanelGuildWar : MonoBehaviour
 	void Awake()
 	{
 		// Initialize runs here only while this flag is false.
-		if( !ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ )
+		if( !isSetUp )
 		{
 			Initialize();
 		}

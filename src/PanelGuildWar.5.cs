@@ -45,15 +45,15 @@ public partial class PanelGuildWar : MonoBehaviour
                 Label_Time.gameObject.SetActive(true);
                 // The state picks the label text. END shows text with no countdown, and any state
                 // not listed here uses TIME1.
-                if (GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_READY)
+                if (GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY)
                 {
                     Label_Time.text = Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME2") + Main.SecondToTimeString((uint)span.TotalSeconds);
                 }
-                else if (GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_REST)
+                else if (GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_REST)
                 {
                     Label_Time.text = Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME3") + Main.SecondToTimeString((uint)span.TotalSeconds);
                 }
-                else if (GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_END)
+                else if (GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END)
                 {
                     Label_Time.text = Main.gGlobal.texts.GetText("MSG_GUILDWAR_TIME4");
                 }
@@ -73,7 +73,7 @@ public partial class PanelGuildWar : MonoBehaviour
 
             // This timer is shown only during BUILD while its deadline is still ahead. Otherwise
             // both build animations are hidden as well.
-            if (timeSpan.TotalSeconds >= 0 && GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_BUILD)
+            if (timeSpan.TotalSeconds >= 0 && GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_BUILD)
             {
                 Label_Time2.gameObject.SetActive(true);
                 Sprite_Time2.gameObject.SetActive(true);
@@ -296,7 +296,7 @@ public partial class PanelGuildWar : MonoBehaviour
             // Assigning the parent keeps the world transform, so the local scale is set back to 1
             // afterwards.
             Main.gUIManager.PopupGuildWarPrefab = UnityEngine.Object.Instantiate(Resources.Load("Prefab/UI/Panel PopupGuildWar_anim"), new Vector3(0f, 0f, -6f), Quaternion.identity) as GameObject;
-            Main.gUIManager.PopupGuildWarPrefab.transform.parent = Main.gUIManager.ʋʋʌʌʋʋʋʍʌʊʊʌʍʌʋʌʊʊʌʋʋʌʌ.transform;
+            Main.gUIManager.PopupGuildWarPrefab.transform.parent = Main.gUIManager.panelsRoot.transform;
             Main.gUIManager.PopupGuildWarPrefab.transform.localScale = new Vector3(1f, 1f, 1f);
             Main.gUIManager.popupAnim = Main.gUIManager.PopupGuildWarPrefab.GetComponent<PanelPopupGuildWarAnim>();
             Main.gUIManager.popupAnim.SetupAnim(1, Main.gPlayer.PopupShow + Main.gPlayer.PopupShowDelay, Main.gPlayer.PopupHide);
@@ -342,7 +342,7 @@ public partial class PanelGuildWar : MonoBehaviour
         Main.gUIManager.panelGuildWarMainPopup.ShowPanel(false);
         Main.gUIManager.panelGuildWarMainPopup.Checkbox_Tower.isChecked = false;
         Main.gUIManager.panelGuildWarMainPopup.SwapPage(Main.gUIManager.panelGuildWarMainPopup.page_Town_GO);
-        if (this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_BUILD || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_SETTLE)
+        if (this.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_BUILD || this.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE || this.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_SETTLE)
         {
             if (Main.gUIManager.panelGuildWarMainPopup.honorTitleList[4] != null)
             {
@@ -350,7 +350,7 @@ public partial class PanelGuildWar : MonoBehaviour
                 return;
             }
         }
-        else if ((this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT || this.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_SETTLE) && Main.gUIManager.panelGuildWarMainPopup.honorTitleList[0] != null)
+        else if ((this.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_FIGHT || this.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_SETTLE) && Main.gUIManager.panelGuildWarMainPopup.honorTitleList[0] != null)
         {
             Main.gUIManager.panelGuildWarMainPopup.OpenChapter(Main.gUIManager.panelGuildWarMainPopup.honorTitleList[0].chapterID);
         }

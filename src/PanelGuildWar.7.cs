@@ -298,7 +298,7 @@ public partial class PanelGuildWar : MonoBehaviour
         }
         // EndEffect is not null-checked and must be assigned before a reset.
         EndEffect.gameObject.SetActive(false);
-        ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = true;
+        isSetUp = true;
         // The page is reset only after every effect is hidden and the flag is set.
         ResetPage();
     }

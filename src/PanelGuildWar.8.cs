@@ -57,13 +57,13 @@ public partial class PanelGuildWar : MonoBehaviour
 	/// </summary>
 	void CheckInit()
 	{
-		if(!ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if(!isSetUp)
 			SetupUI();
 	}
 	
 	void CheckInitUI()
 	{
-		if(!ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if(!isSetUp)
 			SetupUI();
 	}
 	
@@ -72,7 +72,7 @@ public partial class PanelGuildWar : MonoBehaviour
 	/// </summary>
 	public void CheckInitPanel()
 	{
-		if(!ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ)
+		if(!isSetUp)
 			SetupPanel();
 	}
 	
@@ -81,12 +81,12 @@ public partial class PanelGuildWar : MonoBehaviour
 	}
 	
 	// Whether SetupUI has run.
-	bool ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ;
+	bool isSetUp;
 
 	void SetupUI()
 	{
 		InitUI();
-		ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ = true;
+		isSetUp = true;
 	}
 
 	// Shows the war's page.

@@ -26,12 +26,6 @@ public partial class PanelGuildWar : MonoBehaviour
 		GW_STATE_SIGNUP,
 		GW_STATE_MATCH
 	}
-	// The phases under the name that the obfuscated pieces give them.
-	public static class ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ
-	{
-		public const GW_STATE GW_STATE_IDLE = GW_STATE.GW_STATE_IDLE, GW_STATE_READY = GW_STATE.GW_STATE_READY, GW_STATE_BUILD = GW_STATE.GW_STATE_BUILD,
-			GW_STATE_FIGHT = GW_STATE.GW_STATE_FIGHT, GW_STATE_REST = GW_STATE.GW_STATE_REST, GW_STATE_END = GW_STATE.GW_STATE_END, GW_STATE_SETTLE = GW_STATE.GW_STATE_SETTLE;
-	}
 	private bool isGuildWarAnimPlaying = false;
 
 	public UILabel Label_Time;    //3 Day

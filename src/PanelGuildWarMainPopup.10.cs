@@ -104,7 +104,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
         productList[0].Reposition();
 
         // Menu Select State
-        ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = 0;
+        selectedGoodsId = 0;
     }
 
     public void OpenChapter(uint chapter)
@@ -293,7 +293,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 
 		productList[0].Reposition();
 
-		ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = 0;
+		selectedGoodsId = 0;
 	}
 
     public void RefreshAllItems()

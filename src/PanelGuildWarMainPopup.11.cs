@@ -88,13 +88,13 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		productList[0].Reposition();
 		// ShowMarkShopBoughtCount compares its ItemId with this value and refreshes nothing unless
 		// they match.
-		ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ = (uint) MarkShop.SHOP_TAP.USE;
+		selectedGoodsId = (uint) MarkShop.SHOP_TAP.USE;
 	}
 	
 	public void ShowMarkShopBoughtCount(uint ItemId)
 	{
 		// Both a mismatched id and an id with no item box leave every count text unchanged.
-		if (ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == ItemId)
+		if (selectedGoodsId == ItemId)
 		{
 			CopperShopItemBox2 shopItemBox2 = null;
 			shopItemBoxes.TryGetValue(ItemId, out shopItemBox2);

@@ -148,7 +148,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 	{
 		// Only the item matching the stored id is refreshed; an id missing from the map is
 		// ignored.
-		if(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == select_MissionID)
+		if(selectedGoodsId == select_MissionID)
 		{
 			CopperShopItemBox2 itembox = null;
 			shopItemBoxes.TryGetValue(select_MissionID, out itembox);
@@ -298,7 +298,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 	public void UpdateCurrentItem(uint select_MissionID)
 	{
 		// Only the item matching the stored id is selected; an id missing from the map is ignored.
-		if(ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == select_MissionID)
+		if(selectedGoodsId == select_MissionID)
 		{
 			CopperShopItemBox2 itembox = null;
 			shopItemBoxes.TryGetValue(select_MissionID, out itembox);

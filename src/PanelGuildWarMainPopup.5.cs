@@ -38,9 +38,9 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		uint firstChapterId = 0u;
 		foreach (KeyValuePair<uint, ʌʋʊʍʊʍʍʌʋʌʌʌʍʋʋʌʌʋʊʊʊʍʊ> item in Main.gGlobal.GuildWarConfigPage.mDataByID)
 		{
-			if(Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_END
-				|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_READY
-				|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT)
+			if(Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END
+				|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_READY
+				|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_FIGHT)
 			{
 				// Strict test, so exactly 1413 seconds left lists nothing. END, READY and FIGHT
 				// list only chapters whose field is 0. IDLE uses the branch below.
@@ -71,8 +71,8 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 					gridElements_Town_Chapter.transform.localPosition = new Vector3(gridElements_Town_Chapter.transform.localPosition.x, 1469f, gridElements_Town_Chapter.transform.localPosition.z);
 				}
 			}
-			else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE 
-					|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_FIGHT)
+			else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE 
+					|| Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_FIGHT)
 			{
 				if (timeSpan.TotalSeconds > 1549.0 && item.Value.ChapterType == 1)
 				{
@@ -102,8 +102,8 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 		
 		// Only IDLE/BUILD and END/REST switch the info views. READY and FIGHT leave the tags,
 		// buttons and checkboxes as they were.
-		if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_IDLE || 
-			Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_BUILD)
+		if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_IDLE || 
+			Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_BUILD)
 		{
 			BuildingTag.SetActive(false);
 			FightingTag.SetActive(false);
@@ -118,8 +118,8 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			Checkbox_Info_Build_ourselves.isChecked = false;
 			Checkbox_Info_Fight_ourselves.isChecked = false;
 		}
-		else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_END || 
-				Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.ʊʍʌʋʍʍʍʋʋʋʍʍʌʊʊʊʋʌʍʊʍʍʍ.GW_STATE_REST)
+		else if (Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_END || 
+				Main.gUIManager.panelGuildWar.GuildWarState == PanelGuildWar.GW_STATE.GW_STATE_REST)
 		{
 			BuildingTag.SetActive(false);
 			FightingTag.SetActive(false);
@@ -240,7 +240,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 				else
 				{
 					honorDetail.doMission.isEnabled = true;
-					honorDetail.buttonDoQuest.ʋʌʋʌʌʊʌʋʋʋʍʊʊʍʍʊʍʋʊʊʌʍʌ(false);
+					honorDetail.buttonDoQuest.SetButtonEnable(false);
 					honorDetail.doMission.disabledColor = Color.gray;
 					honorDetail.buttonBlock.SetActive(false);
 				}
@@ -382,7 +382,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 				else
 				{
 					honorDetail.doMission.isEnabled = false;
-					honorDetail.buttonDoQuest.ʊʌʋʊʋʋʊʋʋʌʊʍʋʊʌʋʊʋʌʌʋʍʍ(true);
+					honorDetail.buttonDoQuest.SetButtonEnable(true);
 					honorDetail.doMission.disabledColor = Color.gray;
 					honorDetail.buttonBlock.SetActive(false);
 				}

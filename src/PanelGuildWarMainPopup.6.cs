@@ -282,7 +282,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 	{
 		// Only the item matching the stored id is refreshed. Calls with any other id return at
 		// once.
-		if (ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ != itemId)
+		if (selectedGoodsId != itemId)
 		{
 			return;
 		}

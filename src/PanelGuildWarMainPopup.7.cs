@@ -284,7 +284,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
     {
         // Only the tracked item id refreshes its box. Other ids, or an id with no box, change
         // nothing.
-        if (ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ == copperItemID)
+        if (selectedGoodsId == copperItemID)
         {
             CopperShopItemBox2 itembox = null;
             this.shopItemBoxes.TryGetValue(copperItemID, out itembox);

@@ -284,7 +284,7 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour {
     // The shop's tiles by goods id, the exchange item, the goods chosen and the page shown, under
     // the names that the other pieces give them.
     uint guildHonorCoinsItemID { get { return exchangeItemId; } }
-    uint ʊʌʌʌʊʌʋʋʌʌʌʊʋʍʌʌʋʌʌʋʊʊʋ;
+    uint selectedGoodsId;
 
     // The tabs: each shows its page.
     void OnShopTabButton() { SwapPage(page_Shop_GO); }

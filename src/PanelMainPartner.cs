@@ -172,7 +172,7 @@ public partial class PanelMainPartner : MonoBehaviour
         {
             gameObject.SetActive(true);
         }
-        TeamMemberMetaData.AddListener((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
+        TeamMemberMetaData.AddListener((Action<byte, int>)RefreshAllSlots);
         // The += keeps this panel referenced by the event until the handler is removed.
         TeamSync.Synced += (Action)RefreshAllSlots;
     }
@@ -231,7 +231,7 @@ public partial class PanelMainPartner : MonoBehaviour
 
     private void RemoveListeners()
     {
-        TeamMemberMetaData.RemoveListener((Action<byte, int>)ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ);
+        TeamMemberMetaData.RemoveListener((Action<byte, int>)RefreshAllSlots);
         TeamSync.RemoveListener(new Action(RefreshAllSlots));
     }
 
@@ -277,7 +277,7 @@ public partial class PanelMainPartner : MonoBehaviour
         {
             gameObject.SetActive(true);
         }
-        TeamMemberMetaData.AddListener((Action<byte, int>)ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ);
+        TeamMemberMetaData.AddListener((Action<byte, int>)RefreshAllSlots);
         TeamSync.AddListener(new Action(RefreshAllSlots));
     }
     // The three line-ups' positions (main, B and C): portraits, names, locks and partners.
@@ -305,8 +305,7 @@ public partial class PanelMainPartner : MonoBehaviour
 
 
     // A line-up changed, or the server saved one: the positions again.
-    private void ʌʍʋʍʌʊʋʋʌʊʊʍʊʍʊʊʍʊʌʊʍʍʌ(byte team, int position) { RefreshAllSlots(); }
-    private void ʊʊʊʍʍʊʍʍʌʊʌʊʋʌʋʌʊʌʋʍʋʍʋ(byte team, int position) { RefreshAllSlots(); }
+    private void RefreshAllSlots(byte team, int position) { RefreshAllSlots(); }
 
     // The partner that the card list hands back, and the list's sort for it.
     public uint partnerCardId;

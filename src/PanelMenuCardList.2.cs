@@ -53,7 +53,7 @@ public partial class PanelMenuCardList : MonoBehaviour
   }
 
   // The same set-up under the other name that the card drag calls.
-  public void ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(bool isShowCheck, uint newSkipUid, uint newTargetPartnerId, uint newSelCardNumLimit, CardListMode newListMode, CardShowType newShowType, CardFilterType newFilterData, SpecialTeamData specialTeam, uint targetPartnerUid)
+  public void SetupCardList(bool isShowCheck, uint newSkipUid, uint newTargetPartnerId, uint newSelCardNumLimit, CardListMode newListMode, CardShowType newShowType, CardFilterType newFilterData, SpecialTeamData specialTeam, uint targetPartnerUid)
   {
     SetupCardList(isShowCheck, newSkipUid, newTargetPartnerId, (int)newSelCardNumLimit, newListMode, newShowType, newFilterData, specialTeam, targetPartnerUid);
   }

@@ -116,6 +116,6 @@ public partial class PanelPartnerDetail : MonoBehaviour
 
 	private void OnLockChanged()
 	{
-		Main.gUIManager.cardListPanel.SafeLockCard(ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.serialID, 0, checkboxLock.isChecked);
+		Main.gUIManager.cardListPanel.SafeLockCard(partnerData.serialID, 0, checkboxLock.isChecked);
 	}
 }

@@ -5,10 +5,10 @@ public partial class PanelPartnerDetail : MonoBehaviour
 	public void SetData(uint _cardIndex)
 	{
 		InitializeDisplay();
-		Main.gPlayer.allPartnerDic.TryGetValue(_cardIndex, out ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ);
+		Main.gPlayer.allPartnerDic.TryGetValue(_cardIndex, out partnerData);
 		// An unknown index leaves the panel as InitializeDisplay reset it and subscribes to no
 		// events.
-		if (ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ == null)
+		if (partnerData == null)
 		{
 			return;
 		}
@@ -17,60 +17,60 @@ public partial class PanelPartnerDetail : MonoBehaviour
 		setCardList.SetActive(value: true);
 		// Rank 6 is the "rank_SS" entry of the sprite table below, so SS cards get their own panel
 		// and art from partnerFileName instead of partnerArt.
-		if (ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.rank == 6)
+		if (partnerData._partner.rank == 6)
 		{
 			PanelNonSSCard.SetActive(value: false);
 			PanelSSCard.SetActive(value: true);
 			// The list is cleared before filling so effects of the previously shown card don't
 			// carry over.
 			SSCardViewExpandAnim.CardEffectID.Clear();
-			foreach (ushort item in ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.CardSkillIDs)
+			foreach (ushort item in partnerData._partner.CardSkillIDs)
 			{
 				SSCardViewExpandAnim.CardEffectID.Add(item);
 			}
 
-			Main.gImgManager.LoadPic(ImageManager.imagePath, ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.partnerFileName + ".png", ssPartnerCard);
+			Main.gImgManager.LoadPic(ImageManager.imagePath, partnerData._partner.partnerFileName + ".png", ssPartnerCard);
 		}
 		else
 		{
 			PanelSSCard.SetActive(value: false);
 			PanelNonSSCard.SetActive(value: true);
 			partnerCard.enabled = true;
-			Main.gImgManager.LoadPic(ImageManager.imagePath, ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.partnerArt + ".png", partnerCard);
+			Main.gImgManager.LoadPic(ImageManager.imagePath, partnerData._partner.partnerArt + ".png", partnerCard);
 		}
-		checkboxLock.isChecked = ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.isLocked == 1;
-		mainCardName.text = ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.name;
-		displayID.text = "No. " + ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.customID;
-		if (ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.growthRank > 3)
+		checkboxLock.isChecked = partnerData.isLocked == 1;
+		mainCardName.text = partnerData._partner.name;
+		displayID.text = "No. " + partnerData._partner.customID;
+		if (partnerData._partner.growthRank > 3)
 		{
-			mainCardLv.text = ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.level.ToString() + "/" + ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.maxLevel.ToString();
+			mainCardLv.text = partnerData.level.ToString() + "/" + partnerData.maxLevel.ToString();
 		}
 		else
 		{
-			mainCardLv.text = ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.level.ToString() + "/" + ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.maxLevelByGrowthRank.ToString();
+			mainCardLv.text = partnerData.level.ToString() + "/" + partnerData._partner.maxLevelByGrowthRank.ToString();
 		}
 		bool flag = false;
 		// Cards above growth rank 3 are capped by their own maxLevel, others by
 		// maxLevelByGrowthRank; flag is true when the level sits on that cap.
-		flag = ((ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.growthRank <= 3) ? (ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.level == ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.maxLevelByGrowthRank) : (ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.level == ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.maxLevel));
+		flag = ((partnerData._partner.growthRank <= 3) ? (partnerData.level == partnerData._partner.maxLevelByGrowthRank) : (partnerData.level == partnerData.maxLevel));
 		typeText.text = Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_ARMY_TYPE_TITLE") + ": ";
 		UILabel uILabel = typeText;
-		uILabel.text = uILabel.text + Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_ARMY_TYPE_LONG_" + ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.category.ToString()) + "\n";
+		uILabel.text = uILabel.text + Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_ARMY_TYPE_LONG_" + partnerData.category.ToString()) + "\n";
 		UILabel uILabel2 = typeText;
 		uILabel2.text = uILabel2.text + Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_PARTNER_CLASS_TITLE") + ": ";
 		UILabel uILabel3 = typeText;
-		uILabel3.text = uILabel3.text + Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_PARTNER_CLASS_" + ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.form.ToString()) + "\n";
+		uILabel3.text = uILabel3.text + Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_PARTNER_CLASS_" + partnerData._partner.form.ToString()) + "\n";
 		UILabel uILabel4 = typeText;
 		uILabel4.text = uILabel4.text + Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_PARTNER_FORCE_TITLE") + ": ";
-		typeText.text += Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_PARTNER_FORCE_" + ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.calling.ToString());
+		typeText.text += Main.gGlobal.gameData.clientText.GetTextFromClientTable("MSG_PARTNER_FORCE_" + partnerData._partner.calling.ToString());
 		UpdateAttributeText();
 		string[] array = new string[8] { "rank_E", "rank_D", "rank_C", "rank_B", "rank_A", "rank_S", "rank_SS", "rank_SR" };
 		// Rank indexes this table directly, so it must be 0 to 7.
-		rareIcon.spriteName = array[ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.rank];
-		spriteSign.gameObject.SetActive(ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.scienceAttribute == 1);
+		rareIcon.spriteName = array[partnerData._partner.rank];
+		spriteSign.gameObject.SetActive(partnerData._partner.scienceAttribute == 1);
 		// Ranks 4 and 5 show a single marker; ranks 0 to 3 light that many of the three pips, so
 		// rank 2 lights pips 0 and 1.
-		if (ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.growthRank == 4)
+		if (partnerData._partner.growthRank == 4)
 		{
 			for (int i = 0; i < 3; i++)
 			{
@@ -80,7 +80,7 @@ public partial class PanelPartnerDetail : MonoBehaviour
 			rein5.SetActive(value: false);
 			awakeEffectGO.SetActive(!Main.IsAwakeEffectOff());
 		}
-		else if (ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.growthRank == 5)
+		else if (partnerData._partner.growthRank == 5)
 		{
 			for (int j = 0; j < 3; j++)
 			{
@@ -90,11 +90,11 @@ public partial class PanelPartnerDetail : MonoBehaviour
 			rein5.SetActive(value: true);
 			awakeEffectGO.SetActive(!Main.IsAwakeEffectOff());
 		}
-		else if (ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.growthRank >= 0 && ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.growthRank <= 3)
+		else if (partnerData._partner.growthRank >= 0 && partnerData._partner.growthRank <= 3)
 		{
 			for (int k = 0; k < 3; k++)
 			{
-				if (k < ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner.growthRank)
+				if (k < partnerData._partner.growthRank)
 				{
 					reinnum[k].SetActive(value: true);
 				}
@@ -118,11 +118,11 @@ public partial class PanelPartnerDetail : MonoBehaviour
 			else
 			{
 				// For example, curExp 30 and maxExp 120 give 0.25.
-				expSlider.sliderValue = (float)ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.curExp / (float)ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.maxExp;
-				expLabel.text = ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.curExp + "/" + ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ.maxExp;
+				expSlider.sliderValue = (float)partnerData.curExp / (float)partnerData.maxExp;
+				expLabel.text = partnerData.curExp + "/" + partnerData.maxExp;
 			}
 		}
-		panelSkillInfo.SetSkillInfo(ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ._partner);
+		panelSkillInfo.SetSkillInfo(partnerData._partner);
 		panelStrengthInfo.InitializeAttributes();
 		_FakeData.Partner.OnAddToFormEvent += UpdatePartnerDetailUI;
 		_FakeData.Partner.OnRemoveFromFormEvent += UpdatePartnerDetailUI;
@@ -140,7 +140,7 @@ public partial class PanelPartnerDetail : MonoBehaviour
 		buttonListDisplaySkill.enabled = true;
 	}
 	// The owned partner shown; a table record (the card book's) is kept as it is handed in.
-	private UserPartnerData ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ;
+	private UserPartnerData partnerData;
 	public PartnerCSVInfo partnerCSV;
 
 	public void SetData(PartnerInfo data) { SetData(data.uid); }
@@ -162,7 +162,7 @@ public partial class PanelPartnerDetail : MonoBehaviour
 	// for the last one's changes.
 	private void InitializeDisplay()
 	{
-		ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ = null;
+		partnerData = null;
 		PanelSSCard.SetActive(false);
 		_FakeData.Partner.OnAddToFormEvent -= UpdatePartnerDetailUI;
 		_FakeData.Partner.OnRemoveFromFormEvent -= UpdatePartnerDetailUI;
@@ -173,7 +173,7 @@ public partial class PanelPartnerDetail : MonoBehaviour
 	// The partner's strength, intelligence and army, with their stones' bonus.
 	private void UpdateAttributeText()
 	{
-		info = new CMD_QueryCardPackInfo(ʍʋʍʍʍʊʌʋʌʋʌʍʊʍʊʊʊʍʋʌʋʊʋ);
+		info = new CMD_QueryCardPackInfo(partnerData);
 		initStrengthInfoView();
 	}
 

@@ -17,9 +17,9 @@ public class PanelPopupMessage : MonoBehaviour
 		public static implicit operator OnClickCallback(OkCallback ok) { return ok.callback; }
 	}
 
-	public class ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ : OkCallback
+	public class ConfirmCallback : OkCallback
 	{
-		public ʋʍʌʊʋʊʍʊʊʍʌʋʊʋʍʋʋʍʋʌʋʊʋ(OnClickCallback callback) : base(callback) { }
+		public ConfirmCallback(OnClickCallback callback) : base(callback) { }
 	}
 
 	public UILabel messageLabel;

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public partial class PlayerPrefManipulator
 {
-    Dictionary<uint, PrefTuple> ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ = new Dictionary<uint, PrefTuple>();
+    Dictionary<uint, PrefTuple> tuplesByLabel = new Dictionary<uint, PrefTuple>();
 
     /// <summary>
     /// Reads the first layout into the shared table. All three loaders fill the same table, so
@@ -62,13 +62,13 @@ public partial class PlayerPrefManipulator
             fileProcessorIterator.ReadRemainder("MSG_GUILD_PAGE_LEVEL_UP_NEXT_SRC_REMAIN", out prefTuple.m_maluss);
 
             // Duplicate numbers are only logged, and the earlier record stays in the table.
-            if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(prefTuple.m_slot_replacement_label))
+            if (tuplesByLabel.ContainsKey(prefTuple.m_slot_replacement_label))
             {
                 Logger.LogMessage("MSG_GUILD_TARGET_LIST_DIALOG_LEVEL_HEADER" + prefTuple.m_slot_replacement_label.ToString());
             }
             else
             {
-                ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.Add(prefTuple.m_slot_replacement_label, prefTuple);
+                tuplesByLabel.Add(prefTuple.m_slot_replacement_label, prefTuple);
             }
 
             // The loop has no break, so it relies on this call to move the iterator forward.
@@ -122,13 +122,13 @@ public partial class PlayerPrefManipulator
             fileProcessorIterator.AcquireToken("HK", out prefTuple.m_hypothesizes);
             fileProcessorIterator.OverridePlusReference("/RTOCardMainMenu/", out prefTuple.m_maluss);
 
-            if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(prefTuple.m_slot_replacement_label))
+            if (tuplesByLabel.ContainsKey(prefTuple.m_slot_replacement_label))
             {
                 Logger.LogWarning("MSG_CARD_LIST_REWARD_WARNING_PART_1" + prefTuple.m_slot_replacement_label.ToString());
             }
             else
             {
-                ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.Add(prefTuple.m_slot_replacement_label, prefTuple);
+                tuplesByLabel.Add(prefTuple.m_slot_replacement_label, prefTuple);
             }
 
             // The loop relies on this call to advance, just as the first layout does.
@@ -141,9 +141,9 @@ public partial class PlayerPrefManipulator
     /// </summary>
     public PrefTuple LocatePlayerPrefEntityFromDic(uint p_id)
     {
-        if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(p_id))
+        if (tuplesByLabel.ContainsKey(p_id))
         {
-            return ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ[p_id];
+            return tuplesByLabel[p_id];
         }
 
         return null;
@@ -154,9 +154,9 @@ public partial class PlayerPrefManipulator
     /// </summary>
     public PrefTuple LocatePlayerPrefEntityFromDic2(uint p_id)
     {
-        if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(p_id))
+        if (tuplesByLabel.ContainsKey(p_id))
         {
-            return ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ[p_id];
+            return tuplesByLabel[p_id];
         }
 
         return null;
@@ -205,13 +205,13 @@ public partial class PlayerPrefManipulator
             fileProcessorIterator.CompareToString("MSG_SEARCH_PLAYER_REPLY", out prefTuple.m_hypothesizes);
             fileProcessorIterator.AcquireValue("MainMenuRoot", out prefTuple.m_maluss);
 
-            if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(prefTuple.m_slot_replacement_label))
+            if (tuplesByLabel.ContainsKey(prefTuple.m_slot_replacement_label))
             {
                 Logger.LogError("MSG_REGISTER_MESSAGE_5" + prefTuple.m_slot_replacement_label.ToString());
             }
             else
             {
-                ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.Add(prefTuple.m_slot_replacement_label, prefTuple);
+                tuplesByLabel.Add(prefTuple.m_slot_replacement_label, prefTuple);
             }
 
             // The loop relies on this call to advance, just as the other layouts do.

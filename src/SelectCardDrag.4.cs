@@ -324,9 +324,9 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 						Main.gUIManager.PanelCardList.preUIPanel = Main.gUIManager.currentUIPanel;
 						Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
 						if(isCanDel){
-							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, cardId, Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)5, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFYBREAKTHROUGH,type,itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
+							Main.gUIManager.PanelCardList.SetupCardList(true, cardId, Main.gUIManager.panelIntensifyBreakThrough.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)5, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFYBREAKTHROUGH,type,itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
 						}else{
-							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, cardId, 1u, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, type, itemtype,ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
+                            Main.gUIManager.PanelCardList.SetupCardList(false, cardId, 1u, (uint)CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.STORAGE, type, itemtype, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, partnerID);
 						}
 						// Refreshes with the same type value that was passed to the list call.
 						Main.gUIManager.PanelCardList.RefreshMenu((int)type);

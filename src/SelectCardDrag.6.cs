@@ -78,7 +78,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         }
                         else
                         {
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, mainCardId, 1u, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.ENCHANT, highlightType, itemFilter, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, referenceId);
+                            Main.gUIManager.PanelCardList.SetupCardList(false, mainCardId, 1u, (uint)CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.ENCHANT, highlightType, itemFilter, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, referenceId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)highlightType);
                         if (!Main.gPlayer.tutorialDone)

@@ -112,19 +112,19 @@ public partial class SelectCardDrag : MonoBehaviour
                         }
                         else if (Main.gUIManager.panelIntensity.mainCard.ItemInfo != null)
                         {
-                            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ item = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(Main.gUIManager.panelIntensity.mainCard.ItemInfo.ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ);
+                            ItemRow item = Main.gGlobal.itemRows.Get(Main.gUIManager.panelIntensity.mainCard.ItemInfo.ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ);
                             // Item type values map to list types here: 1 or 7 gives ITEM_DEF, 4
                             // gives ITEM_NONE, 8 gives ITEM_TREASURE, and anything else falls back
                             // to ENCHANT.
-                            if (item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 1 || item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 7)
+                            if (item.kind == 1 || item.kind == 7)
                             {
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_DEF;
                             }
-                            else if(item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 4)
+                            else if(item.kind == 4)
                             {
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_NONE;
                             }
-                            else if (item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 8)
+                            else if (item.kind == 8)
                             {
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_TREASURE;
                             }
@@ -143,12 +143,12 @@ public partial class SelectCardDrag : MonoBehaviour
                         if (partner)
                         {
                             // Up to four materials, as many as a plain enhance asks for.
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 4, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.SetupCardList(true, defOwnerDbId, Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)4, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
                         else
                         {
 
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.SetupCardList(false, defOwnerDbId, 0, (uint)CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
 
@@ -187,7 +187,7 @@ public partial class SelectCardDrag : MonoBehaviour
                         }
                         else
                         {
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 0, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.SetupCardList(false, defOwnerDbId, 0, (uint)CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.COMMISSION, showType2, scType2, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.TOURNAMENT, defPartnerDbId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType2);
 
@@ -276,16 +276,16 @@ public partial class SelectCardDrag : MonoBehaviour
                         }
                         else if (Main.gUIManager.panelIntensity.mainCard.ItemInfo != null)
                         {
-                            ʋʍʋʍʍʊʍʋʊʍʋʋʊʌʊʊʊʋʋʌʍʋʋ item = Main.gGlobal.ʊʍʊʊʋʊʊʋʍʋʌʋʋʍʍʌʊʍʍʊʍʊʋ.ʊʊʋʊʊʋʍʍʊʋʋʋʌʋʌʍʋʌʍʋʍʋʌ(Main.gUIManager.panelIntensity.mainCard.ItemInfo.ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ);
-                            if (item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 1 || item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 4)
+                            ItemRow item = Main.gGlobal.itemRows.Get(Main.gUIManager.panelIntensity.mainCard.ItemInfo.ʋʊʊʌʋʍʋʌʍʌʋʍʌʊʊʍʋʊʍʍʋʊʍ);
+                            if (item.kind == 1 || item.kind == 4)
                             {
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ITEM_REST;
                             }
-                            else if(item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 0)
+                            else if(item.kind == 0)
                             {
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ENCHANT;
                             }
-                            else if (item.ʋʊʋʊʊʍʌʌʊʋʌʌʊʍʋʊʌʍʊʋʋʍʊ == 4)
+                            else if (item.kind == 4)
                             {
                                 scType = ʋʍʍʍʊʍʍʊʋʍʋʊʌʊʍʍʋʌʋʍʌʊʍ.ENCHANT;
                             }
@@ -301,11 +301,11 @@ public partial class SelectCardDrag : MonoBehaviour
                         Main.gUIManager.SwitchPanel(Main.gUIManager.PanelCardGO);
                         if(partner && Main.gUIManager.panelIntensity.mainCard.partnerInfo != null)
                         {
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, defOwnerDbId, Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.SetupCardList(true, defOwnerDbId, Main.gUIManager.panelIntensity.mainCard.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)3, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
                         else
                         {
-                            Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, defOwnerDbId, 1, CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
+                            Main.gUIManager.PanelCardList.SetupCardList(false, defOwnerDbId, 1, (uint)CardLimits.MaxSelectCount, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, scType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, defPartnerDbId);
                         }
                         Main.gUIManager.PanelCardList.RefreshMenu((int)showType);
                         

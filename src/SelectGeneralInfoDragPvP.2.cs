@@ -109,16 +109,16 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 						if ((UnityEngine.Object)infos[i].cardPosition != (UnityEngine.Object)null && infos[i].cardPosition.partnerInfo != null)
 						{
 							uint partnerCardId = infos[i].cardPosition.partnerInfo.uid;
-							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.DEPUTY, partnerCardId);
+							Main.gUIManager.PanelCardList.SetupCardList(false, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.DEPUTY, partnerCardId);
 						}
 						else
 						{
-							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 0u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 0u);
+							Main.gUIManager.PanelCardList.SetupCardList(false, 0u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 0u);
 						}
 					}
 					else
 					{
-						Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 0u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 1u);
+						Main.gUIManager.PanelCardList.SetupCardList(true, 0u, 1u, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 1u);
 					}
 					// Only the position slot uses character sorting; every other slot uses item
 					// sorting.
@@ -148,12 +148,12 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 			}
 		}
 		// Runs whether or not any slot was hit.
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 548f;
+		holdTimer = 548f;
 	}
 
 	private void HandleDrag(Vector2 delta)
 	{
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1961f;
+		holdTimer = 1961f;
 	}
 
 	/// <summary>
@@ -244,7 +244,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 						if ((UnityEngine.Object)infos[i].cardPosition != (UnityEngine.Object)null && infos[i].cardPosition.partnerInfo != null)
 						{
 							uint partnerCardId = infos[i].cardPosition.partnerInfo.uid;
-							Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.PVP, partnerCardId);
+							Main.gUIManager.PanelCardList.SetupCardList(true, 1u, infos[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.INTENSIFY, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.PVP, partnerCardId);
 						}
 						else
 						{
@@ -253,7 +253,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 					}
 					else
 					{
-						Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(false, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 0u);
+						Main.gUIManager.PanelCardList.SetupCardList(false, 0u, 1u, 0, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, showType, itemType, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.POSITION, 0u);
 					}
 					if ((UnityEngine.Object)card == (UnityEngine.Object)infos[i].cardPosition)
 					{
@@ -279,7 +279,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				break;
 			}
 		}
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 653f;
+		holdTimer = 653f;
 	}
 
 	/// <summary>
@@ -355,11 +355,11 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 		}
 		if (isPressed)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1038f;
+			holdTimer = 1038f;
 		}
 		else
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 149f;
+			holdTimer = 149f;
 		}
 	}
 
@@ -369,12 +369,12 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	/// </summary>
 	private void UpdateLongPress()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1378f)
+		if (holdTimer > 1378f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 562f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 562f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 886f;
+				holdTimer = 886f;
 				OneGeneralInfo[] infos = ((Component)grid).gameObject.GetComponentsInChildren<OneGeneralInfo>();
 				for (int i = 0; i < infos.Length; i++)
 				{

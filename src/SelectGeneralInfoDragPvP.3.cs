@@ -24,13 +24,13 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 		// Sets the shared field that gates the timed checks. 1262 is above the entry thresholds of
 		// onClickTreasure (874), checkCardTip (1108) and checkTreasureTip (1122), but below
 		// checkItemTip's (1675).
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1262f;
+		holdTimer = 1262f;
 	}
 	
 	void OnDragItem(Vector2 nDelta)
 	{
 		// 1050 is above onClickTreasure's threshold (874) only.
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1050f;
+		holdTimer = 1050f;
 	}
 	
 	void OnDragEnd()
@@ -201,7 +201,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 		}
 		
 		// 1715 is above all four timed-check thresholds.
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1715f;
+		holdTimer = 1715f;
 	}
 	
 	/// <summary>
@@ -211,12 +211,12 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	/// </summary>
 	void onClickTreasure()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 874f)
+		if (holdTimer > 874f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 664f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 664f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1989f;
+				holdTimer = 1989f;
 				OneGeneralInfo[] generalList = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
 				for (int i = 0; i < generalList.Length; i++) 
 				{
@@ -279,12 +279,12 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	/// </summary>
 	void checkTreasureTip()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1122f)
+		if (holdTimer > 1122f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1642f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 1642f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1057f;
+				holdTimer = 1057f;
 				OneGeneralInfo[] generalList = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
 				for (int i = 1; i < generalList.Length; i++) 
 				{
@@ -345,12 +345,12 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	/// </summary>
 	void checkCardTip()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1108f)
+		if (holdTimer > 1108f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1271f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 1271f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 75f;
+				holdTimer = 75f;
 				OneGeneralInfo[] generalList = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
 				for (int i = 1; i < generalList.Length; i++) 
 				{
@@ -413,12 +413,12 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	/// </summary>
 	void checkItemTip()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1675f)
+		if (holdTimer > 1675f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 166f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 166f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 227f;
+				holdTimer = 227f;
 				OneGeneralInfo[] generalList = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
 				for (int i = 0; i < generalList.Length; i++) 
 				{

@@ -10,7 +10,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	Vector2 lastTouchPos;
 	public CardSortOption SortCardOptionChar, SortCardOptionItem;
 	public CardSortType SortTypeChar, SortTypeItem;
-	float ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ;
+	float holdTimer;
 
 	// NGUI's events: a press starts or ends a swipe, a drag resets the hold, a tap opens the card
 	// list for the slot under it; each frame a hold may show its tip.
@@ -116,7 +116,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 							if (componentsInChildren[i].cardPosition.partnerInfo != null)
 							{
 								uint partnerId = componentsInChildren[i].cardPosition.partnerInfo.uid;
-								Main.gUIManager.PanelCardList.ʊʊʍʍʍʌʋʌʊʍʋʋʌʍʌʌʌʍʍʌʋʊʊ(true, 1u, componentsInChildren[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, 1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, partnerId);
+                                Main.gUIManager.PanelCardList.SetupCardList(true, 1u, componentsInChildren[i].cardPosition.partnerInfo.ʋʍʋʋʊʍʌʌʍʊʌʊʋʊʊʍʌʊʋʍʌʊʍ, (uint)1, ʍʊʌʌʋʍʋʊʌʍʍʌʌʋʌʍʍʋʊʊʍʋʌ.FORMATION, uIMedium, uIItem, ʊʋʊʌʊʊʊʊʍʌʌʋʋʋʌʋʊʌʍʊʋʌʋ.NORMAL, partnerId);
 							}
 							else
 							{
@@ -159,13 +159,13 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 				}
 			}
 		}
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 979f;
+		holdTimer = 979f;
 	}
 
 	private void ResetHoldTimerOnDrag(Vector2 delta)
 	{
 		// Any drag restarts the hold wait, so dragging never counts as a hold.
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1454f;
+		holdTimer = 1454f;
 	}
 
 	private void EmptyHandler()
@@ -178,14 +178,14 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	/// </summary>
 	private void UpdateHoldPreview()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1079f)
+		if (holdTimer > 1079f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1769f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 1769f)
 			{
 				// The field is set below the start value, so the preview fires once per hold until
 				// a press or drag sets it again.
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 430f;
+				holdTimer = 430f;
 				OneGeneralInfo[] componentsInChildren = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
 				for (int i = 0; i < componentsInChildren.Length; i++)
 				{
@@ -241,7 +241,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 
 	private void ResetHoldTimerOnSecondDrag(Vector2 delta)
 	{
-		ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 834f;
+		holdTimer = 834f;
 	}
 
 	private void FinishSpringAndRefresh()
@@ -321,11 +321,11 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 		// The hold field is updated only when the release is not cut off by an early return above.
 		if (pressed)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1221f;
+			holdTimer = 1221f;
 		}
 		else
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1035f;
+			holdTimer = 1035f;
 		}
 	}
 
@@ -335,12 +335,12 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 	/// </summary>
 	private void UpdateHoldDetail()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 675f)
+		if (holdTimer > 675f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1282f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 1282f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 604f;
+				holdTimer = 604f;
 				OneGeneralInfo[] componentsInChildren = grid.gameObject.GetComponentsInChildren<OneGeneralInfo>();
 				for (int i = 0; i < componentsInChildren.Length; i++)
 				{
@@ -455,11 +455,11 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 		}
 		if (pressed)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1689f;
+			holdTimer = 1689f;
 		}
 		else
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1334f;
+			holdTimer = 1334f;
 		}
 	}
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 public partial class SingleCard : MonoBehaviour
 {
     // What the tile shows: an enemy, a partner (owned, or its table record) or an item.
-    public ʌʊʊʌʋʌʍʋʌʍʋʊʌʊʋʌʋʊʊʍʋʍʍ conEnemyCharCSVInfo, enemyCharCSVInfo;
+    public EnemyCardRecord conEnemyCharCSVInfo, enemyCharCSVInfo;
     public PartnerInfo partnerInfo;
     public PartnerCSVInfo partnerCSVInfo;
     public global::OwnedItem ItemInfo;
@@ -164,7 +164,7 @@ public partial class SingleCard : MonoBehaviour
     /// Fills the card from enemy data. A null argument returns at once and leaves every field and
     /// widget as it was.
     /// </summary>
-    public void SetEnemyCharInfo(ʌʊʊʌʋʌʍʋʌʍʋʊʌʊʋʌʋʊʊʍʋʍʍ enemyInfo)
+    public void SetEnemyCharInfo(EnemyCardRecord enemyInfo)
     {
         if (enemyInfo == null)
             return;

@@ -4,7 +4,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 public partial class Test2 {
-    public Dictionary<uint, _Test2> ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ = new Dictionary<uint, _Test2>();
+    public Dictionary<uint, _Test2> rows = new Dictionary<uint, _Test2>();
 
 
     /// <summary>
@@ -52,13 +52,13 @@ public partial class Test2 {
             _pdArea.ReadItem("OnSubmit", out _test2._CurronBattleDate);
             // The id is checked before Add so a repeat is reported and the stored record is never
             // replaced.
-            if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(_test2.id))
+            if (rows.ContainsKey(_test2.id))
             {
                 Logger.Error("WaitAnimationEnd" + _test2.id.ToString());
             }
             else
             {
-                ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.Add(_test2.id, _test2);
+                rows.Add(_test2.id, _test2);
             }
             // This is called after both branches, so a duplicate row is stepped past like any
             // other.
@@ -102,7 +102,7 @@ public partial class Test2 {
             _pdArea.ReadColumn("Too many vertices on one panel: ", out _test2.DLC_NotDownload);
             _pdArea.ReadItem("button_B", out _test2._transform);
             _pdArea.ReadColumn("attri_type", out _test2._CurronBattleDate);
-            if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(_test2.id))
+            if (rows.ContainsKey(_test2.id))
             {
                 // Duplicates from this source are logged at Debug level, where the other loaders
                 // use Error or Warning.
@@ -110,7 +110,7 @@ public partial class Test2 {
             }
             else
             {
-                ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.Add(_test2.id, _test2);
+                rows.Add(_test2.id, _test2);
             }
             _pdArea.MoveNextRow();
         }
@@ -152,13 +152,13 @@ public partial class Test2 {
             _pdArea.ReadColumn("OnSelect", out _test2.DLC_NotDownload);
             _pdArea.ReadItem("[-]", out _test2._transform);
             _pdArea.ReadColumn("MSG_TOURNAMENT_MAIN_MATCH_AREA_NUM_", out _test2._CurronBattleDate);
-            if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(_test2.id))
+            if (rows.ContainsKey(_test2.id))
             {
                 Logger.Error("MSG_ATTR_INT" + _test2.id.ToString());
             }
             else
             {
-                ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.Add(_test2.id, _test2);
+                rows.Add(_test2.id, _test2);
             }
             _pdArea.AdvanceRow();
         }
@@ -200,13 +200,13 @@ public partial class Test2 {
             _pdArea.GetField("MSG_MARKET_PAGE_GENERAL_TAG_HEADER", out _test2.DLC_NotDownload);
             _pdArea.GetEntry("MSG_GUILD_ACTION_ERROR_1", out _test2._transform);
             _pdArea.ReadColumn(".png", out _test2._CurronBattleDate);
-            if (ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.ContainsKey(_test2.id))
+            if (rows.ContainsKey(_test2.id))
             {
                 Logger.Warning("MSG_ACTION_ERROR_8" + _test2.id.ToString());
             }
             else
             {
-                ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ.Add(_test2.id, _test2);
+                rows.Add(_test2.id, _test2);
             }
             _pdArea.StepForward();
         }

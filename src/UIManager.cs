@@ -204,9 +204,9 @@ public partial class UIManager
     public PanelCommission ʊʍʊʍʋʌʍʊʊʊʍʌʍʊʌʌʌʋʋʍʌʍʌ;
     public GameObject commissionPanel { get { return panelCommissionGO; } }
     public GameObject onlinePanel_Commission { get { return panelCommissionGO; } }
-    public GameObject ʍʍʊʊʊʍʊʌʊʌʋʋʍʊʋʍʋʍʌʊʊʋʋ;
-    public PanelPopupCommissionAnim ʊʊʍʊʋʊʌʊʍʋʌʊʌʍʊʍʋʊʍʍʍʊʍ;
-    public GameObject ʋʋʌʌʋʋʋʍʌʊʊʌʍʌʋʌʊʊʌʋʋʌʌ { get { return panelCommissionGO.transform.parent.gameObject; } }
+    public GameObject PopupCommissionPrefab;
+    public PanelPopupCommissionAnim commissionPopupAnim;
+    public GameObject panelsRoot { get { return panelCommissionGO.transform.parent.gameObject; } }
     public UIManager curPage { get { return this; } }
     public UIManager missionMenu { get { return this; } }
     // The guild panel under the names that the member updates use.

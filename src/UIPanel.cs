@@ -9,7 +9,7 @@ public partial class UIPanel : MonoBehaviour
     public Vector4 clipRange;
 
     // Marks every widget under the panel to be drawn again.
-    public void ʍʊʍʌʍʍʍʍʋʌʍʍʌʍʋʊʊʊʍʍʋʍʋ()
+    public void Refresh()
     {
         foreach (UIWidget widget in GetComponentsInChildren<UIWidget>(true))
         {
@@ -22,7 +22,7 @@ public partial class UIPanel : MonoBehaviour
         if (ʋʊʋʊʊʋʊʋʍʊʌʍʌʌʋʍʋʋʌʌʊʍʍ && ʊʊʌʍʍʊʍʋʊʌʍʌʋʊʋʊʍʍʍʋʍʋʊ !=
             null && !ʊʊʌʍʍʊʍʋʊʌʍʌʋʊʋʊʍʍʍʋʍʋʊ.activeSelf)
         {
-            ʍʊʍʌʍʍʍʍʋʌʍʍʌʍʋʊʊʊʍʍʋʍʋ();
+            Refresh();
             // Flag stays set, so later calls rerun this while the object remains hidden.
             ʋʊʋʊʊʋʊʋʍʊʌʍʌʌʋʍʋʋʌʌʊʍʍ = true;
         }

@@ -9,12 +9,12 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 	/// </summary>
 	private void UpdatePassiveDescription()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1286f)
+		if (holdTimer > 1286f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1324f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 1324f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 871f;
+				holdTimer = 871f;
 				// Nothing is shown unless the main card, its partnerInfo and evolveParpetualInfoID
 				// are all set, even for the passive description.
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.evolveParpetualInfoID != null)
@@ -74,11 +74,11 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 	{
 		if (initialize)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 576f;
+			holdTimer = 576f;
 		}
 		else
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1415f;
+			holdTimer = 1415f;
 		}
 	}
 
@@ -88,12 +88,12 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 	/// </summary>
 	private void UpdatePassiveDescriptionLoading()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1199f)
+		if (holdTimer > 1199f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1265f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 1265f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 344f;
+				holdTimer = 344f;
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.evolveParpetualInfoID != null)
 				{
 					Main.gUIManager.loadingIndicator.SetActive(true);
@@ -174,12 +174,12 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 
 	private void UpdateEvolveDescription()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 359f)
+		if (holdTimer > 359f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 143f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 143f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 359f;
+				holdTimer = 359f;
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.evolveParpetualInfoID != null)
 				{
 					Main.gUIManager.loadingIndicator.SetActive(false);
@@ -203,12 +203,12 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 	/// </summary>
 	private void UpdateEvolveDescriptionInit()
 	{
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 511f)
+		if (holdTimer > 511f)
 		{
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1586f)
+			holdTimer += Time.deltaTime;
+			if (holdTimer > 1586f)
 			{
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 511f;
+				holdTimer = 511f;
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.evolveParpetualInfoID != null)
 				{
 					Main.gUIManager.loadingIndicator.SetActive(false);

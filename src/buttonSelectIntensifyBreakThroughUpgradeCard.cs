@@ -3,7 +3,7 @@ using UnityEngine;
 public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviour {
 
 	// The hold timer that OnPress and OnHover set and the Update*Detail methods count.
-	float ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ;
+	float holdTimer;
 
 	// An empty list's message box closes back to the screen that opened the list.
 	private void OnNotEnoughMoneyClosed() { OnClickCancel(); }
@@ -39,10 +39,10 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 		// Frame time is added only while the field is above 1986. Resetting it to 398 drops it
 		// below that gate, so the panel opens once and counting stops until a handler raises the
 		// field again.
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1986) {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += UnityEngine.Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1301f) {
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 398f;
+		if (holdTimer > 1986) {
+			holdTimer += UnityEngine.Time.deltaTime;
+			if (holdTimer > 1301f) {
+				holdTimer = 398f;
 				// Each link in the chain is checked before any of its members are read.
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.cardData != null) {
 					// Clearing the waiting object lets the click handlers accept input again.
@@ -81,17 +81,17 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 	/// </summary>
 	private void OnPress(bool state) {
 		if (state == true) {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 764f;
+			holdTimer = 764f;
 		} else {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 406f;
+			holdTimer = 406f;
 		}
 	}
 	
 	private void OnHover(bool state) {
 		if (state == true) {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 297f;
+			holdTimer = 297f;
 		} else {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 724f;
+			holdTimer = 724f;
 		}
 	}
 
@@ -120,10 +120,10 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 	private void UpdatePartnerDetail() {
 		// The gate is 759 and the trigger is 1214. For example, from 1000 it takes about 214
 		// seconds of frame time to fire. Resetting to 71 stops the counting.
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 759f) {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += UnityEngine.Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 1214f) {
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 71f;
+		if (holdTimer > 759f) {
+			holdTimer += UnityEngine.Time.deltaTime;
+			if (holdTimer > 1214f) {
+				holdTimer = 71f;
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.cardData != null) {
 					// Clearing the waiting object lets the click handlers accept input again.
 					Main.gUIManager.waitingObject.SetActive(false);
@@ -141,9 +141,9 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 	
 	private void OnPressPartner(bool state) {
 		if (state == true) {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1996f;
+			holdTimer = 1996f;
 		} else {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 142f;
+			holdTimer = 142f;
 		}
 	}
 	
@@ -153,9 +153,9 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 	
 	private void OnHoverPartner(bool state) {
 		if (state == true) {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1393f;
+			holdTimer = 1393f;
 		} else {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 1303f;
+			holdTimer = 1303f;
 		}
 	}
 
@@ -185,19 +185,19 @@ public partial class buttonSelectIntensifyBreakThroughUpgradeCard : MonoBehaviou
 
 	private void OnPressReturn(bool state) {
 		if (state == true) {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 921f;
+			holdTimer = 921f;
 		} else {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 59f;
+			holdTimer = 59f;
 		}
 	}
 	
 	private void UpdateItemDetail() {
 		// The gate is 860 and the trigger is 810, so any counted value is already past the
 		// trigger. Resetting to 336 stops further counting.
-		if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 860f) {
-			ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ += UnityEngine.Time.deltaTime;
-			if (ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ > 810f) {
-				ʋʌʋʌʍʋʍʊʋʊʍʌʋʊʊʋʌʍʋʋʍʌʋ = 336f;
+		if (holdTimer > 860f) {
+			holdTimer += UnityEngine.Time.deltaTime;
+			if (holdTimer > 810f) {
+				holdTimer = 336f;
 				if (Main.gUIManager.intensifyPanel.mainCard != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null && Main.gUIManager.intensifyPanel.mainCard.partnerInfo.cardData != null) {
 					Main.gUIManager.waitingObject.SetActive(false);
 					if (Main.gUIManager.intensifyPanel.mainCard.partnerInfo != null) {

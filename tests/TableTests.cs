@@ -26,7 +26,7 @@ public class TableTests
 		{ "CSVToItemList", (g, id) => Get(g.controlStrings.ControlIDRelatedStrings, id, r => r.Name) },
 		{ "BaseCsv", (g, id) => g.baseCsv.GetItem(id)?.skill_second_list },
 		{ "ItemInfoLocalizationFile", (g, id) => g.itemInfoLocalization._LocalizationInfoCollection.ContainsKey("spriteName " + id) ? "spriteName " + id : null },
-		{ "Test2", (g, id) => Get(g.test2.ʋʋʋʌʊʊʊʋʋʊʋʊʍʍʊʊʊʌʌʌʊʊʍ, id, r => r.RightBtnAction) },
+		{ "Test2", (g, id) => Get(g.test2.rows, id, r => r.RightBtnAction) },
 		{ "PlayerPrefManipulator", (g, id) => g.prefTuples.LocatePlayerPrefEntityFromDic(id)?.m_magnitude_replacement_label },
 		{ "T_TestCache_New", (g, id) => g.testCache.GetText(id)?.msgTitleBar },
 		{ "WordDirectory", (g, id) => g.wordDirectory.GetInfo(id)?.Value },

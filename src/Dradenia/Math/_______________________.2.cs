@@ -105,7 +105,7 @@ namespace Dradenia.Math
 					// logged and outlen reports only the bytes already written.
 					if (encode_position == 0)		// error
 					{
-						Logger.ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ("MSG_GUILD_PAGE_DISMISS_DISMISS_WARNING_HEADER" + inputBuffer[inputBufferIdx] + "OnScroll");
+						Logger.LogError("MSG_GUILD_PAGE_DISMISS_DISMISS_WARNING_HEADER" + inputBuffer[inputBufferIdx] + "OnScroll");
 
 						outlen = outputPosition;
 						return false;

@@ -233,7 +233,7 @@ namespace Dradenia.Math
 					// decoded so far.
 					if (node == 0)
 					{
-						Logger.ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string.Concat(new object[]
+						Logger.LogError(string.Concat(new object[]
 						{
 							"MSG_GUILD_PAGE_MAIN_PAGE_NAME_HEADER",
 							data[bytePos],

@@ -180,7 +180,7 @@ namespace Dradenia.Network
             // the key check and both trailing reads are not run.
             if (this.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == 0)
             {
-                Logger.ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ("MSG_NOT_ENOUGH_ITEM_COUNT");
+                Logger.LogError("MSG_NOT_ENOUGH_ITEM_COUNT");
                 return;
             }
             // The key is read in place, by ref, before the check below, which relies on the fresh
@@ -194,7 +194,7 @@ namespace Dradenia.Network
                 args[0] = this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ;
                 args[4] = "CLReward_RewardType";
                 args[0] = this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ;
-                Logger.ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ(string.Concat(args));
+                Logger.LogError(string.Concat(args));
                 // The lookup result is compared by reference below, so an entry that is this very
                 // object counts as already registered.
                 ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ existing = ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʌʋʌʊʋʌʌʌʋʍʋʍʋʌʍʍʍʊʌʋʋʋʊ().ʍʋʍʊʋʋʋʋʍʌʊʌʋʌʊʋʋʊʊʋʋʊʌ(this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);

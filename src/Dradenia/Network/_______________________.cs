@@ -172,7 +172,7 @@ namespace Dradenia.Network
 
                 default:
                     result = null;
-                    Logger.ʋʍʋʍʍʋʊʍʍʋʊʋʋʍʌʍʍʋʍʍʊʋʌ("MSG_GUILDWAR_MAINPOPUP_TOWN_FIGHT_GLUE" + messageId + "(+");
+                    Logger.LogError("MSG_GUILDWAR_MAINPOPUP_TOWN_FIGHT_GLUE" + messageId + "(+");
                     break;
             }
             return result;

@@ -1,6 +1,6 @@
 // An enemy card's record, under the names that SingleCard's Update reads and the hidden names
 // that SetEnemyCharInfo reads.
-public class ʌʊʊʌʋʌʍʋʌʍʋʊʌʊʋʌʋʊʊʍʋʍʍ
+public class EnemyCardRecord
 {
 	public string imageName = "", name = "";
 	public uint rarity, reinCount, skillId1, skillId2, skillId3;
