@@ -316,7 +316,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 			isSpring = true;
 			SpringPanel obj = SpringPanel.Begin(grid.gameObject, springPos, 526f);
 			SpringPanel springPanel = obj;
-			springPanel.onFinished += new SpringPanel.ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ(FinishSpringAndRefresh);
+			springPanel.onFinished += new SpringPanel.OnFinished(FinishSpringAndRefresh);
 		}
 		// The hold field is updated only when the release is not cut off by an early return above.
 		if (pressed)
@@ -451,7 +451,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 			isSpring = false;
 			SpringPanel obj = SpringPanel.Begin(grid.gameObject, springPos, 1309f);
 			SpringPanel springPanel = obj;
-			springPanel.onFinished += new SpringPanel.ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ(FinishSpringAndRefresh);
+			springPanel.onFinished += new SpringPanel.OnFinished(FinishSpringAndRefresh);
 		}
 		if (pressed)
 		{

@@ -69,7 +69,7 @@ public partial class SingleCard : MonoBehaviour
 
     public void SetSelected(bool selected, bool notify)
     {
-        checkBox.ʋʌʋʍʋʌʊʌʌʌʋʋʍʊʋʌʋʌʊʍʋʌʋ(selected, notify);
+        checkBox.Set(selected, notify);
     }
 
     public void SetLocked(bool locked)
@@ -268,7 +268,7 @@ public partial class SingleCard : MonoBehaviour
 
     public void ResetCheckBox()
     {
-        checkBox.ʊʌʍʍʌʊʍʍʌʋʊʊʍʊʌʊʍʍʋʋʋʌʊ(true, false);
+        checkBox.Set(true, false);
     }
 
     /// <summary>
@@ -424,7 +424,7 @@ public partial class SingleCard : MonoBehaviour
             if (checkBoxGO.activeSelf)
             {
                 // Flips the current check state, and notify is forwarded with it.
-                checkBox.ʋʌʋʍʋʌʊʌʌʌʋʋʍʊʋʌʋʌʊʍʋʌʋ(!checkBox.isChecked, notify);
+                checkBox.Set(!checkBox.isChecked, notify);
             }
         }
         else

@@ -43,8 +43,8 @@ public class UICheckbox : MonoBehaviour
 		isChecked = !state;
 	}
 
-	// Sets the state, telling onStateChange only when notify is set (two names for one call).
-	public void ʋʌʋʍʋʌʊʌʌʌʋʋʍʊʋʌʋʌʊʍʋʌʋ(bool value, bool notify)
+	// Sets the state, telling onStateChange only when notify is set.
+	public void Set(bool value, bool notify)
 	{
 		OnStateChange change = onStateChange;
 		if (!notify)
@@ -53,11 +53,6 @@ public class UICheckbox : MonoBehaviour
 		}
 		isChecked = value;
 		onStateChange = change;
-	}
-
-	public void ʊʌʍʍʌʊʍʍʌʋʊʊʍʊʌʊʍʍʋʋʋʌʊ(bool value, bool notify)
-	{
-		ʋʌʋʍʋʌʊʌʌʌʋʋʍʊʋʌʋʌʊʍʋʌʋ(value, notify);
 	}
 }
 

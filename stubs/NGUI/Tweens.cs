@@ -129,14 +129,13 @@ public class UIDragObject : MonoBehaviour
 }
 
 // Springs a panel toward its target position once enabled (NGUI adds it while a list is dragged).
-// Begin springs an object there, and tells when it has arrived (its delegate under the name that
-// the PvP strip gives it).
+// Begin springs an object there, and tells when it has arrived.
 public class SpringPanel : MonoBehaviour
 {
-	public delegate void ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ();
+	public delegate void OnFinished();
 
 	public Vector3 target;
-	public ʍʌʍʊʊʍʊʊʋʋʋʋʍʋʌʌʌʊʌʍʍʌʌ onFinished;
+	public OnFinished onFinished;
 
 	public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
 	{
