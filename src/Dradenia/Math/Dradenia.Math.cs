@@ -41,33 +41,8 @@ namespace Dradenia.Math
         // goes; each keeps its own tree.
         public static ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ(), ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ();
 
-        // The buffer for short packets, and the other names the framing classes take it by.
+        // The buffer for short packets.
         public byte[] SharedBuffer = new byte[129];
-        public byte[] sOutCRCTable { get { return SharedBuffer; } }
-        public byte[] ScratchBuffer { get { return SharedBuffer; } }
-        public byte[] CBuffer { get { return SharedBuffer; } }
-
-        // The other names that the framing classes decode and encode blocks by.
-        public bool Decompress(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool DecompressStream(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool Inflate(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool GetCRC_(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool sPWsCRCTable(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool TryDecrypt(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool TryDecryptThreshold(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool C1_S0_DECODE(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool S1_S3_DECODE(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool New_S1_S3_DECODE(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return DecompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool Compress(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool CompressStream(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool decompressbyte(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool decompressbyte_(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool decompressbyteEx(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool DecryptPacket(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool DecryptInstructionPage(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool DecryptChangeTitle(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-        public bool C1_S0_RTP_Encode(byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength) { return CompressBlock(input, inputLength, ref output, ref outputLength); }
-
 
         protected bool ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(byte symbol, ushort node)
         {

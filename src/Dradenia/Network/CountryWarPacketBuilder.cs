@@ -39,7 +39,7 @@ namespace Dradenia.Network
 				compress, 0, compressLength);
 
 			// 解密
-			bool succeed = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.Decompress (compress, compressLength, ref uncompress,
+			bool succeed = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock (compress, compressLength, ref uncompress,
 							   ref uncompressLength);
 			if (!succeed || uncompressLength + 6 != length) {
 				throw new System.Exception("BattleScene/avatar/Avatar3Atlas" +
@@ -128,7 +128,7 @@ namespace Dradenia.Network
 			System.Array.Copy (packet.GetBuffer(), 1, result, 1, 7);
 			System.Array.Copy (packet.GetBuffer(), 3, uncompress, 1, uncompressLength);
 
-			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.Compress(uncompress, uncompressLength, ref compress, ref compressLength);
+			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
 			System.Array.Copy (compress, 1, result, start, compressLength);
 			byte[] l = System.BitConverter.GetBytes (compressLength + start);
 			result [0] = l [1];
@@ -276,7 +276,7 @@ namespace Dradenia.Network
 			System.Array.Copy (packet.GetBuffer(), 1, result, 1, 8);
 			System.Array.Copy (packet.GetBuffer(), start, compress, 0, compressLength);
 
-			bool succeed = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressStream(compress, compressLength, ref uncompress, ref uncompressLength);
+			bool succeed = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(compress, compressLength, ref uncompress, ref uncompressLength);
 			if (!succeed || uncompressLength + 5 != length) {
 				throw new System.Exception("\n[FF9900]" +
 													   packet.Header.MessageId);
@@ -323,7 +323,7 @@ namespace Dradenia.Network
 			System.Array.Copy (packet.GetBytes(), 0, result, 1, 5);
 			System.Array.Copy (packet.GetBytes(), 8, uncompress, 1, uncompressLength);
 
-			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressStream(uncompress, uncompressLength, ref compress, ref compressLength);
+			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
 			System.Array.Copy (compress, 1, result, start, compressLength);
 			byte[] l = System.BitConverter.GetBytes (compressLength + start);
 			result [0] = l [0];
