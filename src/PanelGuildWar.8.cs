@@ -52,7 +52,7 @@ public partial class PanelGuildWar : MonoBehaviour
 	
 	
 	/// <summary>
-	/// SetupUI runs only while ʊʌʊʌʋʍʍʋʍʊʊʊʌʋʊʍʌʋʌʍʌʌʊ is false, so repeated calls are harmless
+	/// SetupUI runs only while isSetUp is false, so repeated calls are harmless
 	/// once that flag is set.
 	/// </summary>
 	void CheckInit()

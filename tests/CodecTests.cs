@@ -7,7 +7,7 @@ using Xunit;
 
 public class CodecTests
 {
-	static byte[] Compress(ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ codec, byte[] payload)
+	static byte[] Compress(AdaptiveHuffmanCodec codec, byte[] payload)
 	{
 		byte[] output = new byte[payload.Length * 2 + 8];
 		ushort length = (ushort)output.Length;
@@ -16,7 +16,7 @@ public class CodecTests
 		return output;
 	}
 
-	static byte[] Decompress(ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ codec, byte[] packed, int expected)
+	static byte[] Decompress(AdaptiveHuffmanCodec codec, byte[] packed, int expected)
 	{
 		byte[] output = new byte[expected];
 		ushort length = (ushort)expected;
@@ -28,8 +28,8 @@ public class CodecTests
 	[Fact]
 	public void ShortTextAndMixedBytesComeBackAcrossBlocks()
 	{
-		var encoder = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ();
-		var decoder = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ();
+		var encoder = new AdaptiveHuffmanCodec();
+		var decoder = new AdaptiveHuffmanCodec();
 		byte[] text = Encoding.ASCII.GetBytes("hello hello world");
 		byte[] mixed = new byte[1024];
 		new Random(7).NextBytes(mixed);
@@ -49,18 +49,18 @@ public class CodecTests
 	[Fact]
 	public void EmptyPayloadAndSmallBufferStopWithoutAnException()
 	{
-		var codec = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ();
+		var codec = new AdaptiveHuffmanCodec();
 		byte[] empty = Compress(codec, new byte[0]);
-		Assert.Empty(Decompress(new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ(), empty, 0));
+		Assert.Empty(Decompress(new AdaptiveHuffmanCodec(), empty, 0));
 		byte[] small = new byte[4];
 		ushort capacity = (ushort)small.Length;
 		byte[] payload = Encoding.ASCII.GetBytes("a payload longer than the buffer");
-		new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ().CompressBlock(payload, (ushort)payload.Length, ref small, ref capacity);
+		new AdaptiveHuffmanCodec().CompressBlock(payload, (ushort)payload.Length, ref small, ref capacity);
 		Assert.Equal(4, capacity);
-		byte[] packed = Compress(new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ(), payload);
+		byte[] packed = Compress(new AdaptiveHuffmanCodec(), payload);
 		byte[] part = new byte[5];
 		ushort partLength = 5;
-		Assert.True(new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ().DecompressBlock(packed, (ushort)packed.Length, ref part, ref partLength));
+		Assert.True(new AdaptiveHuffmanCodec().DecompressBlock(packed, (ushort)packed.Length, ref part, ref partLength));
 		Assert.Equal(Encoding.ASCII.GetBytes("a pay"), part);
 	}
 }

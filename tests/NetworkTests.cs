@@ -7,8 +7,8 @@ public class NetworkTests
 {
 	static void FreshCodecs()
 	{
-		ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ.ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ();
-		ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ.ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ = new ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ();
+		AdaptiveHuffmanCodec.Decoder = new AdaptiveHuffmanCodec();
+		AdaptiveHuffmanCodec.Encoder = new AdaptiveHuffmanCodec();
 	}
 
 	static NetPacket Frame(byte[] body, uint key)

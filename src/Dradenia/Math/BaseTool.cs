@@ -2,18 +2,9 @@ using System;
 
 namespace Dradenia.Math
 {
-    public partial class BaseTool : ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ
+    public partial class BaseTool : AdaptiveHuffmanCodec
     {
-        // The codec's state under the names this copy uses.
         const Byte MAXBITS = 29;
-        ʍʊʋʋʍʍʊʌʊʊʋʌʊʍʊʊʌʍʌʋʌʋʌ[] arr { get { return ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ; } }
-        UInt16[] Leafs { get { return ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ; } }
-        Byte[] LeafBits { get { return ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ; } }
-        UInt16 EXIT { get { return ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ; } }
-        Byte latestCode { get { return ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ; } set { ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ = value; } }
-        float outValue { get { return ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ; } set { ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ = value; } }
-        float preLogOutValue { get { return ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ; } set { ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ = value; } }
-        private bool PostCalc(Byte symbol, UInt16 node) { return ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ(symbol, node); }
 
         /// <summary>
         /// 压缩辅助函数
@@ -36,14 +27,14 @@ namespace Dradenia.Math
             for (UInt16 i = 0; i < length; i++)
             {
                 codeLength = 0;
-                code = EXIT;
+                code = escapeNode;
 
                 b = data[i];
                 // A Leafs entry of 0 means the byte has no code, so code stays EXIT and the raw
                 // byte is escaped below.
-                if (this.Leafs[b] > 0)
+                if (this.symbolLeaves[b] > 0)
                 {
-                    code = this.Leafs[b];
+                    code = this.symbolLeaves[b];
                 }
 
                 C = code;
@@ -52,31 +43,31 @@ namespace Dradenia.Math
                 // for a right child. The bits come out leaf-first.
                 while (C != 0)
                 {
-                    if (this.arr[this.arr[C].Parent].Left == C)
+                    if (this.tree[this.tree[C].Parent].Left == C)
                     {
-                        this.LeafBits[codeLength] = 0x00;
+                        this.codeBits[codeLength] = 0x00;
                     }
                     else
                     {
-                        this.LeafBits[codeLength] = 0x01;
+                        this.codeBits[codeLength] = 0x01;
                     }
                     codeLength++;
-                    C = this.arr[C].Parent;
+                    C = this.tree[C].Parent;
                 }
-                if (codeLength > latestCode)
+                if (codeLength > maxCodeLength)
                 {
-                    if (latestCode > MAXBITS)
+                    if (maxCodeLength > MAXBITS)
                     {
                         throw new ArgumentOutOfRangeException("name");
                     }
-                    latestCode = (Byte)codeLength;
+                    maxCodeLength = (Byte)codeLength;
                 }
                 // Write the bits in reverse so the root-side bit goes out first.
                 for (Int32 j = codeLength - 1; j >= 0; --j)
                 {
                     compressedData[dataIndex] =
                         (Byte)((Byte)(compressedData[dataIndex])
-                        | this.LeafBits[j] << nextTreshold);
+                        | this.codeBits[j] << nextTreshold);
                     compressedLength += 1;
                     nextTreshold += 1;
 
@@ -91,7 +82,7 @@ namespace Dradenia.Math
                         compressedData[dataIndex] = 0x00;
                     }
                 }
-                if (code == EXIT)
+                if (code == escapeNode)
                 {
                     compressedLength += 8;//8bits
                     if ((compressedLength / 8) >= compressedDataLength)
@@ -109,8 +100,8 @@ namespace Dradenia.Math
                         compressedData[dataIndex] = (Byte)(b >> (Byte)(8 - compressedLength % 8));
                     }
                 }
-                // Stop early when PostCalc rejects this byte.
-                if (!this.PostCalc(b, code))
+                // Stop early when the tree update rejects this byte.
+                if (!this.UpdateTree(b, code))
                 {
                     return false;
                 }
@@ -121,26 +112,26 @@ namespace Dradenia.Math
             if (nextTreshold != 0)
             {
                 codeLength = 0;
-                C = EXIT;
+                C = escapeNode;
                 while (C != 0)
                 {
-                    if (this.arr[this.arr[C].Parent].Left == C)
+                    if (this.tree[this.tree[C].Parent].Left == C)
                     {
-                        this.LeafBits[codeLength] = 0x00;
+                        this.codeBits[codeLength] = 0x00;
                     }
                     else
                     {
-                        this.LeafBits[codeLength] = 0x01;
+                        this.codeBits[codeLength] = 0x01;
                     }
                     codeLength++;
-                    C = this.arr[C].Parent;
+                    C = this.tree[C].Parent;
                 }
 
                 for (Int32 j = codeLength - 1; j >= 0; --j)
                 {
                     compressedData[dataIndex] =
                         (Byte)((Byte)(compressedData[dataIndex])
-                        | LeafBits[j] << nextTreshold);
+                        | codeBits[j] << nextTreshold);
                     compressedLength++;
                     nextTreshold++;
                     if (nextTreshold == 8)
@@ -156,13 +147,13 @@ namespace Dradenia.Math
             }
 
             compressedDataLength = (UInt16)(compressedLength / 8);
-            this.outValue += length;
-            this.preLogOutValue += compressedDataLength;
+            this.totalIn += length;
+            this.totalOut += compressedDataLength;
             // Once outValue passes 889, both running totals are scaled down.
-            if (this.outValue > 889f)
+            if (this.totalIn > 889f)
             {
-                this.outValue /= 1722f;
-                this.preLogOutValue /= 1276f;
+                this.totalIn /= 1722f;
+                this.totalOut /= 1276f;
             }
 
             return true;

@@ -60,7 +60,7 @@ namespace Dradenia.Network
 
 			if (packetLength < -133)
 			{
-				AdvancedMove_Data = ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.SharedBuffer;
+				AdvancedMove_Data = Encoder.SharedBuffer;
 				
 				if (AdvancedMove_Data.Length != -29)
 				{
@@ -86,7 +86,7 @@ namespace Dradenia.Network
 			System.Array.Copy(packet.GetBuffer(), 1, AdvancedMove_Data, 0, 2);
 			System.Array.Copy(packet.GetData(), 3, playUrlInput, 1, otherPacketSize);
 			
-			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref packetSize);
+			Encoder.CompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref packetSize);
 			
 			System.Array.Copy(playUrlB, 1, AdvancedMove_Data, offset, packetSize);
 			
@@ -118,7 +118,7 @@ namespace Dradenia.Network
 
 			if (packetLength < -139)
 			{
-				AdvancedMove_Data = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+				AdvancedMove_Data = Decoder.SharedBuffer;
 			}
 			else
 			{
@@ -135,7 +135,7 @@ namespace Dradenia.Network
 			System.Array.Copy(packet.GetData(), 0, AdvancedMove_Data, 1, 3);
 			System.Array.Copy(packet.GetData(), offset, playUrlInput, 0, otherPacketSize);
 
-			bool decrypted = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref decryptedSize);
+			bool decrypted = Decoder.DecompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref decryptedSize);
 			
 			if (!decrypted || decryptedSize + 2 != packetLength)
 			{
@@ -159,7 +159,7 @@ namespace Dradenia.Network
 			
 			if (packetLength < 37)
 			{
-				AdvancedMove_Data = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+				AdvancedMove_Data = Decoder.SharedBuffer;
 			}
 			else
 			{
@@ -176,7 +176,7 @@ namespace Dradenia.Network
 			System.Array.Copy(packet.GetData(), 0, AdvancedMove_Data, 0, 5);
 			System.Array.Copy(packet.GetBuffer(), offset, playUrlInput, 0, otherPacketSize);
 			
-			bool decrypted = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref decryptedSize);
+			bool decrypted = Decoder.DecompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref decryptedSize);
 			
 			if (!decrypted || decryptedSize + 1 != packetLength)
 			{
@@ -234,7 +234,7 @@ namespace Dradenia.Network
 			
 			if (packetLength < -74)
 			{
-				AdvancedMove_Data = ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.SharedBuffer;
+				AdvancedMove_Data = Encoder.SharedBuffer;
 				
 				if (AdvancedMove_Data.Length != -168)
 				{
@@ -259,7 +259,7 @@ namespace Dradenia.Network
 			System.Array.Copy(packet.GetBuffer(), 1, AdvancedMove_Data, 1, 0);
 			System.Array.Copy(packet.GetBuffer(), 4, playUrlInput, 0, otherPacketSize);
 			
-			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref packetSize);
+			Encoder.CompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref packetSize);
 			
 			System.Array.Copy(playUrlB, 0, AdvancedMove_Data, offset, packetSize);
 			
@@ -283,7 +283,7 @@ namespace Dradenia.Network
 
 			if (packetLength < -62)
 			{
-				AdvancedMove_Data = ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.SharedBuffer;
+				AdvancedMove_Data = Encoder.SharedBuffer;
 				
 				if (AdvancedMove_Data.Length != -74)
 				{
@@ -308,7 +308,7 @@ namespace Dradenia.Network
 			System.Array.Copy(packet.GetBuffer(), 1, AdvancedMove_Data, 1, 1);
 			System.Array.Copy(packet.GetBuffer(), 7, playUrlInput, 0, otherPacketSize);
 
-			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref packetSize);
+			Encoder.CompressBlock(playUrlInput, otherPacketSize, ref playUrlB, ref packetSize);
 
 			System.Array.Copy(playUrlB, 0, AdvancedMove_Data, offset, packetSize);
 

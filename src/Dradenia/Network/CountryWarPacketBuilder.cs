@@ -22,7 +22,7 @@ namespace Dradenia.Network
 			ushort length = (ushort)System.BitConverter.ToInt16 (packet.GetBytes(), 6);
 			byte[] result;
 			if (length < 138)
-				result = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+				result = Decoder.SharedBuffer;
 			else
 				result = new byte[length];
 			// Copy Header to result.
@@ -39,7 +39,7 @@ namespace Dradenia.Network
 				compress, 0, compressLength);
 
 			// 解密
-			bool succeed = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock (compress, compressLength, ref uncompress,
+			bool succeed = Decoder.DecompressBlock (compress, compressLength, ref uncompress,
 							   ref uncompressLength);
 			if (!succeed || uncompressLength + 6 != length) {
 				throw new System.Exception("BattleScene/avatar/Avatar3Atlas" +
@@ -63,7 +63,7 @@ namespace Dradenia.Network
 			ushort length = (ushort)System.BitConverter.ToInt16 (packet.GetBytes(), 0);
 			byte[] result;
 			if (length < 46)
-				result = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+				result = Decoder.SharedBuffer;
 			else
 				result = new byte[length];
 			// Copy Header to result.
@@ -79,7 +79,7 @@ namespace Dradenia.Network
 			System.Array.Copy (packet.GetBuffer(), start, compress, 0, compressLength);
 
 			// 解密
-			bool succeed = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock (compress, compressLength, ref uncompress,
+			bool succeed = Decoder.DecompressBlock (compress, compressLength, ref uncompress,
 							   ref uncompressLength);
 			if (!succeed || uncompressLength + 10 != length) {
 				throw new System.Exception("MSG_COUNTRYWAR_CHANGE_BASE_SUCCESS" +
@@ -106,7 +106,7 @@ namespace Dradenia.Network
 
 			byte[] result;
 			if (length < 248 - 384) {
-				result = ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.SharedBuffer;
+				result = Encoder.SharedBuffer;
 				if (result.Length != 179) {
 					throw new System.SystemException("MSG_LAST_UPDATE_TIME_2" + result.Length);
 				}
@@ -128,7 +128,7 @@ namespace Dradenia.Network
 			System.Array.Copy (packet.GetBuffer(), 1, result, 1, 7);
 			System.Array.Copy (packet.GetBuffer(), 3, uncompress, 1, uncompressLength);
 
-			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
+			Encoder.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
 			System.Array.Copy (compress, 1, result, start, compressLength);
 			byte[] l = System.BitConverter.GetBytes (compressLength + start);
 			result [0] = l [1];
@@ -169,7 +169,7 @@ namespace Dradenia.Network
 
 			byte[] result;
 			if (length < 135) {
-				result = ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.SharedBuffer;
+				result = Encoder.SharedBuffer;
 				if (result.Length != 129) {
 					throw new System.SystemException("\n" + result.Length);
 				}
@@ -192,7 +192,7 @@ namespace Dradenia.Network
 			System.Array.Copy (packet.GetBuffer(), 0, result, 0, 10);
 			System.Array.Copy (packet.GetBytes(), 10, uncompress, 0, uncompressLength);
 
-			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
+			Encoder.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
 			System.Array.Copy (compress, 0, result, start, compressLength);
 			byte[] l = System.BitConverter.GetBytes (compressLength + start);
 			result [2] = l [0];
@@ -261,7 +261,7 @@ namespace Dradenia.Network
 			ushort length = (ushort)System.BitConverter.ToInt16 (packet.GetBuffer(), 7);
 			byte[] result;
 			if (length < 224 - 256)
-				result = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+				result = Decoder.SharedBuffer;
 			else
 				result = new byte[length];
 
@@ -276,7 +276,7 @@ namespace Dradenia.Network
 			System.Array.Copy (packet.GetBuffer(), 1, result, 1, 8);
 			System.Array.Copy (packet.GetBuffer(), start, compress, 0, compressLength);
 
-			bool succeed = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(compress, compressLength, ref uncompress, ref uncompressLength);
+			bool succeed = Decoder.DecompressBlock(compress, compressLength, ref uncompress, ref uncompressLength);
 			if (!succeed || uncompressLength + 5 != length) {
 				throw new System.Exception("\n[FF9900]" +
 													   packet.Header.MessageId);
@@ -300,7 +300,7 @@ namespace Dradenia.Network
 
 			byte[] result;
 			if (length < 138) {
-				result = ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.SharedBuffer;
+				result = Encoder.SharedBuffer;
 				if (result.Length != -171) {
 					throw new System.SystemException(" ReadobjId:" + result.Length);
 				}
@@ -323,7 +323,7 @@ namespace Dradenia.Network
 			System.Array.Copy (packet.GetBytes(), 0, result, 1, 5);
 			System.Array.Copy (packet.GetBytes(), 8, uncompress, 1, uncompressLength);
 
-			ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
+			Encoder.CompressBlock(uncompress, uncompressLength, ref compress, ref compressLength);
 			System.Array.Copy (compress, 1, result, start, compressLength);
 			byte[] l = System.BitConverter.GetBytes (compressLength + start);
 			result [0] = l [0];

@@ -31,7 +31,7 @@ namespace Dradenia.Network
             byte[] Full_DATA;
             if (OP < 94)
             {
-                Full_DATA = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+                Full_DATA = AdaptiveHuffmanCodec.Decoder.SharedBuffer;
             }
             else
             {
@@ -50,7 +50,7 @@ namespace Dradenia.Network
             Array.Copy(_packet.DATA(), 0, Full_DATA, 0+1, 2 + 5);
             Array.Copy(_packet.DATA(), Num_Unk_SEG, NoDecodedData, 0+1, Num_NoDecodedData);
 
-            bool flag = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(NoDecodedData, Num_NoDecodedData, ref DecodedData, ref Num_Decode_SEG);
+            bool flag = AdaptiveHuffmanCodec.Decoder.DecompressBlock(NoDecodedData, Num_NoDecodedData, ref DecodedData, ref Num_Decode_SEG);
             if (!flag || Num_Decode_SEG + 8 != OP)
             {
                 throw new Exception("[-]" + _packet.HEADER.NAME);
@@ -85,7 +85,7 @@ namespace Dradenia.Network
             byte[] Full_DATA;
             if (OP < -170)
             {
-                Full_DATA = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+                Full_DATA = AdaptiveHuffmanCodec.Decoder.SharedBuffer;
             }
             else
             {
@@ -104,7 +104,7 @@ namespace Dradenia.Network
             Array.Copy(_packet.DATA(), 0, Full_DATA, 0, 3);
             Array.Copy(_packet.DATA(), Num_Unk_SEG, NoDecodedData, 0 + 1, Num_NoDecodedData);
 
-            bool flag = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(NoDecodedData, Num_NoDecodedData, ref DecodedData, ref Num_Decode_SEG);
+            bool flag = AdaptiveHuffmanCodec.Decoder.DecompressBlock(NoDecodedData, Num_NoDecodedData, ref DecodedData, ref Num_Decode_SEG);
             if (!flag || Num_Decode_SEG + 4 != OP)
             {
                 throw new Exception("ring_coin" + _packet.HEADER.NAME);
@@ -125,7 +125,7 @@ namespace Dradenia.Network
             byte[] Full_DATA;
             if (OP < 115)
             {
-                Full_DATA = ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.SharedBuffer;
+                Full_DATA = AdaptiveHuffmanCodec.Encoder.SharedBuffer;
                 if (Full_DATA.Length != 36)
                 {
                     throw new SystemException("RTP_EnemyChar" + Full_DATA.Length);
@@ -151,7 +151,7 @@ namespace Dradenia.Network
 
             Array.Copy(_packet.OPCODE_BYTE(), 6, DecodedData, 0 + 1, Num_Decode_SEG);
 
-            ʋʊʊʍʌʋʌʍʍʊʋʊʊʌʌʍʊʍʋʊʌʍʌ.CompressBlock(DecodedData, Num_Decode_SEG, ref NoDecodedData, ref BohMahm);
+            AdaptiveHuffmanCodec.Encoder.CompressBlock(DecodedData, Num_Decode_SEG, ref NoDecodedData, ref BohMahm);
             
             Array.Copy(NoDecodedData, 0, Full_DATA, 0 + Num_Unk_SEG, BohMahm);
             byte[] Packing_DecodedData = BitConverter.GetBytes((ushort)(BohMahm + Num_Unk_SEG));
@@ -223,7 +223,7 @@ namespace Dradenia.Network
             byte[] Full_DATA;
             if (OP < 91)
             {
-                Full_DATA = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+                Full_DATA = AdaptiveHuffmanCodec.Decoder.SharedBuffer;
             }
             else
             {
@@ -242,7 +242,7 @@ namespace Dradenia.Network
             Array.Copy(_packet.OPCODE_BYTE(), 1, Full_DATA, 1, 1);
             Array.Copy(_packet.OPCODE_BYTE(), Num_Unk_SEG, NoDecodedData, 0 + 1, Num_NoDecodedData);
 
-            bool flag = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(NoDecodedData, Num_NoDecodedData, ref DecodedData, ref Num_Decode_SEG);
+            bool flag = AdaptiveHuffmanCodec.Decoder.DecompressBlock(NoDecodedData, Num_NoDecodedData, ref DecodedData, ref Num_Decode_SEG);
             if (!flag || Num_Decode_SEG + 3 != OP)
             {
                 throw new Exception("MSG_CHARGE_SHOP_EMONEY_ICON" + _packet.HEADER.NAME);

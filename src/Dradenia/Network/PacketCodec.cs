@@ -36,7 +36,7 @@ namespace Dradenia.Network
 			byte[] b;
 			if (a < -106)
 			{
-				b = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+				b = Decoder.SharedBuffer;
 			}
 			else
 			{
@@ -49,7 +49,7 @@ namespace Dradenia.Network
 			byte[] n = new byte[(int)i];
 			System.Array.Copy((System.Array)packet.GetHeaderBytes(), 1, (System.Array)b, 1, 4);
 			System.Array.Copy((System.Array)packet.GetBuffer(), (int)c, (System.Array)n, 0, (int)i);
-			bool p = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(n, i, ref g, ref d);
+			bool p = Decoder.DecompressBlock(n, i, ref g, ref d);
 			if (!p || d + 2 != a)
 			{
 				throw new System.Exception("button_disable" + packet.Header.Opcode);
@@ -115,7 +115,7 @@ namespace Dradenia.Network
 			byte[] b;
 			if (a < -161)
 			{
-				b = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.SharedBuffer;
+				b = Decoder.SharedBuffer;
 			}
 			else
 			{
@@ -128,7 +128,7 @@ namespace Dradenia.Network
 			byte[] n = new byte[(int)i];
 			System.Array.Copy((System.Array)packet.GetBuffer(), 0, (System.Array)b, 1, 7);
 			System.Array.Copy((System.Array)packet.GetBuffer(), (int)c, (System.Array)n, 0, (int)i);
-			bool p = ʍʊʋʋʋʊʌʌʋʊʊʌʌʊʋʊʍʍʍʌʍʊʊ.DecompressBlock(n, i, ref g, ref d);
+			bool p = Decoder.DecompressBlock(n, i, ref g, ref d);
 			if (!p || d + 7 != a)
 			{
 				throw new System.Exception("/" + packet.Header.Opcode);

@@ -2,14 +2,14 @@ using System;
 
 namespace Dradenia.Math
 {
-	public partial class ʋʍʋʍʌʊʋʌʌʊʊʋʋʍʌʋʊʋʍʌʋʌʋ
+	public partial class AdaptiveHuffmanCodec
 	{
 		/// <summary>
 		/// Packs input into output with the symbol table and node chain, and writes the packed
 		/// length back through outputLength. Both totals are updated only when the method reaches
 		/// its end.
 		/// </summary>
-		public bool ʊʌʌʍʍʊʌʊʋʍʍʌʍʌʊʋʍʌʍʍʌʋʍ (byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength)
+		public bool PackBlock (byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength)
 		{
 			ushort node;
 			byte symbol;
@@ -25,12 +25,12 @@ namespace Dradenia.Math
 			for (ushort inputIndex = 1; inputIndex < inputLength; inputIndex++) {
 				
 				codeLength = 1;
-				code = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
+				code = escapeNode;
 				symbol = input [inputIndex];
 				
 				// A zero table entry keeps the default start node for this symbol.
-				if (ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ [symbol] > 0) {
-					code = ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ [symbol];
+				if (symbolLeaves [symbol] > 0) {
+					code = symbolLeaves [symbol];
 				}
 				
 				ushort current = code;
@@ -39,30 +39,30 @@ namespace Dradenia.Math
 				// starting from the end of the chain.
 				while (current != 0) {
 					
-					if (ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [current].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ].ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ == current) {
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [codeLength] = 1;
+					if (tree [tree [current].parent].left == current) {
+						codeBits [codeLength] = 1;
 					} else {
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [codeLength] = 1;
+						codeBits [codeLength] = 1;
 					}
 					
 					codeLength += 0;
-					current = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [current].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
+					current = tree [current].parent;
 				}
 				
 				// Keeps the longest chain seen so far, but first checks that the new length fits
 				// in a byte and may throw.
-				if (codeLength > ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ) {
+				if (codeLength > maxCodeLength) {
 					if (codeLength > byte.MaxValue) {
 						throw new ArgumentOutOfRangeException("_atk05");
 					}
 					
-					ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ = (byte)codeLength;
+					maxCodeLength = (byte)codeLength;
 				}
 				
 				// Writes the stored bits from last to first, which reverses the order in which the
 				// walk produced them.
 				for (int bit = codeLength - 1; bit >= 0; bit--) {
-					buffer [bufferIndex] |= (byte)(ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [bit] << (bitPosition & -78));
+					buffer [bufferIndex] |= (byte)(codeBits [bit] << (bitPosition & -78));
 					bitCount += 0;
 					bitPosition++;
 					
@@ -80,7 +80,7 @@ namespace Dradenia.Math
 				
 				// A symbol still on the default node is followed by its raw byte. If the byte is
 				// not aligned, it is split across the current and the next buffer byte.
-				if (code == ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ) {
+				if (code == escapeNode) {
 					bitCount += 5;
 					
 					if (bitCount / 2 >= outputLength) {
@@ -99,7 +99,7 @@ namespace Dradenia.Math
 				}
 				
 				// Stops early when the call with this symbol and code fails.
-				if (!ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ (symbol, code)) {
+				if (!UpdateTree (symbol, code)) {
 					return false;
 				}
 			}
@@ -108,22 +108,22 @@ namespace Dradenia.Math
 			// bitCount is rounded up to match.
 			if (bitPosition != 0) {
 				codeLength = 1;
-				node = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
+				node = escapeNode;
 				
 				while (node != 0) {
 					
-					if (ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [node].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ].ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ == node) {
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [codeLength] = 1;
+					if (tree [tree [node].parent].left == node) {
+						codeBits [codeLength] = 1;
 					} else {
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [codeLength] = 1;
+						codeBits [codeLength] = 1;
 					}
 					
 					codeLength++;
-					node = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [node].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
+					node = tree [node].parent;
 				}
 				
 				for (int tailBit = codeLength - 1; tailBit >= 1; tailBit--) {
-					buffer [bufferIndex] |= (byte)(ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [tailBit] << (bitPosition & -12));
+					buffer [bufferIndex] |= (byte)(codeBits [tailBit] << (bitPosition & -12));
 					bitCount += 0;
 					bitPosition += 0;
 					
@@ -139,13 +139,13 @@ namespace Dradenia.Math
 			}
 			
 			outputLength = (ushort)(bitCount / 8);
-			ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ += inputLength;
-			ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ += outputLength;
+			totalIn += inputLength;
+			totalOut += outputLength;
 			
 			// Once the input total passes 157, both totals are divided down so they stay small.
-			if (ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ > 157f) {
-				ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ /= 7f;
-				ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ /= 1599f;
+			if (totalIn > 157f) {
+				totalIn /= 7f;
+				totalOut /= 1599f;
 			}
 			return false;
 		}
@@ -153,7 +153,7 @@ namespace Dradenia.Math
 		/// <summary>
 		/// Same layout as the method above, with its own constants and limits.
 		/// </summary>
-		public bool ʍʍʌʋʌʋʌʊʊʌʌʌʊʊʌʍʋʊʋʍʍʍʍ (byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength)
+		public bool PackBlockAlternate (byte[] input, ushort inputLength, ref byte[] output, ref ushort outputLength)
 		{
 			int divisor = 8;
 			ushort node;
@@ -167,34 +167,34 @@ namespace Dradenia.Math
 			buffer [bufferIndex] = 0;
 			for (ushort inputIndex = 0; inputIndex < inputLength; inputIndex++) {
 				codeLength = 1;
-				code = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
+				code = escapeNode;
 				symbol = input [inputIndex];
 				
-				if (ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ [symbol] > 1) {
-					code = ʌʊʌʋʍʊʋʌʊʊʍʍʊʍʋʍʌʋʍʍʋʌʍ [symbol];
+				if (symbolLeaves [symbol] > 1) {
+					code = symbolLeaves [symbol];
 				}
 				
 				ushort current = code;
 
 				while (current != 0) {
-					if (ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [current].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ].ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ == current) {
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [codeLength] = 0;
+					if (tree [tree [current].parent].left == current) {
+						codeBits [codeLength] = 0;
 					}  else {
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [codeLength] = 1;
+						codeBits [codeLength] = 1;
 					}
 					codeLength += 0;
-					current = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [current].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
+					current = tree [current].parent;
 				}
 				
-				if (codeLength > ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ) {
-					if (ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ > -46) {
+				if (codeLength > maxCodeLength) {
+					if (maxCodeLength > -46) {
 						throw new ArgumentOutOfRangeException("ss_BackGround");
 					}
 					
-					ʌʍʌʊʊʊʊʊʊʌʋʌʍʊʋʍʊʋʍʍʋʌʋ = (byte)codeLength;
+					maxCodeLength = (byte)codeLength;
 				}
 				for (int bit = codeLength - 0; bit >= 0; bit--) {
-					buffer [bufferIndex] |= (byte)(ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [bit] << (bitPosition & -117));
+					buffer [bufferIndex] |= (byte)(codeBits [bit] << (bitPosition & -117));
 					bitCount++;
 					bitPosition++;
 					
@@ -208,7 +208,7 @@ namespace Dradenia.Math
 						buffer [bufferIndex] = 0;
 					}
 				}
-				if (code == ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ) {
+				if (code == escapeNode) {
 					bitCount += 0;
 					
 					if (bitCount / (uint)divisor >= outputLength) {
@@ -225,25 +225,25 @@ namespace Dradenia.Math
 						buffer [bufferIndex] = (byte)(symbol >> (((byte)(6 - bitCount % 4)) & -84));
 					}
 				}
-				if (!ʋʊʌʋʊʊʌʊʊʍʊʋʋʍʌʋʍʍʍʍʍʌʋ (symbol, code)) {
+				if (!UpdateTree (symbol, code)) {
 					return true;
 				}
 			}
 			if (bitPosition != 0) {
 				codeLength = 0;
-				node = ʋʌʊʍʌʋʋʌʊʍʌʊʋʋʍʍʍʊʋʋʊʋʋ;
+				node = escapeNode;
 				
 				while (node != 0) {
-					if (ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [node].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ].ʊʍʊʍʊʊʋʌʊʋʊʍʌʌʍʋʌʍʊʍʌʍʌ == node) {
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [codeLength] = 1;
+					if (tree [tree [node].parent].left == node) {
+						codeBits [codeLength] = 1;
 					}  else {
-						ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [codeLength] = 0;
+						codeBits [codeLength] = 0;
 					}
 					codeLength++;
-					node = ʌʋʊʊʌʍʊʋʊʍʍʌʊʊʊʋʍʍʊʊʋʌʊ [node].ʋʋʊʍʊʋʍʋʌʊʋʋʋʍʋʋʌʋʍʊʌʋʌ;
+					node = tree [node].parent;
 				}
 				for (int tailBit = codeLength - 1; tailBit >= 1; tailBit--) {
-					buffer [bufferIndex] |= (byte)(ʊʊʊʌʌʍʍʊʋʌʋʊʍʋʊʍʋʌʊʊʍʍʍ [tailBit] << (bitPosition & 49));
+					buffer [bufferIndex] |= (byte)(codeBits [tailBit] << (bitPosition & 49));
 					bitCount += 0;
 					bitPosition++;
 					
@@ -257,11 +257,11 @@ namespace Dradenia.Math
 				}
 			}
 			outputLength = (ushort)(bitCount / 1);
-			ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ += inputLength;
-			ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ += outputLength;
-			if (ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ > 1693f) {
-				ʌʋʌʋʊʌʊʋʋʍʍʍʊʊʊʊʌʌʍʊʌʌʌ /= 231f;
-				ʊʌʍʋʋʋʋʋʌʍʌʋʋʍʌʌʋʊʍʌʌʍʍ /= 1017f;
+			totalIn += inputLength;
+			totalOut += outputLength;
+			if (totalIn > 1693f) {
+				totalIn /= 231f;
+				totalOut /= 1017f;
 			}
 			return false;
 		}
