@@ -64,21 +64,21 @@ public class NetworkTests
 		Assert.False(PacketHelper.RgfFBLoginAckPacket(plain));
 	}
 
-	static ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ WriteAndReadBack(ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ message, int id, System.Func<uint, ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ> factory)
+	static Message WriteAndReadBack(Message message, int id, System.Func<uint, Message> factory)
 	{
-		message.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ = id;
-		message.ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ.bytes = new byte[] { 9, 8, 7 };
-		ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ written = new ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ();
-		message.ʌʌʋʊʌʌʌʍʌʋʋʊʋʍʍʊʍʊʌʌʋʌʍ(written);
-		ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream = new ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ(written.ToArray());
+		message.id = id;
+		message.payload.bytes = new byte[] { 9, 8, 7 };
+		MessageStream written = new MessageStream();
+		message.Write(written);
+		MessageStream stream = new MessageStream(written.ToArray());
 		int readId = 0;
-		stream.ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ(ref readId);
-		ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ read = factory((uint)readId);
-		read.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ = readId;
-		read.ʋʍʊʊʌʋʊʋʋʋʌʋʊʋʋʌʋʊʊʊʊʋʊ(stream);
+		stream.Read(ref readId);
+		Message read = factory((uint)readId);
+		read.id = readId;
+		read.Read(stream);
 		Assert.Equal(message.GetType(), read.GetType());
-		Assert.Equal(message.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ, read.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
-		Assert.Equal(new byte[] { 9, 8, 7 }, read.ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ.bytes);
+		Assert.Equal(message.key, read.key);
+		Assert.Equal(new byte[] { 9, 8, 7 }, read.payload.bytes);
 		Assert.True(stream.AtEnd);
 		return read;
 	}
@@ -86,25 +86,25 @@ public class NetworkTests
 	[Fact]
 	public void MessagesReadBackUnderBothIdSchemesAndRegisterUnderTheirKey()
 	{
-		ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ key = new ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ { ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ = 3, ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ = 4 };
-		ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ first = ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ.ʊʋʊʍʋʍʋʍʍʊʋʍʋʌʌʊʊʋʊʋʍʌʍ(137);
-		first.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ = key;
-		ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ readFirst = WriteAndReadBack(first, 137, ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ.ʊʋʊʍʋʍʋʍʍʊʋʍʋʌʌʊʊʋʊʋʍʌʍ);
-		ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ registry = ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʊʊʍʋʌʍʌʊʌʌʍʊʌʍʋʍʊʌʍʋʌʊʌ();
-		Assert.Same(readFirst, registry.ʊʌʋʌʌʊʌʌʋʋʌʋʍʍʍʌʊʋʍʋʊʍʋ(key));
+		SessionKey key = new SessionKey { first = 3, second = 4 };
+		Message first = Message.CreateFromFirstScheme(137);
+		first.key = key;
+		Message readFirst = WriteAndReadBack(first, 137, Message.CreateFromFirstScheme);
+		MessageRegistry registry = MessageRegistry.Instance();
+		Assert.Same(readFirst, registry.Find(key));
 
-		ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ second = ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ.ʋʋʌʋʊʍʊʊʋʋʊʍʍʌʌʌʌʍʊʍʍʊʋ(105);
+		Message second = Message.CreateFromSecondScheme(105);
 		Assert.Equal(first.GetType(), second.GetType());
-		second.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ = key;
-		ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ readSecond = WriteAndReadBack(second, 105, ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ.ʋʋʌʋʊʍʊʊʋʋʊʍʍʌʌʌʌʍʊʍʍʊʋ);
-		Assert.Same(readSecond, registry.ʊʌʋʌʌʊʌʌʋʋʌʋʍʍʍʌʊʋʍʋʊʍʋ(key));
-		Assert.Null(ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ.ʊʋʊʍʋʍʋʍʍʊʋʍʋʌʌʊʊʋʊʋʍʌʍ(1));
+		second.key = key;
+		Message readSecond = WriteAndReadBack(second, 105, Message.CreateFromSecondScheme);
+		Assert.Same(readSecond, registry.Find(key));
+		Assert.Null(Message.CreateFromFirstScheme(1));
 	}
 
 	static PktFramePayload1002Msg Frame20(ushort territory, int warType, int country)
 	{
-		ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream = new ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ();
-		stream.ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ(new PktmsgTerritoryZonePublicInfo { territoryId = territory, intWarType = warType, intCountryNeedToFight = country });
+		MessageStream stream = new MessageStream();
+		stream.Write(new PktmsgTerritoryZonePublicInfo { territoryId = territory, intWarType = warType, intCountryNeedToFight = country });
 		return new PktFramePayload1002Msg(stream.ToArray());
 	}
 

@@ -1,15 +1,15 @@
 namespace Dradenia.Network
 {
-    public partial class ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ : ʋʌʋʌʍʌʊʊʌʍʋʋʋʌʍʍʌʌʋʊʌʋʋ
+    public partial class Message : MessageBase
     {
         /// <summary>
         /// Maps a numeric message type code to a new, empty message object; each call builds a
         /// fresh instance. Codes are matched exactly, and a code absent from this switch yields
         /// null rather than an exception.
         /// </summary>
-        public static ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ CreateByType(uint typeId)
+        public static Message CreateByType(uint typeId)
         {
-            ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ result;
+            Message result;
             switch (typeId)
             {
                 case 4294967150u:
@@ -166,7 +166,7 @@ namespace Dradenia.Network
         /// <summary>
         /// Does nothing by default; subclasses that carry a body override it.
         /// </summary>
-        public virtual void ReadBody(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public virtual void ReadBody(MessageStream stream)
         {
         }
 
@@ -174,51 +174,51 @@ namespace Dradenia.Network
         /// Not virtual, so every message goes through the same key check before the per-type reads
         /// at the end.
         /// </summary>
-        public void Read(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public void Read(MessageStream stream)
         {
             // A zero value here skips everything below. Nothing is consumed from the stream, and
             // the key check and both trailing reads are not run.
-            if (this.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == 0)
+            if (this.id == 0)
             {
                 Logger.LogError("MSG_NOT_ENOUGH_ITEM_COUNT");
                 return;
             }
             // The key is read in place, by ref, before the check below, which relies on the fresh
             // value.
-            stream.ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ<ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ>(ref this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+            stream.Read<SessionKey>(ref this.key);
             // Registered clients are looked up only when the key reports true here; otherwise the
             // message goes straight to the trailing reads.
-            if (this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʌʍʍʊʍʌʌʋʊʊʋʋʊʍʍʍʍʍʌʍʋʍ())
+            if (this.key.ʍʌʍʍʊʍʌʌʋʊʊʋʋʊʍʍʍʍʍʌʍʋʍ())
             {
                 object[] args = new object[] { null, "//", null, null, null };
-                args[0] = this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ;
+                args[0] = this.key.first;
                 args[4] = "CLReward_RewardType";
-                args[0] = this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ;
+                args[0] = this.key.second;
                 Logger.LogError(string.Concat(args));
                 // The lookup result is compared by reference below, so an entry that is this very
                 // object counts as already registered.
-                ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ existing = ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʌʋʌʊʋʌʌʌʋʍʋʍʋʌʍʍʍʊʌʋʋʋʊ().ʍʋʍʊʋʋʋʋʍʌʊʌʋʌʊʋʋʊʊʋʋʊʌ(this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                Message existing = MessageRegistry.Instance().ʍʋʍʊʋʋʋʋʍʌʊʌʋʌʊʋʋʊʊʋʋʊʌ(this.key);
                 // With no entry for the key, this message itself is stored under that key.
                 if (existing == null)
                 {
-                    Logger.LogMessage("MSG_RANKING_OUT_OF_RANGE" + this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
-                    ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʊʊʍʋʌʍʌʊʌʌʍʊʌʍʋʍʊʌʍʋʌʊʌ().ʊʍʋʊʊʊʊʌʋʋʊʊʊʊʌʊʍʍʍʌʋʌʊ(this, this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                    Logger.LogMessage("MSG_RANKING_OUT_OF_RANGE" + this.key);
+                    MessageRegistry.Instance().Register(this, this.key);
                 }
-                else if ((existing.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ != this.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ) || !ReferenceEquals(existing, this))
+                else if ((existing.id != this.id) || !ReferenceEquals(existing, this))
                 {
                     // This pair of values gets an extra log line with both key parts before the
                     // shared duplicate handling. When the same object is found, the outer branch
                     // is never entered, because an object always matches its own field.
-                    if (((this.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == -104) && (existing.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == -95)) && !ReferenceEquals(existing, this))
+                    if (((this.id == -104) && (existing.id == -95)) && !ReferenceEquals(existing, this))
                     {
-                        Logger.ʍʍʌʌʍʋʍʍʌʌʋʍʌʋʌʌʋʋʌʊʌʋʋ("MSG_ARMY_TYPE_LONG_" + this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ.ToString() + "/" + this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ.ToString());
+                        Logger.ʍʍʌʌʍʋʍʍʌʌʋʍʌʋʌʌʋʋʌʊʌʋʋ("MSG_ARMY_TYPE_LONG_" + this.key.first.ToString() + "/" + this.key.second.ToString());
                     }
                     Logger.LogMessage("dulpucate key");
                     // The existing entry is handed over first, and only then is this message
                     // passed with the key. Keep this order so the key is not held by both at once.
-                    ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʍʊʋʌʍʍʍʌʍʊʍʋʋʊʌʍʍʍʋʍʌʊʌ().ʌʌʌʍʋʋʋʋʊʌʋʊʋʍʋʊʌʌʍʊʍʍʋ(existing);
-                    Logger.ʌʋʋʍʊʍʋʊʍʌʍʋʊʊʌʌʌʋʌʋʌʍʊ("Constitution increases health" + this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
-                    ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʍʊʋʌʍʍʍʌʍʊʍʋʋʊʌʍʍʍʋʍʌʊʌ().ʊʌʌʊʋʍʌʋʍʍʍʍʊʍʋʊʌʊʋʊʋʍʊ(this, this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                    MessageRegistry.ʍʊʋʌʍʍʍʌʍʊʍʋʋʊʌʍʍʍʋʍʌʊʌ().ʌʌʌʍʋʋʋʋʊʌʋʊʋʍʋʊʌʌʍʊʍʍʋ(existing);
+                    Logger.ʌʋʋʍʊʍʋʊʍʌʍʋʊʊʌʌʌʋʌʋʌʍʊ("Constitution increases health" + this.key);
+                    MessageRegistry.ʍʊʋʌʍʍʍʌʍʊʍʋʋʊʌʍʍʍʋʍʌʊʌ().ʊʌʌʊʋʍʌʋʍʍʍʍʊʍʋʊʌʊʋʊʋʍʊ(this, this.key);
                 }
             }
             // These two reads run on every path that passes the zero check, whether or not a
@@ -230,7 +230,7 @@ namespace Dradenia.Network
         /// <summary>
         /// Default is a no-op; subclasses override it to use the payload read by ReadPayload.
         /// </summary>
-        public virtual void ApplyPayload(ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ payload)
+        public virtual void ApplyPayload(Payload payload)
         {
         }
 
@@ -240,9 +240,9 @@ namespace Dradenia.Network
         /// example 159, 65, 171 and 4294967150. A code is only meaningful with the table it was
         /// issued for.
         /// </summary>
-        public static ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ CreateBySecondaryType(uint typeId)
+        public static Message CreateBySecondaryType(uint typeId)
         {
-            ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ result;
+            Message result;
             switch (typeId)
             {
                 case 54u:
@@ -403,7 +403,7 @@ namespace Dradenia.Network
         /// Per-field hook keyed by a 16-bit id; the default ignores the field and reads nothing.
         /// Overrides must consume exactly the bytes of that field, or later reads shift.
         /// </summary>
-        public virtual void ReadField(ushort fieldId, ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public virtual void ReadField(ushort fieldId, MessageStream stream)
         {
         }
 
@@ -411,22 +411,22 @@ namespace Dradenia.Network
         /// Fills the payload field in place, by ref. An override that skips this call leaves the
         /// field unread.
         /// </summary>
-        public virtual void ReadPayload(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public virtual void ReadPayload(MessageStream stream)
         {
-            stream.ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ<ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ>(ref this.ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ);
+            stream.Read<Payload>(ref this.payload);
         }
 
         /// <summary>
         /// Always writes three values in a fixed order: the int field, then the key, then the
         /// payload. Anything reading this stream must take them in the same order.
         /// </summary>
-        public void Write(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public void Write(MessageStream stream)
         {
             // This is written even when it is zero, although Read returns early on a zero value of
             // the same field.
-            stream.ʋʌʋʌʋʌʋʌʍʍʊʌʌʋʍʋʋʌʋʍʍʌʌ(this.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ);
-            stream.ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ<ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ>(this.ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
-            stream.ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ<ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ>(this.ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ);
+            stream.ʋʌʋʌʋʌʋʌʍʍʊʌʌʋʍʋʋʌʋʍʍʌʌ(this.id);
+            stream.Write<SessionKey>(this.key);
+            stream.Write<Payload>(this.payload);
         }
     }
 }

@@ -1,7 +1,7 @@
 namespace Dradenia.Network
 {
 	// One of the messages that the two factories of ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ make.
-	public class ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ : ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ
+	public class ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ : Message
 	{
 	}
 }

@@ -1,7 +1,7 @@
 namespace Dradenia.Network
 {
 	// One of the messages that the two factories of ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ make.
-	public class ʋʊʍʊʋʌʍʋʍʊʊʋʋʋʋʋʍʌʌʋʍʊʌ : ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ
+	public class ʋʊʍʊʋʌʍʋʍʊʊʋʋʋʋʋʍʌʌʋʍʊʌ : Message
 	{
 	}
 }

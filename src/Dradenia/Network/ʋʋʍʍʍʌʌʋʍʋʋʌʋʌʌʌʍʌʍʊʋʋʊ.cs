@@ -2,31 +2,29 @@ using System.Collections.Generic;
 
 namespace Dradenia.Network
 {
-	// The messages registered under their session keys. The three accessors give the one registry.
-	public class ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ
+	// The messages registered under their session keys; Instance gives the one registry.
+	public class MessageRegistry
 	{
-		static ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ registry = new ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ();
-		Dictionary<ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ, ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ> messages = new Dictionary<ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ, ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ>();
+		static MessageRegistry registry = new MessageRegistry();
+		Dictionary<SessionKey, Message> messages = new Dictionary<SessionKey, Message>();
 
-		public static ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ ʊʊʍʋʌʍʌʊʌʌʍʊʌʍʋʍʊʌʍʋʌʊʌ() { return registry; }
-		public static ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ ʌʊʊʋʌʋʋʍʊʌʋʊʍʍʋʍʋʍʍʊʌʋʋ() { return registry; }
-		public static ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ ʌʋʌʊʋʌʌʌʋʍʋʍʋʌʍʍʍʊʌʋʋʋʊ() { return registry; }
+		public static MessageRegistry Instance() { return registry; }
 
-		public ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ ʊʌʋʌʌʊʌʌʋʋʌʋʍʍʍʌʊʋʍʋʊʍʋ(ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ key)
+		public Message Find(SessionKey key)
 		{
-			ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ message;
+			Message message;
 			return messages.TryGetValue(key, out message) ? message : null;
 		}
 
-		public void ʊʍʋʊʊʊʊʌʋʋʊʊʊʊʌʊʍʍʍʌʋʌʊ(ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ message, ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ key)
+		public void Register(Message message, SessionKey key)
 		{
 			messages[key] = message;
 		}
 
 		// Lets go of the message wherever it is registered.
-		public void ʍʋʋʊʍʌʋʍʊʋʍʍʋʋʋʊʍʋʋʍʊʌʋ(ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ message)
+		public void Unregister(Message message)
 		{
-			foreach (KeyValuePair<ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ, ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ> entry in new List<KeyValuePair<ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ, ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ>>(messages))
+			foreach (KeyValuePair<SessionKey, Message> entry in new List<KeyValuePair<SessionKey, Message>>(messages))
 			{
 				if (entry.Value == message)
 				{

@@ -1,10 +1,10 @@
 namespace Dradenia.Network
 {
 	// The base of the message class: its id, its session key and its payload.
-	public class ʋʌʋʌʍʌʊʊʌʍʋʋʋʌʍʍʌʌʋʊʌʋʋ
+	public class MessageBase
 	{
-		public int ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ;
-		public ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ;
-		public ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ = new ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ();
+		public int id;
+		public SessionKey key;
+		public Payload payload = new Payload();
 	}
 }

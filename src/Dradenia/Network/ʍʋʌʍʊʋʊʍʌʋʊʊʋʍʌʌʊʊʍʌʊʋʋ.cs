@@ -1,19 +1,19 @@
 namespace Dradenia.Network
 {
 	// A message's session key, two numbers; a key with both zero is no key.
-	public struct ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ
+	public struct SessionKey
 	{
-		public uint ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ;
-		public uint ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ;
+		public uint first;
+		public uint second;
 
-		public bool ʍʍʌʌʍʌʋʊʍʋʌʍʋʍʌʌʊʍʊʍʋʌʍ()
+		public bool IsSet()
 		{
-			return ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ != 0 || ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ != 0;
+			return first != 0 || second != 0;
 		}
 
 		public override string ToString()
 		{
-			return ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ + ":" + ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ;
+			return first + ":" + second;
 		}
 	}
 }

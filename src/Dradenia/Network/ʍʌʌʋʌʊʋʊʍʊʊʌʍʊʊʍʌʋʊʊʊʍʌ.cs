@@ -4,16 +4,16 @@ using System.Collections.Generic;
 namespace Dradenia.Network
 {
 	// The byte stream that messages write themselves to and read themselves from.
-	public class ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ
+	public class MessageStream
 	{
 		List<byte> bytes = new List<byte>();
 		int position;
 
-		public ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ()
+		public MessageStream()
 		{
 		}
 
-		public ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ(byte[] data)
+		public MessageStream(byte[] data)
 		{
 			bytes.AddRange(data);
 		}
@@ -22,27 +22,27 @@ namespace Dradenia.Network
 
 		public bool AtEnd { get { return position >= bytes.Count; } }
 
-		public void ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ<T>(T value)
+		public void Write<T>(T value)
 		{
 			object v = value;
 			if (v is int) { bytes.AddRange(BitConverter.GetBytes((int)v)); }
 			else if (v is uint) { bytes.AddRange(BitConverter.GetBytes((uint)v)); }
 			else if (v is ushort) { bytes.AddRange(BitConverter.GetBytes((ushort)v)); }
-			else if (v is ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ) { ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ k = (ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ)v; ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ(k.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ); ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ(k.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ); }
-			else if (v is ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ) { byte[] b = ((ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ)v).bytes; ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ(b.Length); bytes.AddRange(b); }
-			else if (v is PktmsgTerritoryZonePublicInfo) { PktmsgTerritoryZonePublicInfo t = (PktmsgTerritoryZonePublicInfo)v; ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ(t.territoryId); ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ(t.intWarType); ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ(t.intCountryNeedToFight); }
+			else if (v is SessionKey) { SessionKey k = (SessionKey)v; Write(k.first); Write(k.second); }
+			else if (v is Payload) { byte[] b = ((Payload)v).bytes; Write(b.Length); bytes.AddRange(b); }
+			else if (v is PktmsgTerritoryZonePublicInfo) { PktmsgTerritoryZonePublicInfo t = (PktmsgTerritoryZonePublicInfo)v; Write(t.territoryId); Write(t.intWarType); Write(t.intCountryNeedToFight); }
 			else { throw new ArgumentException("cannot write " + typeof(T)); }
 		}
 
-		public void ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ<T>(ref T value)
+		public void Read<T>(ref T value)
 		{
 			object v;
 			if (typeof(T) == typeof(int)) { v = BitConverter.ToInt32(Take(4), 0); }
 			else if (typeof(T) == typeof(uint)) { v = BitConverter.ToUInt32(Take(4), 0); }
 			else if (typeof(T) == typeof(ushort)) { v = BitConverter.ToUInt16(Take(2), 0); }
-			else if (typeof(T) == typeof(ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ)) { ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ k = new ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ(); ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ(ref k.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ); ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ(ref k.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ); v = k; }
-			else if (typeof(T) == typeof(ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ)) { int n = 0; ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ(ref n); v = new ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ { bytes = Take(n) }; }
-			else if (typeof(T) == typeof(PktmsgTerritoryZonePublicInfo)) { PktmsgTerritoryZonePublicInfo t = new PktmsgTerritoryZonePublicInfo(); ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ(ref t.territoryId); ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ(ref t.intWarType); ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ(ref t.intCountryNeedToFight); v = t; }
+			else if (typeof(T) == typeof(SessionKey)) { SessionKey k = new SessionKey(); Read(ref k.first); Read(ref k.second); v = k; }
+			else if (typeof(T) == typeof(Payload)) { int n = 0; Read(ref n); v = new Payload { bytes = Take(n) }; }
+			else if (typeof(T) == typeof(PktmsgTerritoryZonePublicInfo)) { PktmsgTerritoryZonePublicInfo t = new PktmsgTerritoryZonePublicInfo(); Read(ref t.territoryId); Read(ref t.intWarType); Read(ref t.intCountryNeedToFight); v = t; }
 			else { throw new ArgumentException("cannot read " + typeof(T)); }
 			value = (T)v;
 		}

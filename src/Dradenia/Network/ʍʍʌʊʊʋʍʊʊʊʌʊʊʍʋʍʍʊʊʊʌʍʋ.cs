@@ -1,7 +1,7 @@
 namespace Dradenia.Network
 {
 	// A message's payload: its bytes.
-	public class ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ
+	public class Payload
 	{
 		public byte[] bytes = new byte[0];
 	}

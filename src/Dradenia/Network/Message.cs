@@ -14,7 +14,7 @@ using ʍʋʍ.ʊʊʍʊ;
 
 namespace Dradenia.Network
 {
-    public partial class ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ : ʋʌʋʌʍʌʊʊʌʍʋʋʋʌʍʍʌʌʋʊʌʋʋ
+    public partial class Message : MessageBase
     {
         /// <summary>
         /// Builds the message object for an id under the first id scheme. The same classes appear
@@ -22,9 +22,9 @@ namespace Dradenia.Network
         /// made for 4294967179 by the second factory. An unknown id is logged and returns null, so
         /// callers must check for null.
         /// </summary>
-        public static ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ ʊʋʊʍʋʍʋʍʍʊʋʍʋʌʌʊʊʋʊʋʍʌʍ(uint messageId)
+        public static Message CreateFromFirstScheme(uint messageId)
         {
-            ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ result = null;
+            Message result = null;
             switch (messageId)
             {
                 case 4294967224u:
@@ -182,9 +182,9 @@ namespace Dradenia.Network
         /// Second id scheme. It covers a few classes the first one lacks, such as those at ids 11,
         /// 4294967133 and 151. An unknown id is logged and returns null.
         /// </summary>
-        public static ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ ʋʋʌʋʊʍʊʊʋʋʊʍʍʌʌʌʌʍʊʍʍʊʋ(uint messageId)
+        public static Message CreateFromSecondScheme(uint messageId)
         {
-            ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ result = null;
+            Message result = null;
             switch (messageId)
             {
                 case 4294967179u:
@@ -347,17 +347,17 @@ namespace Dradenia.Network
             return result;
         }
 
-        public virtual void ʍʍʌʌʌʍʍʋʌʊʍʍʋʋʋʌʍʊʍʍʌʍʌ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public virtual void ReadPayload(MessageStream stream)
         {
             // The base read takes only this one field, by reference. Derived types that read more
             // must override this.
-            stream.ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ<ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ>(ref ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ);
+            stream.Read<Payload>(ref payload);
         }
 
         /// <summary>
         /// Empty in the base so that derived types can override it without calling base.
         /// </summary>
-        public virtual void ʍʍʊʍʊʋʊʊʌʌʌʋʋʋʍʋʍʋʌʌʌʌʌ(ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ payload)
+        public virtual void OnPayload(Payload payload)
         {
         }
 
@@ -365,34 +365,34 @@ namespace Dradenia.Network
         /// Writes three fields in a fixed order: first the id field, then the session record, then
         /// the last field. Anything that reads this data must take the fields in the same order.
         /// </summary>
-        public void ʌʌʋʊʌʌʌʍʌʋʋʊʋʍʍʊʍʊʌʌʋʌʍ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public void Write(MessageStream stream)
         {
-            stream.ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ(ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ);
-            stream.ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ<ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ>(ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
-            stream.ʍʋʌʌʍʌʊʍʊʊʍʌʍʊʊʊʋʊʍʋʍʌʌ<ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ>(ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ);
+            stream.Write(id);
+            stream.Write<SessionKey>(key);
+            stream.Write<Payload>(payload);
         }
 
-        public virtual void ʌʋʌʍʌʋʌʋʊʌʌʋʌʊʊʋʌʌʌʌʌʊʊ(ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ payload)
-        {
-        }
-
-        public virtual void ʋʌʊʍʊʌʍʊʋʌʋʋʍʍʊʍʋʌʊʋʍʊʋ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public virtual void ʌʋʌʍʌʋʌʋʊʌʌʋʌʊʊʋʌʌʌʌʌʊʊ(Payload payload)
         {
         }
 
-        public virtual void ʋʋʊʌʊʌʍʌʍʋʋʌʍʍʋʌʌʍʌʊʍʌʋ(ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ payload)
+        public virtual void ʋʌʊʍʊʌʍʊʋʌʋʋʍʍʊʍʋʌʊʋʍʊʋ(MessageStream stream)
         {
         }
 
-        public virtual void ʊʊʋʌʍʌʍʌʌʍʌʍʌʍʊʍʊʍʍʌʌʌʋ(ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ payload)
+        public virtual void ʋʋʊʌʊʌʍʌʍʋʋʌʍʍʋʌʌʍʌʊʍʌʋ(Payload payload)
         {
         }
 
-        public virtual void ʍʋʌʋʌʊʊʍʍʋʋʌʍʋʌʊʍʊʊʍʍʋʋ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public virtual void ʊʊʋʌʍʌʍʌʌʍʌʍʌʍʊʍʊʍʍʌʌʌʋ(Payload payload)
         {
         }
 
-        public virtual void ʋʊʍʊʊʋʋʊʌʍʊʍʍʌʌʌʌʊʋʋʌʊʌ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream, ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ payload)
+        public virtual void ʍʋʌʋʌʊʊʍʍʋʋʌʍʋʌʊʍʊʊʍʍʋʋ(MessageStream stream)
+        {
+        }
+
+        public virtual void ʋʊʍʊʊʋʋʊʌʍʊʍʍʌʌʌʌʊʋʋʌʊʌ(MessageStream stream, Payload payload)
         {
         }
 
@@ -400,68 +400,68 @@ namespace Dradenia.Network
         /// A zero id field makes this return after logging. Nothing is read from the stream, and
         /// the two hooks at the end are not called.
         /// </summary>
-        public void ʋʍʊʊʌʋʊʋʋʋʌʋʊʋʋʌʋʊʊʊʊʋʊ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public void Read(MessageStream stream)
         {
-            if (this.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == 0)
+            if (this.id == 0)
             {
                 Logger.LogMessage("MSG_CLICK_TO_CONTINUE");
                 return;
             }
             // The session record is read before the duplicate check so that the lookup below can
             // use it.
-            stream.ʌʊʋʌʍʊʊʋʍʍʊʌʋʍʊʍʊʊʋʌʊʋʋ<ʍʋʌʍʊʋʊʍʌʋʊʊʋʍʌʌʊʊʍʌʊʋʋ>(ref ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+            stream.Read<SessionKey>(ref key);
             // The lookup and replacement run only when this check on the session record passes.
             // Otherwise the method goes straight on to the two hooks at the end.
-            if (ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʍʌʌʍʌʋʊʍʋʌʍʋʍʌʌʊʍʊʍʋʌʍ())
+            if (key.IsSet())
             {
-                Logger.LogMessage(string.Concat("MSG_GUILDWAR_POSITION_LOCK", ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ, "MSG_ARMY_TYPE_LONG_", ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ));
+                Logger.LogMessage(string.Concat("MSG_GUILDWAR_POSITION_LOCK", key.first, "MSG_ARMY_TYPE_LONG_", key.second));
                 // Fetches whatever message is already registered for this session record.
-                ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ existing = ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʊʊʍʋʌʍʌʊʌʌʍʊʌʍʋʍʊʌʍʋʌʊʌ().ʊʌʋʌʌʊʌʌʋʋʌʋʍʍʍʌʊʋʍʋʊʍʋ(ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                Message existing = MessageRegistry.Instance().Find(key);
                 // With nothing registered for the record, this message is registered under it as
                 // is.
                 if (existing == null)
                 {
-                    Logger.LogMessage("tcpClient close" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
-                    ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʊʊʍʋʌʍʌʊʌʌʍʊʌʍʋʍʊʌʍʋʌʊʌ().ʊʍʋʊʊʊʊʌʋʋʊʊʊʊʌʊʍʍʍʌʋʌʊ(this, ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                    Logger.LogMessage("tcpClient close" + key);
+                    MessageRegistry.Instance().Register(this, key);
                 }
-                else if (existing.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ != this.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ || existing != this)
+                else if (existing.id != this.id || existing != this)
                 {
                     // Adds one more log line, only for the pair where this id is -76 and the
                     // existing one is -44. Every other pair goes through the same replacement
                     // steps below.
-                    if (ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == -76 && existing.ʊʍʋʌʊʋʋʊʍʌʊʌʌʊʍʍʋʋʋʋʍʍʍ == -44 && existing != this)
+                    if (id == -76 && existing.id == -44 && existing != this)
                     {
-                        Logger.LogMessage("Commission_Preview1_Type" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʋʊʍʊʊʌʌʊʍʋʍʌʌʋʌʊʍʋʍʊʋʍʊ.ToString() + "--" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ.ʍʋʋʋʋʊʊʋʌʋʊʊʌʊʍʊʋʋʋʊʍʋʊ.ToString());
+                        Logger.LogMessage("Commission_Preview1_Type" + key.first.ToString() + "--" + key.second.ToString());
                     }
                     Logger.LogMessage("MSG_GUILDWAR_MAINPOPUP_TOWN_FIGHT_UNBIASED");
                     // The existing message is passed on before this one is registered below. That
                     // way, the record never leads to two messages at once after this step.
-                    ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʌʋʌʊʋʌʌʌʋʍʋʍʋʌʍʍʍʊʌʋʋʋʊ().ʍʋʋʊʍʌʋʍʊʋʍʍʋʋʋʊʍʋʋʍʊʌʋ(existing);
-                    Logger.LogMessage("WarCity_Terrain" + ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                    MessageRegistry.Instance().Unregister(existing);
+                    Logger.LogMessage("WarCity_Terrain" + key);
                     // Registers this message under the record in place of the one handled above.
-                    ʋʋʍʍʍʌʌʋʍʋʋʌʋʌʌʌʍʌʍʊʋʋʊ.ʊʊʍʋʌʍʌʊʌʌʍʊʌʍʋʍʊʌʍʋʌʊʌ().ʊʍʋʊʊʊʊʌʋʋʊʊʊʊʌʊʍʍʍʌʋʌʊ(this, ʊʍʋʊʌʍʌʋʌʍʋʍʍʊʍʍʍʋʋʍʍʍʊ);
+                    MessageRegistry.Instance().Register(this, key);
                 }
             }
             // These two hooks run after the check, whether or not a replacement happened. They run
             // in this order, and both get the same stream the record was read from.
-            ʍʍʌʌʌʍʍʋʌʊʍʍʋʋʋʌʍʊʍʍʌʍʌ(stream);
-            ʊʌʊʍʊʊʋʋʌʋʋʌʋʌʊʋʍʌʋʋʌʌʋ(stream);
+            ReadPayload(stream);
+            PassPayloadToHook(stream);
         }
 
         // The closing step of a read: the payload is handed to its hook.
-        void ʊʌʊʍʊʊʋʋʌʋʋʌʋʌʊʋʍʌʋʋʌʌʋ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        void PassPayloadToHook(MessageStream stream)
         {
-            ʍʍʊʍʊʋʊʊʌʌʌʋʋʋʍʋʍʋʌʌʌʌʌ(ʍʌʌʌʋʌʋʋʍʊʍʍʌʌʊʌʊʌʍʋʊʊʍ);
+            OnPayload(payload);
         }
 
         /// <summary>
         /// Empty in the base, so by default nothing more is read here.
         /// </summary>
-        public virtual void ʍʌʍʋʊʍʍʋʍʍʊʌʊʍʋʊʋʌʊʋʍʍʊ(ʍʌʌʋʌʊʋʊʍʊʊʌʍʊʊʍʌʋʊʊʊʍʌ stream)
+        public virtual void ʍʌʍʋʊʍʍʋʍʍʊʌʊʍʋʊʋʌʊʋʍʍʊ(MessageStream stream)
         {
         }
 
-        public virtual void ʌʋʌʍʊʍʊʍʌʊʊʊʌʊʋʋʌʊʋʌʋʍʊ(ʍʍʌʊʊʋʍʊʊʊʌʊʊʍʋʍʍʊʊʊʌʍʋ payload)
+        public virtual void ʌʋʌʍʊʍʊʍʌʊʊʊʌʊʋʋʌʊʋʌʋʍʊ(Payload payload)
         {
         }
     }
