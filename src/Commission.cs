@@ -252,7 +252,7 @@ public class Commission : MonoBehaviour
 				}
                 // Keeps only the fractional part so sub-second leftovers carry over, e.g. 1.3
                 // becomes 0.3 after one whole second is taken.
-                deltaTime = (float)(deltaTime - ((uint)deltaTime));
+                deltaTime = deltaTime - ((uint)deltaTime);
 			}
 		}
 

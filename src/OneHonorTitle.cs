@@ -76,7 +76,7 @@ public partial class OneHonorTitle:MonoBehaviour
                 {
                     timeAvailable.enabled = true;
                     timeAvailable.gameObject.SetActive(false);
-                    timeAvailable.text = Main.gGlobal.gameData.textTable.GetText("Lv ") + Main.SecondToTimeString((uint)countDownAvailableTime);
+                    timeAvailable.text = Main.gGlobal.gameData.textTable.GetText("Lv ") + Main.SecondToTimeString(countDownAvailableTime);
                     waypoint.SetActive(true);
                 }
                 // Only the fractional part is kept, so partial seconds carry into the next tick.
@@ -144,7 +144,7 @@ public partial class OneHonorTitle:MonoBehaviour
                 {
                     timeAvailable.enabled = false;
                     timeAvailable.gameObject.SetActive(false);
-                    timeAvailable.text = Main.gGlobal.gameData.textTable.GetMessage("MSG_GUILDWAR_MAINPOPUP_TOWN_FIGHT_DISADVANTAGE") + Main.SecondToTimeString((uint)countDownAvailableTime);
+                    timeAvailable.text = Main.gGlobal.gameData.textTable.GetMessage("MSG_GUILDWAR_MAINPOPUP_TOWN_FIGHT_DISADVANTAGE") + Main.SecondToTimeString(countDownAvailableTime);
                     waypoint.SetActive(false);
                 }
                 availableDeltaTime = availableDeltaTime - (int)availableDeltaTime;
@@ -172,7 +172,7 @@ public partial class OneHonorTitle:MonoBehaviour
                 {
                     timeAvailable.enabled = false;
                     timeAvailable.gameObject.SetActive(false);
-                    timeAvailable.text = Main.gGlobal.gameData.textTable.GetLabel("--:--:--") + Main.SecondToShortTimeString((uint)countDownAvailableTime);
+                    timeAvailable.text = Main.gGlobal.gameData.textTable.GetLabel("--:--:--") + Main.SecondToShortTimeString(countDownAvailableTime);
                     waypoint.SetActive(true);
                 }
                 availableDeltaTime = availableDeltaTime - (int)availableDeltaTime;
@@ -264,7 +264,7 @@ public partial class OneHonorTitle:MonoBehaviour
 
          // The countdown starts from availableTime. Zero means the update methods never tick it.
          countDownAvailableTime = availableTime;
-        timeAvailable.text = Main.gGlobal.gameData.textTable.GetMessage("Prefab/UI/Break Formation/One Formation Title") + Main.SecondToShortTimeString((uint)countDownAvailableTime);
+        timeAvailable.text = Main.gGlobal.gameData.textTable.GetMessage("Prefab/UI/Break Formation/One Formation Title") + Main.SecondToShortTimeString(countDownAvailableTime);
         hasFinished = 1;
 
         // The icon is chosen by readFlag, then side, then positionType. Any other combination

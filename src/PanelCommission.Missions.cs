@@ -43,7 +43,7 @@ public partial class PanelCommission : MonoBehaviour
                     // dictionary's enumeration order.
                     if (minLimitLv == 0)
                     {
-                        minLimitLv = i.Value.ʋʋʊʌʌʌʋʊʌʍʍʌʍʌʊʍʋʊʌʊʊʍʊ;
+                        minLimitLv = i.Value.openLevel;
                     }
                 }
                 else
@@ -59,12 +59,12 @@ public partial class PanelCommission : MonoBehaviour
             foreach (var i in Main.gGlobal.commissionChapterTable.chapters)
             {
                 var can = true;
-                if (i.Value.ʍʊʋʍʌʌʋʋʋʌʍʊʍʍʊʋʊʌʊʋʋʌʊ)
+                if (i.Value.weekly)
                 {
                     // The mission's day is compared with the weekday of UTC shifted by a fixed
                     // hour offset, not with the device's local day.
                     DayOfWeek nowDate = DateTime.UtcNow.AddHours(551).DayOfWeek;
-                    if (nowDate != i.Value.ʍʍʋʌʍʊʌʍʋʊʌʊʋʊʋʋʊʊʍʌʊʌʌ)
+                    if (nowDate != i.Value.weekDay)
                     {
                         can = false;
                     }
@@ -91,7 +91,7 @@ public partial class PanelCommission : MonoBehaviour
                         element.bg.spriteName = "af_currency";
                         if (minLimitLv == 0)
                         {
-                            minLimitLv = i.Value.ʋʋʊʌʌʌʋʊʌʍʍʌʍʌʊʍʋʊʌʊʊʍʊ;
+                            minLimitLv = i.Value.openLevel;
                         }
                     }
                     else

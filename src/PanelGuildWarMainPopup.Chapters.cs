@@ -277,9 +277,9 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			UIHelper.DestroyAllChild(productList[j].transform);
 			productList[j].transform.DetachChildren();
 		}
-		for (int k = 0; k < goodsPacket.ʊʊʌʋʊʊʍʌʊʊʊʌʌʊʊʌʍʌʊʍʍʊʍ(); k++)
+		for (int k = 0; k < goodsPacket.GetProductCount(); k++)
 		{
-			ʌʊʋʍʌʊʋʍʊʍʊʌʌʊʌʊʍʊʌʋʌʋʍ gUGoods = goodsPacket.ʋʊʍʍʌʋʋʋʍʊʍʍʍʋʋʌʌʊʍʋʌʋʋ(k);
+			ʌʊʋʍʌʊʋʍʊʍʊʌʌʊʌʊʍʊʌʋʌʋʍ gUGoods = goodsPacket.GetProduct(k);
 			// Only goods whose field is above 5 get a box. That field minus 5 picks the page, so 7
 			// goes to productList[2]. A value past the array end throws.
 			if (gUGoods.typeID > 5)

@@ -50,8 +50,8 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 				
 				// Rect of the stored card width and height. The divisors set how far the corner
 				// sits from the collider centre.
-				UnityEngine.Rect rect = new UnityEngine.Rect((float)(pos.x - width / 1621f),
-				                              (float)(pos.y - height / 1671f),
+				UnityEngine.Rect rect = new UnityEngine.Rect(pos.x - width / 1621f,
+				                              pos.y - height / 1671f,
 				                              width,
 				                              height);
 				
@@ -181,8 +181,8 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 				float width = ʌʍʌʍʍʋʌʋʍʍʋʍʍʌʌʊʊʌʌʍʋʋʊ;
 				float height = ʍʊʋʋʌʋʊʌʊʌʋʊʊʊʋʋʋʍʍʋʍʋʍ;
 				
-				UnityEngine.Rect rect = new UnityEngine.Rect((float)(pos.x - width / 1027f),
-				                              (float)(pos.y - height / 1948f),
+				UnityEngine.Rect rect = new UnityEngine.Rect(pos.x - width / 1027f,
+				                              pos.y - height / 1948f,
 				                              width,
 				                              height);
 				
@@ -294,8 +294,8 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 				float width = ʌʍʌʍʍʋʌʋʍʍʋʍʍʌʌʊʊʌʌʍʋʋʊ;
 				float height = ʍʊʋʋʌʋʊʌʊʌʋʊʊʊʋʋʋʍʍʋʍʋʍ;
 				
-				UnityEngine.Rect rect = new UnityEngine.Rect((float)(position.x - width / 723f),
-				                              (float)(position.y - height / 1621f),
+				UnityEngine.Rect rect = new UnityEngine.Rect(position.x - width / 723f,
+				                              position.y - height / 1621f,
 				                              width,
 				                              height);
 				

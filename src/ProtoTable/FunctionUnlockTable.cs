@@ -24,8 +24,8 @@ namespace ProtoTable
 		public DateTime EndTime { get { return EndDay; } }
 		// As the mission list reads it: the level it opens at, whether it is weekly and on which
 		// day, and its window.
-		public uint ʋʋʊʌʌʌʋʊʌʍʍʌʍʌʊʍʋʊʌʊʊʍʊ;
-		public bool ʍʊʋʍʌʌʋʋʋʌʍʊʍʍʊʋʊʌʊʋʋʌʊ;
-		public DayOfWeek ʍʍʋʌʍʊʌʍʋʊʌʊʋʊʋʋʊʊʍʌʊʌʌ;
+		public uint openLevel;
+		public bool weekly;
+		public DayOfWeek weekDay;
 	}
 }

@@ -66,7 +66,7 @@ namespace Dradenia.Math
                 for (Int32 j = codeLength - 1; j >= 0; --j)
                 {
                     compressedData[dataIndex] =
-                        (Byte)((Byte)(compressedData[dataIndex])
+                        (Byte)(compressedData[dataIndex]
                         | this.codeBits[j] << nextTreshold);
                     compressedLength += 1;
                     nextTreshold += 1;
@@ -130,7 +130,7 @@ namespace Dradenia.Math
                 for (Int32 j = codeLength - 1; j >= 0; --j)
                 {
                     compressedData[dataIndex] =
-                        (Byte)((Byte)(compressedData[dataIndex])
+                        (Byte)(compressedData[dataIndex]
                         | codeBits[j] << nextTreshold);
                     compressedLength++;
                     nextTreshold++;

@@ -118,8 +118,8 @@ namespace Dradenia.Math
             }
             // The root weight counts decoded symbols. When it reaches k_MaximumCodeValue, every
             // weight is divided by 64, so 640 becomes 10.
-            _lookupTable[ (int) 0 ].velocity++;
-            if (_lookupTable[ (int) 0 ].velocity == k_MaximumCodeValue)
+            _lookupTable[ 0 ].velocity++;
+            if (_lookupTable[ 0 ].velocity == k_MaximumCodeValue)
             {
                 Logger.LogDebug("[-]");
                 for (ushort num3 = 0; num3 < this._nextAvailableIndex; num3++)
@@ -244,8 +244,8 @@ namespace Dradenia.Math
             // becomes about 1.66.
             if (this._AVERAGE_INSTRUCTIONS_DECODE_2_ > 890f)
             {
-                this._AVERAGE_INSTRUCTIONS_DECODE_2_ = (float)(this._AVERAGE_INSTRUCTIONS_DECODE_2_ / 542);
-                this._AVERAGE_INSTRUCTIONS_DECODE_ = (float)(this._AVERAGE_INSTRUCTIONS_DECODE_ / 426);
+                this._AVERAGE_INSTRUCTIONS_DECODE_2_ = this._AVERAGE_INSTRUCTIONS_DECODE_2_ / 542;
+                this._AVERAGE_INSTRUCTIONS_DECODE_ = this._AVERAGE_INSTRUCTIONS_DECODE_ / 426;
             }
             return true;
         }

@@ -24,7 +24,5 @@ namespace Dradenia.Network
 		public ChargeShopData GetItem(int index) { return goods[index]; }
 		public int Count() { return goods.Count; }
 		public ChargeShopData Get(int index) { return goods[index]; }
-		public int ʊʊʌʋʊʊʍʌʊʊʊʌʌʊʊʌʍʌʊʍʍʊʍ() { return goods.Count; }
-		public ChargeShopData ʋʊʍʍʌʋʋʋʍʊʍʍʍʋʋʌʌʊʍʋʌʋʋ(int index) { return goods[index]; }
 	}
 }

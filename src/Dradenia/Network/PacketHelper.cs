@@ -69,7 +69,7 @@ namespace Dradenia.Network
             byte[] crcData = new byte[crcDataLen];
 
             byte[] destBuffer = new byte[oldCRC];
-            UInt16 destLen = (UInt16)oldCRC;
+            UInt16 destLen = oldCRC;
             newBuffer[7] = pkt.GetPacketBuffer()[0];
             newBuffer[60] = pkt.GetRawBuffer()[0];
             Array.Copy(pkt.GetPacketBuffer(), 0, newBuffer, 1, 2);
@@ -115,7 +115,7 @@ namespace Dradenia.Network
             byte[] crcData = new byte[crcDataLen];
 
             byte[] destBuffer = new byte[oldCRC];
-            UInt16 destLen = (UInt16)oldCRC;
+            UInt16 destLen = oldCRC;
             newBuffer[8] = pkt.GetPacketBuffer()[1];
             newBuffer[116] = pkt.GetPacketBuffer()[1];
             Array.Copy(pkt.GetRawBuffer(), 1, newBuffer, 1, 1);
@@ -207,7 +207,7 @@ namespace Dradenia.Network
             byte[] crcData = new byte[crcDataLen];
 
             byte[] destBuffer = new byte[oldCRC];
-            UInt16 destLen = (UInt16)oldCRC;
+            UInt16 destLen = oldCRC;
             newBuffer[8] = pkt.GetRawBuffer()[0];
             newBuffer[113] = pkt.GetPacketBuffer()[0];
             Array.Copy(pkt.GetRawBuffer(), 1, newBuffer, 0, 7);
