@@ -24,7 +24,7 @@ public partial class OneGeneralInfo : MonoBehaviour
     /// Fills or clears one card slot from itemId. Any effect is applied to the item already in the
     /// slot before the lookup replaces card.ItemInfo. An effectValue of -1 skips that step.
     /// </summary>
-    private void ʋʌʊʌʌʌʌʋʋʊʍʌʋʊʍʌʊʋʍʋʌʋʊ(ref SingleCard card, UInt32 itemId, bool applyEffect, int effectType, int effectValue, byte slotType)
+    private void FillSlot(ref SingleCard card, UInt32 itemId, bool applyEffect, int effectType, int effectValue, byte slotType)
     {
         if (card.ItemInfo != null && applyEffect && effectValue != -1)
         {
@@ -160,7 +160,7 @@ public partial class OneGeneralInfo : MonoBehaviour
     /// <summary>
     /// Same flow as the method above, but with a different set of effect calls.
     /// </summary>
-    private void ʌʌʊʍʊʊʋʌʌʊʊʋʋʊʋʊʋʋʋʌʋʋʋ(ref SingleCard card, UInt32 itemId, bool applyEffect, int effectType, int effectValue, byte slotType)
+    private void FillSlotAlternate(ref SingleCard card, UInt32 itemId, bool applyEffect, int effectType, int effectValue, byte slotType)
     {
         if (card.ItemInfo != null && applyEffect && effectValue != -1)
         {

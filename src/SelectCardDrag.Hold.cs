@@ -142,7 +142,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	/// Same hold check as above. Here the partner branch sets that object inactive, and different
 	/// manager methods are called.
 	/// </summary>
-	private void ʋʌʊʌʍʌʊʍʋʊʌʋʊʋʍʋʌʍʋʋʋʌʊ (){
+	private void UpdateHoldTimerAlternate (){
 		if(!Main.gPlayer.tutorialDone
 		   || Main.gUIManager.PanelCardList == null
 		   || !Main.gUIManager.PanelCardGO.activeSelf){
@@ -368,7 +368,7 @@ public partial class SelectCardDrag :UnityEngine.MonoBehaviour {
 	/// <summary>
 	/// The same pattern, with release handled for menu types 0 and 1.
 	/// </summary>
-	private void ʍʊʊʋʊʍʌʊʊʌʍʌʌʍʋʌʌʍʍʊʋʍʊ (bool isPressed) {
+	private void HandlePressAlternate (bool isPressed) {
 		if(isPressed){
 			pressedTime =1392f;
 			pressStartPosition = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y);
