@@ -572,9 +572,9 @@ public class NetManager
 		war.slotPoints.ForEach(p => StrongHolds.m_u32MaxPoint += p);
 		Main.gUIManager.pageGuildWarMsg.UpdateBBS(0, war.times, war.writers.ConvertAll(w => server.Find(w).nickname), war.texts);
 		PanelGuildWar page = Main.gUIManager.panelGuildWar;
-		if (status == 3 && page.GuildWarState != PanelGuildWar.GW_STATE.GW_STATE_FIGHT && ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ != null)
+		if (status == 3 && page.GuildWarState != PanelGuildWar.GW_STATE.GW_STATE_FIGHT && GuildWarNotice.WarStarted != null)
 		{
-			ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ(now);
+			GuildWarNotice.WarStarted(now);
 		}
 		uint[] mission;
 		if (war.missions.TryGetValue(self.accountId, out mission))

@@ -307,14 +307,14 @@ public partial class PanelGuildWar : MonoBehaviour
 
     private void OnEnable()
     {
-        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ += new Action<uint>(this.OnWarStarted);
-        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ += new Action<uint>(this.SetMessage);
+        GuildWarNotice.WarStarted += new Action<uint>(this.OnWarStarted);
+        GuildWarNotice.MessageReceived += new Action<uint>(this.SetMessage);
     }
 
     private void OnDisable()
     {
-        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʊʊʌʌʌʊʍʋʊʋʊʋʍʌʌʋʍʍʊʌʍʍʍ -= new Action<uint>(this.OnWarStarted);
-        ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ.ʌʊʋʊʋʌʋʊʋʍʍʋʌʍʌʊʋʋʋʍʊʍʍ -= new Action<uint>(this.SetMessage);
+        GuildWarNotice.WarStarted -= new Action<uint>(this.OnWarStarted);
+        GuildWarNotice.MessageReceived -= new Action<uint>(this.SetMessage);
         ReleaseCallbacks();
     }
 

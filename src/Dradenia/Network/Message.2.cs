@@ -153,7 +153,7 @@ namespace Dradenia.Network
                     return result;
 
                 case 129u:
-                    result = new ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ();
+                    result = new GuildWarNotice();
                     return result;
             }
             // Unknown codes end up here: the code is logged and null is returned, so every caller
@@ -390,7 +390,7 @@ namespace Dradenia.Network
                     return result;
 
                 case 38u:
-                    result = new ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ();
+                    result = new GuildWarNotice();
                     return result;
             }
             // Same contract as the first factory: unknown codes are logged and null is returned.

@@ -167,7 +167,7 @@ namespace Dradenia.Network
                     break;
 
                 case 171u:
-                    result = new ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ();
+                    result = new GuildWarNotice();
                     break;
 
                 default:
@@ -336,7 +336,7 @@ namespace Dradenia.Network
                     break;
 
                 case 4294967169u:
-                    result = new ʍʋʊʋʍʌʍʌʌʋʍʌʋʊʋʌʋʌʊʍʍʍʊ();
+                    result = new GuildWarNotice();
                     break;
 
                 default:

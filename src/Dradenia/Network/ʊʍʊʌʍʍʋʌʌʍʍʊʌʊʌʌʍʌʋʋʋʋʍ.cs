@@ -1,6 +1,6 @@
 namespace Dradenia.Network
 {
-	// One of the messages that the two factories of ʊʌʋʋʋʌʌʋʊʊʊʋʌʍʍʊʍʌʊʋʍʍʊ make.
+	// One of the messages that the two factories of Message make.
 	public class ʊʍʊʌʍʍʋʌʌʍʍʊʌʊʌʌʍʌʋʋʋʋʍ : Message
 	{
 	}
