@@ -1,4 +1,4 @@
-public class GuildMember : GuildMemberBase
+public partial class GuildMember
 {
 	private int progress;
 
