@@ -8,9 +8,9 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
 	/// </summary>
 	public void init(P31.OnlineShopItemSetInfo _binfo)
 	{
-		P31.OnlineShopItem c = Main.gGlobal.data.serverItemConfig.GetItem(_binfo.ItemId);
+		P31.OnlineShopItem c = _binfo != null ? Main.gGlobal.data.serverItemConfig.GetItem(_binfo.ItemId) : null;
 		P31.CampBattleDragonCharm d = null;
-		Main.instance.campbattleDragonCharmDict.TryGetValue (_binfo.ItemId, out d);
+		if (_binfo != null) Main.instance.campbattleDragonCharmDict.TryGetValue (_binfo.ItemId, out d);
 		
 		if (_binfo != null)
 		{
@@ -82,9 +82,9 @@ public partial class GuildWarItemUseBox : MonoBehaviour {
 
 	public void UpdateNo()
 	{
-		P31.OnlineShopItem c = Main.gGlobal.data.serverItemConfig.FindItem(ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemId);
+		P31.OnlineShopItem c = ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ != null ? Main.gGlobal.data.serverItemConfig.FindItem(ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemId) : null;
 		P31.CampBattleDragonCharm d = null;
-		Main.instance.campbattleDragonCharmDict.TryGetValue(ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemId, out d);
+		if (ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ != null) Main.instance.campbattleDragonCharmDict.TryGetValue(ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ.ItemId, out d);
 		
 		if (ʌʋʍʋʊʋʌʋʌʋʊʋʋʊʍʌʊʌʋʌʊʌʋ != null)
 		{
