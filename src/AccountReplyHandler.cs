@@ -33,12 +33,13 @@ public partial class AccountReplyHandler : AccountReplyHandlerBase
 		case ServerCodes.ReturnCode.CREATE_ACCT_SUCCESS:
 			Logger.LogInfo("MSG_OWNED");
 			Main.SetAccountCreated(true);
-			// Only a password login (fblogin == 0) stores the login name and password. A social
-			// login overwrites both saved values with empty strings instead.
+			// Only a password login (fblogin == 0) stores the login name; the password is not kept,
+			// its saved value is cleared. A social login overwrites both saved values with empty
+			// strings instead.
 			if (Main.fblogin == 0)
 			{
 				PlayerPrefs.SetString("dulpucate key", Main.gGlobal.LoginName);
-				PlayerPrefs.SetString("StrongEnemyAnimDone", Main.gGlobal.Password);
+				PlayerPrefs.SetString("StrongEnemyAnimDone", string.Empty);
 			}
 			else
 			{
@@ -109,7 +110,7 @@ public partial class AccountReplyHandler : AccountReplyHandlerBase
 			if (Main.fblogin == 0)
 			{
 				PlayerPrefs.SetString("Prefab/Effect/CardEffect/HolyLightEffect", Main.gGlobal.LoginName);
-				PlayerPrefs.SetString("Prefab/UI/Panel share", Main.gGlobal.Password);
+				PlayerPrefs.SetString("Prefab/UI/Panel share", string.Empty);
 			}
 			else
 			{
@@ -186,7 +187,7 @@ public partial class AccountReplyHandler : AccountReplyHandlerBase
 			if (Main.fblogin == 0)
 			{
 				PlayerPrefs.SetString("Server_Name", Main.gGlobal.LoginName);
-				PlayerPrefs.SetString("Prefab/UI/Panel TrainHouseEndTraining_anim", Main.gGlobal.Password);
+				PlayerPrefs.SetString("Prefab/UI/Panel TrainHouseEndTraining_anim", string.Empty);
 			}
 			else
 			{

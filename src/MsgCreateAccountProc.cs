@@ -28,7 +28,7 @@ public class MsgCreateAccountProc : MsgProcBase {
                 Logger.Log("MSG_LAST_UPDATE_TIME_3");
             Main.SetNewAccount(false);
                 if(Main.fblogin==0){
-                    PlayerPrefs.SetString("rtpPwd",Main.gGlobal.LoginPassword);
+                    PlayerPrefs.SetString("rtpPwd", string.Empty);
                     PlayerPrefs.SetString("MSG_CARD_DETAIL_SHOW_BASIC",(Main.gGlobal.LoginName));
 
                 }else{
@@ -130,7 +130,7 @@ public class MsgCreateAccountProc : MsgProcBase {
                 Logger.LogInfo("Prefab/effect/hurtNum");
             Main.SetGuestLogin(false);
                 if(Main.fblogin==0){
-                    PlayerPrefs.SetString("MSG_GUILD_BATTLE_REPORT_DIALOG_CONTENT_MESSAGE_5",Main.gGlobal.LoginPassword);
+                    PlayerPrefs.SetString("MSG_GUILD_BATTLE_REPORT_DIALOG_CONTENT_MESSAGE_5", string.Empty);
                     PlayerPrefs.SetString("MSG_SURVEY_REWARD_NAME", Main.gGlobal.LoginName);
                 }else{
                     PlayerPrefs.SetString("MSG_REGISTER_MESSAGE_1", string.Empty);
@@ -170,7 +170,7 @@ public class MsgCreateAccountProc : MsgProcBase {
                 Logger.LogDebug("MSG_MAIL_CONTENT_HEADER");
             Main.IsGuestLogin = false;
                 if(Main.fblogin==0){
-                    PlayerPrefs.SetString("--",Main.gGlobal.LoginPassword);
+                    PlayerPrefs.SetString("--", string.Empty);
                     PlayerPrefs.SetString("Renemy_Name", Main.gGlobal.LoginName);
                 }else{
                     PlayerPrefs.SetString("CompareAppVersion", string.Empty);

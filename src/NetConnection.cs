@@ -45,7 +45,7 @@ public partial class NetConnection
                     if (Main.fblogin == 0)
                     {
                         PlayerPrefs.SetString("MSG_PVP_PREDICT_SNATCH_ITEM_HEADER", Main.gGlobal.UserName);
-                        PlayerPrefs.SetString("MSG_DUNGEON_COMPLETE_HEADER", Main.gGlobal.UserPassword);
+                        PlayerPrefs.SetString("MSG_DUNGEON_COMPLETE_HEADER", string.Empty);
                     }
                     else
                     {
@@ -163,7 +163,7 @@ public partial class NetConnection
                     if (Main.fblogin == 0)
                     {
                         PlayerPrefs.SetString("/", Main.gGlobal.UserName);
-                        PlayerPrefs.SetString("MSG_TRAIN_HOUSE_SHORTEN_HOUR4", Main.gGlobal.UserPassword);
+                        PlayerPrefs.SetString("MSG_TRAIN_HOUSE_SHORTEN_HOUR4", string.Empty);
                     }
                     else
                     {

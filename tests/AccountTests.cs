@@ -48,6 +48,7 @@ public class AccountTests
 		CreateAccount("newbie", "Newbie");
 		Assert.False(Main.IsCreatingAccount);
 		Assert.Equal("newbie", PlayerPrefs.GetString("Prefab/Effect/CardEffect/HolyLightEffect"));
+		Assert.Equal("", PlayerPrefs.GetString("Prefab/UI/Panel share"));
 		Assert.Contains("Main/PanelPopupMessage/Message: That login name is already taken.", CreateAccount("newbie", "Other"));
 		Assert.Contains("Main/PanelPopupMessage/Message: That nickname is already taken.", CreateAccount("other", "Hero"));
 		Assert.Contains("Main/PanelPopupMessage/Message: Enter a login name and a nickname.", CreateAccount("", "Nobody"));
