@@ -61,7 +61,7 @@ public class ButtonCardListConfirmOrCancel : MonoBehaviour
                     if (Main.gUIManager.singleCardListInfo.showCheck)
                     {
                         if (Main.gUIManager.singleCardListInfo.displayType == SingleCardListInfo.DisplayType.DrillMainPop ||
-                            Main.gUIManager.singleCardListInfo.displayType == SingleCardListInfo.DisplayType.DrillMainPop)
+                            Main.gUIManager.singleCardListInfo.displayType == SingleCardListInfo.DisplayType.EvolveMainPop)
                         {
                             Main.gUIManager.ui_CombinationConfirm.ChangeMainCard(
                                 Main.gUIManager.singleCardListInfo.GetCurrentSelectedTickedCard(), null);
