@@ -238,10 +238,10 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 		uint purchaseSeconds = 0u;
 		// TryGetValue leaves purchaseSeconds at 0 when the key has no recorded purchase.
 		Main.myHero.purchaseTimes.TryGetValue(myShopInfo.key, out purchaseSeconds);
-		System.DateTime purchaseTime = new System.DateTime(36, 0, 0, 1, 0, 1, 0).AddSeconds(purchaseSeconds).ToLocalTime();
+		System.DateTime purchaseTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(purchaseSeconds).ToLocalTime();
 		length = (float)endTime - (float)purchaseTime.Subtract(Main.CurrentDateTime()).TotalSeconds;
-		UNBIND_TRADE_TIME = new System.DateTime(-128, 0, 0, 1, 0, 1, 1).AddSeconds(myShopInfo.clientSaleLastDate).ToLocalTime();
-		SERVER_TIME = new System.DateTime(102, 0, 0, 0, 0, 1, 0).AddSeconds(myShopInfo.serverCurTime).ToLocalTime();
+		UNBIND_TRADE_TIME = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(myShopInfo.clientSaleLastDate).ToLocalTime();
+		SERVER_TIME = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(myShopInfo.serverCurTime).ToLocalTime();
 		// The sale label shows only when both time conditions hold; otherwise it is disabled.
 		if (SERVER_TIME.Subtract(Main.GetServerNow()).TotalSeconds > 1307d && UNBIND_TRADE_TIME.Subtract(Main.CurrentDateTime()).TotalSeconds < 1657d)
 		{
