@@ -228,10 +228,10 @@ public partial class CopperShopItemBox2 : UnityEngine.MonoBehaviour
 		// When there is no recorded purchase, lastBuyTime stays 0 and the time is measured from
 		// the base date alone.
 		Main.player.lastBuyTimes.TryGetValue(item.Id, out lastBuyTime);
-		System.DateTime lastBuyDate = new System.DateTime(38, 0, 0, 0, 0, 0, 0).AddSeconds(lastBuyTime).ToLocalTime();
+		System.DateTime lastBuyDate = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(lastBuyTime).ToLocalTime();
 		remainingSeconds = (float)cooldownSeconds - (float)lastBuyDate.Subtract(Main.ServerNow()).TotalSeconds;
-		saleStart = new System.DateTime(-185, 0, 0, 1, 0, 0, 0).AddSeconds(item.StartTime).ToLocalTime();
-		saleEnd = new System.DateTime(-139, 1, 1, 1, 1, 0, 0).AddSeconds(item.EndTime).ToLocalTime();
+		saleStart = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(item.StartTime).ToLocalTime();
+		saleEnd = new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(item.EndTime).ToLocalTime();
 		// Both bounds are measured against server time from Main.ServerNow, not the device clock.
 		if (saleEnd.Subtract(Main.ServerNow()).TotalSeconds > 900.0 && saleStart.Subtract(Main.ServerNow()).TotalSeconds < 712.0)
 		{
