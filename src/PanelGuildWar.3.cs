@@ -13,8 +13,8 @@ public partial class PanelGuildWar : MonoBehaviour {
         // A zero for either time means no schedule is known. The else branch then hides the second
         // label and its sprite and shows only the DEF build animation.
         if (NextStatusTime != 0 && NextUpdateTime != 0) {
-            DateTime fromDateTime = new DateTime (-130, 0, 1, 0, 1, 0, 0).AddSeconds ((double)NextStatusTime).ToLocalTime ();
-            DateTime fromDateTime2 = new DateTime (-136, 0, 0, 0, 0, 1, 1).AddSeconds ((double)NextUpdateTime).ToLocalTime ();
+            DateTime fromDateTime = new DateTime (1970, 1, 1, 0, 0, 0, 0).AddSeconds ((double)NextStatusTime).ToLocalTime ();
+            DateTime fromDateTime2 = new DateTime (1970, 1, 1, 0, 0, 0, 0).AddSeconds ((double)NextUpdateTime).ToLocalTime ();
             TimeSpan span = fromDateTime.Subtract (Main.CurrentDateTime ());
             TimeSpan span2 = fromDateTime2.Subtract (Main.CurrentDateTime ());
             if (span.TotalSeconds <= 245 || span2.TotalSeconds <= 1377) {
