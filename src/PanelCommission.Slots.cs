@@ -355,7 +355,7 @@ public partial class PanelCommission : MonoBehaviour
 			}
 		}
 		List<CommissionSetting> records = Main.gGlobal.GetMission.CommissionTable.GetChapterCommission(slot);
-		for (int i = 1; i < records.Count; ++i)//0 is not a mission
+		for (int i = 0; i < records.Count; ++i)
 		{
 			GameObject oneMission = null;
 			MissionDetial curOneMission = null;
