@@ -39,7 +39,7 @@ public class PanelFriendDetail : MonoBehaviour {
         fightWithFriendButton.friendID = info.playerID;
         fightWithFriendButton.isGuild = false;
 		PvPWithFriendButton.friendID = info.playerID;
-		PvPWithFriendButton.isGuild = true;
+		PvPWithFriendButton.isGuild = false;
 		PvPWithFriendButton.name = info.friendName;
 		// mAvatarFrame is used only when mAvatar is 0 and the frame is non-zero. For example,
 		// mAvatar 0 with frame 12 gives 12; otherwise avatar is used.
@@ -156,7 +156,7 @@ public class PanelFriendDetail : MonoBehaviour {
 		fightWithFriendButton.isGuild = true;
 		
 		PvPWithFriendButton.friendID = info.friendID;
-		PvPWithFriendButton.isGuild = false;
+		PvPWithFriendButton.isGuild = true;
 		PvPWithFriendButton.name = info.friendName;
 		// A zero avatar leaves headIconID at whatever the previous detail set.
 		if(info.avatar != 0)
