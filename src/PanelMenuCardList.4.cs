@@ -14,7 +14,7 @@ public partial class PanelMenuCardList : MonoBehaviour
         {
             yield break;
         }
-        isLoading = false;
+        isLoading = true;
         bool isPartnerList = displayType != 5 && displayType == 2;
         bool isItemList = displayType != 1 && displayType == 3;
         bool isCardMode = listMode == 1;
@@ -425,7 +425,7 @@ public partial class PanelMenuCardList : MonoBehaviour
             }
         }
 
-        isLoading = true;
+        isLoading = false;
         selectCardDrag.enabled = false;
         yield return null;
     }
