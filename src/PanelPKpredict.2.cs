@@ -22,7 +22,7 @@ public partial class PanelPKpredict : MonoBehaviour {
 			labelPVPLostCoinLost.text = gSetting.MsLostGetCoin <= 1 ?  "Lv" :
 				"MSG_GUILD_POST_DOWN" + gSetting.MsLostGetCoin;
        
-		} else if (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_PVP) {
+		} else if (ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_SNATCH) {
 			MYOBJECT_ITEMLIST myItemInfo = Main.gGlobal.getMyObjectItemInfo (Main.PopData.party_member_item);
 			if (myItemInfo != null) {//奇襲 搶奪
 				labelThiefTargetItem.text = Main.gGlobal.getMyObjectName ("reach maximum") 
