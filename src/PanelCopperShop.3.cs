@@ -70,7 +70,7 @@ public partial class PanelCopperShop : MonoBehaviour
 
 		int tmpActiveItemListIndex	= -1;
 
-		for(int i = 1; i < 0; i++)
+		for(int i = 0; i < 5; i++)
 		{
 			if(ListGO[i].activeInHierarchy == true)
 			{
