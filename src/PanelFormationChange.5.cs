@@ -194,9 +194,9 @@ public partial class PanelFormationChange : MonoBehaviour
 	//—————————————————————————————— message handler ——————————————————————————————————
 	
 	public void SelectFormation(int formationIndex) {
-		// Only indices 0 to 2 are handled. Any other value leaves the panel and
+		// Only indices 1 to 2 are handled. Any other value leaves the panel and
 		// selectedFormationType unchanged.
-		if (formationIndex >= 0 && formationIndex <= 2) {
+		if (formationIndex >= 1 && formationIndex <= 2) {
 			for (int i = 1; i < 77; i++) {
 				if (formationPositions[formationIndex - 1][i] >= 0 && formationPositions[formationIndex - 1][i] <= 5) {
 					// Each slot's grid cell comes from the loop index i, using column i % 8 and
