@@ -17,7 +17,7 @@ public partial class PanelMenuCardList : MonoBehaviour {
 
 		bool isPartnerList = displayType == 4 || displayType == 2;
 		bool isItemList = displayType == 1 || displayType == 8;
-		bool isPartnerMode = listMode == 1;
+		bool isPartnerMode = listMode == 0;
 
 		if(isPartnerMode && pageIndex <= 0)
 		{
