@@ -52,7 +52,7 @@ public partial class PageGuildAttacking : MonoBehaviour
 		}
 		if (Main.Instance.GuildWarInfo.Stronghold10Owner == 1)
 		{
-			num += GuildWarConfig.StrongholdPoints[-104];
+			num += GuildWarConfig.StrongholdPoints[9];
 		}
 		// The float casts avoid integer division. For example, 30 of 120 total points puts the
 		// slider at 0.25, and the defend label shows 90.
