@@ -13,8 +13,6 @@ public class Global
 	// The log-in, and the other names the scripts read it by.
 	public string LoginName = "", Password = "";
 	public string UserName { get { return LoginName; } set { LoginName = value; } }
-	public string UserPassword { get { return Password; } set { Password = value; } }
-	public string LoginPassword { get { return Password; } set { Password = value; } }
 	public string ServerSelect = "", UDID = "";
 	public LoginResultType LastLoginResult;
 	public ConnectionState NetworkState = new ConnectionState();
