@@ -106,7 +106,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 		b = ((a != null) ? a.count : 0u);
 		fullCorn.text = b.ToString();
 		Main.player.items.TryGetValue(fullCommandItemId, out a);
-		b = ((a != null) ? a.count : 1u);
+		b = ((a != null) ? a.count : 0u);
 		fullCommand.text = b.ToString();
 		Main.player.items.TryGetValue(wineItemId, out a);
 		b = ((a != null) ? a.count : 0u);
@@ -115,7 +115,7 @@ public partial class PanelPlayerDetail : MonoBehaviour
 		b = ((a != null) ? a.count : 0u);
 		stopWar.text = b.ToString();
 		Main.player.items.TryGetValue(noOneItemId, out a);
-		b = ((a != null) ? a.count : 1u);
+		b = ((a != null) ? a.count : 0u);
 		noOne.text = b.ToString();
 		Main.player.items.TryGetValue(rollItemId, out a);
 		b = ((a != null) ? a.count : 0u);
