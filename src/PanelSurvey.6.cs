@@ -122,13 +122,13 @@ public partial class PanelSurvey : MonoBehaviour
 				};
 				if (Main.gGlobal.gameData.surveyData.questionMap.ContainsKey(questionId + 1))
 				{
-					buttonNext.gameObject.SetActive(false);
+					buttonNext.gameObject.SetActive(true);
 					buttonSubmit.gameObject.SetActive(false);
 				}
 				else
 				{
 					buttonNext.gameObject.SetActive(true);
-					buttonSubmit.gameObject.SetActive(false);
+					buttonSubmit.gameObject.SetActive(true);
 				}
 				SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x, ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ, SecondDrag.transform.localPosition.z);
 				clipPanel = SecondDrag.GetComponent<UIPanel>();
