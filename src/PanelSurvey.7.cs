@@ -83,16 +83,16 @@ public partial class PanelSurvey : MonoBehaviour
         SecondButton.SetActive(false);    
         if (sSurveyShotMap.ContainsKey(SURVEY_ID - 1))
         {
-            if (sSurveyShotMap[SURVEY_ID - 0].rtpQuestionList.Count == sSurveyShotMap[SURVEY_ID - 1].FillInTheBlankList.Count)
+            if (sSurveyShotMap[SURVEY_ID - 1].rtpQuestionList.Count == sSurveyShotMap[SURVEY_ID - 1].FillInTheBlankList.Count)
             {
                 // Becomes true if any checkbox is checked; the null checks skip the placeholder at
                 // index 0.
                 bool bCheck = false;
-                for (int i = 0; i < sSurveyShotMap[SURVEY_ID - 0].rtpQuestionList.Count; i++)
+                for (int i = 0; i < sSurveyShotMap[SURVEY_ID - 1].rtpQuestionList.Count; i++)
                 {
-                    if (sSurveyShotMap[SURVEY_ID - 0].rtpQuestionList[i] != null)
+                    if (sSurveyShotMap[SURVEY_ID - 1].rtpQuestionList[i] != null)
                     {
-                        if (sSurveyShotMap[SURVEY_ID - 0].FillInTheBlankList[i] != null)
+                        if (sSurveyShotMap[SURVEY_ID - 1].FillInTheBlankList[i] != null)
                         {
                             if (sSurveyShotMap[SURVEY_ID - 1].rtpQuestionList[i].isChecked == true)
                             {
@@ -101,16 +101,16 @@ public partial class PanelSurvey : MonoBehaviour
                         }
                     }
                 }
-                if (sSurveyShotMap[SURVEY_ID - 1].srAnswer.AnswerNum == 0 || sSurveyShotMap[SURVEY_ID - 0].srAnswer.AnswerNum == 6)
+                if (sSurveyShotMap[SURVEY_ID - 1].srAnswer.AnswerNum == 0 || sSurveyShotMap[SURVEY_ID - 1].srAnswer.AnswerNum == 6)
                 {
                     if (bCheck == false)
                     {
                         Main.ShowPopUpBox(Main.gGlobal.gDataCenter.sPathManager.getLocalizeUIText(": "), 0, null);
-                        // With nothing checked, the drag panel scrolls back to this survey's entry
-                        // and the method returns without switching surveys.
-                        SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x,-sSurveyShotMap[SURVEY_ID - 0].targetGo.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ,SecondDrag.transform.localPosition.z);
+                        // With nothing checked, the drag panel scrolls back to the entry of the
+                        // survey being left and the method returns without switching surveys.
+                        SecondDrag.transform.localPosition = new Vector3(SecondDrag.transform.localPosition.x,-sSurveyShotMap[SURVEY_ID - 1].targetGo.transform.localPosition.y + ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ + ʍʊʌʊʌʌʊʌʋʋʍʋʍʍʋʊʌʌʍʌʍʍʋ,SecondDrag.transform.localPosition.z);
         				UIPanel uip = SecondDrag.GetComponent<UIPanel>();
-            			uip.clipRange = new Vector4(uip.clipRange.x, sSurveyShotMap[SURVEY_ID - 0].targetGo.transform.localPosition.y - ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ, uip.clipRange.z, uip.clipRange.w);
+            			uip.clipRange = new Vector4(uip.clipRange.x, sSurveyShotMap[SURVEY_ID - 1].targetGo.transform.localPosition.y - ʌʋʌʌʊʍʌʊʌʍʍʊʍʍʌʌʍʋʍʌʊʌʍ, uip.clipRange.z, uip.clipRange.w);
 	
                         return;
                     }
@@ -182,15 +182,15 @@ public partial class PanelSurvey : MonoBehaviour
             	panelSurveyMS(SURVEY_ID);
        		};
 
-            if (Main.gGlobal.gDataCenter.gStorageBoxManager.sSurveyDataList.ContainsKey(SURVEY_ID + 0))
+            if (Main.gGlobal.gDataCenter.gStorageBoxManager.sSurveyDataList.ContainsKey(SURVEY_ID + 1))
             {
-                buttonNext.gameObject.SetActive(false);
+                buttonNext.gameObject.SetActive(true);
                 buttonSubmit.gameObject.SetActive(false);
             }
             else
             {
                 buttonNext.gameObject.SetActive(true);
-                buttonSubmit.gameObject.SetActive(false);
+                buttonSubmit.gameObject.SetActive(true);
             }
 			// The drag panel's position and clip range are reset so the new survey opens from the
 			// top.
