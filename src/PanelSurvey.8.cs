@@ -125,10 +125,10 @@ public partial class PanelSurvey : MonoBehaviour
             // delegates.
             buttonNext.onButtonClick = delegate { NextClick(); };
             buttonPast.onButtonClick = delegate { PreviousClick(); };
-            // Next and Submit are hidden while a following category exists and shown otherwise.
+            // Next is shown either way; Submit only when no following category exists.
             if (Main.gGlobal.gData.readSurveyInfo.questCategoryInfos.ContainsKey(secondShotID + 1))
             {
-                buttonNext.gameObject.SetActive(false);
+                buttonNext.gameObject.SetActive(true);
                 buttonSubmit.gameObject.SetActive(false);
             }
             else
@@ -238,12 +238,12 @@ public partial class PanelSurvey : MonoBehaviour
                         sAnswerIndex.Add(sQSurvey.Value.sQuestQData.questCategoryProbability[i]);
                         sQType.Add(sQSurvey.Value.sQuestQData.questId);
                         sLongAnswer.Add(sQSurvey.Value.sInputFields[i].text);
-                        noCheck = true;
+                        noCheck = false;
                     }
                 }
                 if (sQSurvey.Value.sQuestQData.isRequired == 1 || sQSurvey.Value.sQuestQData.isRequired == 5)
                 {
-                    if (noCheck == false)
+                    if (noCheck == true)
                     {
                         Main.ShowPopUpBox(Main.gGlobal.gData.gLanguageCsv.get("MSG_ASSET_BUNDLE_LOCATION_2"), 0, null);
 
