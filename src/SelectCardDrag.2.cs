@@ -41,7 +41,7 @@ public partial class SelectCardDrag : MonoBehaviour {
 					
 					if(menuType == 0)
 						Main.gUIManager.selectCardPanel.PickCard(i);
-					else if(menuType == 0)
+					else if(menuType == 1)
 					{
 						uint seriNum = 0;
 						bool isForecastUp = false;
