@@ -107,7 +107,7 @@ public class ButtonCardListConfirmOrCancel : MonoBehaviour
                 {
                     if (Main.gUIManager.cardListPanel.showCheck)
                     {
-                        if (Main.gUIManager.cardListPanel.displayType == 7 || Main.gUIManager.cardListPanel.displayType == 7)
+                        if (Main.gUIManager.cardListPanel.displayType == 3 || Main.gUIManager.cardListPanel.displayType == 4)
                         {
                             Main.gUIManager.sacrifice.ChangeSacrificeCard(Main.gUIManager.cardListPanel.GetCurrentSelectedTickedCards(), null);
                         }
