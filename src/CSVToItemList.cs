@@ -38,10 +38,9 @@ public class CSVToItemList
 			{
 				foreach(string id in list_id.Split(new char[] { ',' }))
 				{
-					// Each comma-separated value is integer-divided by 111, so "333" stores 3 and
-					// "110" stores 0. An empty piece, as from a trailing comma, makes ToUInt32
-					// throw.
-					controlStrings.Vertices.Add(System.Convert.ToUInt32(id)/111);
+					// Each comma-separated value is stored as it stands. An empty piece, as from a
+					// trailing comma, makes ToUInt32 throw.
+					controlStrings.Vertices.Add(System.Convert.ToUInt32(id));
 				}
 			}
 			er.ReadTrimmedString("MSG_GUILD_PAGE_ANNO_MODIFY_BUTTON", out controlStrings.MSG_GUILD_PAGE_ANNO_MODIFY_BUTTON);

@@ -61,6 +61,16 @@ public class TableTests
 	}
 
 	[Fact]
+	public void AnIdListIsLoadedWithTheIdsOfTheFile()
+	{
+		if (Main.gGlobal == null)
+		{
+			Host.Start();
+		}
+		Assert.Equal(new uint[] { 111, 222 }, Main.gGlobal.controlStrings.ControlIDRelatedStrings[1].Vertices);
+	}
+
+	[Fact]
 	public void RepeatedIdsAreHandledAsTheLoadersSay()
 	{
 		string twice = "MSG_ENHACE_FAIL_SACRI_CARD_NULL\titem_Description\n5\t1\n5\t2\n";
