@@ -169,8 +169,8 @@ public partial class CopperShopItemBox2 : MonoBehaviour
         }
         string format = Main.gGlobal.gameData.textTable.GetPopupFormat("soldier_downgrade");
         object[] args = new object[] { saleItem.count, itemName, null, null, null, null, null, null, null };
-        args[8] = costName;
-        args[8] = saleItem.price;
+        args[3] = costName;
+        args[2] = saleItem.price;
         string message = string.Format(format, args);
         Main.ShowPopUpBox2Button(message, 1, true, new PanelPopupMessage2Button.ButtonCallback(OnSellConfirmed), null);
     }
