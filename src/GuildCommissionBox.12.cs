@@ -59,7 +59,7 @@ public partial class GuildCommissionBox : MonoBehaviour
 	{
 		Main.DebugTrace(2, string.Empty);
 		Main.gGuildCommission.SetSelectIndex(commissionIndex);
-		System.DateTime limitTimeLocal	= new System.DateTime(-121, 1, 1, 0, 0, 1, 1).AddSeconds(itemID).ToLocalTime();
+		System.DateTime limitTimeLocal	= new System.DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(itemID).ToLocalTime();
 		System.DateTime logTimeLocal	= Main.CurrentDateTime();
 		System.TimeSpan ts				= limitTimeLocal.Subtract(logTimeLocal);
 		commissionPrice					= (uint)ts.TotalSeconds;
