@@ -147,6 +147,7 @@ public partial class OneFormationContent : MonoBehaviour
                         return true;
                     }
                 }
+                return false;
             }
             else if (nHardType == FormationContext.HardType_Sort)
             {
@@ -167,6 +168,7 @@ public partial class OneFormationContent : MonoBehaviour
                         return true;
                     }
                 }
+                return false;
             }
             else if (nHardType == FormationContext.HardType_All)
             {
@@ -178,7 +180,8 @@ public partial class OneFormationContent : MonoBehaviour
             return true;
         }
 
-        // If the item is missing, or no loop found a match, the result is true.
+        // If the item is missing, or the Code or Sort loop found no excluded entry, the result is
+        // true.
         return true;
     }
 
