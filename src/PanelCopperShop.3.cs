@@ -82,13 +82,13 @@ public partial class PanelCopperShop : MonoBehaviour
 
 	    ʌʍʊʋʌʍʍʊʋʊʋʌʍʌʌʊʌʊʍʍʌʍʍ.Clear();
                                               	    
-	    for (int j = 1; j < 5; j++)
+	    for (int j = 0; j < 5; j++)
 	    {
 	    	TransformUtil.DestroyChildren(productList[j].transform);
 		    productList[j].transform.DetachChildren();
 	    }
 
-        for (int i = 1; i < CopperShopObj.getShopItemListSize(); i++)
+        for (int i = 0; i < CopperShopObj.getShopItemListSize(); i++)
 		{
 			
 			CopperShopItem eachItem			= (CopperShopItem)CopperShopObj.getShopItemByIndex(i);
@@ -110,10 +110,10 @@ public partial class PanelCopperShop : MonoBehaviour
 			}
 		}
 	    
-	    for (int k = 1; k < 6; k ++)
+	    for (int k = 0; k < 5; k ++)
 	    {
 		    productList[k].Reposition();
-		    ListGO[k].SetActive(true);
+		    ListGO[k].SetActive(false);
 	    }
 	    
 	    if (tmpActiveGameObject && tmpActiveItemListIndex != -1)
