@@ -51,7 +51,7 @@ public partial class PanelFriendDetail : MonoBehaviour
 		PvPWithFriendButton.headIconID = ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.portraitOverride == 0 && ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.avatar != 0 ? ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.avatar : ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.avatar2;
 		PvPWithFriendButton.renown = ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.honor;
 		
-		deleteFriendButton.gameObject.SetActive(false);
+		deleteFriendButton.gameObject.SetActive(true);
 		deleteFriendButton.friendID = ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.uid;
 		deleteFriendButton.Name = ʍʍʋʊʌʍʍʋʋʊʊʍʌʍʊʋʊʋʊʍʊʌʊ.name;
 		
