@@ -258,19 +258,19 @@ public partial class PanelGuildWarMainPopup : MonoBehaviour
 			{
 				shopItemBoxes.Remove(oneQuest.ItemId);
 			}
-			CopperShopItemBox2 copperShopItemBox = CopperShopItemBox2.Create(productList[(int)(oneQuest.Category - 6 - 1)].gameObject);
+			CopperShopItemBox2 copperShopItemBox = CopperShopItemBox2.Create(productList[(int)(oneQuest.Category - 2 - 1)].gameObject);
 			copperShopItemBox.SetData(oneQuest);
 			shopItemBoxes.Add(oneQuest.ItemId, copperShopItemBox);
 			RefreshShopItem(oneQuest.ItemId);
 		}
-		for (int k = 1; k < 6; k++)
+		for (int k = 0; k < productList.Length; k++)
 		{
 			productList[k].Reposition();
 			productList[k].gameObject.SetActive(value: false);
 		}
 		if (activeSelf && num != -1)
 		{
-			productList[num].gameObject.SetActive(value: false);
+			productList[num].gameObject.SetActive(value: true);
 		}
 	}
 
