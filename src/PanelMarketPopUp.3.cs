@@ -27,7 +27,7 @@ public partial class PanelMarketPopUp : MonoBehaviour
 	{
 		GmoneyIconPopUp.enabled = (requestItemGmoney!=0);
 		moneyIconPopUp.enabled = (requestItemMoney > 0);
-		gemIconPopUp.enabled = requestItemGold !=0;
+		gemIconPopUp.enabled = requestItemGem !=0;
 		conIconPopUp.enabled = requestItemCon > 0;
 		itemNamePopUp.text = itemName;
 		// Copper is checked first, so a copper price hides any other currency passed in the same
@@ -136,7 +136,7 @@ public partial class PanelMarketPopUp : MonoBehaviour
 	{
 		GmoneyIconPopUp.enabled = (requestItemGmoney!=0);
 		moneyIconPopUp.enabled = (requestItemMoney > 0);
-		gemIconPopUp.enabled = requestItemGold !=0;
+		gemIconPopUp.enabled = requestItemGem !=0;
 		conIconPopUp.enabled = requestItemCon > 0;
 		itemNamePopUp.text = itemName;
 		if(requestItemCon > 0)
@@ -205,7 +205,7 @@ public partial class PanelMarketPopUp : MonoBehaviour
 	{
 		GmoneyIconPopUp.enabled = (requestItemGmoney > 1) ? true : false;
 		moneyIconPopUp.enabled = (requestItemMoney!=0) ? true : false;
-		gemIconPopUp.enabled = requestItemGold >1 ? true : false;
+		gemIconPopUp.enabled = requestItemGem >1 ? true : false;
 		conIconPopUp.enabled = requestItemCon !=0? true : false;
 		itemNamePopUp.text = itemName;
 		if(requestItemCon > 1)
