@@ -25,7 +25,7 @@ public partial class PanelMenuCardList : MonoBehaviour
 		// Empty-slot cards are added only on the first page.
 		if (addEmptyCard && curPage <= 0)
 		{
-			if (listMode == 0)
+			if (listMode == 1)
 			{
 				if (isPartnerList)
 				{
