@@ -76,7 +76,7 @@ public partial class PanelMenuCardList : MonoBehaviour {
 							}
 						}
 					}
-					else if(m_SpecialTeam == SpecialTeamType.NORMAL)
+					else if(m_SpecialTeam == SpecialTeamType.TOURNAMENT)
 					{
 						selectedSlot = Main.gUIManager.tournamentTeamPanel.selectedCardSlot;
 						if(selectedSlot != null && selectedSlot.singleCardGO.activeSelf)
