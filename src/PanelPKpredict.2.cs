@@ -6,7 +6,7 @@ public partial class PanelPKpredict : MonoBehaviour {
 	{
 		objectSetPVP.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_PVP);
 		objectSetThief.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_SNATCH);
-		objectSetContest.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_NPC);
+		objectSetContest.SetActive(ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == BattleDefine.BATTLE_TYPE.BATTLE_TYPE_CONTEST);
 		objectSetPvPFriend.SetActive((int)ʋʍʍʍʌʊʌʌʊʊʌʋʋʋʌʍʌʌʍʍʋʋʊ == (int)CMD_CLIENT.CMD_OUT_COIN_BATTLE); 
 
 
