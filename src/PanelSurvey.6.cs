@@ -146,7 +146,7 @@ public partial class PanelSurvey : MonoBehaviour
 		else
 		{
 			FirstHome.SetActive(true);
-			SecondDrag.SetActive(false);
+			SecondDrag.SetActive(true);
 			SecondButton.SetActive(true);
 			// Blocks are stacked downward, e.g. at 142, with a block 300 high the next one starts
 			// at 142 + 300 + 1473 = 1915.
