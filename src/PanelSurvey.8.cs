@@ -33,7 +33,7 @@ public partial class PanelSurvey : MonoBehaviour
         {
         if(sSurveyShotMap[secondShotID-1].sCheckboxs.Count == sSurveyShotMap[secondShotID-1].sInputFields.Count)
         {
-            bool check = true; 
+            bool check = false; 
             for (int i = 0; i < sSurveyShotMap[secondShotID-1].sCheckboxs.Count; i++)
             {
                 if (sSurveyShotMap[secondShotID-1].sCheckboxs[i] != null && sSurveyShotMap[secondShotID - 1].sInputFields[i] != null && sSurveyShotMap[secondShotID - 1].sCheckboxs[i].isChecked)
