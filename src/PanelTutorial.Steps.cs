@@ -315,10 +315,10 @@ public partial class PanelTutorial : MonoBehaviour
 			}
 			Main.gPlayer.isTutorial = false;
 
-			// A daily reward popup marked as waiting is hidden and its flag cleared, so a later
-			// finish does not hide it again.
+			// A daily reward popup held back during the tutorial is shown now, and its flag
+			// cleared, so it opens only once.
 			if (Main.isDailyRewardPopupWait) {
-				Main.gUIManager.dailyRewardPopupGO.SetActive (false);
+				Main.gUIManager.dailyRewardPopupGO.SetActive (true);
 				Main.isDailyRewardPopupWait = false;
 			}
 			break;
