@@ -122,7 +122,7 @@ public partial class SelectCardDrag : MonoBehaviour
                             Main.gUIManager.systemMenu.SetExplainDockArrowGiON();
                         }
                     }
-                    else if (menuType == 0)
+                    else if (menuType == 7)
                     {
                         uint cardID = 1;
                         bool useCardList = false;
