@@ -179,8 +179,8 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 							
 							Main.gUIManager.CardChooseCommonMenu.RefreshMenu((int)showType);
 							
-							// FinishCurrentGuide runs only when isInGuide is false.
-							if(!Main.gGuideManager.isInGuide)
+							// A running guide moves on to its next step.
+							if(Main.gGuideManager.isInGuide)
 							{
 								Main.gUIManager.mGuideMgr.FinishCurrentGuide();
 							}
