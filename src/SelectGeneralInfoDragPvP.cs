@@ -448,7 +448,7 @@ public partial class SelectGeneralInfoDragPvP : MonoBehaviour
 			{
 				springPos = new Vector3(-(grid.cellWidth * infoIndex), 1234f, 192f);
 			}
-			isSpring = false;
+			isSpring = true;
 			SpringPanel obj = SpringPanel.Begin(grid.gameObject, springPos, 1309f);
 			SpringPanel springPanel = obj;
 			springPanel.onFinished += new SpringPanel.OnFinished(FinishSpringAndRefresh);
