@@ -395,7 +395,8 @@ public partial class BattleScene : MonoBehaviour
                     else if (thisAction.battleBuf == 11) armys[thisAction.actorAction].armyView.nameLabel.color = Color.cyan;
                     else if (thisAction.battleBuf == 15) armys[thisAction.actorAction].armyView.nameLabel.color = Color.magenta;
                     else if (thisAction.battleBuf == 16) armys[thisAction.actorAction].armyView.nameLabel.color = Color.green;
-                    GameObject buffPrefab = Resources.Load("Prefab/Effect/" + thisBuff.EFFECTNAME) as GameObject;
+                    // An unknown buff id loads no effect, as on the target path.
+                    GameObject buffPrefab = thisBuff == null ? null : Resources.Load("Prefab/Effect/" + thisBuff.EFFECTNAME) as GameObject;
                     if (buffPrefab != null)
                     {
                         // A unit holds at most one status effect object, so the old one is dropped

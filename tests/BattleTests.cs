@@ -65,6 +65,9 @@ public class BattleTests
 		Assert.Equal("880/880", Unit(battle, 0).hpLabel.text);
 		Assert.Equal(Color.red, Unit(battle, 0).nameLabel.color);
 		Assert.Equal(30, battle.armys[0].skillCounter);
+		// A buff with no row in the buff table tints nothing and shows no effect.
+		battle.PerformAction(new BattleAttakAction { actorAction = 0, battleBuf = 99u });
+		Assert.Equal(Color.red, Unit(battle, 0).nameLabel.color);
 	}
 
 	[Fact]
