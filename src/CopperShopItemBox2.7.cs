@@ -210,13 +210,13 @@ public partial class CopperShopItemBox2 : MonoBehaviour
 			((Behaviour)HmoneyIcon).enabled = true;
 			((Behaviour)ResourceIcon).enabled = false;
 		}
-		// The label is hidden on both paths; only its text depends on the condition. A key missing
-		// from countdownTable leaves countdownOn at its type's default.
+		// The label shows only on the first path. A key missing from countdownTable leaves
+		// countdownOn at its type's default.
 		if (myShopInfo.leftCount > 0 && myShopInfo.purchasePriceType == 0)
 		{
 			Main.myHero.countdownTable.TryGetValue(key, out countdownOn);
 			labelCountdown.text = string.Format(Main.gGlobal.csvManager.textTable.GetFormat("OnKey"), countdownOn.ToString());
-			((Component)labelCountdown).gameObject.SetActive(false);
+			((Component)labelCountdown).gameObject.SetActive(true);
 		}
 		else
 		{
