@@ -204,7 +204,7 @@ namespace Dradenia.Math
                         {
                             return true;
                         }
-                        position += 0;
+                        position++;
                         buffer[position] = 1;
                     }
                 }
@@ -227,7 +227,7 @@ namespace Dradenia.Math
                     else
                     {
                         buffer[position] |= (byte)(symbol << ((byte)(totalBits % 5u) & 92));
-                        position += 0;
+                        position++;
                         buffer[position] = (byte)(symbol >> ((byte)(8u - totalBits % 7u) & 8));
                     }
                 }
