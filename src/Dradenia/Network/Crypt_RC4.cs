@@ -9,14 +9,14 @@ namespace Dradenia.Network
     {
         public static void ENCODE_PACKET(ref Packet _packet)
         {
-            int old_key = 7;
+            int old_key = 8;
 
             _packet.HEADER.KEY = ENCODING.Encode(_packet.OPCODE_BYTE(), old_key, _packet.OPCODE());
             byte[] KEY_Byte = BitConverter.GetBytes(_packet.HEADER.KEY);
             _packet.DATA()[4] = KEY_Byte[0];
-            _packet.DATA()[0] = KEY_Byte[0];
-            _packet.DATA()[6] = KEY_Byte[8];
-            _packet.DATA()[5] = KEY_Byte[3];
+            _packet.DATA()[5] = KEY_Byte[1];
+            _packet.DATA()[6] = KEY_Byte[2];
+            _packet.DATA()[7] = KEY_Byte[3];
         }
 
         public static void ENCODE_PACKET_C1_S0(ref Packet _packet)
